@@ -1,0 +1,125 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using RennoVo.Lib;
+
+namespace RennoVo.ProductManager
+{
+	public class ActivationSuccess : UserControl
+	{
+
+		public ActivationSuccess()
+		{
+			this.InitializeComponent();
+		}
+
+		private Container components;
+		private Button button2;
+
+		private Label label4;
+		private PictureBox pictureBox1;
+		private TableLayoutPanel panel1;
+		private Panel panel2;
+		private Panel panel3;
+		private Panel panel4;
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && this.components != null)
+			{
+				this.components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		/// <summary>
+		/// Only panel3 gets PerformLayout after ResumeLayout(false), which leaves pending layout
+		/// unrun, so its AutoSize label is measured before first display.
+		/// </summary>
+		private void InitializeComponent()
+		{
+            ComponentResourceManager manager = new ComponentResourceManager(typeof(ActivationSuccess));
+            this.panel1 = new TableLayoutPanel();
+            this.panel2 = new Panel();
+            this.panel3 = new Panel();
+            this.pictureBox1 = new PictureBox();
+            this.label4 = new Label();
+            this.panel4 = new Panel();
+            this.button2 = new Button();
+            this.panel1.SuspendLayout();
+            this.panel2.SuspendLayout();
+            this.panel3.SuspendLayout();
+            ((ISupportInitialize)this.pictureBox1).BeginInit();
+            this.panel4.SuspendLayout();
+            base.SuspendLayout();
+            this.panel1.Dock = DockStyle.Fill;
+            this.panel1.ColumnCount = 1;
+            this.panel1.ColumnStyles.Add(new ColumnStyle(SizeType.Percent));
+            this.panel1.RowCount = 2;
+            this.panel1.RowStyles.Add(new RowStyle(SizeType.Percent, 50f));
+            this.panel1.RowStyles.Add(new RowStyle(SizeType.Absolute, 50f));
+            this.panel1.Controls.Add(this.panel2, 0, 0);
+            this.panel1.Controls.Add(this.panel4, 0, 1);
+            this.panel1.Name = "panel1";
+            this.panel2.Controls.Add(this.panel3);
+            this.panel2.Controls.Add(this.pictureBox1);
+            this.panel2.Dock = DockStyle.Fill;
+            this.panel2.Location = new Point(0, 0);
+            this.panel2.Name = "panel2";
+            this.panel2.Size = new Size(0x20e, 0xd2);
+            this.panel2.TabIndex = 0;
+            this.panel3.Controls.Add(this.label4);
+            this.panel3.Dock = DockStyle.Fill;
+            this.panel3.Location = new Point(0xc2, 0);
+            this.panel3.Name = "panel3";
+            this.panel3.Size = new Size(0x14c, 0xd2);
+            this.panel3.TabIndex = 8;
+            this.pictureBox1.Dock = DockStyle.Left;
+            this.pictureBox1.Location = new Point(0, 0);
+            this.pictureBox1.Name = "pictureBox1";
+            this.pictureBox1.Size = new Size(0xc2, 0xd2);
+            this.pictureBox1.TabIndex = 0;
+            this.pictureBox1.TabStop = false;
+            this.label4.Anchor = AnchorStyles.None;
+            this.label4.AutoSize = true;
+            this.label4.Location = new Point(15, 0x31);
+            this.label4.Name = "label4";
+            this.label4.Size = new Size(0x12a, 0x1a);
+            this.label4.TabIndex = 0;
+            this.panel4.Controls.Add(this.button2);
+            this.panel4.Dock = DockStyle.Fill;
+            this.panel4.Location = new Point(3, 0xea);
+            this.panel4.Name = "panel4";
+            this.panel4.Size = new Size(0x20e, 0x2b);
+            this.panel4.TabIndex = 1;
+            this.button2.Anchor = AnchorStyles.Right;
+            this.button2.BackColor = Color.White;
+            this.button2.Cursor = Cursors.Hand;
+            this.button2.FlatAppearance.BorderColor = Color.Gainsboro;
+            this.button2.FlatAppearance.BorderSize = 2;
+            this.button2.FlatStyle = FlatStyle.Standard;
+            this.button2.Font = new Font("Verdana", 9f, FontStyle.Bold, GraphicsUnit.Point, 0);
+            this.button2.Location = new Point(0x188, 4);
+            this.button2.Name = "button2";
+            this.button2.Size = new Size(0x74, 0x27);
+            this.button2.TabIndex = 0;
+            base.AutoScaleDimensions = new SizeF(6f, 13f);
+            base.AutoScaleMode = AutoScaleMode.Font;
+            base.Controls.Add(this.panel1);
+            base.Name = "ActivationSuccess";
+            base.Size = new Size(520, 220);
+            this.panel1.ResumeLayout(false);
+            this.panel2.ResumeLayout(false);
+            this.panel3.ResumeLayout(false);
+            this.panel3.PerformLayout();
+            ((ISupportInitialize)this.pictureBox1).EndInit();
+            this.panel4.ResumeLayout(false);
+            base.ResumeLayout(false);
+        }
+
+        private void button2_Click(object sender, EventArgs e)
+        {
+        }
+	}
+}

@@ -1,0 +1,95 @@
+using System;
+using System.IO;
+
+namespace RennoVo
+{
+	/// <summary>
+	/// Holds per-user state in static fields shared by the whole process.
+	/// </summary>
+	public class ApplicationBaseClass
+	{
+		private static string m_PersonalFolder = string.Empty;
+		private static RennoVo.ServerList m_Servers = new RennoVo.ServerList();
+		private static RennoVo.LanguageList m_Languages;
+		private static RennoVo.Server m_CurrentServer;
+		private static FileInfo m_ServerFile;
+
+		public static string PersonalFolder
+		{
+			get
+			{
+                return RennoVo.ApplicationBaseClass.m_PersonalFolder;
+			}
+		}
+
+		public static RennoVo.ServerList Servers
+		{
+			get
+			{
+				return RennoVo.ApplicationBaseClass.m_Servers;
+			}
+			set
+			{
+				RennoVo.ApplicationBaseClass.m_Servers = value;
+			}
+		}
+
+		public static RennoVo.LanguageList Languages
+		{
+			get
+			{
+				return RennoVo.ApplicationBaseClass.m_Languages;
+			}
+			set
+			{
+				RennoVo.ApplicationBaseClass.m_Languages = value;
+			}
+		}
+
+		public static RennoVo.Server CurrentServer
+		{
+			get
+			{
+				return RennoVo.ApplicationBaseClass.m_CurrentServer;
+			}
+			set
+			{
+				RennoVo.ApplicationBaseClass.m_CurrentServer = value;
+			}
+		}
+
+		public static FileInfo ServerFile
+		{
+			get
+			{
+				return RennoVo.ApplicationBaseClass.m_ServerFile;
+			}
+		}
+
+		public static void SetConfigFolder()
+		{
+			// This must run before SaveServerProfiles; until it does, PersonalFolder is empty and
+			// the profiles path is relative to the working directory.
+			RennoVo.ApplicationBaseClass.m_PersonalFolder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+		}
+
+		public static void SaveServerProfiles()
+		{
+			try
+			{
+				// FileMode.Create truncates any existing file, so a failed write can leave it
+				// empty.
+				FileStream output = new FileStream(RennoVo.ApplicationBaseClass.PersonalFolder + @"\serverprofiles.dat", FileMode.Create);
+				// The servers are serialized twice, once for the bytes and once for the length; if
+				// the list changes between the two calls, the count can differ from the buffer
+				// written.
+				output.Write(RennoVo.Data.Serializer.Serialize(RennoVo.ApplicationBaseClass.Servers), 0, RennoVo.Data.Serializer.Serialize(RennoVo.ApplicationBaseClass.Servers).Length);
+				output.Flush();
+				output.Close();
+			}
+			catch
+			{
+			}
+		}
+	}
+}

@@ -1,0 +1,284 @@
+using System.Windows.Forms;
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Drawing;
+using System.Net;
+using System.Resources;
+using System.Text;
+using System.Runtime.CompilerServices;
+
+namespace RennoVo
+{
+    public class ErrorForm : Form
+    {
+        private IContainer components;
+        private PictureBox pbLogo;
+        private Button btSend;
+        private Button btClose;
+        private Button btRetry;
+        private TextBox lbMain;
+        private GroupBox gbError;
+        private RichTextBox tbError;
+        private LinkLabel llSwitch;
+        private GroupBox groupBox1;
+        private Label label1;
+        private RichTextBox tbBackground;
+        private ResMan m_ResMan;
+        private static int FORM_HEIGHT_EXPANDED;
+        private static int FORM_HEIGHT_COLLAPSED;
+        
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ErrorForm(Exception _exception, ResourceManager _resMan, string _addition)
+        {
+            this.InitializeComponent();
+            this.m_ResMan = new ResMan(_resMan);
+            if (_exception != null)
+            {
+                StringBuilder stringBuilder = new StringBuilder();
+                try
+                {
+                    // The exit code is set before any text is built, so even if building the
+                    // message fails the process still reports 201; callers that set their own code
+                    // earlier are overwritten here.
+                    Program.ExitCode = 201;
+                    stringBuilder.Append(_exception.ToString());
+                    if (_addition != null)
+                    {
+                        stringBuilder.Append("\r\n" + _addition);
+                    }
+                    // The logo switches only when the running process name matches, compared
+                    // without regard to case or culture.
+                    if (Process.GetCurrentProcess().ProcessName.Equals("maildaemon", StringComparison.InvariantCultureIgnoreCase))
+                    {
+                        this.pbLogo.Image = RM.MailDaemonLogo;
+                    }
+                }
+                catch (OutOfMemoryException)
+                {
+                }
+                catch (Exception e)
+                {
+                    // A failure while gathering details is added to the shown text rather than
+                    // thrown, so the dialog never fails to appear because of its own diagnostics.
+                    stringBuilder.Append("\r\n" + e);
+                }
+                this.lbMain.Text = this.m_ResMan.CurrentLanguageCollection.ProtocolErrorMain;
+                this.tbError.Text = stringBuilder.ToString();
+                // The same text shown in the box is written to the log, framed by blank lines and
+                // a dotted separator so entries stay apart.
+                Helper.WriteLog(string.Concat(new string[]
+                {
+                    "ERROR",
+                    Environment.NewLine,
+                    Environment.NewLine,
+                    stringBuilder.ToString(),
+                    Environment.NewLine,
+                    Environment.NewLine,
+                    ". . . .",
+                    Environment.NewLine
+                }));
+            }
+        }
+
+        /// <summary>
+        /// Heights used when the details area is toggled; 401 shows the error group, 188 hides it.
+        /// </summary>
+        static ErrorForm()
+        {
+            ErrorForm.FORM_HEIGHT_EXPANDED = 401;
+            ErrorForm.FORM_HEIGHT_COLLAPSED = 188;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && this.components != null)
+            {
+                this.components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void InitializeComponent()
+        {
+            this.components = new Container();
+            ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(ErrorForm));
+            this.btRetry = new Button();
+            this.pbLogo = new PictureBox();
+            this.btSend = new Button();
+            this.btClose = new Button();
+            this.lbMain = new TextBox();
+            this.gbError = new GroupBox();
+            this.tbError = new RichTextBox();
+            this.llSwitch = new LinkLabel();
+            this.groupBox1 = new GroupBox();
+            this.label1 = new Label();
+            this.tbBackground = new RichTextBox();
+            ((ISupportInitialize)this.pbLogo).BeginInit();
+            this.gbError.SuspendLayout();
+            this.groupBox1.SuspendLayout();
+            base.SuspendLayout();
+            this.btRetry.DialogResult = DialogResult.No;
+            this.btRetry.Location = new Point(321, 160);
+            this.btRetry.Name = "btRetry";
+            this.btRetry.Size = new Size(110, 22);
+            this.btRetry.TabIndex = 55;
+            this.btRetry.Text = "Retry";
+            this.pbLogo.BackColor = Color.Transparent;
+            this.pbLogo.Image = RM.ProductLogo;
+            this.pbLogo.Location = new Point(4, 6);
+            this.pbLogo.Name = "pbLogo";
+            this.pbLogo.Size = new Size(147, 75);
+            this.pbLogo.SizeMode = PictureBoxSizeMode.AutoSize;
+            this.pbLogo.TabIndex = 53;
+            this.pbLogo.TabStop = false;
+            this.btSend.Location = new Point(431, 160);
+            this.btSend.Name = "btSend";
+            this.btSend.Size = new Size(130, 22);
+            this.btSend.TabIndex = 47;
+            this.btSend.Text = "Send & Close";
+            this.btClose.Location = new Point(502, 378);
+            this.btClose.Name = "btClose";
+            this.btClose.Size = new Size(130, 22);
+            this.btClose.TabIndex = 54;
+            this.btClose.Text = "Close";
+            this.btClose.Click += this.btClose_Click;
+            this.lbMain.Location = new Point(8, 112);
+            this.lbMain.Multiline = true;
+            this.lbMain.Name = "lbMain";
+            this.lbMain.Size = new Size(553, 32);
+            this.lbMain.TabIndex = 56;
+            this.gbError.BackColor = Color.Transparent;
+            this.gbError.Controls.Add(this.btRetry);
+            this.gbError.Controls.Add(this.btSend);
+            this.gbError.Controls.Add(this.tbError);
+            this.gbError.Location = new Point(5, 209);
+            this.gbError.Name = "gbError";
+            this.gbError.Size = new Size(560, 192);
+            this.gbError.TabIndex = 58;
+            this.gbError.TabStop = false;
+            this.tbError.Location = new Point(7, 16);
+            this.tbError.Name = "tbError";
+            this.tbError.ReadOnly = true;
+            this.tbError.Size = new Size(546, 134);
+            this.tbError.TabIndex = 48;
+            this.tbError.Text = "";
+            this.llSwitch.AutoSize = true;
+            this.llSwitch.Location = new Point(7, 383);
+            this.llSwitch.Name = "llSwitch";
+            this.llSwitch.Size = new Size(24, 13);
+            this.llSwitch.TabIndex = 60;
+            this.llSwitch.TabStop = true;
+            this.llSwitch.Text = "           ";
+            this.llSwitch.LinkClicked += this.llSwitch_LinkClicked;
+            this.groupBox1.BackColor = Color.White;
+            this.groupBox1.Controls.Add(this.label1);
+            this.groupBox1.Controls.Add(this.pbLogo);
+            this.groupBox1.Location = new Point(0, 0);
+            this.groupBox1.Name = "groupBox1";
+            this.groupBox1.Size = new Size(571, 100);
+            this.groupBox1.TabIndex = 61;
+            this.groupBox1.TabStop = false;
+            this.label1.AutoSize = true;
+            this.label1.Location = new Point(3, 88);
+            this.label1.Name = "label1";
+            this.label1.Size = new Size(122, 13);
+            this.label1.TabIndex = 54;
+            this.label1.Text = "Powered by RennoVo.example";
+            this.tbBackground.Location = new Point(0, 129);
+            this.tbBackground.Name = "tbBackground";
+            this.tbBackground.ReadOnly = true;
+            this.tbBackground.Size = new Size(571, 100);
+            this.tbBackground.TabStop = false;
+            this.tbBackground.Visible = false;
+            base.AutoScaleDimensions = new SizeF(6f, 13f);
+            base.AutoScaleMode = AutoScaleMode.Font;
+            this.BackColor = Color.White;
+            base.ClientSize = new Size(575, 205);
+            base.Controls.Add(this.lbMain);
+            base.Controls.Add(this.btClose);
+            base.Controls.Add(this.tbBackground);
+            base.Controls.Add(this.groupBox1);
+            base.Controls.Add(this.llSwitch);
+            base.Controls.Add(this.gbError);
+            base.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.Icon = (Icon)componentResourceManager.GetObject("$this.Icon");
+            base.MaximizeBox = false;
+            base.Name = "ErrorForm";
+            base.StartPosition = FormStartPosition.CenterScreen;
+            this.Text = "RennoVo - Error encountered";
+            base.FormClosing += this.btCloseApplication_Click;
+            ((ISupportInitialize)this.pbLogo).EndInit();
+            this.gbError.ResumeLayout(false);
+            this.groupBox1.ResumeLayout(false);
+            this.groupBox1.PerformLayout();
+            base.ResumeLayout(false);
+            base.PerformLayout();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void BuildError()
+        {
+            this.btRetry.Visible = true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void btCloseApplication_Click(object sender, EventArgs e)
+        {
+            base.DialogResult = DialogResult.Cancel;
+            Application.Exit();
+            // Environment.Exit runs after Application.Exit so the process stops even if message
+            // loops or foreground threads would keep it alive.
+            Environment.Exit(0xc9);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void btAddition_Click(object sender, EventArgs e)
+        {
+            this.BuildError();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void webConnection_UploadValuesCompleted(object sender, UploadValuesCompletedEventArgs e)
+        {
+            if (e.Cancelled || e.Error != null)
+            {
+                MessageBox.Show(this.m_ResMan.GetResourceValueByVariableName(VariableId.ErrorSendInformationText, true), this.m_ResMan.GetResourceValueByVariableName(VariableId.ErrorSendInformationCaption, true), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
+            else
+            {
+                // Only the first byte of the server reply is read; zero means success, any other
+                // value is treated as a failed send.
+                int num = (int)e.Result[0];
+                if (num == 0)
+                {
+                    MessageBox.Show(this.m_ResMan.GetResourceValueByVariableName(VariableId.ErrorSendInformationSuccessText, true), this.m_ResMan.GetResourceValueByVariableName(VariableId.ErrorSendInformationSuccessCaption, true), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    base.DialogResult = DialogResult.OK;
+                    Application.Exit();
+                }
+                else
+                {
+                    MessageBox.Show(this.m_ResMan.GetResourceValueByVariableName(VariableId.ErrorSendInformationText, true), this.m_ResMan.GetResourceValueByVariableName(VariableId.ErrorSendInformationCaption, true), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                }
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void btClose_Click(object sender, EventArgs e)
+        {
+            base.DialogResult = DialogResult.No;
+            Application.Exit();
+            Environment.Exit(0xc9);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void llSwitch_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            // The layout is toggled around the Close button position, switching between the
+            // expanded and collapsed heights.
+            Helper.SwitchLayout(ref this.pbLogo, this.btClose.Location, this.btClose.Height, this.btClose.Width, ErrorForm.FORM_HEIGHT_EXPANDED, ErrorForm.FORM_HEIGHT_COLLAPSED, this.m_ResMan.CurrentLanguageCollection, ref this.llSwitch, false, Color.White, Color.White);
+        }
+    }
+}

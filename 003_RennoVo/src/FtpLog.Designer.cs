@@ -1,0 +1,20 @@
+namespace RennoVo
+{
+    partial class FtpLog
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        private System.Windows.Forms.ListView lvMain;
+        private System.Windows.Forms.ColumnHeader chMain;
+        
+        protected override void Dispose(bool disposing)
+        {
+            
+        }
+
+        private void InitializeComponent()
+        {
+            
+        }
+    }
+}

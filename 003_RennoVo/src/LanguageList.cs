@@ -1,0 +1,172 @@
+using System;
+using System.Collections;
+using System.Resources;
+using System.Collections.Generic;
+using System.Text;
+
+namespace RennoVo
+{
+	public class LanguageList : Dictionary<String, Language>
+	{
+		private static object m_StandardLanguages;
+
+		public LanguageList()
+		{
+		}
+
+		public LanguageList(ResourceSet _resource)
+		{
+			this.Import(_resource);
+		}
+
+		#region Properties
+
+		public static ResourceSet StandardLanguages
+		{
+			get
+			{
+				return ((ResourceSet)m_StandardLanguages);
+			}
+
+			set
+			{
+				m_StandardLanguages = value;
+			}
+		}
+
+		#endregion
+		#region Methods
+
+		public void Import(ResourceSet _resource)
+		{
+			try
+			{
+				if (_resource != null)
+				{
+					// The list is cleared only when a resource set is given; any error partway
+					// through leaves a partly filled list.
+					this.Clear();
+
+					IDictionaryEnumerator _enumerator = _resource.GetEnumerator();
+					while (_enumerator.MoveNext())
+					{
+						this.Add(Convert.ToString(_enumerator.Key), new Language(Convert.ToString(_enumerator.Key), Convert.ToString(_enumerator.Value)));
+					}
+				}
+			}
+			catch (Exception e)
+			{
+			}
+		}
+
+		public void Sort()
+		{
+			List<Language> _copy = new List<Language>();
+			Language _tmp;
+
+			// Reorders entries to match the order of StandardLanguages and drops any code it does
+			// not contain; this needs StandardLanguages to be set.
+			foreach (DictionaryEntry _searchLanguage in LanguageList.StandardLanguages)
+			{
+				_tmp = this.ContainsKey(Convert.ToString(_searchLanguage.Key)) ? this[Convert.ToString(_searchLanguage.Key)] : null;
+
+				if (_tmp != null && !_copy.Contains(_tmp))
+				{
+					_copy.Add(_tmp);
+				}
+			}
+
+			this.Clear();
+
+			foreach (Language _addLanguage in _copy)
+			{
+				this.Add(_addLanguage.IsoTwoLetter, _addLanguage);
+			}
+
+			_copy.Clear();
+			_copy = null;
+		}
+
+		public void SetExisting(string _existing)
+		{
+			string[] _existingIso;
+
+			try
+			{
+				_existingIso = _existing.Split(";".ToCharArray());
+			}
+			catch (Exception)
+			{
+				_existingIso = new string[] { _existing };
+			}
+
+			foreach (Language _language in this.Values)
+			{
+				// Appends " *" on every call, so calling this twice marks a language twice.
+				_language.FullName += Array.IndexOf(_existingIso, _language.IsoTwoLetter) > -1 ? " *" : "";
+			}
+		}
+
+		public string GetContentString(bool _spaces)
+		{
+			System.Text.StringBuilder _builder = new System.Text.StringBuilder();
+
+			foreach (Language _language in this.Values)
+			{
+				_builder.Append((_spaces ? " " : "") + _language.IsoTwoLetter);
+			}
+
+			return _builder.ToString();
+		}
+
+		/// <summary>
+		/// Gets a Language according to a browserLanguage string
+		/// </summary>
+		/// <param name="_browserLanguage">en-en for example</param>
+		/// <returns>Language object</returns>
+		public Language GetBrowserLanguage(string _browserLanguage)
+		{
+			// Splits an Accept-Language style value such as "de-DE,de;q=0.9"; the first part that
+			// matches a key exactly is returned at once.
+			String[] _languages = _browserLanguage.Split("; ,=".ToCharArray());
+			float _currentQ = 0;
+
+			Language _defaultLanguage = null;
+
+			foreach (string _language in _languages)
+			{
+				// q values are parsed into _currentQ but are never used to choose a language.
+				if (_language.StartsWith("q"))
+				{
+					try
+					{
+						_currentQ = Convert.ToSingle(_language);
+					}
+					catch (Exception e)
+					{
+					}
+				}
+				else if (ContainsKey(_language))
+				{
+					return this[_language];
+				}
+				else if (!_browserLanguage.Contains(_language))
+				{
+					if (_language.StartsWith("de"))
+					{
+						_defaultLanguage = this["de"];
+					}
+					else if (_defaultLanguage == null)
+					{
+						_defaultLanguage = this["en"];
+					}
+				}
+			}
+
+			// Falls back to "en", which throws KeyNotFoundException when the list has no "en"
+			// entry.
+			return ((_defaultLanguage == null) ? this["en"] : _defaultLanguage);
+		}
+		#endregion
+	}
+}

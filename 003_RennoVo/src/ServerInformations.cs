@@ -1,0 +1,767 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Text;
+using System.Web;
+using System.Windows.Forms;
+using Rebex.Net;
+using RennoVo.NativeApiImplementation;
+using RennoVo.WebServerImplementation;
+using RennoVo.Database;
+
+namespace RennoVo
+{
+    /// <summary>
+    /// Dialog for adding or editing one server entry in m_Servers. On a successful OK it mutates
+    /// the shared ServerList and the selected Server in place and sets DialogResult to OK; the
+    /// caller reads the outcome from that and from NewUri.
+    /// </summary>
+    public class ServerInformations : System.Windows.Forms.Form
+    {
+        #region Fields
+
+        private ServerList m_Servers;
+        private Server m_SelectedServer;
+        private Uri m_NewUri;
+        private bool m_Edit;
+        private bool m_Reload;
+
+        #endregion
+
+        #region Constructors
+
+        public ServerInformations(ServerList _servers, Server _server, bool _edit)
+        {
+            //
+            // Required for Windows Form Designer support
+            //
+            InitializeComponent();
+
+            m_Servers = _servers;
+            m_SelectedServer = _server;
+            m_Edit = _edit;
+            m_Reload = false;
+            ReloadServer();
+        }
+
+        #endregion
+
+        #region Properties
+
+        public Uri NewUri
+        {
+            set { m_NewUri = value; }
+            get { return m_NewUri; }
+        }
+
+        public bool Reload
+        {
+            set { m_Reload = value; }
+            get { return m_Reload; }
+        }
+
+        public bool Autologin
+        {
+            set { cbAutoLogin.Checked = value; }
+            get { return cbAutoLogin.Checked; }
+        }
+
+        public int AutologinInstanceNumber
+        {
+            set { nudInstance.Value = value; }
+            get { return (int)nudInstance.Value; }
+        }
+
+        public string HTTPHost
+        {
+            set { tbServerUrl.Text = value; }
+            get { return tbServerUrl.Text; }
+        }
+        public string HTTPProtocol
+        {
+            get { return cbScheme.Text + "://"; }
+        }
+        public int HTTPPort
+        {
+            get { return (int)nudPort.Value; }
+        }
+
+        public string ServerName
+        {
+            set { tbServerName.Text = value; }
+            get { return tbServerName.Text; }
+        }
+
+        public string HTTPUsername
+        {
+            set { tbHTTPUsername.Text = value; }
+            get { return tbHTTPUsername.Text; }
+        }
+        public string HTTPPassword
+        {
+            set { tbHTTPPassword.Text = value; }
+            get { return tbHTTPPassword.Text; }
+        }
+
+        #endregion
+
+        private void ReloadServer()
+        {
+            // When adding, no server is given, and the fields keep their designer defaults.
+            if (m_SelectedServer == null)
+                return;
+            tbServerName.Text = m_SelectedServer.ServerName;
+            tbHTTPUsername.Text = m_SelectedServer.HttpUsername;
+            tbHTTPPassword.Text = m_SelectedServer.HttpPassword;
+            tbServerUrl.Text = m_SelectedServer.Site;
+            nudPort.Value = m_SelectedServer.HttpPort;
+            // The stored protocol carries "://"; it is stripped because the combo box holds only
+            // the bare scheme. HTTPProtocol appends it again.
+            cbScheme.Text = m_SelectedServer.HttpProtocol.Replace("://", "");            
+        }
+
+        /// <summary>
+        /// Puts the dialog into automatic-login mode. Making gbAutomaticLogon visible also sends
+        /// btOk_Click down the instance-based path.
+        /// </summary>
+        public void SetAutoLoginFocus()
+        {
+            gbAutomaticLogon.Visible = true;
+            this.MinimizeBox = false;
+            this.MaximizeBox = false;
+            this.Text = RennoVo.ResourcesBase.Language.ResourceManager.GetString("Title2");
+            AutologinInstanceNumber = 1;
+            Autologin = true;
+            tbHTTPPassword.Focus();
+        }
+
+        #region ButtonEvents
+
+        private void btOk_Click(object sender, System.EventArgs e)
+        {
+            // Trimmed values are written back to the text boxes, so every later read, including
+            // direct reads of tbHTTPUsername.Text, sees the trimmed form.
+            HTTPUsername = HTTPUsername.Trim();
+            HTTPPassword = HTTPPassword.Trim();
+
+            if (tbServerName.Text.Trim() == "")
+            {
+                MessageBox.Show(RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageTextEnterServername"), RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageHeaderErrorInvalidValue"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+            // A username without a password is rejected. Two empty fields are allowed, meaning no
+            // HTTP credentials.
+            if (HTTPPassword == "" && HTTPUsername != "")
+            {
+                MessageBox.Show(RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageTextEnterHTTPPassword"), RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageHeaderErrorInvalidValue"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+            //build new Uri
+            if (HTTPProtocol != null && HTTPHost != null && HTTPHost != "" && m_NewUri == null)
+                m_NewUri = ServerResource.Build(HTTPProtocol, HTTPHost, HTTPPort);
+
+            string _connectionText = RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageTextUnableToEstablishConnection");
+            string _errorMessage = "";
+
+            // Two paths. The upper one runs for ordinary add and edit; the lower one runs only
+            // when the automatic-login box is shown and an instance number is set. Because
+            // nudInstance has a minimum of 1, the lower path is taken whenever SetAutoLoginFocus
+            // has made the box visible.
+            if (gbAutomaticLogon.Visible == false || AutologinInstanceNumber == 0)
+            {
+                if (m_NewUri == null)
+                {
+                    MessageBox.Show(RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageTextEnterAvalidAddress") + "\r\n" + RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageTextEnterAvalidAddressHint"),
+                        RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageHeaderErrorInvalidValue"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+                // The duplicate check builds the address with the backward-compatible scheme
+                // rather than HTTPProtocol as typed. When editing, a match on the entry being
+                // edited is allowed, so saving without changing the address does not report a
+                // duplicate.
+                Server _existent = m_Servers.ContainsUri(ServerResource.Build(RennoVo.TranslationHandler.ConnectionSchemeBackwardCompatible(HTTPProtocol),HTTPHost,HTTPPort));
+                if ((m_Edit && _existent != null && _existent.ServerId != m_SelectedServer.ServerId) || (!m_Edit && _existent != null))
+                {
+                    MessageBox.Show(RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageTextServerExists"),
+                            RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageHeaderInfo"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    return;
+                }
+                DatabaseHandlerBase m_DatabaseHandler = DatabaseHandler.CreateNewDatabaseHandler();
+                // A false result can mean either that another entry already holds the resolved
+                // address (_existent is set and differs from the edited one) or that the server
+                // could not be reached. Only the second case offers to keep the entry anyway.
+                if (!m_DatabaseHandler.TestConnection(m_Servers, m_SelectedServer, m_Edit, nudPort.Value, HTTPUsername, HTTPPassword, cbScheme.Text.ToLower(), HTTPHost, ref m_NewUri, out _errorMessage, out _connectionText, out _existent))
+                {
+                    if (_existent != null && (!m_Edit || _existent.ServerId != m_SelectedServer.ServerId))
+                        MessageBox.Show(RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageTextServerExists2") + m_NewUri,
+                            RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageHeaderInfo"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    else
+                    {
+                        DialogResult dlg;
+                        if (!m_Edit)
+                            dlg = MessageBox.Show("\r\n" + _connectionText + _errorMessage,
+                            RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageHeaderError"), MessageBoxButtons.YesNo, MessageBoxIcon.Error);
+                        else
+                            dlg = MessageBox.Show("\r\n" + _connectionText + _errorMessage + RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageTextForceServerOverwriteQuestion"),
+                            RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageHeaderError"), MessageBoxButtons.YesNo, MessageBoxIcon.Error);
+                        if (dlg == DialogResult.Yes)
+                        {
+                            // When the user forces the save, the entry TestConnection reported is
+                            // removed first, so the list never holds two entries for the same
+                            // address.
+                            if (_existent != null)
+                                m_Servers.Remove(_existent);
+
+                            //server is not reachable but user wants to force it
+                            if (m_Edit)
+                            {
+                                // A forced edit updates only the credentials; Site and ServerName
+                                // stay as they were because the new address was never confirmed.
+                                m_SelectedServer.HttpUsername = HTTPUsername;
+                                m_SelectedServer.HttpPassword = HTTPPassword;
+                            }
+                            else
+                                m_Servers.Add(new Server(default(System.Guid), ServerName, HTTPUsername, HTTPPassword));
+
+                            // Clearing WebServer discards any cached connection, so the next use
+                            // reconnects with the new settings.
+                            if (m_SelectedServer != null)
+                                m_SelectedServer.WebServer = null;
+
+                            DialogResult = DialogResult.OK;
+                        }
+                    }               
+                    return;
+                }
+
+                // In the add branch this lookup result is replaced at once; in the edit branch it
+                // is replaced by m_SelectedServer. It only seeds the variable.
+                Server server = m_Servers.ContainsUri(m_NewUri);
+
+                //save changes
+                if (m_Edit)
+                {
+                    m_SelectedServer.LoginError = "";
+                    m_SelectedServer.Site = m_NewUri.ToString();
+                    m_SelectedServer.HttpUsername = HTTPUsername;
+                    m_SelectedServer.HttpPassword = HTTPPassword;
+                    m_SelectedServer.ServerName = ServerName;
+                    m_SelectedServer.WebServer = null;
+                    // NativeServer is cleared only when the Advanced button is visible. It starts
+                    // hidden, so by default the native connection is kept.
+                    if (btAdvanced.Visible)
+                        m_SelectedServer.NativeServer = null;
+                    server = m_SelectedServer;
+                }
+                else
+                {
+                    //new
+                    server = new Server(default(System.Guid), ServerName, HTTPUsername, HTTPPassword);
+                    server.Site = m_NewUri.ToString();
+                    m_Servers.Add(server);
+                }
+
+                //get Access
+                server.Access = m_DatabaseHandler.GetAccessBySite(server.Site);
+
+                // Native settings are offered for removal only when a thumbprint is stored that
+                // matches neither the typed host nor the resolved host, that is, when the address
+                // has moved away from the stored value. The prompt runs last in the && chain, so
+                // it is shown only when all other conditions hold.
+                if (m_NewUri != null && m_Edit && server.LastAccessNativeCertificateThumbprint != null &&
+                    !server.LastAccessNativeCertificateThumbprint.Equals("") &&
+                    !server.LastAccessNativeCertificateThumbprint.Equals(HTTPHost) && !server.LastAccessNativeCertificateThumbprint.Equals(m_NewUri.Host) &&
+                    MessageBox.Show(RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageTextRemoveNativeSettings"),
+                            RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageHeaderQuestion"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                {
+                    server.LastAccessNativeCertificateThumbprint = "";
+                    server.NativeServer = null;
+                }
+
+                DialogResult = DialogResult.OK;
+            }
+            else
+            {
+                // A duplicate is checked only when the edited entry's address actually changes. An
+                // unchanged address would otherwise match the entry itself.
+                if (m_Edit && m_SelectedServer.Site != HTTPServerResource.BuildHttpUrl(cbScheme.Text.ToLower() + "://" + HTTPHost, (int)nudPort.Value))
+                {
+                    Server _existent = m_Servers.ContainsUri(HTTPServerResource.BuildHttpUrl(cbScheme.Text.ToLower() + "://" + HTTPHost, (int)nudPort.Value));
+                    if (_existent != null)
+                    {
+                        MessageBox.Show(RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageTextServerExists"), RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageHeaderInfo"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        return;
+                    }
+                }
+
+                // The instance number becomes part of the address, so the same host and port with
+                // different instances count as separate entries.
+                m_NewUri = HTTPServerResource.BuildHttpUrl(cbScheme.Text.ToLower() + "://" + HTTPHost, (int)nudPort.Value, AutologinInstanceNumber);
+                Server server = m_Servers.ContainsUri(m_NewUri);
+                string m_ErrorMessage;
+                if (server != null && (!m_Edit || (m_Edit && server.ServerId != m_SelectedServer.ServerId)))
+                {
+                    MessageBox.Show(RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageTextServerExists"),
+                            RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageHeaderInfo"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    return;
+                }
+
+                ILoginManager m_LoginManager = WebServer.CreateNewLoginManager() as ILoginManager;
+                string _username, _password;
+                // Only Status.Drawing counts as success here; every other status aborts with the
+                // login error, and nothing is saved.
+                Status _status = m_LoginManager.TestLogin(m_NewUri, server, tbHTTPUsername.Text, tbHTTPPassword.Text, out _username, out _password, out _connectionText, out m_ErrorMessage);
+                if (_status != Status.Drawing)
+                {
+                    MessageBox.Show(RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageTextUnableToEstablishConnection") + "\r\n" + m_ErrorMessage,
+                            RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageHeaderError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+
+                // In edit mode a found server is always the edited one, since a different match
+                // returned earlier. It is taken out of the list, but m_SelectedServer is then
+                // updated and is not added back here.
+                if (m_Edit && server != null)
+                    m_Servers.Remove(server);
+
+                // Unlike the upper path, this compares the stored thumbprint with the old Site
+                // string, not with a host.
+                if (m_Edit && m_NewUri.Host != m_SelectedServer.Site && 
+                     m_SelectedServer.LastAccessNativeCertificateThumbprint == m_SelectedServer.Site && 
+                     MessageBox.Show(RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageTextRemoveNativeSettings"),
+                            RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageHeaderQuestion"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                {
+                    m_SelectedServer.LastAccessNativeCertificateThumbprint = "";
+                    m_SelectedServer.NativeServer = null;
+                }
+
+                //new server, save changes
+                if (!m_Edit)
+                {
+                    // Unlike the upper path, which passes default(Guid), a new id is generated
+                    // here, and the untrimmed text box values are used. The trimmed values were
+                    // already written back to the boxes at the start of btOk_Click, so the two are
+                    // the same.
+                    server = new Server(Guid.NewGuid(), ServerName, tbHTTPUsername.Text, tbHTTPPassword.Text);
+                    server.Site = m_NewUri.ToString();
+                    //set Access
+                    server.Access = Access.FullAccess;
+                    m_Servers.Add(server);
+                }
+                else
+                {
+                    m_SelectedServer.LoginError = "";
+                    m_SelectedServer.Site = m_NewUri.ToString();
+                    m_SelectedServer.HttpUsername = tbHTTPUsername.Text;
+                    m_SelectedServer.HttpPassword = tbHTTPPassword.Text;
+                    m_SelectedServer.ServerName = ServerName;
+                    m_SelectedServer.WebServer = null;
+                    if (btAdvanced.Visible)
+                        m_SelectedServer.NativeServer = null;
+                    //set Access
+                    m_SelectedServer.Access = Access.FullAccess;
+                    server = m_SelectedServer;
+                }                
+
+                DialogResult = DialogResult.OK;
+            }
+        }
+
+
+        private void btProxy_Click(object sender, System.EventArgs e)
+        {
+            // The address is rebuilt and stored in m_NewUri even if the user then cancels, so a
+            // later OK on the upper path reuses it instead of rebuilding from the fields.
+            m_NewUri = HTTPServerResource.BuildHttpUrl(cbScheme.Text.ToLower() + "://" + HTTPHost, (int)nudPort.Value, AutologinInstanceNumber);
+            if (m_NewUri == null || m_NewUri.Host == "" ||
+                MessageBox.Show(RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageTextOpenProxyServer") + "\r\n\r\n" +
+                RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageTextOpenProxyServerEnd"),
+                RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageHeader3"), MessageBoxButtons.OKCancel, MessageBoxIcon.Information) != DialogResult.OK)
+                return;
+        }
+        #endregion
+
+        private void cbAutoLogin_CheckedChanged(object sender, EventArgs e)
+        {
+            // The instance number can be edited only while automatic login is checked.
+            nudInstance.Enabled = cbAutoLogin.Checked;
+        }
+
+        private void llInstanceNumberHelp_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            System.Diagnostics.Process.Start(RennoVo.InternalResources.ProductHomePage + RennoVo.ResourcesBase.Language.ResourceManager.GetString("MidLinkHelp"));
+        }
+
+        #region Windows Form Designer generated code
+
+        private System.Windows.Forms.Panel pContent;
+        private System.Windows.Forms.GroupBox gbServer;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.TextBox tbServerUrl;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.TextBox tbServerName;
+        private System.Windows.Forms.ComboBox cbScheme;
+        private System.Windows.Forms.Button btAdvanced;
+        private System.Windows.Forms.Button btOk;
+        private System.Windows.Forms.Button btCancel;
+        private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.NumericUpDown nudPort;
+        private System.Windows.Forms.PictureBox pbPort;
+        private System.Windows.Forms.GroupBox gbAutomaticLogon;
+        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.TextBox tbHTTPPassword;
+        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.TextBox tbHTTPUsername;
+        private System.Windows.Forms.NumericUpDown nudInstance;
+        private System.Windows.Forms.Label label5;
+        private System.Windows.Forms.CheckBox cbAutoLogin;
+        private System.Windows.Forms.LinkLabel llInstanceNumberHelp;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+                components.Dispose();
+            base.Dispose(disposing);
+        }
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.btOk = new System.Windows.Forms.Button();
+            this.pContent = new System.Windows.Forms.Panel();
+            this.pbPort = new System.Windows.Forms.PictureBox();
+            this.gbServer = new System.Windows.Forms.GroupBox();
+            this.nudPort = new System.Windows.Forms.NumericUpDown();
+            this.tbHTTPUsername = new System.Windows.Forms.TextBox();
+            this.tbHTTPPassword = new System.Windows.Forms.TextBox();
+            this.tbServerUrl = new System.Windows.Forms.TextBox();
+            this.tbServerName = new System.Windows.Forms.TextBox();
+            this.cbScheme = new System.Windows.Forms.ComboBox();
+            this.label4 = new System.Windows.Forms.Label();
+            this.label3 = new System.Windows.Forms.Label();
+            this.label2 = new System.Windows.Forms.Label();
+            this.label1 = new System.Windows.Forms.Label();
+            this.btCancel = new System.Windows.Forms.Button();
+            this.btAdvanced = new System.Windows.Forms.Button();
+            this.gbAutomaticLogon = new System.Windows.Forms.GroupBox();
+            this.nudInstance = new System.Windows.Forms.NumericUpDown();
+            this.label5 = new System.Windows.Forms.Label();
+            this.cbAutoLogin = new System.Windows.Forms.CheckBox();
+            this.llInstanceNumberHelp = new System.Windows.Forms.LinkLabel();
+            this.pContent.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.pbPort)).BeginInit();
+            this.gbServer.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.nudPort)).BeginInit();
+            this.gbAutomaticLogon.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.nudInstance)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // btOk
+            // 
+            this.btOk.BackColor = System.Drawing.SystemColors.Control;
+            this.btOk.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
+            this.btOk.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.btOk.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.btOk.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btOk.Location = new System.Drawing.Point(162, 291);
+            this.btOk.Name = "btOk";
+            this.btOk.Size = new System.Drawing.Size(96, 30);
+            this.btOk.TabIndex = 11;
+            this.btOk.Text = "OK";
+            this.btOk.Click += new System.EventHandler(this.btOk_Click);
+            // 
+            // pContent
+            // 
+            this.pContent.BackColor = System.Drawing.Color.DimGray;
+            this.pContent.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
+            this.pContent.Controls.Add(this.pbPort);
+            this.pContent.Controls.Add(this.gbServer);
+            this.pContent.Controls.Add(this.btCancel);
+            this.pContent.Controls.Add(this.btAdvanced);
+            this.pContent.Controls.Add(this.gbAutomaticLogon);
+            this.pContent.Controls.Add(this.btOk);
+            this.pContent.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.pContent.Location = new System.Drawing.Point(0, 0);
+            this.pContent.Name = "pContent";
+            this.pContent.Size = new System.Drawing.Size(423, 394);
+            this.pContent.TabIndex = 0;
+            // 
+            // pbPort
+            // 
+            this.pbPort.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.pbPort.Image = RennoVo.Properties.Resources.IconErrorShield;
+            this.pbPort.Location = new System.Drawing.Point(252, 291);
+            this.pbPort.Name = "pbPort";
+            this.pbPort.Size = new System.Drawing.Size(96, 30);
+            this.pbPort.TabIndex = 14;
+            this.pbPort.TabStop = false;
+            this.pbPort.Visible = false;
+            this.pbPort.Click += new System.EventHandler(this.btProxy_Click);
+            // 
+            // gbServer
+            // 
+            this.gbServer.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
+            this.gbServer.Controls.Add(this.nudPort);
+            this.gbServer.Controls.Add(this.tbHTTPUsername);
+            this.gbServer.Controls.Add(this.tbHTTPPassword);
+            this.gbServer.Controls.Add(this.tbServerUrl);
+            this.gbServer.Controls.Add(this.tbServerName);
+            this.gbServer.Controls.Add(this.cbScheme);
+            this.gbServer.Controls.Add(this.label4);
+            this.gbServer.Controls.Add(this.label3);
+            this.gbServer.Controls.Add(this.label2);
+            this.gbServer.Controls.Add(this.label1);
+            this.gbServer.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.gbServer.Location = new System.Drawing.Point(23, 33);
+            this.gbServer.Name = "gbServer";
+            this.gbServer.Size = new System.Drawing.Size(371, 126);
+            this.gbServer.TabIndex = 0;
+            this.gbServer.TabStop = false;
+            this.gbServer.Text = "Server";
+            // 
+            // nudPort
+            // 
+            this.nudPort.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.nudPort.Location = new System.Drawing.Point(307, 52);
+            this.nudPort.Maximum = new decimal(new int[] {
+            65535,
+            0,
+            0,
+            0});
+            this.nudPort.Minimum = new decimal(new int[] {
+            1,
+            0,
+            0,
+            0});
+            this.nudPort.Name = "nudPort";
+            this.nudPort.Size = new System.Drawing.Size(53, 20);
+            this.nudPort.TabIndex = 4;
+            this.nudPort.Value = new decimal(new int[] {
+            1,
+            0,
+            0,
+            0});
+            // 
+            // tbHTTPUsername
+            // 
+            this.tbHTTPUsername.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.tbHTTPUsername.Location = new System.Drawing.Point(164, 72);
+            this.tbHTTPUsername.MaxLength = 255;
+            this.tbHTTPUsername.Name = "tbHTTPUsername";
+            this.tbHTTPUsername.Size = new System.Drawing.Size(196, 20);
+            this.tbHTTPUsername.TabIndex = 5;
+            // 
+            // tbHTTPPassword
+            // 
+            this.tbHTTPPassword.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.tbHTTPPassword.Location = new System.Drawing.Point(164, 92);
+            this.tbHTTPPassword.MaxLength = 255;
+            this.tbHTTPPassword.Name = "tbHTTPPassword";
+            this.tbHTTPPassword.PasswordChar = '*';
+            this.tbHTTPPassword.Size = new System.Drawing.Size(196, 20);
+            this.tbHTTPPassword.TabIndex = 6;
+            // 
+            // tbServerUrl
+            // 
+            this.tbServerUrl.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.tbServerUrl.Location = new System.Drawing.Point(164, 52);
+            this.tbServerUrl.MaxLength = 255;
+            this.tbServerUrl.Name = "tbServerUrl";
+            this.tbServerUrl.Size = new System.Drawing.Size(145, 20);
+            this.tbServerUrl.TabIndex = 3;
+            // 
+            // tbServerName
+            // 
+            this.tbServerName.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.tbServerName.Location = new System.Drawing.Point(164, 32);
+            this.tbServerName.MaxLength = 255;
+            this.tbServerName.Name = "tbServerName";
+            this.tbServerName.Size = new System.Drawing.Size(196, 20);
+            this.tbServerName.TabIndex = 2;
+            // 
+            // cbScheme
+            // 
+            this.cbScheme.BackColor = System.Drawing.SystemColors.Window;
+            this.cbScheme.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.cbScheme.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.cbScheme.Items.AddRange(new object[] {
+            "HTTP",
+            "HTTPS"});
+            this.cbScheme.Location = new System.Drawing.Point(13, 51);
+            this.cbScheme.Name = "cbScheme";
+            this.cbScheme.Size = new System.Drawing.Size(129, 21);
+            this.cbScheme.TabIndex = 0;
+            // 
+            // label4
+            // 
+            this.label4.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.label4.Location = new System.Drawing.Point(162, 33);
+            this.label4.Name = "label4";
+            this.label4.Size = new System.Drawing.Size(183, 15);
+            this.label4.TabIndex = 8;
+            this.label4.Text = "RennoVo Server name";
+            this.label4.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
+            // label3
+            // 
+            this.label3.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.label3.Location = new System.Drawing.Point(162, 73);
+            this.label3.Name = "label3";
+            this.label3.Size = new System.Drawing.Size(196, 15);
+            this.label3.TabIndex = 8;
+            this.label3.Text = "RennoVo Server http username (required)";
+            this.label3.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
+            // label2
+            // 
+            this.label2.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.label2.Location = new System.Drawing.Point(162, 93);
+            this.label2.Name = "label2";
+            this.label2.Size = new System.Drawing.Size(196, 15);
+            this.label2.TabIndex = 9;
+            this.label2.Text = "RennoVo Server http password (required)";
+            this.label2.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
+            // label1
+            // 
+            this.label1.Location = new System.Drawing.Point(12, 33);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(142, 15);
+            this.label1.TabIndex = 1;
+            this.label1.Text = "RennoVo Server URL";
+            this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
+            // btCancel
+            // 
+            this.btCancel.BackColor = System.Drawing.SystemColors.Control;
+            this.btCancel.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
+            this.btCancel.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.btCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btCancel.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btCancel.Location = new System.Drawing.Point(70, 291);
+            this.btCancel.Name = "btCancel";
+            this.btCancel.Size = new System.Drawing.Size(86, 30);
+            this.btCancel.TabIndex = 9;
+            this.btCancel.Text = "Cancel";
+            // 
+            // btAdvanced
+            // 
+            this.btAdvanced.BackColor = System.Drawing.SystemColors.Control;
+            this.btAdvanced.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
+            this.btAdvanced.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.btAdvanced.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btAdvanced.Location = new System.Drawing.Point(254, 291);
+            this.btAdvanced.Name = "btAdvanced";
+            this.btAdvanced.Size = new System.Drawing.Size(95, 30);
+            this.btAdvanced.TabIndex = 13;
+            this.btAdvanced.Text = "Advanced >>";
+            this.btAdvanced.Visible = false;
+            this.btAdvanced.Click += new System.EventHandler(this.btProxy_Click);
+            // 
+            // gbAutomaticLogon
+            // 
+            this.gbAutomaticLogon.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
+            this.gbAutomaticLogon.Controls.Add(this.nudInstance);
+            this.gbAutomaticLogon.Controls.Add(this.label5);
+            this.gbAutomaticLogon.Controls.Add(this.cbAutoLogin);
+            this.gbAutomaticLogon.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.gbAutomaticLogon.Location = new System.Drawing.Point(23, 165);
+            this.gbAutomaticLogon.Name = "gbAutomaticLogon";
+            this.gbAutomaticLogon.Size = new System.Drawing.Size(371, 88);
+            this.gbAutomaticLogon.TabIndex = 10;
+            this.gbAutomaticLogon.TabStop = false;
+            this.gbAutomaticLogon.Text = "Automatic Login";
+            this.gbAutomaticLogon.Visible = false;
+            // 
+            // nudInstance
+            // 
+            this.nudInstance.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.nudInstance.Location = new System.Drawing.Point(164, 50);
+            this.nudInstance.Minimum = new decimal(new int[] {
+            1,
+            0,
+            0,
+            0});
+            this.nudInstance.Name = "nudInstance";
+            this.nudInstance.Size = new System.Drawing.Size(38, 20);
+            this.nudInstance.TabIndex = 8;
+            this.nudInstance.Value = new decimal(new int[] {
+            1,
+            0,
+            0,
+            0});
+            // 
+            // label5
+            // 
+            this.label5.AutoSize = true;
+            this.label5.Location = new System.Drawing.Point(13, 50);
+            this.label5.Name = "label5";
+            this.label5.Size = new System.Drawing.Size(92, 13);
+            this.label5.TabIndex = 7;
+            this.label5.Text = "Server instance:";
+            // 
+            // cbAutoLogin
+            // 
+            this.cbAutoLogin.AutoSize = true;
+            this.cbAutoLogin.Location = new System.Drawing.Point(13, 30);
+            this.cbAutoLogin.Name = "cbAutoLogin";
+            this.cbAutoLogin.Size = new System.Drawing.Size(236, 17);
+            this.cbAutoLogin.TabIndex = 6;
+            this.cbAutoLogin.Text = "Perform HTTP login automatically on startup";
+            this.cbAutoLogin.UseVisualStyleBackColor = true;
+            this.cbAutoLogin.CheckedChanged += new System.EventHandler(this.cbAutoLogin_CheckedChanged);
+            // 
+            // llInstanceNumberHelp
+            // 
+            this.llInstanceNumberHelp.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+            this.llInstanceNumberHelp.BackColor = System.Drawing.Color.Transparent;
+            this.llInstanceNumberHelp.DisabledLinkColor = System.Drawing.Color.SlateGray;
+            this.llInstanceNumberHelp.LinkColor = System.Drawing.Color.LightGray;
+            this.llInstanceNumberHelp.Location = new System.Drawing.Point(170, 374);
+            this.llInstanceNumberHelp.Name = "llInstanceNumberHelp";
+            this.llInstanceNumberHelp.Size = new System.Drawing.Size(85, 13);
+            this.llInstanceNumberHelp.TabIndex = 14;
+            this.llInstanceNumberHelp.TabStop = true;
+            this.llInstanceNumberHelp.Text = "What is this?";
+            this.llInstanceNumberHelp.VisitedLinkColor = System.Drawing.Color.LightGray;
+            this.llInstanceNumberHelp.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.llInstanceNumberHelp_LinkClicked);
+            // 
+            // ServerInformations
+            // 
+            this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
+            this.BackColor = System.Drawing.SystemColors.ButtonFace;
+            this.CancelButton = this.btCancel;
+            this.ClientSize = new System.Drawing.Size(423, 394);
+            this.ControlBox = false;
+            this.Controls.Add(this.pContent);
+            this.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.Icon = global::RennoVo.Properties.Resources.IconRennoVo;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "ServerInformations";
+            this.ShowIcon = false;
+            this.ShowInTaskbar = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.Text = "RennoVo Server";
+            this.pContent.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.pbPort)).EndInit();
+            this.gbServer.ResumeLayout(false);
+            this.gbServer.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.nudPort)).EndInit();
+            this.gbAutomaticLogon.ResumeLayout(false);
+            this.gbAutomaticLogon.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.nudInstance)).EndInit();
+            this.ResumeLayout(false);
+
+        }
+        #endregion
+    }
+}

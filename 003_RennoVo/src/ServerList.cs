@@ -1,0 +1,231 @@
+using System;
+using System.IO;
+using System.Collections.Generic;
+using System.Text;
+using System.Windows.Forms;
+using System.Xml;
+
+namespace RennoVo
+{
+    /// <summary>
+    /// The ServerList is a list of settings entries containing multiple configurations for the connection to different RennoVo servers.
+    /// </summary>
+    public class ServerList : Dictionary<object, Server>
+    {
+        private object m_id;
+
+        /// <summary>
+        /// Constructor of the server configurations list
+        /// </summary>
+        public ServerList()
+        {
+        }
+
+        /// <summary>
+        /// Constructor of the server configurations list. Imports all server configuration entries from a given .xml file.
+        /// </summary>
+        public ServerList(FileInfo _xmlFile)
+        {
+            Id = "";
+            this.Import(_xmlFile);
+        }
+
+        public string Id
+        {
+            get
+            {
+                return (string)this.m_id;
+            }
+            set
+            {
+                this.m_id = value;
+            }
+        }
+
+        /// <summary>
+        /// Imports all server configuration entries from a given .xml file.
+        /// </summary>
+        /// <param name="_xmlFile"></param>
+        public void Import(FileInfo _xmlFile)
+        {
+            this.Clear();
+            XmlDocument xmlDocument = new XmlDocument();
+            try
+            {
+                xmlDocument.Load(_xmlFile.FullName);
+            }
+            catch
+            {
+                Logging.Write("E4503xwBTvXsUwSBYRQRran6U03SyxvpBxDTRwCNUe3F1zsO8lJK123ovJcGi7nFOXFUnWaYMoPIJ2r2/ZXB/bJvTtdAZ6u6ZF59tPN3Kq/KBIQ7kuZz0c08u6r3dK6DoRSXslXZS4Mj/xv2B12aP2NBA0x7HIwEfSRXCKcz1w0IIYARIpjZ5xj+YpuCc6VmthS2Ngce8csIy8iuw7famC0XHKO4Pzq+5b4TwyU6fTQ5pGwtlK0/Gtgh/yN+U1Z+EV2IN5FdaLfQxQ==", Settings.logWriter);
+                _xmlFile.Delete();
+                this.Export(_xmlFile, true);
+                return;
+            }
+            XmlElement xmlElement = (XmlElement)xmlDocument.GetElementsByTagName("configurations")[0];
+            if (xmlElement == null)
+            {
+                return;
+            }
+            foreach (XmlElement xmlElement2 in xmlElement.GetElementsByTagName(Server.GetXmlElementName()))
+            {
+                if (xmlElement2.InnerText.StartsWith("+/GDj0juaGRtqDGl3l59kS4TCrknckyiMVx4e2+wMZhFPz03pqOEEnJgSVuUHZFD2yB+JSOW5k8uJiGYxPfI1BQKCNWHJ9RNKzHH/8CArPBKxljaqEGVXlct3Yg4vBmA2YHxvg+u3K4q5v6p7nD4r7ThD2E+3paCdjAThPxxK/ugNSfFGQ1zes+atOTtS/C7akqEP6YWjVq4yRYbOj2IyzhnDvqiDL+OkkzXonPeiqATikoEgxx7WIrnNDoU5OvO/R6isZB8wM6jn/q9bw3tjQ==") || xmlElement2.InnerText.StartsWith("+/GDj0juaGRtqDGl3l59kc5J6wMr5PYRdlzF7+ZlU/tPz4E/0vm326xEIun4ueZ4WqmeVYmjPa++dBHg1vwj7R0Z2LEdL/juR4XSS8U1XxpjCgu9wuDIdC/iPQW+wJFJ0ZYorzD97wMZB12ufFjC8lXWtMHW5XRD2TkbGB9+I2g6WDhzlFTf2yy5CVDZkNhLrnZDX7X/uwFnYHlYCKdMNaHSkeIM4/OYGN5t5vsVcLdFTGAThwLed7Up3cWNSOtrpXzMbrhkR9ghvxg1BCMW6Q=="))
+                {
+                    Server server = new Server(xmlElement2);
+                    if (!this.ContainsKey(server.Alias))
+                    {
+                        this.Add(server.Alias, server);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Exports the server configurations to a .xml file.
+        /// </summary>
+        /// <param name="_xmlFile"></param>
+        public void Export(FileInfo _xmlFile, bool _announceAction)
+        {
+            _xmlFile.Delete();
+            XmlTextWriter xmlTextWriter = new XmlTextWriter(_xmlFile.FullName, Encoding.UTF8);
+            xmlTextWriter.WriteStartDocument(true);
+            xmlTextWriter.WriteStartElement("G+WBk3otQxg6CiEZT64IYw==", "jI8s4UYFiUEK5pnrtBmbSg==");
+            xmlTextWriter.WriteAttributeString("S1LeOswHgZw=", this.Id);
+            if (Settings.configuration.SelectedConfigurationInstanceNumber != 0)
+            {
+                xmlTextWriter.WriteAttributeString("KB8SdVGVHTA=", Settings.configuration.SelectedConfigurationInstanceNumber.ToString());
+            }
+            foreach (Server server in this.Values)
+            {
+                if (server.InstanceNumber != 0)
+                {
+                    xmlTextWriter.WriteElementString("/N/Puflkfk8L24bE4X9zvQ==", "hlMDJ/+2NbSAb2eC084X0DGVJvJ8NgZ6jobM1jBEbUzEGhb3QQOLisGHlJCU1WykfVQ3YS8C9oUDHh6FkDKHBQ==");
+                }
+                xmlTextWriter.WriteElementString(Server.GetXmlElementName(), server.BuildConfigurationString());
+            }
+            xmlTextWriter.WriteEndElement();
+            xmlTextWriter.WriteEndDocument();
+            xmlTextWriter.Close();
+            if (_announceAction && !Settings.silentExit && Settings.defaultServer == null)
+            {
+                MessageBox.Show(Language.l.GetText(48), "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            }
+        }
+
+        /// <summary>
+        /// Generic function to update the account server values when updating / a certain instance number is selected.
+        /// </summary>
+        /// <param name="_server">selected server instance</param>
+        public void SetSelected(Server _server)
+        {
+            Settings.configuration.SelectedConfigurationInstanceNumber = _server.InstanceNumber;
+            Settings.defaultServer = _server.Clone();
+            Settings.defaultInstance = Settings.defaultServer.InstanceNumber;
+        }
+
+        /// <summary>
+        /// Retrieves a server configuration from the dictionary by its name.
+        /// </summary>
+        /// <param name="_serverId">name of the server configuration entry</param>
+        /// <returns>server configuration entry object</returns>
+        public Server GetServerByName(string _serverId)
+        {
+            foreach (Server server in this.Values)
+            {
+                if (server.Url == _serverId)
+                {
+                    return server;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Retrieves a server configuration from the dictionary by its instance number.
+        /// </summary>
+        /// <param name="_number">instance number of the server configuration entry</param>
+        /// <returns>server configuration entry object</returns>
+        public Server GetServerByInstanceNumber(int _number)
+        {
+            int number = _number;
+            foreach (Server server in this.Values)
+            {
+                if (server.InstanceNumber == number)
+                {
+                    return server;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Checks if the given account is supposed to be automatically logged in after starting the client.
+        /// </summary>
+        /// <param name="_instanceNumber">account instance number</param>
+        /// <returns>true if the account is supposed to be logged in system-driven after starting the client</returns>
+        public bool IsAutoLoginServer(int _instanceNumber)
+        {
+            for (int j = 0; j < Settings.configuration.AutomaticLoginInstances.Length; j++)
+            {
+                if (Settings.configuration.AutomaticLoginInstances[j] == _instanceNumber)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Returns the first instance number which is not used by another configuration entry from the list.
+        /// </summary>
+        /// <param name="_ignore">server configuration object which's instance number shall not be regarded when calculating the result</param>
+        /// <returns>free instance number</returns>
+        public int GetFreeInstanceNumber(Server _ignore)
+        {
+            for (int j = 0; j <= 100; j++)
+            {
+                bool isFree = true;
+                try
+                {
+                    foreach (Server server in this.Values)
+                    {
+                        if (server == _ignore)
+                        {
+                            continue;
+                        }
+                        if (server.InstanceNumber == j)
+                        {
+                            isFree = false;
+                        }
+                    }
+                }
+                catch
+                {
+                    isFree = false;
+                }
+                if (isFree)
+                {
+                    return j;
+                }
+            }
+            return 0;
+        }
+
+        /// <summary>
+        /// Returns all instance numbers that are already used by other configuration entries.
+        /// </summary>
+        /// <param name="_ignore">server configuration object which's instance number shall be excluded when calculating the result</param>
+        /// <returns>list of all used server configuration instance numbers</returns>
+        public List<int> GetUsedInstanceNumbers(Server _ignore)
+        {
+            List<int> list = new List<int>();
+            foreach (Server server in this.Values)
+            {
+                if (server != _ignore)
+                {
+                    list.Add(server.InstanceNumber);
+                }
+            }
+            return list;
+        }
+    }
+}

@@ -1,0 +1,164 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.Security.Cryptography;
+using System.Text.RegularExpressions;
+using System.Runtime.CompilerServices;
+
+namespace RennoVo
+{
+    /// <summary>
+    /// This class provides several string conversions.
+    /// </summary>
+    public static class StringFunctions
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static bool RegexValidate(string _pattern, string _input)
+        {
+            // The pattern is not anchored, so any partial match passes, and a match of zero length
+            // counts as false.
+            Regex regex = new Regex(_pattern);
+            return regex.Match(_input).Length > 0;
+        }
+
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static string ReplacementsIncomming(string post)
+        {
+            post = post.Replace("+XxNA_NEWLINExx+", "\n");
+            post = post.Replace("+XxNA_RETURNxx+", "\r");
+            post = post.Replace("+XxNA_TABSTOP_x+", "\t");
+            return post;
+        }
+
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static string HTMLStripTags(string _str)
+        {
+            // Any failure, including null input, returns the input unchanged.
+            try
+            {
+                return Regex.Replace(_str, "(.(?!</*div|br|p>))*.", "").Replace("</div>", "\n");
+            }
+            catch (Exception) { }
+            return _str;
+        }
+
+        /// <summary>
+        /// Formats a xml string.
+        /// </summary>
+        /// <param name="_html">String to format.</param>
+        /// <returns>Html string without xml characters.</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static string HTMLFormat(string _html)
+        {
+            // Null gives "". The two replacements do not interfere, since neither inserted entity
+            // contains '<' or '>'.
+            if (_html != null)
+                return _html.Replace(">", "&gt;").Replace("<", "&lt;");
+            return "";
+        }
+
+        /// <summary>
+        /// Generates a password that meets all password rules defined in user input forms.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static string GetPassword(int _length)
+        {
+            // Base64 of ceil(1.5 × length) bytes yields at least twice length characters, so the
+            // cut below always has enough characters and never reaches the trailing '=' padding
+            // for length 2 or more. For example, length 8 gives 12 bytes, 16 characters, and the
+            // first 8 are kept.
+            byte[] letters = new byte[(int)Math.Ceiling(_length * 1.5)];
+            using (RNGCryptoServiceProvider rng = new RNGCryptoServiceProvider())
+                rng.GetBytes(letters);
+
+            string sL = StringFunctions.Substring(Convert.ToBase64String(letters), 0, _length);
+
+            // For length 8 this is 2: two upper-case characters, two lower-case, two unchanged,
+            // then the remaining 2 unchanged.
+            int specialCharacters = (int)Math.Ceiling(_length / 4.0);
+
+            StringBuilder b = new StringBuilder();
+            b.Append(StringFunctions.Substring(sL, 0, specialCharacters).ToUpper());
+            b.Append(StringFunctions.Substring(sL, specialCharacters, specialCharacters).ToLower());
+            b.Append(StringFunctions.Substring(sL, specialCharacters * 2, specialCharacters));
+            b.Append(StringFunctions.Substring(sL, specialCharacters * 3, sL.Length - (specialCharacters * 3)));
+
+            return b.ToString();
+        }
+        /// <summary>
+        /// Encodes a string as Base64 of its UTF-8 bytes.
+        /// </summary>
+        /// <param name="_input">String to encode.</param>
+        /// <returns>Returns an encoded string.</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static string UTF8Encode(string _input)
+        {
+            return Convert.ToBase64String(Encoding.UTF8.GetBytes(_input));
+        }
+
+
+        /// <summary>
+        /// Decodes a Base64 string into UTF-8 text.
+        /// </summary>
+        /// <param name="_input">String to decode.</param>
+        /// <returns>Returns a decoded string.</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static string UTF8Decode(string _input)
+        {
+            // Input that is not valid Base64 throws FormatException.
+            byte[] b = Convert.FromBase64String(_input);
+            return Encoding.UTF8.GetString(b, 0, b.Length);
+        }
+
+        /// <summary>
+        /// Returns a substring without throwing any exceptions.
+        /// </summary>
+        /// <param name="_input">String value to extract substring from.</param>
+        /// <param name="_start">Start of substring.</param>
+        /// <param name="_length">Length of substring.</param>
+        /// <returns>Substring</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static string Substring(string _input, int _start, int _length)
+        {
+            try
+            {
+                if (_input == null)
+                    return "";
+                // A start past the end, or a negative start or length, lands in the catch and
+                // returns "".
+                if (_input.Length >= _start + _length)
+                    return _input.Substring(_start, _length);
+                return _input.Substring(_start);
+            }
+            catch (Exception) { return ""; }
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static string PHPSerialize(List<string> _items)
+        {
+            string items = "";
+            // For the list ["ab"] this builds a:1:{s:2:"ab";}.
+            foreach (string item in _items)
+                items += "s:" + item.Length + ":\"" + item + "\";";
+            return "a:" + _items.Count + ":{" + items + "}";
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static List<string> PHPUnserialize(string _serialized)
+        {
+            List<string> returnList = new List<string>();
+            string[] p = _serialized.Split(':');
+            Int32 count = Convert.ToInt32(p[1]);
+            if (count > 0)
+            {
+                for (int i = 3; i < p.Length; i += 2)
+                {
+                    returnList.Add(p[i].Substring(1));
+                    if (i == Convert.ToInt32(value: p[1]) * 2 + 1)
+                        break;
+                }
+            }
+            return returnList;
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+using System.Windows.Forms;
+
+namespace RennoVo.Forms
+{
+    public partial class ChatList : UserControl
+    {
+        public ChatList()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Only the "5 (highest)" priority item is wired to this handler.
+        /// </summary>
+        private void highToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+    }
+}

@@ -1,0 +1,281 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Xml;
+
+using RennoVo.Database;
+
+namespace RennoVo
+{
+	public partial class OfflineMessages : DatabaseControl
+	{
+		#region RennoVo Methods
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void vv(XmlNode node)
+		{
+			try
+			{
+				if(node != null && node.HasChildNodes)
+				{
+					// Loading is flagged only when at least DataBox.DataItemLoads "val" children
+					// arrive, so other children alone never set it.
+					if(node.ChildNodes.Count >= DataBox.DataItemLoads)
+					{
+						int ticketCount = 0;
+						foreach(XmlNode child in node.ChildNodes)
+						{
+							if(child.Name == "val")
+								ticketCount++;
+						}
+						// A full batch suggests more are pending, so m_Loading stays set for the
+						// next load.
+						if(ticketCount >= DataBox.DataItemLoads)
+							m_Loading = true;
+					}
+
+					bool ticketsFound = false;
+					foreach(XmlNode child in node.ChildNodes)
+					{
+						if(child.Name == "val")
+						{
+							ticketsFound = true;
+							try
+							{
+								Ticket ticket = new Ticket(child, GlobalClass.CurrentProfile.Server);
+								// Throws if "ct" is absent; the inner catch then reports it and
+								// skips only this ticket.
+								if(!string.IsNullOrEmpty(child.Attributes["ct"].Value))
+								{
+									GlobalClass.SetLastTicketTime(new Timestamp(Convert.ToInt64(DataUtility.Base64Decode(child.Attributes["ct"].Value))).ToString());
+								}
+								else
+								{
+									int now = DataUtility.GetTimestamp();
+									GlobalClass.SetLastTicketTime(now.ToString());
+								}
+
+								// Only entries with more than two attributes are queued; shorter
+								// ones still update the last ticket time above.
+								if(child.Attributes.Count > 2)
+								{
+									if(ticket.IsNew)
+										ticket.Icon = RennoVo.Properties.Resources._16GIF_023_EMAIL_2_COLOR;
+									else
+										ticket.Icon = RennoVo.Properties.Resources._16GIF_024_EMAIL_COLOR;
+									vq.Enqueue(ticket);
+								}
+							}
+							catch(Exception ex)
+							{
+								Handle(ex, true, GlobalClass.Debug, string.Empty);
+							}
+						}
+						else
+						{
+							string id = (string)DataUtility.Base64Decode(child.Attributes["id"].Value);
+							// An id already in vr is skipped for both checks, but vs is not
+							// checked, so a repeated id with st "1" makes Add throw and the outer
+							// catch ends the whole reply.
+							if(!vr.ContainsKey(id) && DataUtility.Base64Decode(child.Attributes["st"].Value) == "2")
+							{
+								vr.Add(id, (string)DataUtility.Base64Decode(child.Attributes["ed"].Value));
+							}
+							else if(!vr.ContainsKey(id) && DataUtility.Base64Decode(child.Attributes["st"].Value) == "1")
+							{
+								vs.Add(id, (string)DataUtility.Base64Decode(child.Attributes["ed"].Value));
+							}
+
+							// Status records set the last ticket time only until the first "val"
+							// child has been seen.
+							if(!ticketsFound)
+								GlobalClass.SetLastTicketTime(DataUtility.Base64Decode(child.Attributes["ti"].Value));
+						}
+					}
+					// Runs after the loop, so one database write and one rebuild cover the whole
+					// batch.
+					WriteToDatabase();
+					Build(m_PageCurrent);
+				}
+			}
+			catch(Exception ex)
+			{
+				Handle(ex, true, GlobalClass.Debug, string.Empty);
+			}
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void vw()
+		{
+			if(GlobalClass.Status == LogonStatus.LoggedIn)
+			{
+				foreach(DataGridViewRow row in ui.SelectedRows)
+				{
+					Ticket ticket = (Ticket)row.Tag;
+					GlobalClass.ComposeMail(ticket.Email, Lang.t("YourMessage"), "\r\n> " + ticket.Text, GlobalClass.Config.MailSignature);
+				}
+			}
+			else
+			{
+				MessageBox.Show(null, Lang.t("NotLoggedIn") + " ", Lang.t("Message"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+			}
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void vx(bool all)
+		{
+			if(all)
+			{
+				m_AmountNew = 0;
+				SetRead(string.Empty, true);
+				foreach(DataGridViewRow row in ui.Rows)
+				{
+					Ticket ticket = (Ticket)row.Tag;
+					if(ticket.IsNew)
+					{
+						ticket.IsNew = false;
+						row.Cells[0].Value = RennoVo.Properties.Resources._16GIF_024_EMAIL_COLOR;
+					}
+				}
+			}
+			else
+			{
+				foreach(DataGridViewRow row in ui.SelectedRows)
+				{
+					Ticket ticket = (Ticket)row.Tag;
+					if(ticket.IsNew)
+					{
+						ticket.IsNew = false;
+						SetRead(row.Tag.ToString(), false);
+						row.Cells[0].Value = RennoVo.Properties.Resources._16GIF_024_EMAIL_COLOR;
+						// Decremented only for tickets that were new, so reselecting read rows
+						// leaves the count unchanged.
+						m_AmountNew--;
+					}
+				}
+			}
+			vu();
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void vy()
+		{
+			if(GlobalClass.Status == LogonStatus.LoggedIn)
+			{
+				if(MessageBox.Show(Lang.t("DeleteEntry"), Lang.t("Question"), MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
+				{
+					foreach(DataGridViewRow row in ui.SelectedRows)
+					{
+						Ticket ticket = (Ticket)row.Tag;
+						DeleteEntry(ticket.Id);
+					}
+					Build(m_PageCurrent);
+				}
+			}
+			else
+			{
+				MessageBox.Show(null, Lang.t("NotLoggedIn") + " ", Lang.t("Message"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+			}
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private object vz(DataGridViewRow row, int columnIndex)
+		{
+			DataRowView view = (DataRowView)row.DataBoundItem;
+			if(columnIndex == 0)
+			{
+				Bitmap mailIcon;
+				// Throws if "isnew" is not numeric. The new icon needs a value above 9, e.g. 10; a
+				// value of 1 still shows as read.
+				if(Convert.ToInt32(view["isnew"].ToString()) > 9)
+					mailIcon = RennoVo.Properties.Resources._16GIF_023_EMAIL_2_COLOR;
+				else
+					mailIcon = RennoVo.Properties.Resources._16GIF_024_EMAIL_COLOR;
+				return mailIcon;
+			}
+			if(columnIndex == 1)
+			{
+				Bitmap stateIcon;
+				// In-progress wins over an editor being set; with neither, the info icon shows.
+				if(view["inprogress"].ToString() == "1")
+					stateIcon = RennoVo.Properties.Resources._16PNG_128_STATUS_COLOR;
+				else if(!string.IsNullOrEmpty(view["editor"].ToString()))
+					stateIcon = RennoVo.Properties.Resources._16PNG_200_OK2_COLOR;
+				else
+					stateIcon = RennoVo.Properties.Resources._16PNG_215_INFO_COLOR;
+				return stateIcon;
+			}
+			return row.Cells[columnIndex].Value;
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public void ApplySortConfig()
+		{
+			// The default descending sort by creation is applied only once per instance.
+			bool initialSort = m_InitialSort;
+			if(!initialSort)
+			{
+				wb("ColumnCreated", ListSortDirection.Descending);
+				m_InitialSort = true;
+			}
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void wa()
+		{
+			// Only the creation column is sorted by the grid; for others, just its header glyph is
+			// set from the saved direction, 1 meaning descending.
+			bool isCreatedColumn = ui.Columns[GlobalClass.Config.TicketSortColumn].Name == "ColumnCreated";
+			if(isCreatedColumn)
+			{
+				ui.Sort(ui.Columns[GlobalClass.Config.TicketSortColumn], (GlobalClass.Config.TicketSortDirection == 1 ? ListSortDirection.Descending : ListSortDirection.Ascending));
+			} else ui.Columns["ColumnCreated"].HeaderCell.SortGlyphDirection = GlobalClass.Config.TicketSortDirection == 1 ? SortOrder.Descending : SortOrder.Ascending;
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void wb(string columnName, ListSortDirection direction)
+		{
+			// Any column other than creation is re-sorted by rebuilding the page ordered by
+			// "timestart".
+			if(columnName != "ColumnCreated")
+			{
+				Build(m_PageCurrent, "timestart");
+			}
+			else
+			{
+				ui.Sort(ui.Columns[columnName], direction);
+			}
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public void SetConfigValues()
+		{
+			List<int> widths = new List<int>();
+			// Keyed by DisplayIndex, so names come out in on-screen order, e.g. indices 2,0,1 give
+			// columns in 0,1,2 order; widths stay in collection order. Hidden columns are left out
+			// of both lists.
+			SortedDictionary<int, string> order = new SortedDictionary<int, string>();
+			foreach(DataGridViewColumn column in ui.Columns)
+			{
+				if(column.Visible)
+				{
+					widths.Add(column.Width);
+					order.Add(column.DisplayIndex, (string)column.Name);
+				}
+			}
+			GlobalClass.Config.TicketColumnWidths = DataUtility.GetStringFromList(widths);
+
+			List<string> names = new List<string>();
+			foreach(string name in order.Values)
+			{
+				names.Add(name);
+			}
+			GlobalClass.Config.TicketColumnOrder = DataUtility.GetStringFromList(names);
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,53 @@
+using System;
+using System.Windows.Forms;
+using RennoVo.Database;
+using RennoVo.Lib;
+using RennoVo.NativeApi;
+
+namespace RennoVo
+{
+	public partial class Tickets : DatabaseControl
+	{
+		/// <summary>
+		/// Builds a block filter from the selected ticket's visitor address and id, and queues it
+		/// for the server only when signed on. Nothing happens unless exactly one row is selected
+		/// and the ticket's base message came from a visitor.
+		/// </summary>
+		private void OnCreateFilterClick(object e, EventArgs m)
+		{
+			if (T8X24IZXMY.SelectedRows.Count == 1)
+			{
+				var ticket = GetTicketFromId(((Ticket)T8X24IZXMY.SelectedRows[0].Tag).Id);
+				var message = ticket.GetBaseMessage();
+				if (message != null && message.Type == TicketMessageType.Visitor)
+				{
+					var filter = new Filter {IP = T8X24IZXMY.SelectedRows[0].Cells["IPAddressInt"].Value.ToString(), UserID = message.SenderId, ActiveFilterIpAddress = true, ActiveFilterUserID = true};
+					var fe = new EditFilter(filter);
+					if (fe.ShowDialog(this) == DialogResult.OK)
+					{
+						// Without a signed-on session the edited filter is dropped and the
+						// operator is told instead.
+						if (GlobalClass.Status == LogonStatus.Answered)
+						{
+							// Marks the filter as a block before it is queued, so the server
+							// treats it as one.
+							fe.Filter.PostActionType = PostActionType.Block;
+							DataBox.PostData.Filters.Enqueue(fe.Filter);
+							DataBox.SetActivity(true);
+						}
+						else
+							MessageBox.Show(null, GlobalResources.Language.GetString("error_cannot_save_this_blocked_ip") + "\r\n", GlobalResources.Language.GetString("title_please_note"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+					}
+				}
+			}
+		}
+		
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && Msm21AAkvI != null)
+				Msm21AAkvI.Dispose();
+
+			base.Dispose(disposing);
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace RennoVo
+{
+    using System;
+
+    /// <summary>
+    /// Delegate that passes a single exception as its argument.
+    /// </summary>
+    public delegate void InvokeDelegateEx(Exception _param);
+}
