@@ -14,8 +14,6 @@ using RennoVo.ProductManager.Properties;
 using RennoVo.Classes;
 
 
-using RennoVo.Lib.Json;
-
 namespace RennoVo.ProductManager
 {
     public partial class LicenseManager : System.ComponentModel.Component

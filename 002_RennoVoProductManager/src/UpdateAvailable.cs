@@ -59,7 +59,7 @@ namespace RennoVo.ProductManager
         private void InitializeComponent()
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(RennoVo.ProductManager.UpdateAvailable));
-            this._BackPanel = new LinearGradientPanel(LinearGradientMode.Vertical, Color.FromArgb(0xf1, 0xf1, 0xf1), Color.FromArgb(0xe6, 230, 230));
+            this._BackPanel = new GradientPanel() { Angle = 90, StartColor = Color.FromArgb(0xf1, 0xf1, 0xf1), EndColor = Color.FromArgb(0xe6, 230, 230) };
             this._ProductLogo = new PictureBox();
             this._MainTitle = new Label();
             this._MainSubTitle = new Label();

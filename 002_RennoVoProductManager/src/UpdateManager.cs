@@ -126,7 +126,7 @@ namespace RennoVo.ProductManager
                 this.isDownloading = true;
                 this.downloadItems[sender] = e.Item;
                 DownloadItem downloadItem = e.Item;
-                downloadItem.OnProgressChanged += new DownloadProgressChangedEventHanlder(this.DownloadItemProgressChanged);
+                downloadItem.OnProgressChanged += new DownloadProgressChangedEventHandler(this.DownloadItemProgressChanged);
                 downloadItem.OnDownloadCompleted += new UpdateDownloaderEventHandler(this.DownloadCompleted);
                 this.runningDownloads[downloadItem] = sender;
                 // The searcher is passed as the user token so DownloadCompleted can find the item

@@ -1,0 +1,4 @@
+namespace RennoVo.ProductManager
+{
+    public delegate void ActivationCompletedEventHandler(object sender, ActivationCompletedEventArgs e);
+}

@@ -1,0 +1,4 @@
+namespace RennoVo.ProductManager
+{
+    public delegate void LicenseChangedEventHandler(object sender, LicenseChangedEventArgs e);
+}

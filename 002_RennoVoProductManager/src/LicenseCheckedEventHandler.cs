@@ -1,0 +1,4 @@
+namespace RennoVo.ProductManager
+{
+    public delegate void LicenseCheckedEventHandler(object sender, LicenseCheckedEventArgs e);
+}

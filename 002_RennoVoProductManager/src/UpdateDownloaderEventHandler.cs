@@ -1,0 +1,4 @@
+namespace RennoVo.ProductManager
+{
+    public delegate void UpdateDownloaderEventHandler(object sender, UpdateDownloaderEventArgs e);
+}

@@ -1,0 +1,4 @@
+namespace RennoVo.ProductManager
+{
+    public delegate void UpdateSearcherEventHandler(object sender, UpdateSearcherEventArgs e);
+}
