@@ -60,6 +60,20 @@ namespace RennoVo
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { }
         }
+
+        /// <summary>
+        /// The alert as one &lt;alert .../&gt; element for the post queue: visitor id and browser id
+        /// as Base64 attributes, the alert text Base64 encoded as its content.
+        /// </summary>
+        public string ToQueueXml()
+        {
+            System.Xml.XmlDocument document = new System.Xml.XmlDocument();
+            System.Xml.XmlElement element = document.CreateElement("alert");
+            element.SetAttribute("userid", Base64.Encode(Visitor != null ? Visitor.UserId ?? "" : ""));
+            element.SetAttribute("browserid", Base64.Encode(BrowserId ?? ""));
+            element.InnerText = Base64.Encode(AlertText ?? "");
+            return element.OuterXml;
+        }
         #endregion
     }
 }

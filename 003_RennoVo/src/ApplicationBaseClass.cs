@@ -66,6 +66,20 @@ namespace RennoVo
 			}
 		}
 
+		/// <summary>
+		/// Version of the running program (its start assembly).
+		/// </summary>
+		public static Version Version
+		{
+			get
+			{
+				System.Reflection.Assembly assembly = System.Reflection.Assembly.GetEntryAssembly();
+				if (assembly == null)
+					assembly = typeof(RennoVo.ApplicationBaseClass).Assembly;
+				return assembly.GetName().Version;
+			}
+		}
+
 		public static void SetConfigFolder()
 		{
 			// This must run before SaveServerProfiles; until it does, PersonalFolder is empty and

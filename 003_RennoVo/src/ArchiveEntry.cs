@@ -50,6 +50,26 @@ namespace RennoVo
         /// Int the chat id of the chat
         /// </summary>
         private object m_ChatId;
+
+        /// <summary>
+        /// The website area (code) the chat was started from
+        /// </summary>
+        private string m_AreaCode;
+
+        /// <summary>
+        /// The voucher the chat was paid with
+        /// </summary>
+        private string m_VoucherId;
+
+        /// <summary>
+        /// Seconds the visitor waited before the chat was accepted
+        /// </summary>
+        private int m_WaitingTime;
+
+        /// <summary>
+        /// The chat as plain text
+        /// </summary>
+        private string m_Plaintext;
         #endregion
 
         #region constructor
@@ -168,6 +188,30 @@ namespace RennoVo
             set { }
         }
         #endregion
+
+        public string AreaCode
+        {
+            get { return m_AreaCode; }
+            set { m_AreaCode = value; }
+        }
+
+        public string VoucherId
+        {
+            get { return m_VoucherId; }
+            set { m_VoucherId = value; }
+        }
+
+        public int WaitingTime
+        {
+            get { return m_WaitingTime; }
+            set { m_WaitingTime = value; }
+        }
+
+        public string Plaintext
+        {
+            get { return m_Plaintext; }
+            set { m_Plaintext = value; }
+        }
 
         #region public methods
         /// <summary>

@@ -13,7 +13,7 @@ namespace RennoVo
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static  string Decode(string data)
         {
-            return "";
+            return StringFunctions.UTF8Decode(data);
         }
 
         /// <summary>
@@ -24,7 +24,7 @@ namespace RennoVo
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string Encode(string data)
         {
-            return "";
+            return StringFunctions.UTF8Encode(data);
         }
 
         /// <summary>

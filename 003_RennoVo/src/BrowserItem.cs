@@ -19,6 +19,15 @@ namespace RennoVo
         private Uri m_Referrer;
         private List<HistoryUrl> m_UrlHistory;
         private object m_UploadRequest;
+        private string m_Fullname;
+        private string m_Email;
+        private string m_Company;
+        private string m_Phone;
+        private string m_SearchString;
+        private bool m_OverlayChat;
+        private bool m_OverlayChatContainer;
+        private Timestamp m_ExitTime;
+        private Dictionary<int, List<string>> m_CustomFields = new Dictionary<int, List<string>>();
 
         public BrowserItem(string _id)
         {
@@ -140,6 +149,78 @@ namespace RennoVo
             {
                 m_New = value;
             }
+        }
+
+        /// <summary>
+        /// Name, e-mail, company and phone the visitor entered in this browser.
+        /// </summary>
+        public string Fullname
+        {
+            get { return m_Fullname; }
+            set { m_Fullname = value; }
+        }
+
+        public string Email
+        {
+            get { return m_Email; }
+            set { m_Email = value; }
+        }
+
+        public string Company
+        {
+            get { return m_Company; }
+            set { m_Company = value; }
+        }
+
+        public string Phone
+        {
+            get { return m_Phone; }
+            set { m_Phone = value; }
+        }
+
+        /// <summary>
+        /// Search words that led the visitor to the site.
+        /// </summary>
+        public string SearchString
+        {
+            get { return m_SearchString; }
+            set { m_SearchString = value; }
+        }
+
+        /// <summary>
+        /// True when this browser is an overlay chat window.
+        /// </summary>
+        public bool OverlayChat
+        {
+            get { return m_OverlayChat; }
+            set { m_OverlayChat = value; }
+        }
+
+        /// <summary>
+        /// True when the page in this browser holds an overlay chat container.
+        /// </summary>
+        public bool OverlayChatContainer
+        {
+            get { return m_OverlayChatContainer; }
+            set { m_OverlayChatContainer = value; }
+        }
+
+        /// <summary>
+        /// When the browser was closed; null while it is open.
+        /// </summary>
+        public Timestamp ExitTime
+        {
+            get { return m_ExitTime; }
+            set { m_ExitTime = value; }
+        }
+
+        /// <summary>
+        /// Values of the server's custom input fields, keyed by input index.
+        /// </summary>
+        public Dictionary<int, List<string>> CustomFields
+        {
+            get { return m_CustomFields; }
+            set { m_CustomFields = value; }
         }
 
         public HistoryUrl GetCurrentPage()

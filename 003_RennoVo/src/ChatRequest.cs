@@ -8,9 +8,9 @@ namespace RennoVo
     {
         private Visitor m_VisitorToRequest;
         /// <summary>
-        /// Every request starts Open, whichever constructor is used.
+        /// Every request starts Active (open), whichever constructor is used.
         /// </summary>
-        private ChatRequestStatus m_Status = ChatRequestStatus.Open;
+        private ChatRequestStatus m_Status = ChatRequestStatus.Active;
         private string m_BrowserId;
         private string m_RequesterId;
         private string m_RequestText;
@@ -97,6 +97,23 @@ namespace RennoVo
             {
                 m_VisitorToRequest = value;
             }
+        }
+
+        /// <summary>
+        /// The request as one &lt;request .../&gt; element for the post queue, values Base64
+        /// encoded.
+        /// </summary>
+        public string ToQueueXml()
+        {
+            System.Xml.XmlDocument document = new System.Xml.XmlDocument();
+            System.Xml.XmlElement element = document.CreateElement("request");
+            element.SetAttribute("userid", Base64.Encode(m_VisitorToRequest != null ? m_VisitorToRequest.UserId ?? "" : ""));
+            element.SetAttribute("browserid", Base64.Encode(m_BrowserId ?? ""));
+            element.SetAttribute("requesterid", Base64.Encode(m_RequesterId ?? ""));
+            element.SetAttribute("requestername", Base64.Encode(m_RequesterName ?? ""));
+            element.SetAttribute("text", Base64.Encode(m_RequestText ?? ""));
+            element.SetAttribute("status", Base64.Encode(m_Status.ToString()));
+            return element.OuterXml;
         }
     }
 }

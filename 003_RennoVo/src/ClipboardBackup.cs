@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using SWF = System.Windows.Forms;
 using SD = System.Drawing;
 using SDI = System.Drawing.Imaging;
-using RennoVo.Log;
 
 namespace RennoVo
 {

@@ -16,7 +16,7 @@ namespace RennoVo
         private string m_DatabasePassword = "";
         private string m_DatabaseName = "";
         private string m_DatabasePrefix = "";
-        private DatabaseSystem m_Type = DatabaseSystem.Mysql;
+        private DatabaseSystem m_Type = DatabaseSystem.MySQL;
 
         public DatabaseProperties()
         {

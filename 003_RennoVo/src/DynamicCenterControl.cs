@@ -120,7 +120,7 @@ namespace RennoVo
         private void m_ChatBrowser_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
         {
             foreach (HtmlElementEventHandler evnt in m_Events)
-                m_ChatBrowser.Document.GetElementById("rennovo").AttachEventHandler("oncontextmenu", evnt);
+                m_ChatBrowser.Document.GetElementById("rennovo").AttachEventHandler("oncontextmenu", (s, a) => evnt(s, null));
         }
     }
 }

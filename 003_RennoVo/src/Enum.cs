@@ -1,10 +1,8 @@
-using RennoVo.NativeApi;
-
 namespace RennoVo
 {
 	public enum ChatRequestStatus : int
 	{
-		Active, Declined, Accepted
+		Active, Declined, Accepted, Ignored
 	}
 
 	public enum AreaHeaderStyle : int
@@ -24,7 +22,7 @@ namespace RennoVo
 
 	public enum TimeDifferenceOperation : int
 	{
-		ServerToClient,ClientToServer
+		ServerToClient,ClientToServer,Add,Subtract
 	}
 
 	public enum OfflineMessageHandler : int
@@ -89,7 +87,7 @@ namespace RennoVo
 
 	public enum ExtractionResult : uint
 	{
-        Unknown, Successful, Defective
+        Unknown, Successful, Defective, ErrorUnknown, ErrorXML, ErrorEmpty, ErrorNoResponse, EmptyXml, Terminated
 	}
 
 	public enum DrawMode : int
@@ -109,7 +107,7 @@ namespace RennoVo
 	/// </summary>
 	public enum ServerAction : uint
 	{
-		Listen, Logon, SendFile, GetBannerList, RemoveFile, SetAvailability, SetConfiguration, SetManagement, ScriptTest, SetIdle, DatabaseTest, SendResources, CreateTables
+		Listen, Logon, SendFile, GetBannerList, RemoveFile, SetAvailability, SetConfiguration, SetManagement, ScriptTest, SetIdle, DatabaseTest, SendResources, CreateTables, TestEmailAccount, ListOrganizationalUnits
 	}
 
 	public enum HeaderForm : int
@@ -179,7 +177,8 @@ namespace RennoVo
 		Unknown,
 		Success,
 		ConnectionError,
-		InvalidServer
+		InvalidServer,
+		Blocked
 	}
 
 	/// <summary>
@@ -203,17 +202,19 @@ namespace RennoVo
 		SendUrl,
 		File,
 		Warning,
-		None
+		None,
+		Information,
+		Cardinal
 	}
 
 	public enum PostActionType : uint
 	{
-		Add, Edit, Delete
+		Add, Edit, Delete, Block
 	}
 
 	public enum ContentType : uint
 	{
-		Text, Html
+		Text, Html, Url
 	}
 
 	public enum UserType : uint
@@ -291,5 +292,19 @@ namespace RennoVo
    public enum VersionCompareRule : uint
    {
        Protocol, Full
+   }
+
+   /// <summary>
+   /// The server sends the type as its number, so the order is part of each value.
+   /// </summary>
+   public enum PremiumOptionType : int
+   {
+       Automation, Calendar, Geolocation, Multiserver, PENDING, Reporting, Translation,
+       BASIC, Branding, CSP, EXT, GEO_TRACKING, Integration, MAIL, Multibranding, NBL, NGL, OPR, PLUS, Proactive, SAAS, STR, Voice
+   }
+
+   public enum PredefinedMessageType : int
+   {
+       Default
    }
 }

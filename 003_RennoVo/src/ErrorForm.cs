@@ -24,7 +24,7 @@ namespace RennoVo
         private GroupBox groupBox1;
         private Label label1;
         private RichTextBox tbBackground;
-        private ResMan m_ResMan;
+        private ResourceManager m_ResMan;
         private static int FORM_HEIGHT_EXPANDED;
         private static int FORM_HEIGHT_COLLAPSED;
         
@@ -32,7 +32,7 @@ namespace RennoVo
         public ErrorForm(Exception _exception, ResourceManager _resMan, string _addition)
         {
             this.InitializeComponent();
-            this.m_ResMan = new ResMan(_resMan);
+            this.m_ResMan = _resMan;
             if (_exception != null)
             {
                 StringBuilder stringBuilder = new StringBuilder();
@@ -41,7 +41,7 @@ namespace RennoVo
                     // The exit code is set before any text is built, so even if building the
                     // message fails the process still reports 201; callers that set their own code
                     // earlier are overwritten here.
-                    Program.ExitCode = 201;
+                    Environment.ExitCode = 201;
                     stringBuilder.Append(_exception.ToString());
                     if (_addition != null)
                     {
@@ -51,7 +51,7 @@ namespace RennoVo
                     // without regard to case or culture.
                     if (Process.GetCurrentProcess().ProcessName.Equals("maildaemon", StringComparison.InvariantCultureIgnoreCase))
                     {
-                        this.pbLogo.Image = RM.MailDaemonLogo;
+                        this.pbLogo.Image = (Image)Properties.Resources.ResourceManager.GetObject("MailDaemonLogo");
                     }
                 }
                 catch (OutOfMemoryException)
@@ -63,7 +63,7 @@ namespace RennoVo
                     // thrown, so the dialog never fails to appear because of its own diagnostics.
                     stringBuilder.Append("\r\n" + e);
                 }
-                this.lbMain.Text = this.m_ResMan.CurrentLanguageCollection.ProtocolErrorMain;
+                this.lbMain.Text = this.m_ResMan.GetString("ProtocolErrorMain");
                 this.tbError.Text = stringBuilder.ToString();
                 // The same text shown in the box is written to the log, framed by blank lines and
                 // a dotted separator so entries stay apart.
@@ -127,7 +127,7 @@ namespace RennoVo
             this.btRetry.TabIndex = 55;
             this.btRetry.Text = "Retry";
             this.pbLogo.BackColor = Color.Transparent;
-            this.pbLogo.Image = RM.ProductLogo;
+            this.pbLogo.Image = (Image)Properties.Resources.ResourceManager.GetObject("ProductLogo");
             this.pbLogo.Location = new Point(4, 6);
             this.pbLogo.Name = "pbLogo";
             this.pbLogo.Size = new Size(147, 75);
@@ -245,7 +245,7 @@ namespace RennoVo
         {
             if (e.Cancelled || e.Error != null)
             {
-                MessageBox.Show(this.m_ResMan.GetResourceValueByVariableName(VariableId.ErrorSendInformationText, true), this.m_ResMan.GetResourceValueByVariableName(VariableId.ErrorSendInformationCaption, true), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(this.m_ResMan.GetString("ErrorSendInformationText"), this.m_ResMan.GetString("ErrorSendInformationCaption"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
             else
             {
@@ -254,13 +254,13 @@ namespace RennoVo
                 int num = (int)e.Result[0];
                 if (num == 0)
                 {
-                    MessageBox.Show(this.m_ResMan.GetResourceValueByVariableName(VariableId.ErrorSendInformationSuccessText, true), this.m_ResMan.GetResourceValueByVariableName(VariableId.ErrorSendInformationSuccessCaption, true), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show(this.m_ResMan.GetString("ErrorSendInformationSuccessText"), this.m_ResMan.GetString("ErrorSendInformationSuccessCaption"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     base.DialogResult = DialogResult.OK;
                     Application.Exit();
                 }
                 else
                 {
-                    MessageBox.Show(this.m_ResMan.GetResourceValueByVariableName(VariableId.ErrorSendInformationText, true), this.m_ResMan.GetResourceValueByVariableName(VariableId.ErrorSendInformationCaption, true), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(this.m_ResMan.GetString("ErrorSendInformationText"), this.m_ResMan.GetString("ErrorSendInformationCaption"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
             }
         }
@@ -278,7 +278,7 @@ namespace RennoVo
         {
             // The layout is toggled around the Close button position, switching between the
             // expanded and collapsed heights.
-            Helper.SwitchLayout(ref this.pbLogo, this.btClose.Location, this.btClose.Height, this.btClose.Width, ErrorForm.FORM_HEIGHT_EXPANDED, ErrorForm.FORM_HEIGHT_COLLAPSED, this.m_ResMan.CurrentLanguageCollection, ref this.llSwitch, false, Color.White, Color.White);
+            Helper.SwitchLayout(ref this.pbLogo, this.btClose.Location, this.btClose.Height, this.btClose.Width, ErrorForm.FORM_HEIGHT_EXPANDED, ErrorForm.FORM_HEIGHT_COLLAPSED, this.m_ResMan, ref this.llSwitch, false, Color.White, Color.White);
         }
     }
 }

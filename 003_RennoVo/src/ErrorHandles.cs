@@ -1,4 +1,3 @@
-using RennoVo.Globalization;
 using System;
 using System.Globalization;
 using System.IO;
@@ -25,15 +24,15 @@ namespace RennoVo
                 string text;
                 if (_ex is WebException && ((WebException)_ex).Status == WebExceptionStatus.Timeout)
                 {
-                    text = LanguageFile.ERRMSG_REQUEST_TIMEOUT;
+                    text = GlobalResources.Language.GetString("ERRMSG_REQUEST_TIMEOUT");
                 }
                 else if (_ex is WebException && ((WebException)_ex).Status == WebExceptionStatus.ProxyNameResolutionFailure)
                 {
-                    text = LanguageFile.ERRMSG_PROXYNAMERESOLUTIONFAILURE;
+                    text = GlobalResources.Language.GetString("ERRMSG_PROXYNAMERESOLUTIONFAILURE");
                 }
                 else if (_ex is WebException && (((WebException)_ex).Status == WebExceptionStatus.UnknownError || ((WebException)_ex).Status == WebExceptionStatus.NameResolutionFailure))
                 {
-                    text = LanguageFile.ERRMSG_UNKOWN_WEB_ERROR;
+                    text = GlobalResources.Language.GetString("ERRMSG_UNKOWN_WEB_ERROR");
                 }
                 else
                 {
@@ -46,8 +45,8 @@ namespace RennoVo
                     }
                     // Only the 300 response case uses code 202 and appends the server response to
                     // the addition.
-                    Program.ExitCode = 202;
-                    text = LanguageFile.ERRMSG_REQUEST_DENIED;
+                    Environment.ExitCode = 202;
+                    text = GlobalResources.Language.GetString("ERRMSG_REQUEST_DENIED");
                     _addition = string.Concat(new string[]
                     {
                         _addition,
@@ -55,7 +54,7 @@ namespace RennoVo
                         Environment.NewLine,
                         "Response: ",
                         Environment.NewLine,
-                        Helper.GetResponseStream()
+                        new StreamReader(((WebException)_ex).Response.GetResponseStream()).ReadToEnd()
                     });
                 }
                 if (_showMessageBox)
@@ -75,7 +74,7 @@ namespace RennoVo
                     }
                     // With no message box the method still returns "OK", since the result starts
                     // as OK.
-                    dialogResult = MessageBox.Show(Program.ExitCode.ToString() + " - " + text + text2, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    dialogResult = MessageBox.Show(Environment.ExitCode.ToString() + " - " + text + text2, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
                 return dialogResult.ToString();
             }
@@ -98,7 +97,7 @@ namespace RennoVo
             {
                 // Code 202 is set first, but the ErrorForm constructor then overwrites it with
                 // 201.
-                Program.ExitCode = 202;
+                Environment.ExitCode = 202;
                 ErrorHandles.HandleSystemError(_ex, true, false, null);
             }
             catch (OutOfMemoryException)
@@ -122,7 +121,7 @@ namespace RennoVo
                 catch (Exception)
                 {
                 }
-                new ErrorForm(_ex, RM.RM, _addition).ShowDialog();
+                new ErrorForm(_ex, GlobalResources.Language, _addition).ShowDialog();
                 _ex = null;
             }
         }
@@ -143,13 +142,13 @@ namespace RennoVo
                 {
                     // FTP failures map to 100 plus the numeric status; other exceptions use 202,
                     // although ErrorForm later sets 201 for both.
-                    Program.ExitCode = 100 + (int)((Rebex.Net.FtpException)_ex).Status;
+                    Environment.ExitCode = 100 + (int)((Rebex.Net.FtpException)_ex).Status;
                 }
                 else
                 {
-                    Program.ExitCode = 202;
+                    Environment.ExitCode = 202;
                 }
-                new ErrorForm(_ex, RM.RM, null).ShowDialog();
+                new ErrorForm(_ex, GlobalResources.Language, null).ShowDialog();
                 _ex = null;
             }
         }
@@ -165,12 +164,12 @@ namespace RennoVo
                 if (ex is DirectoryNotFoundException)
                 {
                     addition = ex.Message;
-                    Program.ExitCode = 204;
+                    Environment.ExitCode = 204;
                 }
                 else if (ex is FileNotFoundException)
                 {
                     addition = ((FileNotFoundException)ex).FileName;
-                    Program.ExitCode = 205;
+                    Environment.ExitCode = 205;
                 }
             }
             catch (OutOfMemoryException)
@@ -180,12 +179,12 @@ namespace RennoVo
             catch (Exception)
             {
             }
-            new ErrorForm(ex, RM.RM, addition).ShowDialog();
+            new ErrorForm(ex, GlobalResources.Language, addition).ShowDialog();
             if (_closeApplication)
             {
                 // The dialog is modal, so the program exits only after it closes, and only when
                 // asked to.
-                Program.Exit();
+                Environment.Exit(Environment.ExitCode);
             }
         }
 
@@ -248,7 +247,7 @@ namespace RennoVo
                         }
                         MessageBox.Show(text, "An error occured", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         Helper.WriteLog(text);
-                        Program.EventLogExceptionHandle(text);
+                        System.Diagnostics.Trace.TraceError(text);
                     }
                 }
             }

@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
+using System.Xml;
 
 namespace RennoVo
 {
@@ -11,6 +12,7 @@ namespace RennoVo
     {
         private ClosureType m_Type;
         private User m_User;
+        private bool m_IsTransmittedClosure;
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ExternClosure(User _user, ClosureType _type)
@@ -46,6 +48,34 @@ namespace RennoVo
             {
                 this.m_Type = value;
             }
+        }
+
+        /// <summary>
+        /// True once the closure has been sent to the server; such closures are not posted again.
+        /// </summary>
+        public bool IsTransmittedClosure
+        {
+            get
+            {
+                return this.m_IsTransmittedClosure;
+            }
+            set
+            {
+                this.m_IsTransmittedClosure = value;
+            }
+        }
+
+        /// <summary>
+        /// The closure as one &lt;closure .../&gt; element for the post queue, values Base64 encoded.
+        /// </summary>
+        public string ToQueueXml()
+        {
+            XmlDocument document = new XmlDocument();
+            XmlElement element = document.CreateElement("closure");
+            element.SetAttribute("userid", Base64.Encode(this.m_User != null ? this.m_User.SystemId ?? "" : ""));
+            element.SetAttribute("browserid", Base64.Encode(this.m_User != null ? this.m_User.BrowserId ?? "" : ""));
+            element.SetAttribute("type", Base64.Encode(this.m_Type.ToString()));
+            return element.OuterXml;
         }
     }
 }

@@ -17,13 +17,13 @@ namespace RennoVo
 
 		private object components = null;
 
-		HeaderForm m_HeaderForm = HeaderForm.Dialog;
+		HeaderForm m_HeaderForm = HeaderForm.RoundedAll;
 		private float m_Diameter = 20;
 		private object m_Title = "";
 		private bool m_Hover = false;
 		private bool m_HoverActive = false;
 		private Point m_TitleLocation = new Point(0, 0);
-		private TextDirection m_TextDirection = TextDirection.Horizontal;
+		private TextDirection m_TextDirection = TextDirection.Normal;
 		private Color m_StartColor = Color.Blue;
 		private Color m_EndColor = Color.Green;
 		private Color m_HoverStartColor = Color.Blue;
@@ -374,7 +374,7 @@ namespace RennoVo
 			brush = new SolidBrush(Hover ? this.m_MouseOverTextColor : this.ForeColor);
 			Point titleLocation = new Point(this.TitleLocation.X, this.TitleLocation.Y);
 
-			if (this.TextDirection == TextDirection.Horizontal)
+			if (this.TextDirection == TextDirection.Normal)
 			{
 				graphics.DrawString(Convert.ToString(this.Title), this.Font, brush, titleLocation);
 			}
@@ -468,6 +468,22 @@ namespace RennoVo
 			{
 				this.m_ID = value;
 			}
+		}
+
+		/// <summary>
+		/// The message as one &lt;message .../&gt; element for the post queue: id, receiver,
+		/// title and special as Base64 attributes, the text Base64 encoded as its content.
+		/// </summary>
+		public string ToQueueXml()
+		{
+			System.Xml.XmlDocument document = new System.Xml.XmlDocument();
+			System.Xml.XmlElement element = document.CreateElement("message");
+			element.SetAttribute("id", Base64.Encode(this.ID));
+			element.SetAttribute("receiver", Base64.Encode(this.ReceiverId));
+			element.SetAttribute("title", Base64.Encode(this.Title));
+			element.SetAttribute("special", Base64.Encode(this.Special));
+			element.InnerText = Base64.Encode(this.Text);
+			return element.OuterXml;
 		}
 
 		#endregion

@@ -120,6 +120,47 @@ namespace RennoVo
 		}
 
 		/// <summary>
+		/// Finds this list's entry for _language (its exact ISO code first, then the code before a
+		/// '-', so "de-at" finds "de") and tells whether _group serves that language.
+		/// </summary>
+		public bool Matches(Language _language, UserGroup _group, out Language _match)
+		{
+			_match = null;
+			if (_language == null || _group == null || string.IsNullOrEmpty(_language.IsoTwoLetter))
+			{
+				return false;
+			}
+
+			// ISO codes are compared without regard to case ("DE" and "de" are the same language).
+			string _iso = _language.IsoTwoLetter;
+			string _mainIso = _iso.IndexOf('-') > 0 ? _iso.Substring(0, _iso.IndexOf('-')) : _iso;
+			foreach (string _candidate in new string[] { _iso, _mainIso })
+			{
+				foreach (Language _entry in this.Values)
+				{
+					if (_match == null && string.Equals(_entry.IsoTwoLetter, _candidate, StringComparison.OrdinalIgnoreCase))
+					{
+						_match = _entry;
+					}
+				}
+			}
+
+			if (_match == null || _group.LanguageGroups == null)
+			{
+				return false;
+			}
+
+			foreach (string _served in _group.LanguageGroups)
+			{
+				if (string.Equals(_served, _match.IsoTwoLetter, StringComparison.OrdinalIgnoreCase))
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+
+		/// <summary>
 		/// Gets a Language according to a browserLanguage string
 		/// </summary>
 		/// <param name="_browserLanguage">en-en for example</param>

@@ -85,10 +85,10 @@ namespace RennoVo
             }
             else
             {
-                // Major version 6 and above covers Vista and later, where UnsafeNativeMethods.Draw
-                // paints this control; older systems fall back to the base ListView painting.
+                // Major version 6 and above covers Vista and later, whose list view control draws
+                // alpha icons itself, so both branches use the base ListView painting.
                 if (Environment.OSVersion.Version.Major >= 6)
-                    UnsafeNativeMethods.Draw(this, e);
+                    base.OnPaint(e);
                 else
                     base.OnPaint(e);
             }

@@ -20,7 +20,7 @@ namespace RennoVo
 			{
 				UTF8Encoding textConverter = new UTF8Encoding();
 				byte[] dataToMD5 = textConverter.GetBytes(returnString);
-				MD5 md5 = MD5CryptoServiceProvider.Create();
+				System.Security.Cryptography.MD5 md5 = MD5CryptoServiceProvider.Create();
 				byte[] hash = md5.ComputeHash(dataToMD5);
 				StringBuilder stringBuilder = new StringBuilder();
 				foreach (byte b in hash)
@@ -34,7 +34,7 @@ namespace RennoVo
 		public static string GetMD5(Image _image, ImageFormat _format)
 		{
 			StringBuilder result = new StringBuilder();
-			MD5 md5 = new MD5CryptoServiceProvider();
+			System.Security.Cryptography.MD5 md5 = new MD5CryptoServiceProvider();
 			
 			MemoryStream stream = new MemoryStream();
 			_image.Save(stream, _format);
@@ -48,7 +48,7 @@ namespace RennoVo
 		public static string GetMD5(FileInfo _file)
 		{
 			StringBuilder result = new StringBuilder();
-			MD5 md5 = new MD5CryptoServiceProvider();
+			System.Security.Cryptography.MD5 md5 = new MD5CryptoServiceProvider();
 			Stream stream = (Stream)_file.OpenRead();
 			byte[] hash = md5.ComputeHash(stream);
 			stream.Close();

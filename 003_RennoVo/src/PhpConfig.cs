@@ -5,7 +5,6 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Drawing;
-using RennoVo.Database;
 using System.Xml.Serialization;
 
 namespace RennoVo
@@ -107,7 +106,7 @@ namespace RennoVo
 
             // Opens the database with the credentials held by the current login's own
             // configuration object, not with this instance's database fields.
-            Database db = new Database(Login.GetInstance().ObjectConfig.DatabaseHost, Login.GetInstance().ObjectConfig.DatabaseUser, Login.GetInstance().ObjectConfig.DatabasePassword, Login.GetInstance().ObjectConfig.DatabaseName, Login.GetInstance().ObjectConfig.DatabasePrefix);
+            Database db = new Database(ApplicationBaseClass.CurrentServer.PHPConfig.DatabaseHost, ApplicationBaseClass.CurrentServer.PHPConfig.DatabaseUser, ApplicationBaseClass.CurrentServer.PHPConfig.DatabasePassword, ApplicationBaseClass.CurrentServer.PHPConfig.DatabaseName, ApplicationBaseClass.CurrentServer.PHPConfig.DatabasePrefix);
             DataTable result = db.Select(DBDataDefaults.TableConfiguration);
             // Each row in the configuration table is a key and value pair. A key is matched
             // against the public instance fields declared on this class by comparing,
@@ -632,8 +631,8 @@ namespace RennoVo
                 String.Format("chat_files_blocked_extensions", BlockedExtensions ?? ""),
                 String.Format("geotracking", GeoTracking ?? ""),
                 String.Format("deny_client_properties", ""),
-                String.Format("offline_message_handler", OfflineMessageHandler.ToXmlNodeString() ?? ""),
-                String.Format("call_distribution", CallDistribution.ToXmlNodeString() ?? ""),
+                String.Format("offline_message_handler", OfflineMessageHandler.ToString("D") ?? ""),
+                String.Format("call_distribution", CallDistribution.ToString("D") ?? ""),
                 String.Format("db_use", UseDatabase ? "1" : "0"),
                 String.Format("db_host", DatabaseHost ?? ""),
                 String.Format("db_user", DatabaseUser ?? ""),
@@ -644,8 +643,8 @@ namespace RennoVo
                 String.Format("op_logo_invitation", _base64 || InvitationLogo == null ? "" : DataExchange.CreateInvitationLogoPath()),
                 String.Format("op_logo_carrier_file", _base64 || CarrierLogo == null ? "" : Path.GetFileName(DataExchange.CreateCarrierLogoPath())),
                 String.Format("op_logo_invitation_file", _base64 || InvitationLogo == null ? "" : Path.GetFileName(DataExchange.CreateInvitationLogoPath())),
-                String.Format("op_logo_carrier_encoded", !_base64 || CarrierLogo == null ? "" : CarrierLogo.ToBase64(System.Drawing.Imaging.ImageFormat.Gif)),
-                String.Format("op_logo_invitation_encoded", !_base64 || InvitationLogo == null ? "" : InvitationLogo.ToBase64(System.Drawing.Imaging.ImageFormat.Png)),
+                String.Format("op_logo_carrier_encoded", !_base64 || CarrierLogo == null ? "" : Base64.ObjectToBase64(CarrierLogo, System.Drawing.Imaging.ImageFormat.Gif, 100)),
+                String.Format("op_logo_invitation_encoded", !_base64 || InvitationLogo == null ? "" : Base64.ObjectToBase64(InvitationLogo, System.Drawing.Imaging.ImageFormat.Png, 100)),
                 String.Format("im_user", ""),
                 String.Format("im_pw", ""),
                 String.Format("im_privacy", ""),

@@ -233,7 +233,7 @@ namespace RennoVo
 			//discarded files
 			try{AddDiscardedFiles(nc);}catch{}
 
-			_connection.Append(nc);
+			_connection.PostValues.Add(nc);
 		}
 
 		public void BackupDataUnset()
@@ -268,12 +268,12 @@ namespace RennoVo
 					if(!c.IsTransmittedClosure)
 					{
 						string original = c.ToQueueXml();
-						if(c.Id == null || c.ClosureType == null)
+						if(c.User == null || c.User.SystemId == null)
 							continue;
 						closuresToPost += (closuresToPost == "" ? "" : m_PostPartialSplitter) + original;
-						closuresUsers += (closuresUsers == "" ? "" : m_PostPartialSplitter) + c.Id;
-						closuresTypes += (closuresTypes == "" ? "" : m_PostPartialSplitter) + c.ClosureType.GetType().Name;
-						closuresBrowsers += (closuresBrowsers == "" ? "" : m_PostPartialSplitter) + c.UserBrowser;
+						closuresUsers += (closuresUsers == "" ? "" : m_PostPartialSplitter) + c.User.SystemId;
+						closuresTypes += (closuresTypes == "" ? "" : m_PostPartialSplitter) + c.Type.ToString();
+						closuresBrowsers += (closuresBrowsers == "" ? "" : m_PostPartialSplitter) + c.User.BrowserId;
 					}
 				}
 
@@ -318,34 +318,33 @@ namespace RennoVo
 						{
 							filterPost += (filterPost == "" ? "" : m_PostPartialSplitter) + f.ToQueueXml();
 							filterIps += (filterIps == "" ? "" : m_PostPartialSplitter) + f.IP;
-							filterUserIds += (filterUserIds == "" ? "" : m_PostPartialSplitter) + f.UserId;
-							filterExpireDates += (filterExpireDates == "" ? "" : m_PostPartialSplitter) + f.ExpireDate.ToTimeStamp();
+							filterUserIds += (filterUserIds == "" ? "" : m_PostPartialSplitter) + f.UserID;
+							filterExpireDates += (filterExpireDates == "" ? "" : m_PostPartialSplitter) + f.ExpireDate.UnixTimestamp;
 							filterTargetTypes += (filterTargetTypes == "" ? "" : m_PostPartialSplitter) + (f.TargetType == null ? "null" : f.TargetType.GetType().Name);
-							filterCreators += (filterCreators == "" ? "" : m_PostPartialSplitter) + (f.Creator != null ? f.Creator.Id : "null");
-							filterEditors += (filterEditors == "" ? "" : m_PostPartialSplitter) + (f.Editor != null ? f.Editor.Id : "null");
-							filterCreateds += (filterCreateds == "" ? "" : m_PostPartialSplitter) + f.Created.ToTimeStamp();
+							filterCreators += (filterCreators == "" ? "" : m_PostPartialSplitter) + (f.Creator != null ? f.Creator.SystemId : "null");
+							filterEditors += (filterEditors == "" ? "" : m_PostPartialSplitter) + (f.Editor != null ? f.Editor.SystemId : "null");
+							filterCreateds += (filterCreateds == "" ? "" : m_PostPartialSplitter) + f.Created.UnixTimestamp;
 							filterFilternames += (filterFilternames == "" ? "" : m_PostPartialSplitter) + f.Name;
 							filterFilterids += (filterFilterids == "" ? "" : m_PostPartialSplitter) + f.Id;
 							filterActivestates += (filterActivestates == "" ? "" : m_PostPartialSplitter) + (f.ActiveState ? "1" : "0");
-							filterActionsTypes += (filterActionsTypes == "" ? "" : m_PostPartialSplitter) + (f.ActionType == null ? "null" : f.ActionType.GetType().Name);
+							filterActionsTypes += (filterActionsTypes == "" ? "" : m_PostPartialSplitter) + f.PostActionType.ToString();
 							filterExertions += (filterExertions == "" ? "" : m_PostPartialSplitter) + (f.ExertUponConditionFalse ? "1" : "0");
 							filterLanguages += (filterLanguages == "" ? "" : m_PostPartialSplitter) + f.Language;
-							filterActiveIPs += (filterActiveIPs == "" ? "" : m_PostPartialSplitter) + f.IPActive;
-							filterActiveUserIds += (filterActiveUserIds == "" ? "" : m_PostPartialSplitter) + f.UserIdActive;
+							filterActiveIPs += (filterActiveIPs == "" ? "" : m_PostPartialSplitter) + f.ActiveFilterIpAddress;
+							filterActiveUserIds += (filterActiveUserIds == "" ? "" : m_PostPartialSplitter) + f.ActiveFilterUserID;
 							filterActiveLanguages += (filterActiveLanguages == "" ? "" : m_PostPartialSplitter) + f.LanguageActive;
-							if (f.TargetType is Chat)
+							if (f.TargetType is Visitor && Visitor.ChatQueue != null)
 							{
-							    Core.ChatOperator.Chats.Dequeue((Chat)f.TargetType);
+							    Visitor.ChatQueue.Remove(((Visitor)f.TargetType).UserId);
 							}
-							if (f.ActionType is AddVisitorComment)
+							if (f.PostActionType == PostActionType.Block)
 							{
-								User u = Core.UserManager.FindUser(f.UserId);
-								if (u != null && u.Browser != null && u.Browser.CurrentChat != null)
-									Core.ChatOperator.Chats.Dequeue(u.Browser.CurrentChat);
+								if (Visitor.ChatQueue != null)
+									Visitor.ChatQueue.Remove(f.UserID);
 							}
 						}
 					}
-					catch (Exception ex) { Core.ErrorLog.write("ADDFILTERS: " + ex.Message + " " + ex.StackTrace ); }
+					catch (Exception ex) { ErrorHandles.HandleSystemError(ex, false, false, "ADDFILTERS"); }
 				}
 				if (filterPost != "")
 				{
@@ -353,7 +352,7 @@ namespace RennoVo
 					_collection.Add(m_PostIndexFiltersCreators, filterCreators);
 					_collection.Add(m_PostIndexFiltersEditors, filterEditors);
 					_collection.Add(m_PostIndexFiltersCreateds, filterCreateds);
-					_collection.Add(m_PostIndexFiltersReasons, Core.RespositoryLoader.GetLocalizationByName("global_filter_force_copy"));
+					_collection.Add(m_PostIndexFiltersReasons, GlobalResources.Language.GetString("global_filter_force_copy"));
 					_collection.Add(m_PostIndexFiltersExpiredates, filterExpireDates);
 					_collection.Add(m_PostIndexFiltersTargettypes, filterTargetTypes);
 					_collection.Add(m_PostIndexFiltersUserids, filterUserIds);
@@ -383,12 +382,12 @@ namespace RennoVo
 				while (m_Forwards != null && m_Forwards.Count > 0)
 				{
 					UserForward uw = m_Forwards.Dequeue();
-					if (uw.UserId != null && uw.OriginalUser != null)
+					if (uw.ForwardedUser != null && uw.Receiver != null)
 					{
-						supUserPost += (supUserPost == "" ? "" : m_PostPartialSplitter) + uw.UserId;
-						receiversPost += (receiversPost == "" ? "" : m_PostPartialSplitter) + uw.TargetUser.BrowserId;
-						conversationsPost += (conversationsPost == "" ? "" : m_PostPartialSplitter) + uw.ConversationType;
-						additionsPost += (additionsPost == "" ? "" : m_PostPartialSplitter) + uw.OriginalUser.BrowserId;
+						supUserPost += (supUserPost == "" ? "" : m_PostPartialSplitter) + uw.ForwardedUser.SystemId;
+						receiversPost += (receiversPost == "" ? "" : m_PostPartialSplitter) + uw.Receiver.BrowserId;
+						conversationsPost += (conversationsPost == "" ? "" : m_PostPartialSplitter) + uw.Conversation;
+						additionsPost += (additionsPost == "" ? "" : m_PostPartialSplitter) + uw.AdditionText;
 					}
 				}
 				if (supUserPost != "")
@@ -412,7 +411,7 @@ namespace RennoVo
 					{
 						VisitorGuide vg = m_VisitorGuides.Dequeue();
 						string guideXml = vg.ToQueueXml();
-						if (vg.Target != null && vg.Target.Id != null && guideXml != "")
+						if (vg.VisitorToGuide != null && vg.VisitorToGuide.UserId != null && guideXml != "")
 							guidesPost += (guidesPost == "" ? "" : m_PostPartialSplitter) + guideXml;
 					}
 					catch { }
@@ -434,11 +433,11 @@ namespace RennoVo
 				while (m_Alerts != null && m_Alerts.Count > 0)
 				{
 					Alert alert = m_Alerts.Dequeue();
-					if (alert.Id != null && alert.Sender != null && alert.Receiver != null && (alert.Invisible == null || alert.Invisible.BrowserId != null))
+					if (alert.Visitor != null && alert.BrowserId != null)
 					{
 						alertsPost += (alertsPost == "" ? "" : m_PostPartialSplitter) + alert.ToQueueXml();
-						alertsReceivers += (alertsReceivers == "" ? "" : m_PostPartialSplitter) + alert.Receiver.BrowserId;
-						alertsBrowsers += (alertsBrowsers == "" ? "" : m_PostPartialSplitter) + (alert.Invisible != null ? alert.Invisible.BrowserId : "");
+						alertsReceivers += (alertsReceivers == "" ? "" : m_PostPartialSplitter) + alert.Visitor.UserId;
+						alertsBrowsers += (alertsBrowsers == "" ? "" : m_PostPartialSplitter) + alert.BrowserId;
 					}
 				}
 				if (alertsPost != "")
@@ -458,7 +457,7 @@ namespace RennoVo
 				while (m_ChatRequests != null && m_ChatRequests.Count > 0)
 				{
 					ChatRequest request = m_ChatRequests.Dequeue();
-					if (request.Id != null)
+					if (request.RequesterId != null)
 						requestsPost += (requestsPost == "" ? "" : m_PostPartialSplitter) + request.ToQueueXml();
 				}
 				if (requestsPost != "")
@@ -476,7 +475,7 @@ namespace RennoVo
 				while (m_AcceptedConversations != null && m_AcceptedConversations.Count > 0)
 				{
 					User u = m_AcceptedConversations.Dequeue();
-					if (u.Id != null)
+					if (u.SystemId != null)
 						acceptedPost += (acceptedPost == "" ? "" : m_PostPartialSplitter) + u.BrowserId;
 				}
 				if (acceptedPost != "")
@@ -497,14 +496,11 @@ namespace RennoVo
 				while (m_Messages != null && m_Messages.Count > 0)
 				{
 					InternMessage m = m_Messages.Dequeue();
-					if (m.Id != null && m.Receiver != null && (m.Invisible == null || m.Invisible.BrowserId != null))
+					if (m.ID != null && m.ReceiverId != null)
 					{
 						messagesPost += (messagesPost == "" ? "" : m_PostPartialSplitter) + m.ToQueueXml();
-						messagesReceivers += (messagesReceivers == "" ? "" : m_PostPartialSplitter) + m.Receiver.BrowserId;
-						String specs = (m.Invisible != null ? m.Invisible.BrowserId : "");
-						specs += "~" + (m.ChangeServerValues ? "1" : "0");
-						specs += "~" + (m.DeleteOnServer ? "1" : "0");
-						specs += "~" + (m.NotifyReceiver ? "1" : "0");
+						messagesReceivers += (messagesReceivers == "" ? "" : m_PostPartialSplitter) + m.ReceiverId;
+						String specs = m.Special;
 						messagesSpecials += (messagesSpecials == "" ? "" : m_PostPartialSplitter) + specs;
 						messagesTitles += (messagesTitles == "" ? "" : m_PostPartialSplitter) + m.Title;
 					}
@@ -527,8 +523,8 @@ namespace RennoVo
 				while (m_NewPasswords != null && m_NewPasswords.Count > 0)
 				{
 					Authentication a = m_NewPasswords.Dequeue();
-					if (a.UserId != null)
-						passwordPost += (passwordPost == "" ? "" : m_PostPartialSplitter) + a.UserId + m_PostPartialSplitter + a.PasswordMd5;
+					if (a.SystemId != null)
+						passwordPost += (passwordPost == "" ? "" : m_PostPartialSplitter) + a.SystemId + m_PostPartialSplitter + MD5Functions.MD5Encode(a.NewPassword);
 				}
 				if (passwordPost != "")
 				{
@@ -545,8 +541,8 @@ namespace RennoVo
 				while (m_DeletedFiles != null && m_DeletedFiles.Count > 0)
 				{
 					FileItem file = m_DeletedFiles.Dequeue();
-					if (file.Filename != null)
-						fileindex += (fileindex == "" ? "" : m_PostPartialSplitter) + file.Filename;
+					if (file.FileName != null)
+						fileindex += (fileindex == "" ? "" : m_PostPartialSplitter) + file.FileName;
 				}
 				if (fileindex != "")
 				{
@@ -619,7 +615,7 @@ namespace RennoVo
 				foreach(ExternClosure closure in m_ExternClosures)
 				{
 					if(!closure.IsTransmittedClosure)
-						if(closure.UserId == _user.BrowserId)
+						if(closure.User != null && closure.User.BrowserId == _user.BrowserId)
 							found=true;
 				}
 			}

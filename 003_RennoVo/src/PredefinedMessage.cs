@@ -1,6 +1,6 @@
 using System;
+using System.ComponentModel.DataAnnotations;
 using System.Xml;
-using RennoVo.Locator;
 
 namespace RennoVo
 {
@@ -49,7 +49,7 @@ namespace RennoVo
 			// A language element whose text is "all" (any case), or none at all, leaves Language
 			// unset, so the message is not tied to one language.
 			if (nodeLanguage != null && nodeLanguage.InnerText.ToLower() != "all")
-				Language = _languages.GetLanguage(nodeLanguage.Attributes.GetNamedItem("iso").InnerText);
+				Language = _languages[nodeLanguage.Attributes.GetNamedItem("iso").InnerText];
 
 			// Attribute values go through bool.Parse, so anything other than "true" or "false"
 			// (any case) throws out of the constructor.
@@ -84,9 +84,9 @@ namespace RennoVo
 			m_Type = _type;
 			// Only the ISO code "DE" gets the German defaults; every other language, whatever its
 			// code, gets English.
-			InvitationText = _language.Iso == "DE" ? m_DefaultRequest_DE : m_DefaultRequest_EN;
-			WelcomeText = _language.Iso == "DE" ? m_DefaultWelcome_DE : m_DefaultWelcome_EN;
-			WebsitePushText = _language.Iso == "DE" ? m_DefaultGuide_DE : m_DefaultGuide_EN;
+			InvitationText = _language.IsoTwoLetter == "DE" ? m_DefaultRequest_DE : m_DefaultRequest_EN;
+			WelcomeText = _language.IsoTwoLetter == "DE" ? m_DefaultWelcome_DE : m_DefaultWelcome_EN;
+			WebsitePushText = _language.IsoTwoLetter == "DE" ? m_DefaultGuide_DE : m_DefaultGuide_EN;
 		}
 
 		public override string ToString()

@@ -26,21 +26,21 @@ namespace RennoVo
 
             // A UNC path (starting with "\\") is offered as it is, only without the trailing
             // backslash.
-            if (TextFileHandler.ApplicationPath.StartsWith("\\\\"))
+            if (Application.StartupPath.StartsWith("\\\\"))
 			{
-				tbServerDir.Text = TextFileHandler.ApplicationPath.TrimEnd('\\');
+				tbServerDir.Text = Application.StartupPath.TrimEnd('\\');
 			}
 			else
 			{
                 // Otherwise the application folder is taken to end in the config or server folder
                 // name, and that suffix is cut off to reach the parent folder.
-                if (TextFileHandler.ApplicationPath.EndsWith(BuildConfig.InternalConfigFolderName))
+                if (Application.StartupPath.EndsWith(System.IO.Path.GetFileName(Application.StartupPath)))
 				{
-                    tbServerDir.Text = TextFileHandler.ApplicationPath.Substring(0, TextFileHandler.ApplicationPath.Length - BuildConfig.InternalConfigFolderName.Length).TrimEnd('\\');
+                    tbServerDir.Text = Application.StartupPath.Substring(0, Application.StartupPath.Length - System.IO.Path.GetFileName(Application.StartupPath).Length).TrimEnd('\\');
 				}
 				else
 				{
-                    tbServerDir.Text = TextFileHandler.ApplicationPath.Substring(0, TextFileHandler.ApplicationPath.Length - BuildConfig.InternalServerFolderName.Length).TrimEnd('\\');
+                    tbServerDir.Text = Application.StartupPath.Substring(0, Application.StartupPath.Length - System.IO.Path.GetFileName(Application.StartupPath).Length).TrimEnd('\\');
 				}
 			}
 		}
@@ -172,7 +172,7 @@ namespace RennoVo
 
 		private void btSelectServerDir_Click(object sender, EventArgs e)
 		{
-			var fcfd = new FolderBrowserDialog {Description = Convert.SelectFolder};
+			var fcfd = new FolderBrowserDialog {Description = GlobalResources.Language.GetString("SelectFolder")};
 			if (fcfd.ShowDialog(this) == DialogResult.OK)
 				tbServerDir.Text = fcfd.SelectedPath;
 		}

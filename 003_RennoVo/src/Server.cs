@@ -1,5 +1,11 @@
 using System;
+using System.Collections.Specialized;
+using System.ComponentModel.DataAnnotations;
+using System.Globalization;
 using System.IO;
+using System.Reflection;
+using System.Web;
+using System.Xml;
 
 namespace RennoVo
 {
@@ -81,6 +87,40 @@ namespace RennoVo
             this.m_RegisteredGroups = _RegisteredGroups;
             this.m_PHPConfig = _PHPConfig;
         }        
+
+        /// <summary>
+        /// Reads a profile from its element in the profiles file: the element's text is the
+        /// configuration string BuildConfigurationString wrote. A value that cannot be read leaves
+        /// its property at the default.
+        /// </summary>
+        public Server(XmlElement _element)
+        {
+            NameValueCollection values = HttpUtility.ParseQueryString(_element.InnerText);
+            foreach (PropertyInfo property in LocalStorage.GetLocalStorageProperties(typeof(Server)))
+            {
+                string value = values[property.Name.ToLower()];
+                if (value == null)
+                    continue;
+                try
+                {
+                    value = LocalStorage.XmlDeserialize(value, property.IsDefined(typeof(Base64Encoded), true));
+                    Type type = property.PropertyType;
+                    if (type == typeof(string))
+                        property.SetValue(this, value, null);
+                    else if (type == typeof(Uri))
+                        property.SetValue(this, new Uri(value), null);
+                    else if (type == typeof(DirectoryInfo))
+                        property.SetValue(this, new DirectoryInfo(value), null);
+                    else if (type.IsEnum)
+                        property.SetValue(this, Enum.Parse(type, value), null);
+                    else
+                        property.SetValue(this, Convert.ChangeType(value, type, CultureInfo.InvariantCulture), null);
+                }
+                catch
+                {
+                }
+            }
+        }
         
         public string LoginId
         {
@@ -203,6 +243,41 @@ namespace RennoVo
                 this.m_PHPConfig = value;
             }
         }
+
+        /// <summary>
+        /// The site configuration under the name the client's and the administration's callers
+        /// use: the same object as PHPConfig.
+        /// </summary>
+        public PhpConfig PHPSiteConfiguration
+        {
+            get
+            {
+                return this.PHPConfig;
+            }
+            set
+            {
+                this.PHPConfig = value;
+            }
+        }
+
+        /// <summary>
+        /// The server's configuration as a whole: its sites by id, and its licence state. Never
+        /// null.
+        /// </summary>
+        public PHPServerConfiguration PHPServerConfiguration
+        {
+            get
+            {
+                if (this.m_PHPServerConfiguration == null)
+                    this.m_PHPServerConfiguration = new PHPServerConfiguration();
+                return this.m_PHPServerConfiguration;
+            }
+            set
+            {
+                this.m_PHPServerConfiguration = value;
+            }
+        }
+        private PHPServerConfiguration m_PHPServerConfiguration;
                 
         /// <summary>
         /// Not marked LocalStorage. It is set by the four-argument constructor and is otherwise
@@ -770,6 +845,55 @@ namespace RennoVo
         {
             return "";
         }        
+
+        /// <summary>
+        /// Name of the element that holds one profile in the profiles file.
+        /// </summary>
+        public static string GetXmlElementName()
+        {
+            return "server";
+        }
+
+        /// <summary>
+        /// The locally stored settings (the properties marked LocalStorage) as one URL-encoded
+        /// query string, "name=value&amp;..." with the property names in lower case; values marked
+        /// Base64Encoded are Base64 encoded first and unset (null) values are left out. The
+        /// XmlElement constructor reads it back.
+        /// </summary>
+        public string BuildConfigurationString()
+        {
+            System.Text.StringBuilder configuration = new System.Text.StringBuilder();
+            foreach (PropertyInfo property in LocalStorage.GetLocalStorageProperties(typeof(Server)))
+            {
+                object value = property.GetValue(this, null);
+                if (value == null)
+                    continue;
+                string text;
+                if (value is Uri)
+                    text = ((Uri)value).OriginalString;
+                else if (value is FileSystemInfo)
+                    text = ((FileSystemInfo)value).FullName;
+                else if (value is IFormattable)
+                    text = ((IFormattable)value).ToString(null, CultureInfo.InvariantCulture);
+                else
+                    text = value.ToString();
+                if (property.IsDefined(typeof(Base64Encoded), true))
+                    text = Base64.Encode(text);
+                if (configuration.Length > 0)
+                    configuration.Append('&');
+                configuration.Append(property.Name.ToLower()).Append('=').Append(HttpUtility.UrlEncode(text));
+            }
+            return configuration.ToString();
+        }
+
+        /// <summary>
+        /// A shallow copy: the copy shares the user and group lists, the PHP configuration and the
+        /// other referenced objects with this profile.
+        /// </summary>
+        public Server Clone()
+        {
+            return (Server)this.MemberwiseClone();
+        }
         
         private void ReceiveResult(IAsyncResult _res)
         {
@@ -798,6 +922,27 @@ namespace RennoVo
             return StaticTools.GetSetupFilename(_version);
         }
         
+        /// <summary>
+        /// The server script that answers the programs' posts: server.php in the folder HTTPUri
+        /// names (its fragment and query left out). Null while HTTPUri is unset.
+        /// </summary>
+        public Uri GetServerResponseURI()
+        {
+            if (this.HTTPUri == null)
+            {
+                return null;
+            }
+            UriBuilder builder = new UriBuilder(this.HTTPUri);
+            builder.Fragment = string.Empty;
+            builder.Query = string.Empty;
+            if (!builder.Path.EndsWith("/"))
+            {
+                builder.Path += "/";
+            }
+            builder.Path += "server.php";
+            return builder.Uri;
+        }
+
         public Uri GetProfileUri()
         {
             return null;

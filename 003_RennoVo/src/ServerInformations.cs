@@ -6,9 +6,6 @@ using System.Text;
 using System.Web;
 using System.Windows.Forms;
 using Rebex.Net;
-using RennoVo.NativeApiImplementation;
-using RennoVo.WebServerImplementation;
-using RennoVo.Database;
 
 namespace RennoVo
 {
@@ -111,14 +108,15 @@ namespace RennoVo
             // When adding, no server is given, and the fields keep their designer defaults.
             if (m_SelectedServer == null)
                 return;
-            tbServerName.Text = m_SelectedServer.ServerName;
-            tbHTTPUsername.Text = m_SelectedServer.HttpUsername;
-            tbHTTPPassword.Text = m_SelectedServer.HttpPassword;
-            tbServerUrl.Text = m_SelectedServer.Site;
-            nudPort.Value = m_SelectedServer.HttpPort;
-            // The stored protocol carries "://"; it is stripped because the combo box holds only
-            // the bare scheme. HTTPProtocol appends it again.
-            cbScheme.Text = m_SelectedServer.HttpProtocol.Replace("://", "");            
+            tbServerName.Text = m_SelectedServer.Id;
+            tbHTTPUsername.Text = m_SelectedServer.HTTPUsername;
+            tbHTTPPassword.Text = m_SelectedServer.HTTPPassword;
+            if (m_SelectedServer.HTTPUri == null)
+                return;
+            tbServerUrl.Text = m_SelectedServer.HTTPUri.Host + m_SelectedServer.HTTPUri.AbsolutePath;
+            nudPort.Value = m_SelectedServer.HTTPUri.Port;
+            // The combo box holds only the bare scheme; HTTPProtocol appends "://" again.
+            cbScheme.Text = m_SelectedServer.HTTPUri.Scheme.ToUpper();            
         }
 
         /// <summary>
@@ -130,7 +128,7 @@ namespace RennoVo
             gbAutomaticLogon.Visible = true;
             this.MinimizeBox = false;
             this.MaximizeBox = false;
-            this.Text = RennoVo.ResourcesBase.Language.ResourceManager.GetString("Title2");
+            this.Text = GlobalResources.Language.GetString("Title2");
             AutologinInstanceNumber = 1;
             Autologin = true;
             tbHTTPPassword.Focus();
@@ -140,6 +138,8 @@ namespace RennoVo
 
         private void btOk_Click(object sender, System.EventArgs e)
         {
+            // btOk carries DialogResult.OK; a failed check below must not close the dialog.
+            DialogResult = DialogResult.None;
             // Trimmed values are written back to the text boxes, so every later read, including
             // direct reads of tbHTTPUsername.Text, sees the trimmed form.
             HTTPUsername = HTTPUsername.Trim();
@@ -147,21 +147,27 @@ namespace RennoVo
 
             if (tbServerName.Text.Trim() == "")
             {
-                MessageBox.Show(RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageTextEnterServername"), RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageHeaderErrorInvalidValue"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(GlobalResources.Language.GetString("MessageTextEnterServername"), GlobalResources.Language.GetString("MessageHeaderErrorInvalidValue"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+            // The list is keyed by the server name, so a name may be used by one entry only.
+            if (m_Servers.ContainsKey(ServerName) && (!m_Edit || ServerName != m_SelectedServer.Id))
+            {
+                MessageBox.Show(GlobalResources.Language.GetString("id_in_use"), GlobalResources.Language.GetString("MessageHeaderErrorInvalidValue"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
             // A username without a password is rejected. Two empty fields are allowed, meaning no
             // HTTP credentials.
             if (HTTPPassword == "" && HTTPUsername != "")
             {
-                MessageBox.Show(RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageTextEnterHTTPPassword"), RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageHeaderErrorInvalidValue"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(GlobalResources.Language.GetString("MessageTextEnterHTTPPassword"), GlobalResources.Language.GetString("MessageHeaderErrorInvalidValue"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
             //build new Uri
             if (HTTPProtocol != null && HTTPHost != null && HTTPHost != "" && m_NewUri == null)
-                m_NewUri = ServerResource.Build(HTTPProtocol, HTTPHost, HTTPPort);
+                m_NewUri = HTTPServerResource.BuildHttpUrl(HTTPProtocol + HTTPHost, HTTPPort);
 
-            string _connectionText = RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageTextUnableToEstablishConnection");
+            string _connectionText = GlobalResources.Language.GetString("MessageTextUnableToEstablishConnection");
             string _errorMessage = "";
 
             // Two paths. The upper one runs for ordinary add and edit; the lower one runs only
@@ -172,62 +178,56 @@ namespace RennoVo
             {
                 if (m_NewUri == null)
                 {
-                    MessageBox.Show(RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageTextEnterAvalidAddress") + "\r\n" + RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageTextEnterAvalidAddressHint"),
-                        RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageHeaderErrorInvalidValue"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(GlobalResources.Language.GetString("MessageTextEnterAvalidAddress") + "\r\n" + GlobalResources.Language.GetString("MessageTextEnterAvalidAddressHint"),
+                        GlobalResources.Language.GetString("MessageHeaderErrorInvalidValue"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
                 // The duplicate check builds the address with the backward-compatible scheme
                 // rather than HTTPProtocol as typed. When editing, a match on the entry being
                 // edited is allowed, so saving without changing the address does not report a
                 // duplicate.
-                Server _existent = m_Servers.ContainsUri(ServerResource.Build(RennoVo.TranslationHandler.ConnectionSchemeBackwardCompatible(HTTPProtocol),HTTPHost,HTTPPort));
-                if ((m_Edit && _existent != null && _existent.ServerId != m_SelectedServer.ServerId) || (!m_Edit && _existent != null))
+                Server _existent = m_Servers.ContainsUri(HTTPServerResource.BuildHttpUrl(HTTPProtocol.ToLower() + HTTPHost, HTTPPort));
+                if ((m_Edit && _existent != null && _existent.Id != m_SelectedServer.Id) || (!m_Edit && _existent != null))
                 {
-                    MessageBox.Show(RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageTextServerExists"),
-                            RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageHeaderInfo"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(GlobalResources.Language.GetString("MessageTextServerExists"),
+                            GlobalResources.Language.GetString("MessageHeaderInfo"), MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
-                DatabaseHandlerBase m_DatabaseHandler = DatabaseHandler.CreateNewDatabaseHandler();
                 // A false result can mean either that another entry already holds the resolved
                 // address (_existent is set and differs from the edited one) or that the server
                 // could not be reached. Only the second case offers to keep the entry anyway.
-                if (!m_DatabaseHandler.TestConnection(m_Servers, m_SelectedServer, m_Edit, nudPort.Value, HTTPUsername, HTTPPassword, cbScheme.Text.ToLower(), HTTPHost, ref m_NewUri, out _errorMessage, out _connectionText, out _existent))
+                if (!HTTPServerResource.TestConnection(m_NewUri, HTTPUsername, HTTPPassword, out _errorMessage))
                 {
-                    if (_existent != null && (!m_Edit || _existent.ServerId != m_SelectedServer.ServerId))
-                        MessageBox.Show(RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageTextServerExists2") + m_NewUri,
-                            RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageHeaderInfo"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    if (_existent != null && (!m_Edit || _existent.Id != m_SelectedServer.Id))
+                        MessageBox.Show(GlobalResources.Language.GetString("MessageTextServerExists2") + m_NewUri,
+                            GlobalResources.Language.GetString("MessageHeaderInfo"), MessageBoxButtons.OK, MessageBoxIcon.Information);
                     else
                     {
                         DialogResult dlg;
                         if (!m_Edit)
                             dlg = MessageBox.Show("\r\n" + _connectionText + _errorMessage,
-                            RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageHeaderError"), MessageBoxButtons.YesNo, MessageBoxIcon.Error);
+                            GlobalResources.Language.GetString("MessageHeaderError"), MessageBoxButtons.YesNo, MessageBoxIcon.Error);
                         else
-                            dlg = MessageBox.Show("\r\n" + _connectionText + _errorMessage + RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageTextForceServerOverwriteQuestion"),
-                            RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageHeaderError"), MessageBoxButtons.YesNo, MessageBoxIcon.Error);
+                            dlg = MessageBox.Show("\r\n" + _connectionText + _errorMessage + GlobalResources.Language.GetString("MessageTextForceServerOverwriteQuestion"),
+                            GlobalResources.Language.GetString("MessageHeaderError"), MessageBoxButtons.YesNo, MessageBoxIcon.Error);
                         if (dlg == DialogResult.Yes)
                         {
                             // When the user forces the save, the entry TestConnection reported is
                             // removed first, so the list never holds two entries for the same
                             // address.
                             if (_existent != null)
-                                m_Servers.Remove(_existent);
+                                m_Servers.Remove(_existent.Id);
 
                             //server is not reachable but user wants to force it
                             if (m_Edit)
                             {
                                 // A forced edit updates only the credentials; Site and ServerName
                                 // stay as they were because the new address was never confirmed.
-                                m_SelectedServer.HttpUsername = HTTPUsername;
-                                m_SelectedServer.HttpPassword = HTTPPassword;
+                                m_SelectedServer.HTTPUsername = HTTPUsername;
+                                m_SelectedServer.HTTPPassword = HTTPPassword;
                             }
                             else
-                                m_Servers.Add(new Server(default(System.Guid), ServerName, HTTPUsername, HTTPPassword));
-
-                            // Clearing WebServer discards any cached connection, so the next use
-                            // reconnects with the new settings.
-                            if (m_SelectedServer != null)
-                                m_SelectedServer.WebServer = null;
+                                m_Servers.Add(ServerName, new Server() { Id = ServerName, HTTPUsername = HTTPUsername, HTTPPassword = HTTPPassword, HTTPUri = m_NewUri });
 
                             DialogResult = DialogResult.OK;
                         }
@@ -242,41 +242,20 @@ namespace RennoVo
                 //save changes
                 if (m_Edit)
                 {
-                    m_SelectedServer.LoginError = "";
-                    m_SelectedServer.Site = m_NewUri.ToString();
-                    m_SelectedServer.HttpUsername = HTTPUsername;
-                    m_SelectedServer.HttpPassword = HTTPPassword;
-                    m_SelectedServer.ServerName = ServerName;
-                    m_SelectedServer.WebServer = null;
-                    // NativeServer is cleared only when the Advanced button is visible. It starts
-                    // hidden, so by default the native connection is kept.
-                    if (btAdvanced.Visible)
-                        m_SelectedServer.NativeServer = null;
+                    m_SelectedServer.HTTPUri = m_NewUri;
+                    m_SelectedServer.HTTPUsername = HTTPUsername;
+                    m_SelectedServer.HTTPPassword = HTTPPassword;
+                    m_Servers.Remove(m_SelectedServer.Id);
+                    m_SelectedServer.Id = ServerName;
+                    m_Servers[m_SelectedServer.Id] = m_SelectedServer;
                     server = m_SelectedServer;
                 }
                 else
                 {
                     //new
-                    server = new Server(default(System.Guid), ServerName, HTTPUsername, HTTPPassword);
-                    server.Site = m_NewUri.ToString();
-                    m_Servers.Add(server);
-                }
-
-                //get Access
-                server.Access = m_DatabaseHandler.GetAccessBySite(server.Site);
-
-                // Native settings are offered for removal only when a thumbprint is stored that
-                // matches neither the typed host nor the resolved host, that is, when the address
-                // has moved away from the stored value. The prompt runs last in the && chain, so
-                // it is shown only when all other conditions hold.
-                if (m_NewUri != null && m_Edit && server.LastAccessNativeCertificateThumbprint != null &&
-                    !server.LastAccessNativeCertificateThumbprint.Equals("") &&
-                    !server.LastAccessNativeCertificateThumbprint.Equals(HTTPHost) && !server.LastAccessNativeCertificateThumbprint.Equals(m_NewUri.Host) &&
-                    MessageBox.Show(RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageTextRemoveNativeSettings"),
-                            RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageHeaderQuestion"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
-                {
-                    server.LastAccessNativeCertificateThumbprint = "";
-                    server.NativeServer = null;
+                    server = new Server() { Id = ServerName, HTTPUsername = HTTPUsername, HTTPPassword = HTTPPassword };
+                    server.HTTPUri = m_NewUri;
+                    m_Servers.Add(server.Id, server);
                 }
 
                 DialogResult = DialogResult.OK;
@@ -285,37 +264,32 @@ namespace RennoVo
             {
                 // A duplicate is checked only when the edited entry's address actually changes. An
                 // unchanged address would otherwise match the entry itself.
-                if (m_Edit && m_SelectedServer.Site != HTTPServerResource.BuildHttpUrl(cbScheme.Text.ToLower() + "://" + HTTPHost, (int)nudPort.Value))
+                if (m_Edit && m_SelectedServer.HTTPUri != HTTPServerResource.BuildHttpUrl(cbScheme.Text.ToLower() + "://" + HTTPHost, (int)nudPort.Value))
                 {
                     Server _existent = m_Servers.ContainsUri(HTTPServerResource.BuildHttpUrl(cbScheme.Text.ToLower() + "://" + HTTPHost, (int)nudPort.Value));
                     if (_existent != null)
                     {
-                        MessageBox.Show(RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageTextServerExists"), RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageHeaderInfo"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        MessageBox.Show(GlobalResources.Language.GetString("MessageTextServerExists"), GlobalResources.Language.GetString("MessageHeaderInfo"), MessageBoxButtons.OK, MessageBoxIcon.Information);
                         return;
                     }
                 }
 
-                // The instance number becomes part of the address, so the same host and port with
-                // different instances count as separate entries.
-                m_NewUri = HTTPServerResource.BuildHttpUrl(cbScheme.Text.ToLower() + "://" + HTTPHost, (int)nudPort.Value, AutologinInstanceNumber);
+                m_NewUri = HTTPServerResource.BuildHttpUrl(cbScheme.Text.ToLower() + "://" + HTTPHost, (int)nudPort.Value);
                 Server server = m_Servers.ContainsUri(m_NewUri);
                 string m_ErrorMessage;
-                if (server != null && (!m_Edit || (m_Edit && server.ServerId != m_SelectedServer.ServerId)))
+                if (server != null && (!m_Edit || (m_Edit && server.Id != m_SelectedServer.Id)))
                 {
-                    MessageBox.Show(RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageTextServerExists"),
-                            RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageHeaderInfo"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(GlobalResources.Language.GetString("MessageTextServerExists"),
+                            GlobalResources.Language.GetString("MessageHeaderInfo"), MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
 
-                ILoginManager m_LoginManager = WebServer.CreateNewLoginManager() as ILoginManager;
-                string _username, _password;
-                // Only Status.Drawing counts as success here; every other status aborts with the
-                // login error, and nothing is saved.
-                Status _status = m_LoginManager.TestLogin(m_NewUri, server, tbHTTPUsername.Text, tbHTTPPassword.Text, out _username, out _password, out _connectionText, out m_ErrorMessage);
-                if (_status != Status.Drawing)
+                // Only a reachable server counts as success here; every other outcome aborts with
+                // the connection error, and nothing is saved.
+                if (!HTTPServerResource.TestConnection(m_NewUri, tbHTTPUsername.Text, tbHTTPPassword.Text, out m_ErrorMessage))
                 {
-                    MessageBox.Show(RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageTextUnableToEstablishConnection") + "\r\n" + m_ErrorMessage,
-                            RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageHeaderError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(GlobalResources.Language.GetString("MessageTextUnableToEstablishConnection") + "\r\n" + m_ErrorMessage,
+                            GlobalResources.Language.GetString("MessageHeaderError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
 
@@ -323,18 +297,7 @@ namespace RennoVo
                 // returned earlier. It is taken out of the list, but m_SelectedServer is then
                 // updated and is not added back here.
                 if (m_Edit && server != null)
-                    m_Servers.Remove(server);
-
-                // Unlike the upper path, this compares the stored thumbprint with the old Site
-                // string, not with a host.
-                if (m_Edit && m_NewUri.Host != m_SelectedServer.Site && 
-                     m_SelectedServer.LastAccessNativeCertificateThumbprint == m_SelectedServer.Site && 
-                     MessageBox.Show(RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageTextRemoveNativeSettings"),
-                            RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageHeaderQuestion"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
-                {
-                    m_SelectedServer.LastAccessNativeCertificateThumbprint = "";
-                    m_SelectedServer.NativeServer = null;
-                }
+                    m_Servers.Remove(server.Id);
 
                 //new server, save changes
                 if (!m_Edit)
@@ -343,24 +306,18 @@ namespace RennoVo
                     // here, and the untrimmed text box values are used. The trimmed values were
                     // already written back to the boxes at the start of btOk_Click, so the two are
                     // the same.
-                    server = new Server(Guid.NewGuid(), ServerName, tbHTTPUsername.Text, tbHTTPPassword.Text);
-                    server.Site = m_NewUri.ToString();
-                    //set Access
-                    server.Access = Access.FullAccess;
-                    m_Servers.Add(server);
+                    server = new Server() { Id = ServerName, HTTPUsername = tbHTTPUsername.Text, HTTPPassword = tbHTTPPassword.Text };
+                    server.HTTPUri = m_NewUri;
+                    m_Servers.Add(server.Id, server);
                 }
                 else
                 {
-                    m_SelectedServer.LoginError = "";
-                    m_SelectedServer.Site = m_NewUri.ToString();
-                    m_SelectedServer.HttpUsername = tbHTTPUsername.Text;
-                    m_SelectedServer.HttpPassword = tbHTTPPassword.Text;
-                    m_SelectedServer.ServerName = ServerName;
-                    m_SelectedServer.WebServer = null;
-                    if (btAdvanced.Visible)
-                        m_SelectedServer.NativeServer = null;
-                    //set Access
-                    m_SelectedServer.Access = Access.FullAccess;
+                    m_SelectedServer.HTTPUri = m_NewUri;
+                    m_SelectedServer.HTTPUsername = tbHTTPUsername.Text;
+                    m_SelectedServer.HTTPPassword = tbHTTPPassword.Text;
+                    m_Servers.Remove(m_SelectedServer.Id);
+                    m_SelectedServer.Id = ServerName;
+                    m_Servers[m_SelectedServer.Id] = m_SelectedServer;
                     server = m_SelectedServer;
                 }                
 
@@ -373,11 +330,11 @@ namespace RennoVo
         {
             // The address is rebuilt and stored in m_NewUri even if the user then cancels, so a
             // later OK on the upper path reuses it instead of rebuilding from the fields.
-            m_NewUri = HTTPServerResource.BuildHttpUrl(cbScheme.Text.ToLower() + "://" + HTTPHost, (int)nudPort.Value, AutologinInstanceNumber);
+            m_NewUri = HTTPServerResource.BuildHttpUrl(cbScheme.Text.ToLower() + "://" + HTTPHost, (int)nudPort.Value);
             if (m_NewUri == null || m_NewUri.Host == "" ||
-                MessageBox.Show(RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageTextOpenProxyServer") + "\r\n\r\n" +
-                RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageTextOpenProxyServerEnd"),
-                RennoVo.ResourcesMessages.Messages.ResourceManager.GetString("MessageHeader3"), MessageBoxButtons.OKCancel, MessageBoxIcon.Information) != DialogResult.OK)
+                MessageBox.Show(GlobalResources.Language.GetString("MessageTextOpenProxyServer") + "\r\n\r\n" +
+                GlobalResources.Language.GetString("MessageTextOpenProxyServerEnd"),
+                GlobalResources.Language.GetString("MessageHeader3"), MessageBoxButtons.OKCancel, MessageBoxIcon.Information) != DialogResult.OK)
                 return;
         }
         #endregion
@@ -390,7 +347,7 @@ namespace RennoVo
 
         private void llInstanceNumberHelp_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            System.Diagnostics.Process.Start(RennoVo.InternalResources.ProductHomePage + RennoVo.ResourcesBase.Language.ResourceManager.GetString("MidLinkHelp"));
+            System.Diagnostics.Process.Start(GlobalResources.Product.GetString("ProductHomePage") + GlobalResources.Language.GetString("MidLinkHelp"));
         }
 
         #region Windows Form Designer generated code

@@ -56,7 +56,7 @@ namespace RennoVo
             }
             catch
             {
-                Logging.Write("E4503xwBTvXsUwSBYRQRran6U03SyxvpBxDTRwCNUe3F1zsO8lJK123ovJcGi7nFOXFUnWaYMoPIJ2r2/ZXB/bJvTtdAZ6u6ZF59tPN3Kq/KBIQ7kuZz0c08u6r3dK6DoRSXslXZS4Mj/xv2B12aP2NBA0x7HIwEfSRXCKcz1w0IIYARIpjZ5xj+YpuCc6VmthS2Ngce8csIy8iuw7famC0XHKO4Pzq+5b4TwyU6fTQ5pGwtlK0/Gtgh/yN+U1Z+EV2IN5FdaLfQxQ==", Settings.logWriter);
+                System.Diagnostics.Trace.WriteLine("E4503xwBTvXsUwSBYRQRran6U03SyxvpBxDTRwCNUe3F1zsO8lJK123ovJcGi7nFOXFUnWaYMoPIJ2r2/ZXB/bJvTtdAZ6u6ZF59tPN3Kq/KBIQ7kuZz0c08u6r3dK6DoRSXslXZS4Mj/xv2B12aP2NBA0x7HIwEfSRXCKcz1w0IIYARIpjZ5xj+YpuCc6VmthS2Ngce8csIy8iuw7famC0XHKO4Pzq+5b4TwyU6fTQ5pGwtlK0/Gtgh/yN+U1Z+EV2IN5FdaLfQxQ==");
                 _xmlFile.Delete();
                 this.Export(_xmlFile, true);
                 return;
@@ -71,9 +71,9 @@ namespace RennoVo
                 if (xmlElement2.InnerText.StartsWith("+/GDj0juaGRtqDGl3l59kS4TCrknckyiMVx4e2+wMZhFPz03pqOEEnJgSVuUHZFD2yB+JSOW5k8uJiGYxPfI1BQKCNWHJ9RNKzHH/8CArPBKxljaqEGVXlct3Yg4vBmA2YHxvg+u3K4q5v6p7nD4r7ThD2E+3paCdjAThPxxK/ugNSfFGQ1zes+atOTtS/C7akqEP6YWjVq4yRYbOj2IyzhnDvqiDL+OkkzXonPeiqATikoEgxx7WIrnNDoU5OvO/R6isZB8wM6jn/q9bw3tjQ==") || xmlElement2.InnerText.StartsWith("+/GDj0juaGRtqDGl3l59kc5J6wMr5PYRdlzF7+ZlU/tPz4E/0vm326xEIun4ueZ4WqmeVYmjPa++dBHg1vwj7R0Z2LEdL/juR4XSS8U1XxpjCgu9wuDIdC/iPQW+wJFJ0ZYorzD97wMZB12ufFjC8lXWtMHW5XRD2TkbGB9+I2g6WDhzlFTf2yy5CVDZkNhLrnZDX7X/uwFnYHlYCKdMNaHSkeIM4/OYGN5t5vsVcLdFTGAThwLed7Up3cWNSOtrpXzMbrhkR9ghvxg1BCMW6Q=="))
                 {
                     Server server = new Server(xmlElement2);
-                    if (!this.ContainsKey(server.Alias))
+                    if (!this.ContainsKey(server.Id))
                     {
-                        this.Add(server.Alias, server);
+                        this.Add(server.Id, server);
                     }
                 }
             }
@@ -90,13 +90,13 @@ namespace RennoVo
             xmlTextWriter.WriteStartDocument(true);
             xmlTextWriter.WriteStartElement("G+WBk3otQxg6CiEZT64IYw==", "jI8s4UYFiUEK5pnrtBmbSg==");
             xmlTextWriter.WriteAttributeString("S1LeOswHgZw=", this.Id);
-            if (Settings.configuration.SelectedConfigurationInstanceNumber != 0)
+            if (ApplicationBaseClass.CurrentServer != null && ApplicationBaseClass.CurrentServer.AutologinInstanceNumber != 0)
             {
-                xmlTextWriter.WriteAttributeString("KB8SdVGVHTA=", Settings.configuration.SelectedConfigurationInstanceNumber.ToString());
+                xmlTextWriter.WriteAttributeString("KB8SdVGVHTA=", ApplicationBaseClass.CurrentServer.AutologinInstanceNumber.ToString());
             }
             foreach (Server server in this.Values)
             {
-                if (server.InstanceNumber != 0)
+                if (server.AutologinInstanceNumber != 0)
                 {
                     xmlTextWriter.WriteElementString("/N/Puflkfk8L24bE4X9zvQ==", "hlMDJ/+2NbSAb2eC084X0DGVJvJ8NgZ6jobM1jBEbUzEGhb3QQOLisGHlJCU1WykfVQ3YS8C9oUDHh6FkDKHBQ==");
                 }
@@ -105,9 +105,9 @@ namespace RennoVo
             xmlTextWriter.WriteEndElement();
             xmlTextWriter.WriteEndDocument();
             xmlTextWriter.Close();
-            if (_announceAction && !Settings.silentExit && Settings.defaultServer == null)
+            if (_announceAction && ApplicationBaseClass.CurrentServer == null)
             {
-                MessageBox.Show(Language.l.GetText(48), "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show(GlobalResources.Language.GetString("48"), "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
         }
 
@@ -117,9 +117,11 @@ namespace RennoVo
         /// <param name="_server">selected server instance</param>
         public void SetSelected(Server _server)
         {
-            Settings.configuration.SelectedConfigurationInstanceNumber = _server.InstanceNumber;
-            Settings.defaultServer = _server.Clone();
-            Settings.defaultInstance = Settings.defaultServer.InstanceNumber;
+            foreach (Server server in this.Values)
+            {
+                server.Selected = server == _server;
+            }
+            ApplicationBaseClass.CurrentServer = _server.Clone();
         }
 
         /// <summary>
@@ -131,7 +133,7 @@ namespace RennoVo
         {
             foreach (Server server in this.Values)
             {
-                if (server.Url == _serverId)
+                if (server.Id == _serverId)
                 {
                     return server;
                 }
@@ -149,7 +151,7 @@ namespace RennoVo
             int number = _number;
             foreach (Server server in this.Values)
             {
-                if (server.InstanceNumber == number)
+                if (server.AutologinInstanceNumber == number)
                 {
                     return server;
                 }
@@ -164,9 +166,9 @@ namespace RennoVo
         /// <returns>true if the account is supposed to be logged in system-driven after starting the client</returns>
         public bool IsAutoLoginServer(int _instanceNumber)
         {
-            for (int j = 0; j < Settings.configuration.AutomaticLoginInstances.Length; j++)
+            foreach (Server server in this.Values)
             {
-                if (Settings.configuration.AutomaticLoginInstances[j] == _instanceNumber)
+                if (server.AutoLogin && server.AutologinInstanceNumber == _instanceNumber)
                 {
                     return true;
                 }
@@ -192,7 +194,7 @@ namespace RennoVo
                         {
                             continue;
                         }
-                        if (server.InstanceNumber == j)
+                        if (server.AutologinInstanceNumber == j)
                         {
                             isFree = false;
                         }
@@ -222,10 +224,65 @@ namespace RennoVo
             {
                 if (server != _ignore)
                 {
-                    list.Add(server.InstanceNumber);
+                    list.Add(server.AutologinInstanceNumber);
                 }
             }
             return list;
+        }
+
+        /// <summary>
+        /// Retrieves the server configuration whose address equals the given one (Uri equality:
+        /// scheme, host, port and path, the fragment not counted).
+        /// </summary>
+        /// <param name="_uri">address of the server</param>
+        /// <returns>server configuration entry object, or null when no entry has that address</returns>
+        public Server ContainsUri(Uri _uri)
+        {
+            if (_uri == null)
+            {
+                return null;
+            }
+            foreach (Server server in this.Values)
+            {
+                if (server.HTTPUri != null && server.HTTPUri == _uri)
+                {
+                    return server;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Fills a combo box with the server configurations and selects one: the given server,
+        /// else the one marked Selected, else the first. The given buttons are enabled only while
+        /// the list holds an entry.
+        /// </summary>
+        /// <param name="_selected">server configuration to select, or null</param>
+        /// <param name="_comboBox">combo box to fill</param>
+        /// <param name="_buttons">buttons that act on the selected entry</param>
+        public void FillComboBox(Server _selected, ComboBox _comboBox, Button[] _buttons)
+        {
+            _comboBox.BeginUpdate();
+            _comboBox.Items.Clear();
+            int selectedIndex = -1;
+            foreach (Server server in this.Values)
+            {
+                int index = _comboBox.Items.Add(server);
+                if (server == _selected || (_selected == null && selectedIndex == -1 && server.Selected))
+                {
+                    selectedIndex = index;
+                }
+            }
+            _comboBox.EndUpdate();
+            if (selectedIndex == -1 && _comboBox.Items.Count > 0)
+            {
+                selectedIndex = 0;
+            }
+            _comboBox.SelectedIndex = selectedIndex;
+            foreach (Button button in _buttons)
+            {
+                button.Enabled = _comboBox.Items.Count > 0;
+            }
         }
     }
 }

@@ -54,10 +54,10 @@ namespace RennoVo
                                 {
                                     serverLogon.Password = row[2];
                                     serverLogon.SaveLogin = row[3] == "1";
-                                    serverLogon.LastAccess = Tools.GetDateTime(row[4]);
-                                    if (!this.ContainsKey(Tools.GetServerLogonKey(serverLogon)))
+                                    serverLogon.LastAccess = UITools.GetDateTime(row[4]);
+                                    if (!this.ContainsKey(serverLogon.ServerName))
                                     {
-                                        this.Add(Tools.GetServerLogonKey(serverLogon), serverLogon);
+                                        this.Add(serverLogon.ServerName, serverLogon);
                                     }
                                 }
                             }
@@ -79,7 +79,7 @@ namespace RennoVo
             {
                 if (value.SaveLogin)
                 {
-                    stringBuilder.AppendLine(value.ServerName + ";" + value.Username + ";" + value.Password + ";" + (!value.SaveLogin ? "0" : "1") + ";" + Tools.GetString(value.LastAccess));
+                    stringBuilder.AppendLine(value.ServerName + ";" + value.Username + ";" + value.Password + ";" + (!value.SaveLogin ? "0" : "1") + ";" + UITools.GetString(value.LastAccess));
                 }
             }
             FileStream stream = File.Open(_xmlFile, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Security.Cryptography;
 using System.Collections.Specialized;
 using System.Runtime.CompilerServices;
-using RennoVo.Database;
 
 
 namespace RennoVo
@@ -81,6 +80,10 @@ namespace RennoVo
         private const string m_PostIndexMessagesAccept = "p_acc_me";
         private const string m_PostIndexArchiveEndTime = "p_ext_ce";
         private const string m_PostIndexResourcesEndTime = "p_ext_rse";
+        private const string m_PostIndexExternFilters = "p_ext_f";
+        private const string m_PostIndexInternGoals = "p_int_g";
+        private const string m_PostIndexInternActions = "p_int_a";
+        private const string m_PostIndexGlobalEvents = "p_gl_ev";
 
         /// <summary>protocol version</summary>
         private object m_ScriptVersion;
@@ -127,6 +130,8 @@ namespace RennoVo
         private AfterPollAction m_AfterPollAction;
         private object m_FileTypes;
         private bool m_IsMain;
+        /// <summary>identifies the client machine (MAC address and instance number)</summary>
+        private object m_MACId;
 		#endregion
 
         #region Functions
@@ -159,6 +164,7 @@ namespace RennoVo
         public NameValueCollection PostValues { get { return m_PostValues as NameValueCollection; } set { m_PostValues = value; } }
         public string Username { get { return m_Username as string; } set { m_Username = value; } }
         public string Password { get { return m_Password as string; } set { m_Password = value; } }
+        public string MACId { get { return m_MACId as string; } set { m_MACId = value; } }
         public string NewPassword { get { return m_NewPassword as string; } set { m_NewPassword = value; } }
         public string Typing { get { return m_Typing as string; } set { m_Typing = value; } }
         public ActionFileType SendFileType { get { return m_SendFileType; } set { m_SendFileType = value; } }
@@ -196,6 +202,10 @@ namespace RennoVo
         public static string PostIndexGlobalAll { get { return "p_gl_a"; } }
         public static string PostIndexGlobalErrors { get { return "p_gl_e"; } }
         public static string PostIndexGlobalConfig { get { return "p_gl_c"; } }
+        public static string PostIndexExternFilters { get { return "p_ext_f"; } }
+        public static string PostIndexInternGoals { get { return "p_int_g"; } }
+        public static string PostIndexInternActions { get { return "p_int_a"; } }
+        public static string PostIndexGlobalEvents { get { return "p_gl_ev"; } }
 
         /// <summary>
         /// NoInlining keeps each of these methods as its own stack frame, so it shows up by name in

@@ -109,7 +109,7 @@ namespace RennoVo
         private object m_UserObject = null;
         private object m_Errors = new List<Exception>();
         private object m_Xml = null;
-        private ExtractionResult m_Result = ExtractionResult.Failed;
+        private ExtractionResult m_Result = ExtractionResult.Defective;
         private object m_ServerVersion = new Version();
         #endregion
 
@@ -187,13 +187,13 @@ namespace RennoVo
                     if (this.Response.Length >= elementMatch.Index + elementMatch.Length)
                         this.Response = this.Response.Substring(elementMatch.Index + elementMatch.Length, this.Response.Length - elementMatch.Index - elementMatch.Length);
                     else
-                        return ExtractionResult.Failed;
+                        return ExtractionResult.Defective;
 
                     if (this.Response.StartsWith("<!--"))
                         if (this.Response.IndexOf("-->") > -1)
                             this.Response = this.Response.Substring(this.Response.IndexOf("-->") + 3, this.Response.Length - this.Response.IndexOf("-->") - 3);
 
-                    return RennoVo.ExtractionResult.Succeeded;
+                    return RennoVo.ExtractionResult.Successful;
                 }
                 catch (Exception e)
                 {
@@ -201,7 +201,7 @@ namespace RennoVo
                     this.Errors.Add(e);
                 }
             }
-            return RennoVo.ExtractionResult.Failed;
+            return RennoVo.ExtractionResult.Defective;
         }
         public RennoVo.ExtractionResult GetResponseValue()
         {
@@ -215,10 +215,10 @@ namespace RennoVo
                 {
                     this.ResponseValue = Convert.ToInt32(tagMatch.Value.Replace("<!--", "").Replace("-->", ""));
                     this.Response = this.Response.Replace("<!--" + this.ResponseValue + "-->", "");
-                    return RennoVo.ExtractionResult.Succeeded;
+                    return RennoVo.ExtractionResult.Successful;
                 }
                 this.ResponseValue = -1;
-                return RennoVo.ExtractionResult.Failed;
+                return RennoVo.ExtractionResult.Defective;
             }
             catch (Exception e)
             {
@@ -232,7 +232,7 @@ namespace RennoVo
             // The client_version block is tried first; EmptyXml is passed back unchanged, and any
             // other failure falls through to the api/version block.
             ExtractionResult v_Result = this.ExtractXml("<ip_address>", "client_version", true);
-            if (v_Result == ExtractionResult.Succeeded)
+            if (v_Result == ExtractionResult.Successful)
             {
                 try
                 {
@@ -240,14 +240,14 @@ namespace RennoVo
                     // makes the result Failed.
                     this.ServerVersion = new Version((this.Xml.SelectSingleNode("//client_version")).InnerText);
                 }
-                catch { v_Result = ExtractionResult.Failed; }
+                catch { v_Result = ExtractionResult.Defective; }
             }
             else if (v_Result != ExtractionResult.EmptyXml)
             {
                 this.ServerVersion = new Version();
                 this.ExtractXml("<version>", "api", false);
                 this.ServerVersion = new Version(this.Xml.SelectSingleNode("//api/version").InnerText);
-                v_Result = ExtractionResult.Succeeded;
+                v_Result = ExtractionResult.Successful;
             }
             return v_Result;
         }

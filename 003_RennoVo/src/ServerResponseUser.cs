@@ -1,4 +1,5 @@
 using System;
+using System.Text.RegularExpressions;
 using System.Xml;
 
 namespace RennoVo
@@ -17,6 +18,41 @@ namespace RennoVo
 		private const int m_LogonResponseIdle = 11;
 		private const int m_LogonResponseCHMOD = 12;
 		private const int m_LogonResponseDB = 13;
+		private const int m_LogonResponseSignOffRequest = 4;
+		private const int m_LogonResponseHTTPS = 14;
+
+		/// <summary>
+		/// Text of the reply after the status code, set by GetResponseCode.
+		/// </summary>
+		private string m_ResponseText = "";
+
+		public static int LogonResponseSignOffRequest
+		{
+			get { return m_LogonResponseSignOffRequest; }
+		}
+
+		public static int LogonResponseHTTPS
+		{
+			get { return m_LogonResponseHTTPS; }
+		}
+
+		/// <summary>
+		/// Status code read by GetResponseCode (or GetResponseValue); 1 means success.
+		/// </summary>
+		public int ResponseCode
+		{
+			get { return m_ResponseValue; }
+			set { m_ResponseValue = value; }
+		}
+
+		/// <summary>
+		/// The reply text that follows the status code, e.g. "&lt;!--1--&gt;42" gives "42".
+		/// </summary>
+		public new string ResponseValue
+		{
+			get { return m_ResponseText; }
+			set { m_ResponseText = value; }
+		}
 
 		public static int LogonResponseDB
 		{
@@ -105,7 +141,7 @@ namespace RennoVo
 			// When the header is missing, _ignoreEmpty decides whether that counts as success or
 			// ErrorUnknown; Xml is not touched in that case.
 			if (headerIndex < 0)
-                return !_ignoreEmpty ? ExtractionResult.ErrorUnknown : ExtractionResult.Success;
+                return !_ignoreEmpty ? ExtractionResult.ErrorUnknown : ExtractionResult.Successful;
 
 			// Searches Response again rather than the local copy; both are the same string here.
 			response = Response.Substring(headerIndex + _header.Length);
@@ -133,7 +169,7 @@ namespace RennoVo
 				m_Result = response.Length > 0 ? ExtractionResult.ErrorXML : ExtractionResult.ErrorEmpty;
 				return m_Result;
 			}
-			return ExtractionResult.Success;
+			return ExtractionResult.Successful;
 		}
 
 		/// <summary>
@@ -141,7 +177,7 @@ namespace RennoVo
 		/// </summary>
 		public ExtractionResult GetResponseValue()
 		{
-			var extractionResult = ExtractionResult.Success;
+			var extractionResult = ExtractionResult.Successful;
 
 			try
 			{
@@ -149,9 +185,9 @@ namespace RennoVo
 				// 0.
 				if (int.TryParse(m_Response, out m_ResponseValue))
 				{
-					extractionResult = ExtractionResult.Success;
+					extractionResult = ExtractionResult.Successful;
 				}
-				return ExtractionResult.Success;
+				return ExtractionResult.Successful;
 			}
 			catch (Exception e)
 			{
@@ -161,9 +197,68 @@ namespace RennoVo
 			return extractionResult;
 		}
 
+		/// <summary>
+		/// Reads the status code from the first "&lt;!--N--&gt;" marker of the reply, or from a reply
+		/// that is only a number. The rest of the reply is kept as ResponseValue, and an XML block
+		/// in it is loaded into Xml (also when no code was found, so error details stay readable).
+		/// </summary>
+		public ExtractionResult GetResponseCode()
+		{
+			string response = m_Response ?? "";
+			bool codeFound = false;
+			m_ResponseValue = -1;
+			try
+			{
+				Match codeMatch = Regex.Match(response, "<!--([0-9]+)-->");
+				if (codeMatch.Success)
+				{
+					m_ResponseValue = Convert.ToInt32(codeMatch.Groups[1].Value);
+					response = response.Remove(codeMatch.Index, codeMatch.Length);
+					codeFound = true;
+				}
+				else if (int.TryParse(response.Trim(), out m_ResponseValue))
+				{
+					response = "";
+					codeFound = true;
+				}
+				else
+					m_ResponseValue = -1;
+
+				m_ResponseText = response.Trim();
+				int start = m_ResponseText.IndexOf('<');
+				int end = m_ResponseText.LastIndexOf('>');
+				if (start >= 0 && end > start)
+				{
+					try
+					{
+						XmlDocument xml = new XmlDocument();
+						xml.XmlResolver = null;
+						xml.LoadXml(m_ResponseText.Substring(start, end - start + 1));
+						m_Xml = xml;
+					}
+					catch (Exception e)
+					{
+						m_Errors.Add(e);
+						if (codeFound)
+						{
+							m_Result = ExtractionResult.ErrorXML;
+							return m_Result;
+						}
+					}
+				}
+				m_Result = codeFound ? ExtractionResult.Successful : (response.Length > 0 ? ExtractionResult.ErrorUnknown : ExtractionResult.ErrorEmpty);
+			}
+			catch (Exception e)
+			{
+				m_Errors.Add(e);
+				m_Result = ExtractionResult.ErrorUnknown;
+			}
+			return m_Result;
+		}
+
 		public ExtractionResult GetServerVersion()
 		{
-			var extractionResult = ExtractionResult.Success;
+			var extractionResult = ExtractionResult.Successful;
 
 			try
 			{
@@ -198,9 +293,9 @@ namespace RennoVo
 					// Trailing text such as "</version>" is still in the string and makes Version
 					// throw, which ends up as ErrorNoResponse.
 					m_ServerVersion = new Version(versionResponseString);
-					extractionResult = ExtractionResult.Success;
+					extractionResult = ExtractionResult.Successful;
 				}
-				return ExtractionResult.Success;
+				return ExtractionResult.Successful;
 			}
 			catch (Exception e)
 			{

@@ -42,13 +42,13 @@ namespace RennoVo
 			m_Servers = _servers;
             m_ServerResourceWatcher = _serverResourceWatcher;
 			InitializeComponent();
-			cbServer.DataSource = m_Servers;
+			m_Servers.FillComboBox(null, cbServer, new Button[] { btEdit, btDelete });
 			cbServer.DisplayMember = "Name";
 			cbServer.ValueMember = "Name";
 			if(m_Servers.Count > _selectedIndex)
 				cbServer.SelectedIndex = _selectedIndex;
-			btServerSetup.Text = "RennoVo " + LocalResourceWatcher.Version;
-			btServerPage.Text = m_Config.m_ServerName;
+			btServerSetup.Text = "RennoVo " + ApplicationBaseClass.Version;
+			btServerPage.Text = cbServer.Text;
 		}
 
 		/// <summary>
@@ -139,7 +139,7 @@ namespace RennoVo
             // btServerSetup
             // 
             this.btServerSetup.BackColor = System.Drawing.Color.WhiteSmoke;
-            this.btServerSetup.BackgroundImage = global::RennoVo.LocalizationStrings.button;
+            this.btServerSetup.BackgroundImage = global::RennoVo.Properties.Resources.button;
             this.btServerSetup.FlatAppearance.BorderSize = 0;
             this.btServerSetup.FlatAppearance.MouseDownBackColor = System.Drawing.Color.WhiteSmoke;
             this.btServerSetup.FlatAppearance.MouseOverBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(197)))), ((int)(((byte)(214)))), ((int)(((byte)(246)))));
@@ -152,7 +152,7 @@ namespace RennoVo
             // btServerPage
             // 
             this.btServerPage.BackColor = System.Drawing.Color.White;
-            this.btServerPage.BackgroundImage = global::RennoVo.LocalizationStrings.button;
+            this.btServerPage.BackgroundImage = global::RennoVo.Properties.Resources.button;
             this.btServerPage.FlatAppearance.BorderSize = 0;
             this.btServerPage.FlatAppearance.MouseDownBackColor = System.Drawing.Color.WhiteSmoke;
             this.btServerPage.FlatAppearance.MouseOverBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(197)))), ((int)(((byte)(214)))), ((int)(((byte)(246)))));
@@ -233,29 +233,30 @@ namespace RennoVo
 		{
 			if(cbServer.SelectedIndex != -1 && cbServer.Items.Count > 1)
 			{
-				if(MessageBox.Show(LocalizationStrings.DialogStrings.DeleteServer, LocalizationStrings.DialogStrings.Question, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
+				if(MessageBox.Show(GlobalResources.Language.GetString("DeleteServer"), GlobalResources.Language.GetString("Question"), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
 				{
-					m_Servers.Remove(((ServerBinding)cbServer.SelectedItem)._ServerScript.ServerResource);
-					m_ServerResourceWatcher.SaveServerResources();
-					cbServer.SelectedIndex = 0;
+					m_Servers.Remove(((Server)cbServer.SelectedItem).Id);
+					ApplicationBaseClass.SaveServerProfiles();
+					m_Servers.FillComboBox(null, cbServer, new Button[] { btEdit, btDelete });
 				}
 			}
 			else
-				MessageBox.Show(LocalizationStrings.DialogStrings.NoServer, LocalizationStrings.DialogStrings.Attention);
+				MessageBox.Show(GlobalResources.Language.GetString("NoServer"), GlobalResources.Language.GetString("Attention"));
 		}
 
 		private void EditServer(bool _new)
 		{
 			if (m_EditWindow == null || m_EditWindow.IsDisposed)
-				m_EditWindow = new ServerInformations(m_Servers, m_ServerResourceWatcher, _new ? -1 : cbServer.SelectedIndex);
-			m_ServerResourceWatcher.ServerResourceUpdated += new ServerResourceEventHandler(m_ServerResourceWatcher_OnServerResourceEdited);
-			m_EditWindow.ShowDialog();
-			m_ServerResourceWatcher.ServerResourceUpdated -= m_ServerResourceWatcher_OnServerResourceEdited;
+				m_EditWindow = new ServerInformations(m_Servers, _new ? null : (Server)cbServer.SelectedItem, !_new);
+			m_ServerResourceWatcher.OnServerResourceEdited += new EventHandler(m_ServerResourceWatcher_OnServerResourceEdited);
+			if (m_EditWindow.ShowDialog() == DialogResult.OK)
+				ApplicationBaseClass.SaveServerProfiles();
+			m_ServerResourceWatcher.OnServerResourceEdited -= m_ServerResourceWatcher_OnServerResourceEdited;
 		}
 
 		private void AskForReload()
 		{
-			if(MessageBox.Show(LocalizationStrings.DialogStrings.LoadServer, LocalizationStrings.DialogStrings.Question, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
+			if(MessageBox.Show(GlobalResources.Language.GetString("LoadServer"), GlobalResources.Language.GetString("Question"), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
 			{
 				Reload = true;
 				Close();
@@ -285,24 +286,26 @@ namespace RennoVo
 
 		private void m_ServerResourceWatcher_OnServerResourceEdited(object sender, EventArgs e)
 		{
-			cbServer.DataSource = m_Servers;
+			m_Servers.FillComboBox(null, cbServer, new Button[] { btEdit, btDelete });
 			cbServer.Refresh();
 			ReloadServer();
 		}
 
 		private void ServerSelect_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			m_ServerResourceWatcher.ServerResourceUpdated -= m_ServerResourceWatcher_OnServerResourceEdited;
+			m_ServerResourceWatcher.OnServerResourceEdited -= m_ServerResourceWatcher_OnServerResourceEdited;
 		}
 
 		private void btServerSetup_Click(object sender, EventArgs e)
 		{
-            BrowserLauncher.OpenInDefaultBrowser(m_Config.m_SetupUri, true);
+            if (cbServer.SelectedItem != null && ((Server)cbServer.SelectedItem).GetSetupUri() != null)
+                System.Diagnostics.Process.Start(((Server)cbServer.SelectedItem).GetSetupUri().AbsoluteUri);
 		}
 
 		private void btServerPage_Click(object sender, EventArgs e)
 		{
-            BrowserLauncher.OpenInDefaultBrowser(m_Config.m_ServerUri, true);
+            if (cbServer.SelectedItem != null && ((Server)cbServer.SelectedItem).HTTPUri != null)
+                System.Diagnostics.Process.Start(((Server)cbServer.SelectedItem).HTTPUri.AbsoluteUri);
 		}
 
 		private void llCreateServer_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -317,10 +320,10 @@ namespace RennoVo
 
 		private void tiButton_Tick(object sender, EventArgs e)
 		{
-            if(Text != LocalizationStrings.ServerSelect.Title + "  " + ServerResourceWatcher.CompanyPostfix)
+            if(Text != GlobalResources.Language.GetString("ServerSelectTitle") + "  " + Application.CompanyName)
 			{
                 tiButton.Interval = 3000;
-                Text = LocalizationStrings.ServerSelect.Title + "  " + ServerResourceWatcher.CompanyPostfix;
+                Text = GlobalResources.Language.GetString("ServerSelectTitle") + "  " + Application.CompanyName;
 			}
 			else
 			{

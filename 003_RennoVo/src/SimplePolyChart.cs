@@ -18,7 +18,7 @@ namespace RennoVo
         /// HighPoint only ever grows through AppendScale and is the divisor for every plotted
         /// height.
         /// </summary>
-        private DrawScale m_CurrentScale = new DrawScale(0);
+        private DrawScale m_CurrentScale = new DrawScale(0, 1, null);
         private Timestamp m_LastUpdate = new Timestamp(DateTime.Now);
         private int m_RefreshTime = 10;
         private System.ComponentModel.IContainer components = null;
@@ -79,13 +79,14 @@ namespace RennoVo
         {
             // Only the last point of the lane is replaced; lanes with fewer than two points are
             // left unchanged but still bump LastUpdate.
-            if (_lane.Points.Length >= 2)
+            if (_lane.Points.Count >= 2)
             {
-                _lane.Points[_lane.Points.Length - 1] = _point;
+                _lane.Points[_lane.Points.Count - 1] = _point;
                 lock (m_Lanes)
                 {
-                    // The lane is stored at index Id, so Id must equal its position in Lanes.
-                    m_Lanes[_lane.Id] = _lane;
+                    // The lane is stored back at its own position in Lanes; a lane that is not in
+                    // Lanes gives index -1 and the assignment throws.
+                    m_Lanes[m_Lanes.IndexOf(_lane)] = _lane;
                 }
             }
             LastUpdate = new Timestamp(DateTime.Now);
@@ -94,8 +95,8 @@ namespace RennoVo
         {
             // The scale keeps the highest value seen; a lower value re-adds the current scale, so
             // consecutive entries can be the same object.
-            if (_highPoint > m_CurrentScale.HighPoint)
-                m_CurrentScale = new DrawScale(_highPoint);
+            if (_highPoint > m_CurrentScale.Max)
+                m_CurrentScale = new DrawScale(_highPoint, 1, null);
 
             lock (m_Scales)
                 m_Scales.Add(m_CurrentScale);
@@ -110,7 +111,7 @@ namespace RennoVo
                 double dWidth = dWidthT - (double)((double)dWidthT * (double)0.22);
                 for (int l = 0; l < Lanes.Count; l++)
                 {
-                    for (int i = 0; i < Lanes[l].Points.Length; i++)
+                    for (int i = 0; i < Lanes[l].Points.Count; i++)
                     {
                         // (-1, -1) marks a slot with no point and is skipped.
                         if (Lanes[l].Points[i] != new Point(-1, -1))
@@ -118,19 +119,19 @@ namespace RennoVo
                             // Scaled height = panel height / HighPoint * Y; with height 198,
                             // HighPoint 10 and Y 5 that gives 99. The result is written back into
                             // the lane's point.
-                            Lanes[l].Points[i].Y = (int)((double)((double)pDraw.ClientSize.Height / (double)(m_CurrentScale.HighPoint * 100)) * (double)(Lanes[l].Points[i].Y * 100));
+                            Lanes[l].Points[i] = new Point(Lanes[l].Points[i].X, (int)((double)((double)pDraw.ClientSize.Height / (double)(m_CurrentScale.Max * 100)) * (double)(Lanes[l].Points[i].Y * 100)));
                             // Values above the high point are pinned to the top edge.
                             if (Lanes[l].Points[i].Y > pDraw.ClientSize.Height)
-                                Lanes[l].Points[i].Y = pDraw.ClientSize.Height;
+                                Lanes[l].Points[i] = new Point(Lanes[l].Points[i].X, pDraw.ClientSize.Height);
                             // 6x6 dot drawn with its bottom 2 px below the point's scaled height,
                             // measured up from the panel bottom.
-                            gr.FillEllipse(new SolidBrush(Lanes[l].Color), new RectangleF((float)Lanes[l].Points[i].X, (float)(pDraw.ClientSize.Height - Lanes[l].Points[i].Y - 4), 6, 6));
+                            gr.FillEllipse(new SolidBrush(Lanes[l].TopColor), new RectangleF((float)Lanes[l].Points[i].X, (float)(pDraw.ClientSize.Height - Lanes[l].Points[i].Y - 4), 6, 6));
                         }
                     }
                     int x = 0;
                     for (int c = 0; c < Scales.Count; c++)
                     {
-                        int height = (int)((double)((double)pDraw.ClientSize.Height / (double)(m_CurrentScale.HighPoint * 100)) * (double)(Scales[c].Height * 100));
+                        int height = (int)((double)((double)pDraw.ClientSize.Height / (double)(m_CurrentScale.Max * 100)) * (double)(Scales[c].Max * 100));
                         // Each bar is 5/30 of the panel width, e.g. 50 px on a 300 px panel, with
                         // a 1 px gap between bars and a 6 px left offset.
                         int width = (int)((double)((double)pDraw.ClientSize.Width / (double)30) * (double)5);
@@ -140,7 +141,7 @@ namespace RennoVo
                         {
                             // Alpha 60 keeps the bars faint behind the dots, tinted with the
                             // lane's colour.
-                            gr.FillRectangle(new SolidBrush(Color.FromArgb(60, Lanes[l].Color)), new RectangleF(6 + (x * (width + 1)) + i, pDraw.ClientSize.Height - 4 - height, 2, height + 4));
+                            gr.FillRectangle(new SolidBrush(Color.FromArgb(60, Lanes[l].TopColor)), new RectangleF(6 + (x * (width + 1)) + i, pDraw.ClientSize.Height - 4 - height, 2, height + 4));
                         }
                         x++;
                     }

@@ -71,7 +71,7 @@ namespace RennoVo
         public override string ToString()
         {
             // Stored as UTC and only converted to local time for display.
-            return BaseTime.ToLocalTime().ToString(BaseResources.FormatDateTimeAdvanced);
+            return BaseTime.ToLocalTime().ToString(GlobalResources.Language.GetString("FormatDateTimeAdvanced"));
         }
 
         #endregion

@@ -11,6 +11,7 @@ namespace RennoVo
 
         private object m_Image;
         private bool m_IsWebCamPicture;
+        private string m_UserId;
 
         #endregion
 
@@ -42,6 +43,29 @@ namespace RennoVo
         {
             get { return (bool)m_IsWebCamPicture; }
             set { m_IsWebCamPicture = value; }
+        }
+
+        /// <summary>
+        /// The operator the picture belongs to.
+        /// </summary>
+        public string UserId
+        {
+            get { return m_UserId; }
+            set { m_UserId = value; }
+        }
+
+        /// <summary>
+        /// The picture as one &lt;picture .../&gt; element for the post queue: user id and webcam
+        /// flag Base64 encoded, the image as Base64 JPEG data ("" without an image).
+        /// </summary>
+        public string ToQueueXml()
+        {
+            System.Xml.XmlDocument document = new System.Xml.XmlDocument();
+            System.Xml.XmlElement element = document.CreateElement("picture");
+            element.SetAttribute("userid", Base64.Encode(m_UserId ?? ""));
+            element.SetAttribute("webcam", Base64.Encode(m_IsWebCamPicture ? "1" : "0"));
+            element.SetAttribute("data", Image != null ? Base64.ObjectToBase64(Image, System.Drawing.Imaging.ImageFormat.Jpeg, 90L) : "");
+            return element.OuterXml;
         }
         #endregion
 	}

@@ -88,6 +88,21 @@ namespace RennoVo
         public Country Country { get; set; }
         public UserStatus UserStatusServer { get; set; }
         public Visitcard Visitcard { get; set; }
+        public string Phone { get; set; }
+        /// <summary>
+        /// Call-me-back wish a visitor left (the number the server sends, 0 for none).
+        /// </summary>
+        public int CallMeBack { get; set; }
+        /// <summary>
+        /// Values of the server's custom input fields, keyed by input index.
+        /// </summary>
+        public Dictionary<int, List<string>> Customs { get; set; }
+        public Dictionary<Language, PredefinedMessage> PredefinedMessages { get; set; }
+        /// <summary>
+        /// Hosts of the website configurations this operator may administer.
+        /// </summary>
+        public List<string> WebsitesConfigurationAdmin { get; set; }
+        public UserPermissions Permissions { get; set; } = new UserPermissions();
 
         #endregion
 
@@ -97,6 +112,25 @@ namespace RennoVo
         public User(string _userId)
         {
             SystemId = _userId;
+        }
+
+        public User(string _userId, UserType _type)
+        {
+            SystemId = _userId;
+            Type = _type;
+        }
+
+        /// <summary>
+        /// Copy of another user: every readable and writable property is taken over (lists and
+        /// dictionaries are shared, not copied).
+        /// </summary>
+        public User(User _user)
+        {
+            if (_user == null)
+                return;
+            foreach (PropertyInfo p in typeof(User).GetProperties(BindingFlags.Public | BindingFlags.Instance))
+                if (p.CanRead && p.CanWrite && p.GetIndexParameters().Length == 0)
+                    p.SetValue(this, p.GetValue(_user, null), null);
         }
 
         /// <summary>
@@ -209,13 +243,13 @@ namespace RennoVo
             UserGroup group = null;
             foreach (string gId in Groups)
                 if (_registeredGroups.TryGetValue(gId, out group) && gId.Length > 0)
-                    if (Language != null && Language.Abbreviation != _defaultLanguage)
+                    if (Language != null && Language.IsoTwoLetter != _defaultLanguage)
                     {
                         Language match = null;
                         if (_languages != null && _languages.Matches(Language, group, out match))
                             _userGroups += "," + gId;
                     }
-                    else if (Language == null || (Language != null && group.LanguageGroups.Contains(Language.Abbreviation)))
+                    else if (Language == null || (Language != null && group.LanguageGroups.Contains(Language.IsoTwoLetter)))
                         _userGroups += "," + gId;
 
             return _userGroups.StartsWith(",") ? _userGroups.Substring(1) : _userGroups;
@@ -227,7 +261,7 @@ namespace RennoVo
             foreach (string sysid in Groups)
                 foreach (UserGroup g in _list.Values)
                     foreach (string wId in g.WebsiteGroups)
-                        if (g.SystemId == sysid && wId == Server && wId.Length > 0)
+                        if (g.Id == sysid && wId == Server && wId.Length > 0)
                             MatchInGroup = true;
             return MatchInGroup;
         }
@@ -249,7 +283,7 @@ namespace RennoVo
 
         public void SetPermissionByString(string _value, bool _doUpdateConversion)
         {
-            string[] parts = _value.Split(Communication.Seperator);
+            string[] parts = _value.Split(new char[] { '\r', '\n' });
             int Value;
             foreach (string s in parts)
             {
@@ -296,7 +330,7 @@ namespace RennoVo
                         if (ObjectType == typeof(String))
                         p.SetValue(u, "", null);
                     else if (ObjectType == typeof(UserType))
-                        p.SetValue(u, UserType.User, null);
+                        p.SetValue(u, UserType.Internal, null);
                     else if (ObjectType == typeof(Double))
                         p.SetValue(u, 0, null);
                     else if (ObjectType == typeof(bool))
@@ -319,7 +353,7 @@ namespace RennoVo
 
         public string GetURLRequestParameter()
         {
-            return Base64.encode(SystemId) + Fullname + Username + Password + Ip + Email;
+            return Base64.Encode(SystemId) + Fullname + Username + Password + Ip + Email;
         }
         #endregion
     }

@@ -54,6 +54,16 @@ namespace RennoVo
 		private bool m_Discarded;
 		private object m_Created;
 		private UserGroupType m_Type;
+		/// <summary>
+		/// ISO codes of the languages this group serves, and the website (server) ids it works for.
+		/// </summary>
+		private List<string> m_LanguageGroups = new List<string>();
+		private List<string> m_WebsiteGroups = new List<string>();
+		private Dictionary<Language, PredefinedMessage> m_PredefinedMessages = new Dictionary<Language, PredefinedMessage>();
+		/// <summary>
+		/// Id of the outgoing e-mail server the group's ticket replies are sent through.
+		/// </summary>
+		private string m_TicketEmailOut;
 
 		public static string VirtualGroupIdIntern
 		{
@@ -218,6 +228,54 @@ namespace RennoVo
 			}
 			set
 			{
+			}
+		}
+
+		public List<string> LanguageGroups
+		{
+			get
+			{
+				return m_LanguageGroups;
+			}
+			set
+			{
+				m_LanguageGroups = value;
+			}
+		}
+
+		public List<string> WebsiteGroups
+		{
+			get
+			{
+				return m_WebsiteGroups;
+			}
+			set
+			{
+				m_WebsiteGroups = value;
+			}
+		}
+
+		public Dictionary<Language, PredefinedMessage> PredefinedMessages
+		{
+			get
+			{
+				return m_PredefinedMessages;
+			}
+			set
+			{
+				m_PredefinedMessages = value;
+			}
+		}
+
+		public string TicketEmailOut
+		{
+			get
+			{
+				return m_TicketEmailOut;
+			}
+			set
+			{
+				m_TicketEmailOut = value;
 			}
 		}
 

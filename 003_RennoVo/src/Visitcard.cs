@@ -61,6 +61,32 @@ namespace RennoVo
         private bool m_PublicVisitCard;
         private bool m_VisitCardPicForExtern;
         private Gender m_Gender;
+        private string m_UserId;
+
+        /// <summary>
+        /// The operator the visitcard belongs to.
+        /// </summary>
+        public string UserId { get { return m_UserId; } set { m_UserId = value; } }
+
+        private string m_TelMobile;
+
+        /// <summary>
+        /// The mobile number (vCard TEL;CELL); the other fields have no place for it.
+        /// </summary>
+        public string TelMobile { get { return m_TelMobile ?? ""; } set { m_TelMobile = value; } }
+
+        /// <summary>
+        /// The card as one &lt;visitcard .../&gt; element for the post queue: the user id Base64
+        /// encoded, the vCard text (VisitcardGenerator.Generate) Base64 encoded as its content.
+        /// </summary>
+        public string ToQueueXml()
+        {
+            System.Xml.XmlDocument document = new System.Xml.XmlDocument();
+            System.Xml.XmlElement element = document.CreateElement("visitcard");
+            element.SetAttribute("userid", Base64.Encode(m_UserId ?? ""));
+            element.InnerText = Base64.Encode(VisitcardGenerator.Generate(this));
+            return element.OuterXml;
+        }
 
         /// <summary>
         /// Every string property returns an empty string and never null; setters discard their

@@ -207,16 +207,16 @@ namespace RennoVo
         public static string Generate(Visitcard _card)
         {
             Hashtable _elements = new Hashtable();
-            _elements.Add("TEL;VOICE", _card.TelWork);
-            _elements.Add("TEL;FAX", _card.TelFax);
+            _elements.Add("TEL;VOICE", _card.Phone);
+            _elements.Add("TEL;FAX", _card.Fax);
             _elements.Add("TEL;CELL", _card.TelMobile);
-            _elements.Add("ORG", _card.Organization);
-            _elements.Add("ADR", _card.WorkAddress);
-            _elements.Add("NOTE", _card.Note);
+            _elements.Add("ORG", _card.Company);
+            _elements.Add("ADR", _card.Street);
+            _elements.Add("NOTE", _card.Comments);
             // Anything that is not Female is written as "male", so this field is always present in
             // the output.
             _elements.Add("GENDER", _card.Gender == RennoVo.Gender.Female ? "female" : "male");
-            _elements.Add("EMAIL;INTERNET;PREF", _card.EMail);
+            _elements.Add("EMAIL;INTERNET;PREF", _card.Email);
             _elements.Add("LANGUAGES", _card.Languages);
             return Generate(_elements);
         }
@@ -271,28 +271,28 @@ namespace RennoVo
                 // "TEL" and "VOICE" counts as work phone even if it also holds "FAX" or "CELL".
                 // Keys are matched by substring, not equality.
                 if (entry.Key.ToString().ToUpper().Contains("TEL") && entry.Key.ToString().ToUpper().Contains("VOICE"))
-                    _card.TelWork = entry.Value.ToString();
+                    _card.Phone = entry.Value.ToString();
 
                 else if (entry.Key.ToString().ToUpper().Contains("TEL") && entry.Key.ToString().ToUpper().Contains("FAX"))
-                    _card.TelFax = entry.Value.ToString();
+                    _card.Fax = entry.Value.ToString();
 
                 else if (entry.Key.ToString().ToUpper().Contains("TEL") && entry.Key.ToString().ToUpper().Contains("CELL"))
                     _card.TelMobile = entry.Value.ToString();
 
                 else if (entry.Key.ToString().ToUpper().Contains("ORG"))
-                    _card.Organization = entry.Value.ToString();
+                    _card.Company = entry.Value.ToString();
 
                 else if (entry.Key.ToString().ToUpper().Contains("ADR"))
-                    _card.WorkAddress = entry.Value.ToString();
+                    _card.Street = entry.Value.ToString();
 
                 else if (entry.Key.ToString().ToUpper().Contains("NOTE"))
-                    _card.Note = entry.Value.ToString();
+                    _card.Comments = entry.Value.ToString();
 
                 else if (entry.Key.ToString().ToUpper().Contains("GENDER"))
                     _card.Gender = entry.Value.ToString() == "female" ? RennoVo.Gender.Female : RennoVo.Gender.Male;
 
                 else if (entry.Key.ToString().ToUpper().Contains("EMAIL") && entry.Key.ToString().ToUpper().Contains("INTERNET"))
-                    _card.EMail = entry.Value.ToString();
+                    _card.Email = entry.Value.ToString();
 
                 else if (entry.Key.ToString().ToUpper().Contains("LANGUAGES"))
                     _card.Languages = entry.Value.ToString();

@@ -54,6 +54,13 @@ namespace RennoVo
 		private static ImageList m_CountryFlags;
 		private static List<Image> m_StateImages;
 		private static List<string> m_ChatQueue;
+		private static int m_TimeDifference;
+		private string m_Browser;
+		private string m_ISP;
+		private string m_OperatingSystem;
+		private bool m_Javascript;
+		private bool m_IsBlockedByFilter;
+		private Timestamp m_VisitLast;
 
 		/// <summary>
 		/// The session id passed in here is not stored by this constructor.
@@ -245,6 +252,51 @@ namespace RennoVo
 
 		[Browsable(false)]
 		public Dictionary<string, BrowserItem> History { get => null; set => _ = value; }
+
+		/// <summary>
+		/// Seconds the server's clock differs from the client's; shared by every visitor.
+		/// </summary>
+		public static int TimeDifference
+		{
+			get { return m_TimeDifference; }
+			set { m_TimeDifference = value; }
+		}
+
+		[Browsable(false)]
+		public string Browser { get { return m_Browser; } set { m_Browser = value; } }
+
+		[Browsable(false)]
+		public string ISP { get { return m_ISP; } set { m_ISP = value; } }
+
+		[Browsable(false)]
+		public string OperatingSystem { get { return m_OperatingSystem; } set { m_OperatingSystem = value; } }
+
+		[Browsable(false)]
+		public bool Javascript { get { return m_Javascript; } set { m_Javascript = value; } }
+
+		/// <summary>
+		/// True when a server filter blocks this visitor.
+		/// </summary>
+		[Browsable(false)]
+		public bool IsBlockedByFilter { get { return m_IsBlockedByFilter; } set { m_IsBlockedByFilter = value; } }
+
+		/// <summary>
+		/// When the visitor was last seen.
+		/// </summary>
+		[Browsable(false)]
+		public Timestamp VisitLast { get { return m_VisitLast; } set { m_VisitLast = value; } }
+
+		/// <summary>
+		/// True when one of the visitor's open browsers holds an overlay chat window.
+		/// </summary>
+		public bool HasOverlayWindow()
+		{
+			if (m_Browsers != null)
+				foreach (BrowserItem browser in m_Browsers.Values)
+					if (browser != null && browser.OverlayChatContainer)
+						return true;
+			return false;
+		}
 
 		public override string ToString()
 		{

@@ -52,5 +52,23 @@ namespace RennoVo
             get { return ((string)m_Explanation); }
             set { m_Explanation = value; }
         }
+
+        /// <summary>
+        /// The guide as one &lt;guide .../&gt; element for the post queue, values Base64 encoded;
+        /// "" when there is no visitor to guide.
+        /// </summary>
+        public string ToQueueXml()
+        {
+            if (VisitorToGuide == null)
+                return "";
+            System.Xml.XmlDocument document = new System.Xml.XmlDocument();
+            System.Xml.XmlElement element = document.CreateElement("guide");
+            element.SetAttribute("userid", Base64.Encode(VisitorToGuide.UserId ?? ""));
+            element.SetAttribute("browserid", Base64.Encode(BrowserId ?? ""));
+            element.SetAttribute("url", Base64.Encode(TargetUrl ?? ""));
+            element.SetAttribute("text", Base64.Encode(Explanation ?? ""));
+            element.SetAttribute("ask", Base64.Encode(AskBefore ? "1" : "0"));
+            return element.OuterXml;
+        }
     }
 }

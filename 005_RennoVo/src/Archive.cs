@@ -32,7 +32,7 @@ namespace RennoVo
 							if (node.ChildNodes.Count > 0)
 							{
 								ArchiveEntry ae = new ArchiveEntry();
-								ae.Accepted = new Timestamp(int.Parse(Base64.Decode(node.Attributes["rt"].InnerText)), ApplicationBaseClass.CurrentServer.TimeDifference, TimeDifferenceOperation.SUBTRACT);
+								ae.Started = new Timestamp(int.Parse(Base64.Decode(node.Attributes["rt"].InnerText)), ApplicationBaseClass.CurrentServer.TimeDifference, TimeDifferenceOperation.SUBTRACT);
 								ae.Ended = new Timestamp(int.Parse(Base64.Decode(node.Attributes["et"].InnerText)), ApplicationBaseClass.CurrentServer.TimeDifference, TimeDifferenceOperation.SUBTRACT);
 								ae.ChatId = Base64.Decode(node.Attributes["cid"].InnerText);
 								ae.AreaCode = Base64.Decode(node.Attributes["area"].InnerText);
@@ -40,7 +40,7 @@ namespace RennoVo
 								ae.WaitingTime = Convert.ToInt32(Base64.Decode(node.Attributes["wt"].InnerText));
 								ae.StartResult = (ChatStartResult)Enum.Parse(typeof(ChatStartResult), Base64.Decode(node.Attributes["sr"].InnerText));
 								ae.EndResult = (ChatEndResult)Enum.Parse(typeof(ChatEndResult), Base64.Decode(node.Attributes["er"].InnerText));
-								ae.TargetUser = new User(Base64.Decode(node.Attributes["uid"].InnerText), UserType.Visitor);
+								ae.TargetUser = new User(Base64.Decode(node.Attributes["uid"].InnerText), UserType.External);
 								if (ApplicationBaseClass.Languages.ContainsKey(Base64.Decode(node.Attributes["ln"].InnerText)))
 								{
 									ae.TargetUser.Language = ApplicationBaseClass.Languages[Base64.Decode(node.Attributes["ln"].InnerText)];
@@ -67,7 +67,7 @@ namespace RennoVo
 									ae.TargetUser.Ip = Base64.Decode(node.Attributes["ip"].InnerText);
 									ae.TargetUser.Host = Base64.Decode(node.Attributes["host"].InnerText);
 									ae.TargetUser.CallMeBack = int.Parse(Base64.Decode(node.Attributes["cback"].InnerText));
-									ae.TargetUser.Type = UserType.Visitor;
+									ae.TargetUser.Type = UserType.External;
 									
 									foreach (XmlNode n1 in node.ChildNodes)
 									{
@@ -118,7 +118,7 @@ namespace RennoVo
 									// out of the query instead of being matched against null.
 									string c = ae.TargetUser.Language != null ? " AND [Language]='" + ae.TargetUser.Language.IsoTwoLetter + "' " : "";
 									string cou = ae.TargetUser.Country != null ? " AND [Country]='" + ae.TargetUser.Country.IsoTwoLetter + "' " : "";
-									m_DbProvider.NQuery(StringLookup.Strings.Get(237630) + ae.Accepted.UnixTimestamp + StringLookup.Strings.Get(237694) + ae.Ended.UnixTimestamp + StringLookup.Strings.Get(237720) + EscapeSqlValue(ae.AreaCode) + StringLookup.Strings.Get(237750) + c + cou + StringLookup.Strings.Get(237756) + EscapeSqlValue(ae.ChatId) + "' ");
+									m_DbProvider.NQuery(StringLookup.Strings.Get(237630) + ae.Started.UnixTimestamp + StringLookup.Strings.Get(237694) + ae.Ended.UnixTimestamp + StringLookup.Strings.Get(237720) + EscapeSqlValue(ae.AreaCode) + StringLookup.Strings.Get(237750) + c + cou + StringLookup.Strings.Get(237756) + EscapeSqlValue(ae.ChatId) + "' ");
 								}
 							}
 							

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using RennoVo.Database;
 using System.Web;
 using RennoVo.Lib.Qrd;
 

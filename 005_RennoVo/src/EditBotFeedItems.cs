@@ -179,7 +179,7 @@ namespace RennoVo
             // Apply is disabled before the logon check. If the operator is offline, the change is
             // not queued and Apply stays off until another edit enables it again.
             this.btnApply.Enabled = false;
-            if (GlobalClass.Status != LogonStatus.Connected)
+            if (GlobalClass.Status != LogonStatus.LoggedOn)
             {
                 MessageBox.Show(null, GlobalResources.Language.GetString("s01031107") + " ", GlobalResources.Language.GetString("s01032401"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;

@@ -214,9 +214,9 @@ namespace RennoVo
 
         private void DisplayPosition()
         {
-            if (ApplicationBaseClass.CurrentServer != null && GlobalClass.CurrentUser.Permissions.RatingPermission == PermissionResult.No)
+            if (ApplicationBaseClass.CurrentServer != null && GlobalClass.CurrentUser.RatingPermission == PermissionResult.None)
                 tslInfo.Text = GlobalResources.Language.GetString("DemandUpdate_NoPermission");
-            else if (GlobalClass.CurrentUser != null && m_ReloadRequired && GlobalClass.CurrentUser.Permissions.RatingPermission != PermissionResult.No)
+            else if (GlobalClass.CurrentUser != null && m_ReloadRequired && GlobalClass.CurrentUser.RatingPermission != PermissionResult.None)
             {
                 tslInfo.Text = GlobalResources.Language.GetString("DemandUpdate_NoUpdated");
                 tslInfo.Font = new System.Drawing.Font(tslInfo.Font.FontFamily, tslInfo.Font.Size, FontStyle.Bold);

@@ -3,12 +3,9 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Drawing;
-using RennoVo.Chat;
 using System.Text;
 using System.Diagnostics;
 using System.Xml;
-using RennoVo.Database;
-using RennoVo.Voice;
 using System.Data;
 
 namespace RennoVo
@@ -28,7 +25,7 @@ namespace RennoVo
             UpdateTrayIcon();
             bottomControl.VisitorView.SwitchUserIcons(iconBlinkState);
             //Online?
-            if (GlobalClass.Status != LogonStatus.LoggedOn && GlobalClass.Status != LogonStatus.ReLogon)
+            if (GlobalClass.Status != LogonStatus.LoggedOn && GlobalClass.Status != LogonStatus.LoggingOn)
                 return;
 
             //Internal and External typing indications
@@ -50,13 +47,13 @@ namespace RennoVo
                         User tempUser = DataBox.RegisteredUsers[pendingTicketNotifications[n].ToString()];
                         if (tempUser.Type == UserType.Internal)
                             internals.Add(tempUser.SystemId, 0);
-                        else if (tempUser.Type == UserType.Visitor)
+                        else if (tempUser.Type == UserType.External)
                             externals.Add(tempUser.SystemId, 0);
 
                         // Typing users are centered only when their chat control is visible, and
                         // then only a visitor whose room includes the current user or an internal
                         // user not offline on the server.
-                        if (DataBox.RegisteredChatControls.IsVisibleControl(tempUser.SystemId) && ((tempUser.Type == UserType.Visitor && DataBox.VisitorChatRooms.ContainsKey(tempUser.SystemId) && DataBox.VisitorChatRooms[tempUser.SystemId].ContainsMember(GlobalClass.CurrentUser.SystemId)) || (tempUser.Type == UserType.Internal && tempUser.UserStatusServer != UserStatus.Offline)))
+                        if (DataBox.RegisteredChatControls.IsVisibleControl(tempUser.SystemId) && ((tempUser.Type == UserType.External && DataBox.VisitorChatRooms.ContainsKey(tempUser.SystemId) && DataBox.VisitorChatRooms[tempUser.SystemId].ContainsMember(GlobalClass.CurrentUser.SystemId)) || (tempUser.Type == UserType.Internal && tempUser.UserStatusServer != UserStatus.Offline)))
                             centerlist.Add(tempUser.SystemId, 0);
                     }
 
@@ -66,13 +63,13 @@ namespace RennoVo
                         User tempUser = DataBox.RegisteredUsers[pendingIds[n].ToString()];
                         if (tempUser.Type == UserType.Internal)
                             internals.Add(tempUser.SystemId, 1);
-                        else if (tempUser.Type == UserType.Visitor)
+                        else if (tempUser.Type == UserType.External)
                             externals.Add(tempUser.SystemId, 1);
 
                         if (DataBox.RegisteredChatControls.IsVisibleControl(tempUser.SystemId))
                             centerlist.Add(tempUser.SystemId, 1);
 
-                        if (tempUser.Type == UserType.Visitor && tempUser.UserStatusServer == UserStatus.Offline && (!DataBox.RegisteredChatControls.ContainsKey(tempUser.SystemId) || !DataBox.RegisteredChatControls[tempUser.SystemId].Visible))
+                        if (tempUser.Type == UserType.External && tempUser.UserStatusServer == UserStatus.Offline && (!DataBox.RegisteredChatControls.ContainsKey(tempUser.SystemId) || !DataBox.RegisteredChatControls[tempUser.SystemId].Visible))
                         {
                             // Removing an offline visitor whose chat is not visible shifts the
                             // list, so the pass starts over by recursion; each restart removes one
@@ -113,7 +110,7 @@ namespace RennoVo
             try
             {
                 // New visitor popups only go to users flagged as external.
-                if (type == MessageCenterType.NewVisitor && !GlobalClass.CurrentUser.IsExternal)
+                if (type == MessageCenterType.NewVisitor && !GlobalClass.CurrentUser.IsExternal(ApplicationBaseClass.CurrentServer.RegisteredGroups))
                     return;
 
                 // Five seconds is used for any type without its own configured duration, such as
@@ -237,7 +234,7 @@ namespace RennoVo
                 errorCount++;
                 // The popup is shown for the first error only, or again for each error during
                 // relogon, and only if error popups are enabled.
-                if ((errorCount == 1 || GlobalClass.Status == LogonStatus.ReLogon) && GlobalClass.Config.MessageCenterError)
+                if ((errorCount == 1 || GlobalClass.Status == LogonStatus.LoggingOn) && GlobalClass.Config.MessageCenterError)
                     ShowMessageCenter(GlobalResources.Language.GetString("MESSAGE_CENTER_UNHANDLED_LOG"),
                         GlobalResources.Language.GetString("MESSAGE_CENTER_UNHANDLED_LOG_1"),
                         MessageCenterType.Error,
@@ -266,9 +263,9 @@ namespace RennoVo
         {
             GlobalClass.Config.ShowLeftPanel = e;
             leftPanelMenuItem.Checked = e;
-            NGENxRhova.Panel1Collapsed = !e;
+            leftSplitContainer.Panel1Collapsed = !e;
             // A collapsed left panel leaves a 3 pixel left padding on the center control.
-            centerControl.Padding = new Padding(NGENxRhova.Panel1Collapsed ? 3 : 0, centerControl.Padding.Top, centerControl.Padding.Right, centerControl.Padding.Bottom);
+            centerControl.Padding = new Padding(leftSplitContainer.Panel1Collapsed ? 3 : 0, centerControl.Padding.Top, centerControl.Padding.Right, centerControl.Padding.Bottom);
         }
 
         private void SetRightPanelVisible(bool panelIsCollapsed)
@@ -291,7 +288,7 @@ namespace RennoVo
         private void ToggleOnlineStatus()
         {
             // Toggling is allowed only when fully logged on or logged off.
-            if (GlobalClass.Status != LogonStatus.LoggedOff && GlobalClass.Status != LogonStatus.LoggedOn)
+            if (GlobalClass.Status != LogonStatus.Ready && GlobalClass.Status != LogonStatus.LoggedOn)
                 MessageBox.Show(GlobalResources.Language.GetString("MESSAGE_NOT_LOGGED_ON"), GlobalResources.Language.GetString("TITLE_INFORMATION"), MessageBoxButtons.OK, MessageBoxIcon.Information);
             else
             {
@@ -328,7 +325,7 @@ namespace RennoVo
 
             ApplicationBaseClass.CurrentServer = GlobalClass.LastServer;
 
-            if (GlobalClass.Status == LogonStatus.LoggedOff &&
+            if (GlobalClass.Status == LogonStatus.Ready &&
                 ApplicationBaseClass.CurrentServer != null &&
                 ApplicationBaseClass.CurrentServer.AutoLogin)
             {

@@ -32,7 +32,7 @@ namespace RennoVo
           this.bottomControl.Statistics.ApplyDataControl(true);
           this.bottomControl.Vouchers.ApplyDataControl();
           this.fileMenuItem.Enabled = this.optionsMenuItem.Enabled = this.reportMenuItem.Enabled = true;
-          GlobalClass.Status = LogonStatus.Status2;
+          GlobalClass.Status = LogonStatus.LoggedOn;
           WebConnection.KeepAlive = ApplicationBaseClass.CurrentServer.HTTPKeepAlive;
           if (this.loginForm != null && this.loginForm.Visible)
           {
@@ -147,7 +147,7 @@ namespace RennoVo
             this.ExitApplication(false);
             return;
           }
-          if (connection.AfterPollAction == AfterPollAction.Logoff || connection.AfterPollAction == AfterPollAction.Relogin)
+          if (connection.AfterPollAction == AfterPollAction.LogOff || connection.AfterPollAction == AfterPollAction.LogOffLogOn)
           {
             this.ProcessLogoff(connection.AfterPollAction);
             return;
@@ -159,7 +159,7 @@ namespace RennoVo
           {
             // Server data is applied only while logging on or logged on, so a late response after
             // logoff changes nothing.
-            if (GlobalClass.Status == LogonStatus.Status1 || GlobalClass.Status == LogonStatus.Status2)
+            if (GlobalClass.Status == LogonStatus.LoggingOn || GlobalClass.Status == LogonStatus.LoggedOn)
               this.ProcessServerResponse(connection);
           }
           catch (Exception ex)
@@ -174,7 +174,7 @@ namespace RennoVo
             // A new poll is scheduled only while a site configuration exists and the poll
             // frequency is at least 1 s. HandleIdleResponse sets the frequency to 0, which stops
             // polling here.
-            if (ApplicationBaseClass.CurrentServer != null && ((Dictionary<string, PHPSiteConfiguration>) ApplicationBaseClass.CurrentServer.PHPServerConfiguration).Count > 0 && ApplicationBaseClass.CurrentServer.PHPSiteConfiguration.PollFrequencyClients >= 1)
+            if (ApplicationBaseClass.CurrentServer != null && ((Dictionary<string, PhpConfig>) ApplicationBaseClass.CurrentServer.PHPServerConfiguration).Count > 0 && ApplicationBaseClass.CurrentServer.PHPSiteConfiguration.PollFrequencyClients >= 1)
             {
               // A pending shout poll is sent after 1 s. Otherwise the wait is the poll frequency
               // in seconds, for example 5 → 5000 ms. Each timer fires once (period -1), so every
@@ -214,7 +214,7 @@ namespace RennoVo
             this.ExitApplication(false);
             return;
           }
-          if (connection.AfterPollAction == AfterPollAction.Logoff || connection.AfterPollAction == AfterPollAction.Relogin)
+          if (connection.AfterPollAction == AfterPollAction.LogOff || connection.AfterPollAction == AfterPollAction.LogOffLogOn)
           {
             this.ProcessLogoff(connection.AfterPollAction);
             return;
@@ -268,7 +268,7 @@ namespace RennoVo
       {
         // While logged on, or when a special after-poll action is pending, a failed poll is
         // retried after 1 s, not after the usual frequency.
-        if (GlobalClass.Status == LogonStatus.Status2 || connection.AfterPollAction != MainForm.pollContinueAction)
+        if (GlobalClass.Status == LogonStatus.LoggedOn || connection.AfterPollAction != MainForm.pollContinueAction)
           this.pollTimer = new System.Threading.Timer(new TimerCallback(this.PollServer), (object) null, 1000, -1);
         GlobalClass.MainWindow.SetStatusImage();
       }
@@ -314,9 +314,9 @@ namespace RennoVo
             {
               // Chat controls without a registered user are skipped. A failure on one chat does
               // not stop the others.
-              if (DataBox.RegisteredUsers.ContainsKey(dynamicCenterControl.Id))
+              if (DataBox.RegisteredUsers.ContainsKey(dynamicCenterControl.SystemId))
               {
-                User user = DataBox.RegisteredUsers[dynamicCenterControl.Id];
+                User user = DataBox.RegisteredUsers[dynamicCenterControl.SystemId];
                 if (user.Type == UserType.External && user.UserStatusServer != UserStatus.Offline && DataBox.VisitorChatRooms.ContainsKey(user.SystemId))
                 {
                   flag = true;
@@ -391,7 +391,7 @@ namespace RennoVo
         NotifyStatus local1 = NotifyStatus.Online;
         MainForm.currentTrayIcon = this.GetTrayIcon(StringLookup.Strings.Get(132190));
         string str1 = GlobalResources.Language.GetString("ID_307").Replace("%V", System.Windows.Forms.Application.ProductVersion);
-        if (GlobalClass.Status == LogonStatus.Status2)
+        if (GlobalClass.Status == LogonStatus.LoggedOn)
         {
           if (MainForm.errorCount > 0)
             MainForm.currentTrayIcon = this.GetTrayIcon(StringLookup.Strings.Get(132290));
@@ -497,7 +497,7 @@ namespace RennoVo
       {
         this.notifyIcon.Icon = this.GetTrayIcon(StringLookup.Strings.Get(132586));
       }
-      else if (GlobalClass.Status != LogonStatus.Status2)
+      else if (GlobalClass.Status != LogonStatus.LoggedOn)
       {
         this.statusSplitButton.Image = (Image) RennoVo.Properties.Resources.ResourceManager.GetObject("_8PNG_62_SMALLCHATICON_DISABLED");
         this.notifyIcon.Icon = this.GetTrayIcon(StringLookup.Strings.Get(132658));
@@ -519,7 +519,7 @@ namespace RennoVo
         this.statusLabel.Visible = this.fileMenuItem.Enabled = this.reportMenuItem.Enabled = this.optionsMenuItem.Enabled = false;
         this.pendingIds.Clear();
         this.pendingTicketNotifications.Clear();
-        GlobalClass.Status = LogonStatus.Status0;
+        GlobalClass.Status = LogonStatus.Ready;
         this.SetStatusImage();
         // The server is cleared before the databases are closed and before a relogin. The Relogin
         // branch restores the status saved before logoff.
@@ -528,7 +528,7 @@ namespace RennoVo
         MainForm.pollFailureCount = 0;
         this.bottomControl.SystemLog.AnnounceAction(GlobalResources.Language.GetString("ID_634"), LogType.Information, true, true, Timestamp.Now(), false);
         this.CloseAllDatabases(false);
-        if (action == AfterPollAction.Relogin)
+        if (action == AfterPollAction.LogOffLogOn)
         {
           MainForm.currentUserStatus = GlobalClass.Config.UserStatusBeforeLogOff;
           this.Logon(false, true, false);
@@ -585,7 +585,7 @@ namespace RennoVo
       MainForm.updateCheckStarted = true;
       UpdateManager updateManager = new UpdateManager();
       updateManager.Installer.OnInstallClicked += new MethodInvoker(this.InstallUpdate);
-      if (GlobalClass.Status == LogonStatus.Status2)
+      if (GlobalClass.Status == LogonStatus.LoggedOn)
       {
         // Update download and install are allowed only when logged on and the client version
         // differs from the server version, ignoring the revision.
@@ -607,7 +607,7 @@ namespace RennoVo
     {
       // The deactivation notice is shown at most once while automaticLogoffShown stays set, and
       // only while logged on.
-      if (GlobalClass.Status != LogonStatus.Status2 || MainForm.automaticLogoffShown || !ApplicationBaseClass.CurrentServer.PHPServerConfiguration.Deactivated)
+      if (GlobalClass.Status != LogonStatus.LoggedOn || MainForm.automaticLogoffShown || !ApplicationBaseClass.CurrentServer.PHPServerConfiguration.Deactivated)
         return;
       this.ShowAutomaticLogoff(15, true, GlobalResources.Language.GetString("ID_623"));
     }

@@ -8,7 +8,6 @@ using System.Resources;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Web;
-using RennoVo.Database;
 using RennoVo.Lib;
 
 namespace RennoVo

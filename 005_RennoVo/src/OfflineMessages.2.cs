@@ -7,7 +7,6 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml;
 using System.Xml.XPath;
-using RennoVo.Tools;
 
 namespace RennoVo
 {
@@ -36,7 +35,7 @@ namespace RennoVo
         /// </summary>
         public static bool ChangeMessageStatus(List<Ticket> _messages, TicketStatus _status)
         {
-            if (ApplicationBaseClass.CurrentServer == null || GlobalClass.Status != LogonStatus.LoggedIn)
+            if (ApplicationBaseClass.CurrentServer == null || GlobalClass.Status != LogonStatus.LoggedOn)
             {
                 MessageBox.Show(null, GlobalResources.Language.GetString("NotLoggedIn"), GlobalResources.Language.GetString("Message"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return false;
@@ -307,7 +306,7 @@ namespace RennoVo
 
             // Without a current server the permission check is skipped, so the position text is
             // shown.
-            var hasPermission = ApplicationBaseClass.CurrentServer == null || GlobalClass.CurrentUser.TicketPermission != PermissionResult.None;
+            var hasPermission = ApplicationBaseClass.CurrentServer == null || GlobalClass.CurrentUser.MessagePermission != PermissionResult.None;
             if (!hasPermission)
             {
                 ug.Text = " " + GlobalResources.Language.GetString("TicketsNoPermission");
@@ -317,7 +316,7 @@ namespace RennoVo
             // While loading, the status text says "Loading" in bold instead of the page position.
             if (m_Loading)
             {
-                if (GlobalClass.CurrentUser.TicketPermission == PermissionResult.None)
+                if (GlobalClass.CurrentUser.MessagePermission == PermissionResult.None)
                     return;
                 ug.Text = " " + GlobalResources.Language.GetString("Loading");
                 ug.Font = new Font(ug.Font.FontFamily, ug.Font.Size, FontStyle.Bold);

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
 
-using RennoVo.Database;
 
 namespace RennoVo
 {
@@ -110,7 +109,7 @@ namespace RennoVo
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void vw()
 		{
-			if(GlobalClass.Status == LogonStatus.LoggedIn)
+			if(GlobalClass.Status == LogonStatus.LoggedOn)
 			{
 				foreach(DataGridViewRow row in ui.SelectedRows)
 				{
@@ -163,7 +162,7 @@ namespace RennoVo
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void vy()
 		{
-			if(GlobalClass.Status == LogonStatus.LoggedIn)
+			if(GlobalClass.Status == LogonStatus.LoggedOn)
 			{
 				if(MessageBox.Show(Lang.t("DeleteEntry"), Lang.t("Question"), MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
 				{

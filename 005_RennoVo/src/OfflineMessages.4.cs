@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Linq;
 using System.Drawing;
-using RennoVo.Database;
 
 namespace RennoVo
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Windows.Forms;
-using RennoVo.Database;
 
 internal class ScrollBarVisibilityGrid : DataGridView
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using RennoVo.Database;
 using RennoVo.Lib;
 using RennoVo.NativeApi;
 
@@ -27,7 +26,7 @@ namespace RennoVo
 					{
 						// Without a signed-on session the edited filter is dropped and the
 						// operator is told instead.
-						if (GlobalClass.Status == LogonStatus.Answered)
+						if (GlobalClass.Status == LogonStatus.LoggedOn)
 						{
 							// Marks the filter as a block before it is queued, so the server
 							// treats it as one.

@@ -1,4 +1,3 @@
-using RennoVo.Database;
 using RennoVo.Lib;
 using System;
 using System.ComponentModel;
@@ -24,8 +23,8 @@ namespace RennoVo
                         // The two menu items are mutually exclusive. Cancel is shown only for a
                         // visitor with a Waiting chat request, and Start Chat is shown in every
                         // other case.
-                        cancelInvitationMenuItem.Visible = v.ChatRequest != null && v.ChatRequest.Status == ChatRequestStatus.Waiting;
-                        startChatMenuItem.Visible = v.ChatRequest == null || v.ChatRequest.Status != ChatRequestStatus.Waiting;
+                        cancelInvitationMenuItem.Visible = v.ChatRequest != null && v.ChatRequest.Status == ChatRequestStatus.Active;
+                        startChatMenuItem.Visible = v.ChatRequest == null || v.ChatRequest.Status != ChatRequestStatus.Active;
                         var position = visitorGrid.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, true).Location;
 						selectedUserId = ((Visitor) visitorGrid.Rows[e.RowIndex].DataBoundItem).UserId;
 						// The right-clicked row is selected before the menu opens. The menu
@@ -353,7 +352,7 @@ namespace RennoVo
                 foreach (DataGridViewRow r in visitorGrid.SelectedRows)
                 {
                     var visitor = (Visitor)r.DataBoundItem;
-                    if (visitor.ChatRequest != null && visitor.ChatRequest.Status == ChatRequestStatus.Waiting)
+                    if (visitor.ChatRequest != null && visitor.ChatRequest.Status == ChatRequestStatus.Active)
                     {
                         DataBox.PostData.CancelInvitations.Enqueue(visitor.UserId);
                         DataBox.SetActivity(true);
@@ -373,9 +372,9 @@ namespace RennoVo
             if (archivedChatsMenuItem.Tag == null)
                 archivedChatsMenuItem.Tag = archivedChatsMenuItem.Text;
 
-			startChatMenuItem.Enabled = GlobalClass.CurrentUser.IsExternal;
+			startChatMenuItem.Enabled = GlobalClass.CurrentUser.IsExternal(ApplicationBaseClass.CurrentServer.RegisteredGroups);
             // Overlay chat needs both an overlay window on the visitor and an external user.
-            overlayChatMenuItem.Enabled = refVisitor.HasOverlayWindow() && GlobalClass.CurrentUser.IsExternal;
+            overlayChatMenuItem.Enabled = refVisitor.HasOverlayWindow() && GlobalClass.CurrentUser.IsExternal(ApplicationBaseClass.CurrentServer.RegisteredGroups);
             archivedChatsMenuItem.Text = archivedChatsMenuItem.Tag.ToString() + StringLookup.Strings.fOm04FZhkk6(274152) + GlobalClass.MainWindow.BottomControl.Archive.GetArchivedChatCount(refVisitor.UserId) + StringLookup.Strings.fOm04FZhkk6(274160);
 		}
 		

@@ -12,16 +12,8 @@ using System.Web;
 using System.Windows.Forms;
 using System.Xml;
 using RennoVo;
-using RennoVo.DataTypes;
-using RennoVo.Database;
-using RennoVo.Exceptions;
 using RennoVo.Lib;
 using RennoVo.Properties;
-using RennoVo.Service.WebBotIntegration;
-using RennoVo.Windows.Interface;
-using TXSpell;
-using TXSpell.Exceptions;
-using TXTextControl;
 
 
 namespace RennoVo
@@ -100,7 +92,7 @@ namespace RennoVo
                         // A Blocked geo result is turned into Ok before it is handled, so from
                         // here on a visitor is never treated as geo-blocked.
                         if (vo.GeoResult == GeoResultType.Blocked)
-                            vo.GeoResult = GeoResultType.Ok;
+                            vo.GeoResult = GeoResultType.Success;
 
                         HandleGeoResult(vo);
                         vo.Resolution = Base64.Decode(xmlVisitorNode.Attributes[ConstantAttribute.Resolution].InnerText);
@@ -329,7 +321,7 @@ namespace RennoVo
                         {
                             // When the server no longer reports a request for this browser, a
                             // request that was not waiting is marked as ignored.
-                            if (vo.ChatRequest.Status != ChatRequestStatus.Waiting)
+                            if (vo.ChatRequest.Status != ChatRequestStatus.Active)
                                 vo.ChatRequest.Status = ChatRequestStatus.Ignored;
                             vo.ChatRequest = vo.ChatRequest;
                         }
@@ -350,7 +342,7 @@ namespace RennoVo
                         if (vo.ChatRequest == null)
                             vo.ChatRequest = new ChatRequest(vo, string.Empty);
                         if (xmlVisitorNode.Attributes["ischatrequest"] != null)
-                            vo.ChatRequest.Status = ChatRequestStatus.Waiting;
+                            vo.ChatRequest.Status = ChatRequestStatus.Active;
                         else if (xmlVisitorNode.Attributes["groupid"] != null)
                             vo.ChatRequest.Status = ChatRequestStatus.Ignored;
                     }
@@ -371,7 +363,7 @@ namespace RennoVo
                         DataBox.RegisteredVisitors.Add(vo.UserId, vo);
 
 
-                        if (GlobalClass.CurrentUser.IsExternal && !vo.IsBlockedByFilter)
+                        if (GlobalClass.CurrentUser.IsExternal(ApplicationBaseClass.CurrentServer.RegisteredGroups) && !vo.IsBlockedByFilter)
                         {
                             GlobalClass.ActivePlaySoundVisitor = true;
                             if (GlobalClass.Config.MessageCenterNewVisitor)

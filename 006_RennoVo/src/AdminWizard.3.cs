@@ -189,7 +189,7 @@ namespace RennoVo
             {
                 // An admin sees every site, while other users see only the sites whose host is in
                 // their configuration-admin list.
-                if (GlobalClass.CurrentUser.Level == UserLevel.Admin || GlobalClass.CurrentUser.WebsitesConfigurationAdmin.Contains(conf.Host))
+                if (GlobalClass.CurrentUser.Level == UserLevel.Administrator || GlobalClass.CurrentUser.WebsitesConfigurationAdmin.Contains(conf.Host))
                 {
                     cbWebsiteList.Items.Add(conf);
                     if (conf.WebsiteMatchesProfile(SelectedServer))
@@ -200,7 +200,7 @@ namespace RennoVo
                 }
             }
 
-            llDeleteSelected.Visible = pbDeleteSite.Visible = GlobalClass.CurrentUser.Level == UserLevel.Admin;
+            llDeleteSelected.Visible = pbDeleteSite.Visible = GlobalClass.CurrentUser.Level == UserLevel.Administrator;
 
             // This assumes at least one site was added. With an empty list, setting index 0 and
             // the cast of SelectedItem below would fail.
@@ -209,7 +209,7 @@ namespace RennoVo
 
             // Configure is offered only to an admin, on a single-config server, when NewConfigs
             // returns zero.
-            actionButton.Visible = SelectedServer.PHPServerConfiguration.NewConfigs() == 0 && SelectedServer.PHPServerConfiguration.ServerType == ServerType.SingleConfig && GlobalClass.CurrentUser.Level == UserLevel.Admin;
+            actionButton.Visible = SelectedServer.PHPServerConfiguration.NewConfigs() == 0 && SelectedServer.PHPServerConfiguration.ServerType == ServerType.SingleConfig && GlobalClass.CurrentUser.Level == UserLevel.Administrator;
             bNext.Visible = StartUploadButton.Visible = StartUploadButton.Enabled = bNext.Enabled = bBack.Visible = bBack.Enabled = true;
             helpPanel.Visible = true;
 
@@ -262,7 +262,7 @@ namespace RennoVo
 
         private void SendServerPostRequest()
         {
-            ServerPostConnection postParameters = new ServerPostConnection(LoginNameBox.Text.Trim(), LoginPasswordBox.Text.Trim(), Application.ProductVersion, true, lWizard.Route == WizardRoute.UserManagement, ServerAction.ServerAction);
+            ServerPostConnection postParameters = new ServerPostConnection(LoginNameBox.Text.Trim(), LoginPasswordBox.Text.Trim(), Application.ProductVersion, true, lWizard.Route == WizardRoute.UserManagement, ServerAction.Logon);
             postParameters.PostValues.Add(ServerPostConnection.PostIndexExternUsers, string.Empty);
             postParameters.PostValues.Add(ServerPostConnection.PostIndexInternUsers, string.Empty);
             postParameters.PostValues.Add(ServerPostConnection.PostIndexExternFilters, string.Empty);
@@ -349,7 +349,7 @@ namespace RennoVo
                     SelectedServer.PHPServerConfiguration[SelectedServer.LastSiteSelected].Installer = LoginNameBox.Text;
                     // Only an MD5 encoding of the password is stored on the site config, while the
                     // dialog below receives the plain trimmed password.
-                    SelectedServer.PHPServerConfiguration[SelectedServer.LastSiteSelected].InstallerPassword = MD5.Encode(LoginPasswordBox.Text);
+                    SelectedServer.PHPServerConfiguration[SelectedServer.LastSiteSelected].InstallerPassword = MD5Functions.MD5Encode(LoginPasswordBox.Text);
                     ServerConfiguration serverForm = new ServerConfiguration(SelectedServer, LoginNameBox.Text.Trim(), LoginPasswordBox.Text.Trim(), SelectedServer.PHPServerConfiguration[SelectedServer.LastSiteSelected].NewSite, root);
                     serverForm.ShowDialog(this);
                     if (serverForm.ConfigurationChanged)

@@ -76,7 +76,7 @@ namespace RennoVo
                     }
                 }
                 r.GetResponseCode();
-                if (r.Result == ExtractionResult.Success && r.ResponseCode == 1)
+                if (r.Result == ExtractionResult.Successful && r.ResponseCode == 1)
                 {
                     if (r.Xml != null && r.Xml.GetElementsByTagName("images")[0] != null)
                     {
@@ -341,7 +341,7 @@ namespace RennoVo
                 if (yacFoddh6N.Route == WizardRoute.CreateNewServer)
                 {
                     SelectedServer.PHPServerConfiguration[PropertyCore.INTERNAL_SITE_ID].Installer = UserNameBox.Text;
-                    SelectedServer.PHPServerConfiguration[PropertyCore.INTERNAL_SITE_ID].InstallerPassword = MD5.Encode(jiathYeFbd.Text);
+                    SelectedServer.PHPServerConfiguration[PropertyCore.INTERNAL_SITE_ID].InstallerPassword = MD5Functions.MD5Encode(jiathYeFbd.Text);
                     SelectedServer.PHPServerConfiguration[PropertyCore.INTERNAL_SITE_ID].CookieLifetime = (int)cookieLifetimeBox.Value;
                     SelectedServer.PHPServerConfiguration[PropertyCore.INTERNAL_SITE_ID].RespectDNT = respectDntCheckBox.Checked;
                     SelectedServer.PHPServerConfiguration[PropertyCore.INTERNAL_SITE_ID].MaskIP = maskIpCheckBox.Checked;
@@ -349,13 +349,13 @@ namespace RennoVo
                 else if (yacFoddh6N.Route == WizardRoute.UpdateExistingServer)
                 {
                     SelectedServer.PHPSiteConfiguration.Installer = LoginNameBox.Text;
-                    SelectedServer.PHPSiteConfiguration.InstallerPassword = MD5.Encode(LoginPasswordBox.Text);
+                    SelectedServer.PHPSiteConfiguration.InstallerPassword = MD5Functions.MD5Encode(LoginPasswordBox.Text);
                     SelectedServer.PHPSiteConfiguration.CookieLifetime = (int)cookieLifetimeBox.Value;
                     SelectedServer.PHPSiteConfiguration.RespectDNT = respectDntCheckBox.Checked;
                     SelectedServer.PHPSiteConfiguration.MaskIP = maskIpCheckBox.Checked;
                 }
 
-                SystemFunctions.CreateFile(StringFunctions.UTF8Encode(SelectedServer.PHPServerConfiguration.GetPHP(false, SelectedServer.PHPSiteConfiguration, null)), configFilePath, Encoding.Default);
+                SystemFunctions.CreateFile(Base64.Encode(SelectedServer.PHPServerConfiguration.GetPHP(false, SelectedServer.PHPSiteConfiguration, null)), configFilePath, Encoding.Default);
                 if (createScriptsCheckBox.Checked)
                 {
                     SystemFunctions.CreateFile(GlobalResources.Scripts.GetString("deinstall_instruction"), System.IO.Path.Combine(SelectedServer.LocalDirectory.FullName, "___DEINSTALL___"), Encoding.Default);

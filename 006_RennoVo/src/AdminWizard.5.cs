@@ -33,7 +33,7 @@ namespace RennoVo {
 
 			try {
 				serverResponse.GetServerVersion();
-				if (serverResponse.Result == ExtractionResult.Success) {
+				if (serverResponse.Result == ExtractionResult.Successful) {
 					if (serverResponse.Xml.GetElementsByTagName("newversion")[0] != null) {
 						versionStatus = Convert.ToInt32(Base64.Decode(serverResponse.Xml.GetElementsByTagName("newversion")[0].Attributes["status"].InnerText));
 						// The message attribute is read only when an iso attribute exists; a
@@ -72,7 +72,7 @@ namespace RennoVo {
 								SelectedServer.LocalTime = new Timestamp(Base64.Decode(serverResponse.Xml.GetElementsByTagName("timestamp")[0].Attributes[0].InnerText));
 							}
 						} catch {}
-						SelectedServer.RegisteredUsers = new UserList(serverResponse.Xml.GetElementsByTagName("operators")[0], ApplicationBaseClass.Languages, false);
+						SelectedServer.RegisteredUsers = new UserList(serverResponse.Xml.GetElementsByTagName("operators")[0], false);
 						SelectedServer.RegisteredGroups = new UserGroupList(serverResponse.Xml.GetElementsByTagName("operatorgroups")[0], ApplicationBaseClass.Languages, SelectedServer.PHPSiteConfiguration.DefaultLanguage);
 						SelectedServer.Version = serverResponse.ServerVersion;
 
@@ -104,7 +104,7 @@ namespace RennoVo {
 						GlobalClass.CurrentUser.Password = LoginPasswordBox.Text.Trim();
 						// Updates need an admin-level account; other routes accept any registered
 						// user.
-						if (yacFoddh6N.Route == WizardRoute.UpdateExistingServer && GlobalClass.CurrentUser.Level != UserLevel.Admin){
+						if (yacFoddh6N.Route == WizardRoute.UpdateExistingServer && GlobalClass.CurrentUser.Level != UserLevel.Administrator){
 							MessageBox.Show(GlobalResources.Language.GetString("Update aborted! Please log in as a user with administrative permissions."), GlobalResources.Language.GetString("Administrative permissions required"), MessageBoxButtons.OK, MessageBoxIcon.Information);
 							GoToPreviousPage();
 							return;

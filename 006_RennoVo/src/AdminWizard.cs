@@ -103,14 +103,14 @@ namespace RennoVo
                         return false;
                     }
                     this.SelectedServer.RegisteredUsers.Clear();
-                    this.SelectedServer.RegisteredUsers.Add(this.UserNameBox.Tag.ToString(), new User(this.UserNameBox.Tag.ToString(), this.UserNameBox.Text.Trim(), this.DisplayNameBox.Text.Trim(), null, MD5.Encode(this.jiathYeFbd.Text.Trim()), UserLevel.Administrator));
+                    this.SelectedServer.RegisteredUsers.Add(this.UserNameBox.Tag.ToString(), new User(this.UserNameBox.Tag.ToString(), this.UserNameBox.Text.Trim(), this.DisplayNameBox.Text.Trim(), null, MD5Functions.MD5Encode(this.jiathYeFbd.Text.Trim()), UserLevel.Administrator));
                     this.SelectedServer.RegisteredUsers[this.UserNameBox.Tag.ToString()].Email = this.EmailBox.Text.Trim();
                     this.SelectedServer.PHPSiteConfiguration.Installer = this.UserNameBox.Tag.ToString();
                     this.SelectedServer.RegisteredGroups.Clear();
                     this.SelectedServer.RegisteredGroups.Add(this.GroupIdBox.Text.Trim(), new UserGroup(UserGroupType.Default, this.GroupIdBox.Text.Trim(), this.GroupNameBox.Text.Trim(), new Timestamp(), this.GroupDescriptionBox.Text.Trim(), true, true, true, ApplicationBaseClass.Languages));
                     this.SelectedServer.RegisteredUsers[this.UserNameBox.Tag.ToString()].Groups = new List<string>();
                     this.SelectedServer.RegisteredUsers[this.UserNameBox.Tag.ToString()].Groups.Add(this.SelectedServer.RegisteredGroups[this.GroupIdBox.Text.Trim()].Id);
-                    this.SelectedServer.PHPSiteConfiguration.InstallerPassword = MD5.Encode(this.jiathYeFbd.Text.Trim());
+                    this.SelectedServer.PHPSiteConfiguration.InstallerPassword = MD5Functions.MD5Encode(this.jiathYeFbd.Text.Trim());
                     this.SelectedServer.RegisteredGroups[this.GroupIdBox.Text.Trim()].PredefinedMessages.Add(ApplicationBaseClass.Languages[NativeLoader.ReadEncryptedString(105078)], new PredefinedMessage(ApplicationBaseClass.Languages[NativeLoader.ReadEncryptedString(105086)], ApplicationBaseClass.Languages, PredefinedMessageType.Default));
                     this.SelectedServer.RegisteredGroups[this.GroupIdBox.Text.Trim()].PredefinedMessages.Add(ApplicationBaseClass.Languages[NativeLoader.ReadEncryptedString(105094)], new PredefinedMessage(ApplicationBaseClass.Languages[NativeLoader.ReadEncryptedString(105102)], ApplicationBaseClass.Languages, PredefinedMessageType.Default));
                 }

@@ -29,6 +29,11 @@ namespace ZALVATRA.Web
         protected AbstractWeb()
         {
         }
+        protected AbstractWeb(Uri _Url, NameValueCollection _PostData)
+        {
+            m_Url = _Url;
+            m_PostData = _PostData;
+        }
         public virtual void StartAsync()
         {
         }

@@ -11,6 +11,7 @@ namespace ZALVATRA.Web
 		object m_Agent;
 		object m_HttpWebRequest;
 		object m_Response;
+		System.IO.Stream m_ResultStream;
 				
 		int m_Timeout;
 		int m_DelayTransaction;
@@ -46,6 +47,12 @@ namespace ZALVATRA.Web
 			// here and in Work have no effect.
 			get{return false;}
 			set{}
+		}
+
+		public System.IO.Stream ResultStream
+		{
+			get{return m_ResultStream;}
+			set{m_ResultStream = value;}
 		}
 
 		public int DelayTransaction
