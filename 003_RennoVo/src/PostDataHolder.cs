@@ -103,6 +103,23 @@ namespace RennoVo
 			m_BackupVisitcards = null;
 			m_BackupProfilePictures = null;
 			m_BackupWebcamPictures = null;
+
+			if (_create)
+			{
+				m_ExternClosures = new Queue<ExternClosure>();
+				m_Messages = new Queue<InternMessage>();
+				m_Alerts = new Queue<Alert>();
+				m_Forwards = new Queue<UserForward>();
+				m_Filters = new Queue<Filter>();
+				m_AcceptedConversations = new Queue<User>();
+				m_ChatRequests = new Queue<ChatRequest>();
+				m_VisitorGuides = new Queue<VisitorGuide>();
+				m_NewPasswords = new Queue<Authentication>();
+				m_DeletedFiles = new Queue<FileItem>();
+				m_Visitcards = new Queue<Visitcard>();
+				m_ProfilePictures = new Queue<UploadPicture>();
+				m_WebcamPictures = new Queue<UploadPicture>();
+			}
 		}
 
 		public Queue<Alert> Alerts

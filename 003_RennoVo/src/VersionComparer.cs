@@ -1,3 +1,5 @@
+using System;
+
 namespace RennoVo
 {
     public class VersionComparer
@@ -12,7 +14,11 @@ namespace RennoVo
         /// </summary>
         public VersionComparer(object _Version, object _Comparer, VersionCompareRule _rule)
         {
-
+            m_Version = _Version;
+            m_Comparer = _Comparer;
+            m_CompareRule = _rule;
+            m_Result = VersionCompareResult.Unset;
+            Compare();
         }
 
         /// <summary>
@@ -20,9 +26,35 @@ namespace RennoVo
         /// </summary>
         public VersionCompareResult Result { get { return m_Result; } set { } }
 
+        private static Version ToVersion(object _value)
+        {
+            Version version = _value as Version;
+            if (version == null && _value != null)
+                Version.TryParse(_value.ToString(), out version);
+            return version;
+        }
+
+        /// <summary>
+        /// Protocol compares major, minor and build and ignores the revision; Full compares all four.
+        /// </summary>
         private void Compare()
         {
-
+            Version version = ToVersion(m_Version);
+            Version comparer = ToVersion(m_Comparer);
+            if (version == null)
+                m_Result = VersionCompareResult.VersionInvalid;
+            else if (comparer == null)
+                m_Result = VersionCompareResult.ComparerInvalid;
+            else
+            {
+                if (m_CompareRule == VersionCompareRule.Protocol)
+                {
+                    version = new Version(version.Major, version.Minor, Math.Max(version.Build, 0));
+                    comparer = new Version(comparer.Major, comparer.Minor, Math.Max(comparer.Build, 0));
+                }
+                int difference = version.CompareTo(comparer);
+                m_Result = difference == 0 ? VersionCompareResult.Indifferent : (difference > 0 ? VersionCompareResult.VersionGreater : VersionCompareResult.ComparerGreater);
+            }
         }
     }
 }
