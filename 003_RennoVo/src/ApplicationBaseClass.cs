@@ -87,6 +87,31 @@ namespace RennoVo
 			RennoVo.ApplicationBaseClass.m_PersonalFolder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
 		}
 
+		/// <summary>
+		/// Reads the server profiles back from the file SaveServerProfiles writes; a missing or
+		/// unreadable file leaves the list as it is.
+		/// </summary>
+		public static void LoadServerProfiles()
+		{
+			try
+			{
+				FileInfo file = new FileInfo(RennoVo.ApplicationBaseClass.PersonalFolder + @"\serverprofiles.dat");
+				if (!file.Exists)
+					return;
+				System.Xml.XmlDocument document = new System.Xml.XmlDocument();
+				document.Load(file.FullName);
+				foreach (System.Xml.XmlElement element in document.GetElementsByTagName(RennoVo.Server.GetXmlElementName()))
+				{
+					RennoVo.Server server = new RennoVo.Server(element);
+					if (!RennoVo.ApplicationBaseClass.Servers.ContainsKey(server.Id))
+						RennoVo.ApplicationBaseClass.Servers.Add(server.Id, server);
+				}
+			}
+			catch
+			{
+			}
+		}
+
 		public static void SaveServerProfiles()
 		{
 			try

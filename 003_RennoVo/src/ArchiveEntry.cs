@@ -213,6 +213,23 @@ namespace RennoVo
             set { m_Plaintext = value; }
         }
 
+        /// <summary>
+        /// How the chat started and how it ended, as the server numbers them.
+        /// </summary>
+        public ChatStartResult StartResult
+        {
+            get { return m_StartResult; }
+            set { m_StartResult = value; }
+        }
+        private ChatStartResult m_StartResult;
+
+        public ChatEndResult EndResult
+        {
+            get { return m_EndResult; }
+            set { m_EndResult = value; }
+        }
+        private ChatEndResult m_EndResult;
+
         #region public methods
         /// <summary>
         /// Returns the chat id of the current chat

@@ -1,3 +1,5 @@
+using System;
+using System.Diagnostics;
 using System.Globalization;
 using System.Windows.Forms;
 
@@ -11,9 +13,36 @@ namespace RennoVo
     {
         private static string m_ServerLanguageISO = string.Empty;
 
+        /// <summary>
+        /// The help topic of the window; F1 opens its page of the product's help.
+        /// </summary>
+        protected string m_HowToFind = string.Empty;
+
         public BaseForm()
         {
             this.Icon = RennoVo.Properties.Resources.IconRennoVo;
+        }
+
+        public string HowToFind
+        {
+            get { return m_HowToFind; }
+            set { m_HowToFind = value ?? string.Empty; }
+        }
+
+        protected override void OnHelpRequested(HelpEventArgs hevent)
+        {
+            if (!string.IsNullOrEmpty(m_HowToFind))
+            {
+                try
+                {
+                    Process.Start(Configuration.Faq + Uri.EscapeDataString(m_HowToFind));
+                    hevent.Handled = true;
+                }
+                catch (Exception)
+                {
+                }
+            }
+            base.OnHelpRequested(hevent);
         }
 
         /// <summary>

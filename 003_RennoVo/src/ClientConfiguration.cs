@@ -13,7 +13,7 @@ namespace RennoVo
     /// Values can be read from and written to a file through the FileInfo constructor, Import and
     /// Export.
     /// </summary>
-    public class ClientConfiguration : Configuration
+    public partial class ClientConfiguration : Configuration
     {
         private bool m_SelectWelcomeLanguageByBrowser;
         private bool m_CatchClose;

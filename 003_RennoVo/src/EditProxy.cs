@@ -39,9 +39,14 @@ namespace RennoVo
 		private System.Windows.Forms.RadioButton rbFTP0;
 		private System.Windows.Forms.CheckBox cbProxyAuth;
 		EditProxyType m_Type;
+		private bool m_SetIt;
+		private Server m_Server;
 
 		public EditProxy(bool _setIt,Server _server,EditProxyType _type )
 		{
+			m_SetIt = _setIt;
+			m_Server = _server;
+			m_Type = _type;
 			InitializeComponent();
 			// Must follow InitializeComponent, which creates the controls.
 			ConformControls();
@@ -126,6 +131,7 @@ namespace RennoVo
             this.cbIESettings.TabIndex = 0;
             this.cbIESettings.Text = "Use my Internet Explorer settings (uncheck to use custom settings)";
             this.cbIESettings.CheckedChanged += new System.EventHandler(this.cbIESettings_CheckedChanged);
+            this.cbProxyUsage.CheckedChanged += new System.EventHandler(this.cbProxyUsage_CheckedChanged);
             // 
             // gbProxy
             // 
@@ -404,38 +410,94 @@ namespace RennoVo
 	
 		private void ConformControls()
 		{
-
+			int port;
+			if (m_Type == EditProxyType.HTTPProxy)
+			{
+				gbFTPProxyTypes.Visible = false;
+				cbIESettings.Checked = m_Server.HTTPUseStandardProxy;
+				cbProxyUsage.Checked = m_Server.HTTPProxyUsage;
+				cbBypassLocal.Checked = m_Server.HTTPProxyBypassLocal;
+				cbProxyAuth.Checked = m_Server.HTTPProxyAuthentication;
+				tbProxyUserName.Text = m_Server.HTTPProxyUsername;
+				tbProxyUserPass.Text = m_Server.HTTPProxyPassword;
+				tbProxyUrl.Text = m_Server.HTTPProxyUrl;
+				port = m_Server.HTTPProxyPort;
+			}
+			else
+			{
+				// an FTP connection has no system proxy to fall back on
+				cbIESettings.Checked = false;
+				cbIESettings.Enabled = false;
+				FTPFunctions.SetProxyType(gbFTPProxyTypes, m_Server.FTPProxyType);
+				cbProxyUsage.Checked = m_Server.FTPProxyUsage;
+				cbBypassLocal.Checked = m_Server.FTPProxyBypassLocal;
+				cbProxyAuth.Checked = m_Server.FTPProxyAuthentication;
+				tbProxyUserName.Text = m_Server.FTPProxyUsername;
+				tbProxyUserPass.Text = m_Server.FTPProxyPassword;
+				tbProxyUrl.Text = m_Server.FTPProxyUrl;
+				port = m_Server.FTPProxyPort;
+			}
+			nudFtpPort.Value = Math.Max(nudFtpPort.Minimum, Math.Min(nudFtpPort.Maximum, port));
+			cbIESettings_CheckedChanged(this, EventArgs.Empty);
 		}
 
 
 		private void btOk_Click(object sender, System.EventArgs e)
 		{
-
+			if (!m_SetIt)
+				return;
+			if (m_Type == EditProxyType.HTTPProxy)
+			{
+				m_Server.HTTPUseStandardProxy = cbIESettings.Checked;
+				m_Server.HTTPProxyUsage = cbProxyUsage.Checked;
+				m_Server.HTTPProxyBypassLocal = cbBypassLocal.Checked;
+				m_Server.HTTPProxyAuthentication = cbProxyAuth.Checked;
+				m_Server.HTTPProxyUsername = tbProxyUserName.Text;
+				m_Server.HTTPProxyPassword = tbProxyUserPass.Text;
+				m_Server.HTTPProxyUrl = tbProxyUrl.Text;
+				m_Server.HTTPProxyPort = (int)nudFtpPort.Value;
+			}
+			else
+			{
+				m_Server.FTPProxyUsage = cbProxyUsage.Checked;
+				m_Server.FTPProxyBypassLocal = cbBypassLocal.Checked;
+				m_Server.FTPProxyAuthentication = cbProxyAuth.Checked;
+				m_Server.FTPProxyUsername = tbProxyUserName.Text;
+				m_Server.FTPProxyPassword = tbProxyUserPass.Text;
+				m_Server.FTPProxyUrl = tbProxyUrl.Text;
+				m_Server.FTPProxyPort = (int)nudFtpPort.Value;
+			}
 		}
 
 		private void cbProxyAuth_CheckedChanged(object sender, System.EventArgs e)
 		{
-
+			gbAuthentication.Enabled = tbProxyUserName.Enabled = cbProxyAuth.Enabled && cbProxyAuth.Checked;
 		}
 
 		private void cbIESettings_CheckedChanged(object sender, System.EventArgs e)
 		{
-
+			cbProxyUsage.Enabled = !cbIESettings.Checked;
+			cbProxyUsage_CheckedChanged(sender, e);
 		}
 
 		private void cbProxyUsage_CheckedChanged(object sender, System.EventArgs e)
 		{
-
+			bool custom = cbProxyUsage.Enabled && cbProxyUsage.Checked;
+			gbConnection.Enabled = gbFTPProxyTypes.Enabled = cbBypassLocal.Enabled = cbProxyAuth.Enabled = custom;
+			cbProxyAuth_CheckedChanged(sender, e);
 		}
 
+		// these two proxy types log on to the proxy itself, so they need its credentials
 		private void rbFTP4_CheckedChanged(object sender, System.EventArgs e)
 		{
-
+			if (rbFTP4.Checked)
+				cbProxyAuth.Checked = true;
 		}
 
 		private void rbFTP5_CheckedChanged(object sender, System.EventArgs e)
 		{
-
+			if (rbFTP5.Checked)
+				cbProxyAuth.Checked = true;
 		}
 	}
 }

@@ -4,7 +4,7 @@ namespace RennoVo {
     /// <summary>
     ///   Central access to the resource managers of this library.
     /// </summary>
-    public static class GlobalResources {
+    public static partial class GlobalResources {
         private static global::System.Resources.ResourceManager m_Language;
         
         private static global::System.Resources.ResourceManager m_Scripts;

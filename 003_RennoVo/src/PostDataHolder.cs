@@ -19,6 +19,8 @@ namespace RennoVo
 		private Queue<Visitcard> m_Visitcards;
 		private Queue<UploadPicture> m_ProfilePictures;
 		private Queue<UploadPicture> m_WebcamPictures;
+		private Queue<string> m_CancelInvitations;
+		private Queue<string> m_ExternalReloads;
 
 		private Queue<ExternClosure> m_BackupExternClosures;
 		private Queue<User> m_BackupAcceptedConversations;
@@ -119,6 +121,8 @@ namespace RennoVo
 				m_Visitcards = new Queue<Visitcard>();
 				m_ProfilePictures = new Queue<UploadPicture>();
 				m_WebcamPictures = new Queue<UploadPicture>();
+				m_CancelInvitations = new Queue<string>();
+				m_ExternalReloads = new Queue<string>();
 			}
 		}
 
@@ -175,6 +179,18 @@ namespace RennoVo
 		public Queue<Filter> Filters
 		{
 			get{return m_Filters;}
+		}
+
+		// The user ids of visitors whose open chat invitations are to be withdrawn.
+		public Queue<string> CancelInvitations
+		{
+			get{return m_CancelInvitations;}
+		}
+
+		// The user ids of visitors whose data the server is to send again in full.
+		public Queue<string> ExternalReloads
+		{
+			get{return m_ExternalReloads;}
 		}
 
 		public Queue<ExternClosure> ExternClosures

@@ -198,6 +198,23 @@ namespace RennoVo
             }
         }
                 
+        /// <summary>
+        /// Whether the connections to this server are kept open between requests (HTTP
+        /// keep-alive).
+        /// </summary>
+        public bool HTTPKeepAlive
+        {
+            get
+            {
+                return this.m_HTTPKeepAlive;
+            }
+            set
+            {
+                this.m_HTTPKeepAlive = value;
+            }
+        }
+        private bool m_HTTPKeepAlive = true;
+
         [LocalStorage]
         public bool AutoLogin
         {
@@ -843,7 +860,7 @@ namespace RennoVo
 
         public override string ToString()
         {
-            return "";
+            return Id;
         }        
 
         /// <summary>

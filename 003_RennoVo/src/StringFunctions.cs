@@ -12,6 +12,17 @@ namespace RennoVo
     /// </summary>
     public static class StringFunctions
     {
+        /// <summary>
+        /// True for a web address: text starting with http://, https:// or www. (no spaces).
+        /// </summary>
+        public static bool IsLink(string _text)
+        {
+            if (string.IsNullOrEmpty(_text) || _text.Trim().IndexOf(' ') >= 0)
+                return false;
+            string text = _text.Trim().ToLowerInvariant();
+            return text.StartsWith("http://") || text.StartsWith("https://") || text.StartsWith("www.");
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool RegexValidate(string _pattern, string _input)
         {

@@ -49,6 +49,15 @@ namespace ZALVATRA.Web
 			set{}
 		}
 
+		// Whether the requests ask the server to keep the connection open (HTTP keep-alive);
+		// one setting for all connections.
+		public static bool KeepAlive
+		{
+			get{return m_KeepAlive;}
+			set{m_KeepAlive = value;}
+		}
+		static bool m_KeepAlive = true;
+
 		public System.IO.Stream ResultStream
 		{
 			get{return m_ResultStream;}
