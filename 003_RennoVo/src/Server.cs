@@ -940,8 +940,9 @@ namespace RennoVo
         }
         
         /// <summary>
-        /// The server script that answers the programs' posts: server.php in the folder HTTPUri
-        /// names (its fragment and query left out). Null while HTTPUri is unset.
+        /// The address that answers the programs' posts: the server's folder that HTTPUri names,
+        /// ending in a slash (its fragment and query left out), so that paths such as
+        /// "cron/cron.php" or a query can be appended to it. Null while HTTPUri is unset.
         /// </summary>
         public Uri GetServerResponseURI()
         {
@@ -956,7 +957,6 @@ namespace RennoVo
             {
                 builder.Path += "/";
             }
-            builder.Path += "server.php";
             return builder.Uri;
         }
 

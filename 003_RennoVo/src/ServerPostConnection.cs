@@ -18,18 +18,43 @@ namespace RennoVo
 
         public ServerPostConnection(string _username, string _password, ServerAction _action)
         {
+            m_Username = _username;
+            m_Password = _password;
+            m_Action = _action;
+            m_PostValues = new NameValueCollection();
+            m_AfterPollAction = AfterPollAction.Process;
         }
 
         public ServerPostConnection(string _username, string _password, bool _administrative, ServerAction _action)
         {
+            m_Username = _username;
+            m_Password = _password;
+            m_AdminitrativeLogon = _administrative;
+            m_Action = _action;
+            m_PostValues = new NameValueCollection();
+            m_AfterPollAction = AfterPollAction.Process;
         }
 
         public ServerPostConnection(string _username, string _password, string _version, ServerAction _action)
         {
+            m_Username = _username;
+            m_Password = _password;
+            m_ScriptVersion = _version;
+            m_Action = _action;
+            m_PostValues = new NameValueCollection();
+            m_AfterPollAction = AfterPollAction.Process;
         }
 
         public ServerPostConnection(string _username, string _password, string _version, bool _administrative, bool _receiveManagement, ServerAction _action)
         {
+            m_Username = _username;
+            m_Password = _password;
+            m_ScriptVersion = _version;
+            m_AdminitrativeLogon = _administrative;
+            m_ReceiveManagement = _receiveManagement;
+            m_Action = _action;
+            m_PostValues = new NameValueCollection();
+            m_AfterPollAction = AfterPollAction.Process;
         }
 
         /// <summary>
@@ -84,6 +109,26 @@ namespace RennoVo
         private const string m_PostIndexInternGoals = "p_int_g";
         private const string m_PostIndexInternActions = "p_int_a";
         private const string m_PostIndexGlobalEvents = "p_gl_ev";
+        /// <summary>
+        /// Keys of the request itself: who posts, what the server is to do and with which
+        /// client. The action goes as the ServerAction's number, the password as its MD5 hash.
+        /// </summary>
+        private const string m_PostIndexAction = "p_action";
+        private const string m_PostIndexUsername = "p_user";
+        private const string m_PostIndexPassword = "p_pass";
+        private const string m_PostIndexVersion = "p_version";
+        private const string m_PostIndexAdministrate = "p_administrate";
+        private const string m_PostIndexReceiveManagement = "p_get_management";
+        private const string m_PostIndexClientId = "p_clientid";
+        private const string m_PostIndexLogonId = "p_logon_id";
+        private const string m_PostIndexNewPassword = "p_new_password";
+        private const string m_PostIndexTyping = "p_typing";
+        private const string m_PostIndexUpload = "p_upload";
+        private const string m_PostIndexUploadType = "p_upload_type";
+        private const string m_PostIndexAvailable = "p_available";
+        private const string m_PostIndexIdle = "p_idle";
+        private const string m_PostIndexLogout = "p_logout";
+        private const string m_PostIndexBlockLongPoll = "p_blp";
 
         /// <summary>protocol version</summary>
         private object m_ScriptVersion;
@@ -213,7 +258,44 @@ namespace RennoVo
         /// </summary>
         [MethodImplAttribute(MethodImplOptions.NoInlining)] public NameValueCollection GetPostValues()
 		{
-            return null;
+            // Values added before (hashcodes, queued data, caller's own fields) stay; the request's
+            // own keys are set anew, so a second call gives the same collection.
+            NameValueCollection values = this.PostValues;
+            if (values == null)
+            {
+                values = new NameValueCollection();
+                m_PostValues = values;
+            }
+            values.Set(m_PostIndexAction, ((uint)m_Action).ToString());
+            values.Set(m_PostIndexUsername, this.Username ?? string.Empty);
+            values.Set(m_PostIndexPassword, MD5Functions.MD5Encode(this.Password ?? string.Empty));
+            if (!string.IsNullOrEmpty(m_ScriptVersion as string))
+                values.Set(m_PostIndexVersion, (string)m_ScriptVersion);
+            if (m_AdminitrativeLogon)
+                values.Set(m_PostIndexAdministrate, "1");
+            if (m_ReceiveManagement)
+                values.Set(m_PostIndexReceiveManagement, "1");
+            if (!string.IsNullOrEmpty(this.MACId))
+                values.Set(m_PostIndexClientId, this.MACId);
+            if (!string.IsNullOrEmpty(this.LogonId))
+                values.Set(m_PostIndexLogonId, this.LogonId);
+            if (!string.IsNullOrEmpty(this.NewPassword))
+                values.Set(m_PostIndexNewPassword, MD5Functions.MD5Encode(this.NewPassword));
+            if (this.Typing != null)
+                values.Set(m_PostIndexTyping, this.Typing);
+            if (m_Action == ServerAction.SendFile && this.UploadValue != null)
+            {
+                values.Set(m_PostIndexUpload, this.UploadValue);
+                values.Set(m_PostIndexUploadType, ((int)m_SendFileType).ToString());
+            }
+            if (m_Action == ServerAction.SetAvailability)
+                values.Set(m_PostIndexAvailable, m_Availability ? "1" : "0");
+            if (m_Action == ServerAction.SetIdle)
+                values.Set(m_PostIndexIdle, m_Idle ? "1" : "0");
+            // A poll that is to end the session (log off, log off and on, exit) says so.
+            if (m_Action == ServerAction.Listen && m_AfterPollAction != AfterPollAction.Process)
+                values.Set(m_PostIndexLogout, "1");
+            return values;
 		}
 
         /// <summary>
@@ -221,19 +303,56 @@ namespace RennoVo
         /// </summary>
         [MethodImplAttribute(MethodImplOptions.NoInlining)] public NameValueCollection GetHeaderValues(bool _base64)
         {
-            return null;
+            // The request's identity (action, account, version, client and logon), as a request
+            // without a form body carries it.
+            NameValueCollection headers = new NameValueCollection();
+            headers.Add(m_PostIndexAction, ((uint)m_Action).ToString());
+            headers.Add(m_PostIndexUsername, this.Username ?? string.Empty);
+            headers.Add(m_PostIndexPassword, MD5Functions.MD5Encode(this.Password ?? string.Empty));
+            if (!string.IsNullOrEmpty(m_ScriptVersion as string))
+                headers.Add(m_PostIndexVersion, (string)m_ScriptVersion);
+            if (m_AdminitrativeLogon)
+                headers.Add(m_PostIndexAdministrate, "1");
+            if (!string.IsNullOrEmpty(this.MACId))
+                headers.Add(m_PostIndexClientId, this.MACId);
+            if (!string.IsNullOrEmpty(this.LogonId))
+                headers.Add(m_PostIndexLogonId, this.LogonId);
+            if (_base64)
+                foreach (string key in headers.AllKeys)
+                    headers[key] = Base64.Encode(headers[key]);
+            return headers;
         }
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)] public void SetStartTime()
         {
+            m_TimeStart = DateTime.Now;
+            m_Complete = false;
+            LastConnect = new Timestamp();
         }
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)] public void SetEndTime()
         {
+            m_TimeEnd = DateTime.Now;
+            m_Duration = m_TimeEnd - m_TimeStart;
+            m_Complete = true;
         }
 
+        /// <summary>
+        /// The bytes of the form body posted (URL-encoded, UTF-8) and of the answer received.
+        /// </summary>
         [MethodImplAttribute(MethodImplOptions.NoInlining)] public void CalculateTraffic()
         {
+            long request = 0;
+            NameValueCollection values = this.PostValues;
+            if (values != null)
+                foreach (string key in values.AllKeys)
+                    foreach (string value in values.GetValues(key) ?? new string[] { string.Empty })
+                        request += (request > 0 ? 1 : 0) + HttpUtility.UrlEncode(key ?? string.Empty).Length + 1 + HttpUtility.UrlEncode(value ?? string.Empty).Length;
+            long response = m_ServerResponse is ServerResponse && this.ServerResponse.Response != null ? System.Text.Encoding.UTF8.GetByteCount(this.ServerResponse.Response) : 0;
+            m_TrafficRequest = request;
+            m_TrafficResponse = response;
+            this.TrafficRequest = request;
+            this.TrafficResponse = response;
         }
 
         /// <summary>
@@ -241,14 +360,51 @@ namespace RennoVo
         /// </summary>
         [MethodImplAttribute(MethodImplOptions.NoInlining)] public void AppendHashcodes(ServerHashcodes _hashcodes)
 		{
+            if (_hashcodes == null)
+                return;
+            if (m_PostValues == null)
+                m_PostValues = new NameValueCollection();
+            NameValueCollection values = this.PostValues;
+            values.Set(m_PostIndexGlobalAll, _hashcodes.All);
+            values.Set(m_PostIndexGlobalConfig, _hashcodes.Config);
+            values.Set(m_PostIndexGlobalErrors, _hashcodes.Errors);
+            values.Set(m_PostIndexGlobalExecutionTime, _hashcodes.ExecutionTime);
+            values.Set(m_PostIndexGlobalTyping, _hashcodes.Typing);
+            values.Set(m_PostIndexExternUsers, _hashcodes.ExternUsers);
+            values.Set(m_PostIndexExternBanned, _hashcodes.Banned);
+            values.Set(m_PostIndexInternUsers, _hashcodes.InternUsers);
+            values.Set(m_PostIndexInternGroups, _hashcodes.InternGroups);
+            values.Set(m_PostIndexInternFiles, _hashcodes.InternFiles);
+            values.Set(m_PostIndexInternVisitcards, _hashcodes.InternVisitcards);
+            values.Set(m_PostIndexInternProfilePictures, _hashcodes.InternProfilePictures);
+            values.Set(m_PostIndexInternWebcamPictures, _hashcodes.InternWebcamPictures);
+            // The end times say up to when the client holds the archive, resources, ratings and
+            // messages; the server sends what came after.
+            values.Set(m_PostIndexArchiveEndTime, ServerHashcodes.ArchiveEndTime);
+            values.Set(m_PostIndexResourcesEndTime, ServerHashcodes.ResourcesEndTime);
+            values.Set(m_PostIndexRatingEndTime, ServerHashcodes.RatingEndTime);
+            values.Set(m_PostIndexMessagesEndTime, ServerHashcodes.MessagesEndTime);
         }
 
+        /// <summary>
+        /// Asks the server to answer this poll at once instead of holding it open until
+        /// something changes.
+        /// </summary>
         [MethodImplAttribute(MethodImplOptions.NoInlining)] public void BlockLongPollOnce()
         {
+            if (m_PostValues == null)
+                m_PostValues = new NameValueCollection();
+            this.PostValues.Set(m_PostIndexBlockLongPoll, "1");
         }
 
+        /// <summary>
+        /// Drops the visitors' hashcode from this request, so the server sends every visitor again.
+        /// </summary>
         [MethodImplAttribute(MethodImplOptions.NoInlining)] public void ResyncVisitors()
         {
+            if (m_PostValues == null)
+                m_PostValues = new NameValueCollection();
+            this.PostValues.Set(m_PostIndexExternUsers, string.Empty);
         }
 
 		#endregion

@@ -103,7 +103,7 @@ namespace RennoVo
             resources.ApplyResources(this.headerStrip, "JfK9sm3pLM");
             this.headerStrip.ForeColor = System.Drawing.Color.Black;
             this.headerStrip.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
-            this.headerStrip.HeaderStyle = RennoVo.AreaHeaderStyle.Window;
+            this.headerStrip.HeaderStyle = RennoVo.AreaHeaderStyle.Small;
             this.headerStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.titleLabel,
             this.helpButton,

@@ -1,9 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Data.OleDb;
+using System.Data.Common;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using RennoVo.Protocols.PHP;
 using System.Xml;
 using ZALVATRA.Database.OleDb;
 
@@ -32,8 +31,8 @@ namespace RennoVo
 							if (node.ChildNodes.Count > 0)
 							{
 								ArchiveEntry ae = new ArchiveEntry();
-								ae.Started = new Timestamp(int.Parse(Base64.Decode(node.Attributes["rt"].InnerText)), ApplicationBaseClass.CurrentServer.TimeDifference, TimeDifferenceOperation.SUBTRACT);
-								ae.Ended = new Timestamp(int.Parse(Base64.Decode(node.Attributes["et"].InnerText)), ApplicationBaseClass.CurrentServer.TimeDifference, TimeDifferenceOperation.SUBTRACT);
+								ae.Started = new Timestamp(int.Parse(Base64.Decode(node.Attributes["rt"].InnerText)), ApplicationBaseClass.CurrentServer.TimeDifference, TimeDifferenceOperation.Subtract);
+								ae.Ended = new Timestamp(int.Parse(Base64.Decode(node.Attributes["et"].InnerText)), ApplicationBaseClass.CurrentServer.TimeDifference, TimeDifferenceOperation.Subtract);
 								ae.ChatId = Base64.Decode(node.Attributes["cid"].InnerText);
 								ae.AreaCode = Base64.Decode(node.Attributes["area"].InnerText);
 								ae.VoucherId = Base64.Decode(node.Attributes["vcid"].InnerText);
@@ -152,7 +151,7 @@ namespace RennoVo
 			// time are removed.
 			if (pagefill)
 				endSql = "AND [Ended]<=" + e.Ended.UnixTimestamp + "";
-			OleDbDataReader dr = m_DbProvider.Query("SELECT [Ended] FROM [Chats] WHERE [ChatId]='" + EscapeSqlValue(e.ChatId) + "' " + endSql + " ");
+			DbDataReader dr = m_DbProvider.Query("SELECT [Ended] FROM [Chats] WHERE [ChatId]='" + EscapeSqlValue(e.ChatId) + "' " + endSql + " ");
 			while (dr.Read())
 			{
 				m_DbProvider.NQuery("DELETE FROM [Messages] WHERE [ChatId]='" + EscapeSqlValue(e.ChatId) + "' AND [Timestamp]='" + EscapeSqlValue(dr.GetString(dr.GetOrdinal("Ended"))) + "'");

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Resources;
 using RennoVo.Lib;
-using TXTextControl;
 #endregion
 namespace RennoVo
 {
@@ -30,7 +29,7 @@ namespace RennoVo
 		{
 			components = null;
 			InitializeComponent();
-            HowToFind = Languages.HelpManager.GetHelpUrl(98700);
+            HowToFind = StringLookup.Strings.Get(98700);
             m_Images = _images;
             // Enter closes the dialog.
             AcceptButton = btClose;
@@ -53,28 +52,28 @@ namespace RennoVo
             dgvFeedback.Rows.Clear();
             DataGridViewRow dgvDate = new DataGridViewRow();
             dgvDate.Cells.Add(new DataGridViewTextBoxCell());
-            dgvDate.Cells[0].Value = GlobalResources.Language.GetString(98808);
+            dgvDate.Cells[0].Value = StringLookup.Strings.Get(98808);
             dgvDate.Cells.Add(new DataGridViewTextBoxCell());
-            dgvDate.Cells[1].Value = ApplicationBaseClass.CurrentServer.PHPSiteConfiguration.AnonymizedFeedback ? GlobalResources.Language.GetString(98820) : _feedback.m_Created.BaseTime.ToString();
+            dgvDate.Cells[1].Value = ApplicationBaseClass.CurrentServer.PHPSiteConfiguration.AnonymizedFeedback ? StringLookup.Strings.Get(98820) : _feedback.m_Created.BaseTime.ToString();
             dgvFeedback.Rows.Add(dgvDate);
 
             DataGridViewRow dgvResource = new DataGridViewRow();
             dgvResource.Cells.Add(new DataGridViewTextBoxCell());
-            dgvResource.Cells[0].Value = ApplicationBaseClass.CurrentServer.PHPSiteConfiguration.AnonymizedFeedback ? GlobalResources.Language.GetString(98864) : GlobalResources.Language.GetString(98844);
+            dgvResource.Cells[0].Value = ApplicationBaseClass.CurrentServer.PHPSiteConfiguration.AnonymizedFeedback ? StringLookup.Strings.Get(98864) : StringLookup.Strings.Get(98844);
             dgvResource.Cells.Add(new DataGridViewTextBoxCell());
             // An operator id missing from the registered users falls back to the raw id; in
             // anonymized mode each branch shows its own placeholder text instead.
             if (DataBox.RegisteredUsers.ContainsKey(_feedback.m_OperatorId))
-                dgvResource.Cells[1].Value = ApplicationBaseClass.CurrentServer.PHPSiteConfiguration.AnonymizedFeedback ? GlobalResources.Language.GetString(98888) : DataBox.RegisteredUsers[_feedback.m_OperatorId].Fullname;
+                dgvResource.Cells[1].Value = ApplicationBaseClass.CurrentServer.PHPSiteConfiguration.AnonymizedFeedback ? StringLookup.Strings.Get(98888) : DataBox.RegisteredUsers[_feedback.m_OperatorId].Fullname;
             else
-                dgvResource.Cells[1].Value = ApplicationBaseClass.CurrentServer.PHPSiteConfiguration.AnonymizedFeedback ? GlobalResources.Language.GetString(98912) : _feedback.m_OperatorId;
+                dgvResource.Cells[1].Value = ApplicationBaseClass.CurrentServer.PHPSiteConfiguration.AnonymizedFeedback ? StringLookup.Strings.Get(98912) : _feedback.m_OperatorId;
             dgvFeedback.Rows.Add(dgvResource);
 
             DataGridViewRow dgvGroup = new DataGridViewRow();
             dgvGroup.Cells.Add(new DataGridViewTextBoxCell());
-            dgvGroup.Cells[0].Value = GlobalResources.Language.GetString(98936);
+            dgvGroup.Cells[0].Value = StringLookup.Strings.Get(98936);
             dgvGroup.Cells.Add(new DataGridViewTextBoxCell());
-            dgvGroup.Cells[1].Value = ApplicationBaseClass.CurrentServer.PHPSiteConfiguration.AnonymizedFeedback ? GlobalResources.Language.GetString(98950) : _feedback.m_GroupId;
+            dgvGroup.Cells[1].Value = ApplicationBaseClass.CurrentServer.PHPSiteConfiguration.AnonymizedFeedback ? StringLookup.Strings.Get(98950) : _feedback.m_GroupId;
             dgvFeedback.Rows.Add(dgvGroup);
 
             // At most one link row is added: a chat id takes precedence, and the ticket row
@@ -83,11 +82,11 @@ namespace RennoVo
             {
                 DataGridViewRow dgvSession = new DataGridViewRow();
                 dgvSession.Cells.Add(new DataGridViewTextBoxCell());
-                dgvSession.Cells[0].Value = GlobalResources.Language.GetString(98974);
+                dgvSession.Cells[0].Value = StringLookup.Strings.Get(98974);
                 dgvSession.Cells.Add(new DataGridViewLinkCell());
                 ((DataGridViewLinkCell)dgvSession.Cells[1]).Style.SelectionBackColor = Color.White;
                 ((DataGridViewLinkCell)dgvSession.Cells[1]).VisitedLinkColor = ((DataGridViewLinkCell)dgvSession.Cells[1]).ActiveLinkColor = ((DataGridViewLinkCell)dgvSession.Cells[1]).LinkColor = Color.DodgerBlue;
-                dgvSession.Cells[1].Value = ApplicationBaseClass.CurrentServer.PHPSiteConfiguration.AnonymizedFeedback ? GlobalResources.Language.GetString(98990) : _feedback.m_ChatId;
+                dgvSession.Cells[1].Value = ApplicationBaseClass.CurrentServer.PHPSiteConfiguration.AnonymizedFeedback ? StringLookup.Strings.Get(98990) : _feedback.m_ChatId;
                 // A divider of 8 sets the link row apart from the contact rows that follow.
                 dgvSession.DividerHeight = 8;
                 dgvFeedback.Rows.Add(dgvSession);
@@ -96,41 +95,41 @@ namespace RennoVo
             {
                 DataGridViewRow dgvTicket = new DataGridViewRow();
                 dgvTicket.Cells.Add(new DataGridViewTextBoxCell());
-                dgvTicket.Cells[0].Value = GlobalResources.Language.GetString(99014);
+                dgvTicket.Cells[0].Value = StringLookup.Strings.Get(99014);
                 dgvTicket.Cells.Add(new DataGridViewLinkCell());
                 ((DataGridViewLinkCell)dgvTicket.Cells[1]).Style.SelectionBackColor = Color.White;
                 ((DataGridViewLinkCell)dgvTicket.Cells[1]).VisitedLinkColor = ((DataGridViewLinkCell)dgvTicket.Cells[1]).ActiveLinkColor = ((DataGridViewLinkCell)dgvTicket.Cells[1]).LinkColor = Color.DodgerBlue;
-                dgvTicket.Cells[1].Value = ApplicationBaseClass.CurrentServer.PHPSiteConfiguration.AnonymizedFeedback ? GlobalResources.Language.GetString(99034) : _feedback.m_TicketId;
+                dgvTicket.Cells[1].Value = ApplicationBaseClass.CurrentServer.PHPSiteConfiguration.AnonymizedFeedback ? StringLookup.Strings.Get(99034) : _feedback.m_TicketId;
                 dgvTicket.DividerHeight = 8;
                 dgvFeedback.Rows.Add(dgvTicket);
             }
 
             DataGridViewRow dgvName = new DataGridViewRow();
             dgvName.Cells.Add(new DataGridViewTextBoxCell());
-            dgvName.Cells[0].Value = GlobalResources.Language.GetString(99058);
+            dgvName.Cells[0].Value = StringLookup.Strings.Get(99058);
             dgvName.Cells.Add(new DataGridViewTextBoxCell());
-            dgvName.Cells[1].Value = ApplicationBaseClass.CurrentServer.PHPSiteConfiguration.AnonymizedFeedback ? GlobalResources.Language.GetString(99070) : _feedback.m_User.Fullname;
+            dgvName.Cells[1].Value = ApplicationBaseClass.CurrentServer.PHPSiteConfiguration.AnonymizedFeedback ? StringLookup.Strings.Get(99070) : _feedback.m_User.Fullname;
             dgvFeedback.Rows.Add(dgvName);
 
             DataGridViewRow dgvEmail = new DataGridViewRow();
             dgvEmail.Cells.Add(new DataGridViewTextBoxCell());
-            dgvEmail.Cells[0].Value = GlobalResources.Language.GetString(99094);
+            dgvEmail.Cells[0].Value = StringLookup.Strings.Get(99094);
             dgvEmail.Cells.Add(new DataGridViewTextBoxCell());
-            dgvEmail.Cells[1].Value = ApplicationBaseClass.CurrentServer.PHPSiteConfiguration.AnonymizedFeedback ? GlobalResources.Language.GetString(99108) : _feedback.m_User.Email;
+            dgvEmail.Cells[1].Value = ApplicationBaseClass.CurrentServer.PHPSiteConfiguration.AnonymizedFeedback ? StringLookup.Strings.Get(99108) : _feedback.m_User.Email;
             dgvFeedback.Rows.Add(dgvEmail);
 
             DataGridViewRow dgvCompany = new DataGridViewRow();
             dgvCompany.Cells.Add(new DataGridViewTextBoxCell());
-            dgvCompany.Cells[0].Value = GlobalResources.Language.GetString(99132);
+            dgvCompany.Cells[0].Value = StringLookup.Strings.Get(99132);
             dgvCompany.Cells.Add(new DataGridViewTextBoxCell());
-            dgvCompany.Cells[1].Value = ApplicationBaseClass.CurrentServer.PHPSiteConfiguration.AnonymizedFeedback ? GlobalResources.Language.GetString(99150) : _feedback.m_User.Company;
+            dgvCompany.Cells[1].Value = ApplicationBaseClass.CurrentServer.PHPSiteConfiguration.AnonymizedFeedback ? StringLookup.Strings.Get(99150) : _feedback.m_User.Company;
             dgvFeedback.Rows.Add(dgvCompany);
 
             DataGridViewRow dgvPhone = new DataGridViewRow();
             dgvPhone.Cells.Add(new DataGridViewTextBoxCell());
-            dgvPhone.Cells[0].Value = GlobalResources.Language.GetString(99174);
+            dgvPhone.Cells[0].Value = StringLookup.Strings.Get(99174);
             dgvPhone.Cells.Add(new DataGridViewTextBoxCell());
-            dgvPhone.Cells[1].Value = ApplicationBaseClass.CurrentServer.PHPSiteConfiguration.AnonymizedFeedback ? GlobalResources.Language.GetString(99188) : _feedback.m_User.Phone;
+            dgvPhone.Cells[1].Value = ApplicationBaseClass.CurrentServer.PHPSiteConfiguration.AnonymizedFeedback ? StringLookup.Strings.Get(99188) : _feedback.m_User.Phone;
             // The divider under the phone row separates the fixed fields from the rating criteria
             // rows.
             dgvPhone.DividerHeight = 8;
@@ -172,7 +171,7 @@ namespace RennoVo
 
         private void btShowMatchingChats_Click(object sender, EventArgs e)
         {
-            GlobalClass.MainWindow.BottomControl.Feedbacks.ShowRelatedChats((Feedback)Tag);
+            GlobalClass.MainWindow.BottomControl.Ratings.ShowRelatedChats((Feedback)Tag);
         }
 
         private void btShowRelatedTickets_Click(object sender, EventArgs e)

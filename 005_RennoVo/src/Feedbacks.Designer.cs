@@ -149,7 +149,7 @@ namespace RennoVo
             resources.ApplyResources(this.hsMain, "hsMain");
             this.hsMain.ForeColor = System.Drawing.Color.Black;
             this.hsMain.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
-            this.hsMain.HeaderStyle = RennoVo.AreaHeaderStyle.Rating;
+            this.hsMain.HeaderStyle = RennoVo.AreaHeaderStyle.Small;
             this.hsMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tsddbSearchOptions,
             this.tsbResetSearch,
@@ -246,6 +246,9 @@ namespace RennoVo
             // ilStars
             // 
             this.ilStars.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("ilStars.ImageStream")));
+            // The stars' image stream is not in the tree: blank placeholders stand for its five images.
+            for (int i = this.ilStars.Images.Count; i < 5; i++)
+                this.ilStars.Images.Add(new System.Drawing.Bitmap(16, 16));
             this.ilStars.TransparentColor = System.Drawing.Color.Transparent;
             this.ilStars.Images.SetKeyName(0, "0p");
             this.ilStars.Images.SetKeyName(1, "1p");

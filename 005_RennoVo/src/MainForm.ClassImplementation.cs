@@ -7,6 +7,8 @@ using System.Text;
 using System.Diagnostics;
 using System.Xml;
 using System.Data;
+using ZALVATRA.NativeApi;
+using ZALVATRA.Web;
 
 namespace RennoVo
 {

@@ -10,7 +10,9 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
-using RennoVo.NativeApi;
+using ZALVATRA.NativeApi;
+using ZALVATRA.Web;
+using RennoVo.ProductManager;
 using RennoVo.Properties;
 
 namespace RennoVo
@@ -43,7 +45,7 @@ namespace RennoVo
           Visitor.TimeDifference = ApplicationBaseClass.CurrentServer.TimeDifference;
           // If the server refuses another login at the current internal online count, the operator
           // is set to offline right after logon.
-          if (!ApplicationBaseClass.CurrentServer.PHPServerConfiguration.IsLoginPossible(DataBox.RegisteredUsers.GetInternalOnlineUserAmount(false)))
+          if (!ApplicationBaseClass.CurrentServer.PHPServerConfiguration.IsLoginPossible(DataBox.RegisteredUsers.GetInternalOnlineUserAmount()))
           {
             this.SetOnlineStatus(UserStatus.Offline, true, false, false, true);
           }
@@ -589,8 +591,8 @@ namespace RennoVo
       {
         // Update download and install are allowed only when logged on and the client version
         // differs from the server version, ignoring the revision.
-        VersionComparer versionComparer = new VersionComparer((object) System.Windows.Forms.Application.ProductVersion, (object) ApplicationBaseClass.CurrentServer.Version, VersionCompareRule.IgnoreRevision);
-        if (versionComparer.Result != VersionCompareResult.Equal)
+        VersionComparer versionComparer = new VersionComparer((object) System.Windows.Forms.Application.ProductVersion, (object) ApplicationBaseClass.CurrentServer.Version, VersionCompareRule.Protocol);
+        if (versionComparer.Result != VersionCompareResult.Indifferent)
           updateManager.AllowUpdateDownloadAndInstall = true;
       }
       updateManager.CheckUpdateAsync("http://downloads.example/", showErrors, (object) null);

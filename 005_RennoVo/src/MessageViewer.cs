@@ -1,5 +1,5 @@
 using System;
-using RennoVo.NativeApi;
+using ZALVATRA.NativeApi;
 using System.Windows.Forms;
 
 namespace RennoVo

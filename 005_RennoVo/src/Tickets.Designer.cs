@@ -561,7 +561,7 @@ namespace RennoVo
             // 
             resources.ApplyResources(this.miMarker, "miMarker");
             this.miMarker.Name = "miMarker";
-            this.miMarker.Click += new System.EventHandler(this.BlockTicketSender);
+            this.miMarker.Click += new System.EventHandler(this.OnCreateFilterClick);
             // 
             // toolStripMenuItem3
             // 
@@ -585,7 +585,7 @@ namespace RennoVo
             this.m_HS.ForeColor = System.Drawing.Color.Black;
             resources.ApplyResources(this.m_HS, "m_HS");
             this.m_HS.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
-            this.m_HS.HeaderStyle = RennoVo.AreaHeaderStyle.Normal;
+            this.m_HS.HeaderStyle = RennoVo.AreaHeaderStyle.Small;
             this.m_HS.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.toolStripLabel2,
             this.bNodeView,

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using RennoVo.Lib;
-using RennoVo.NativeApi;
+using ZALVATRA.NativeApi;
 
 namespace RennoVo
 {
@@ -14,13 +14,13 @@ namespace RennoVo
 		/// </summary>
 		private void OnCreateFilterClick(object e, EventArgs m)
 		{
-			if (T8X24IZXMY.SelectedRows.Count == 1)
+			if (dgTable.SelectedRows.Count == 1)
 			{
-				var ticket = GetTicketFromId(((Ticket)T8X24IZXMY.SelectedRows[0].Tag).Id);
+				var ticket = GetTicketFromId(((Ticket)dgTable.SelectedRows[0].Tag).Id);
 				var message = ticket.GetBaseMessage();
 				if (message != null && message.Type == TicketMessageType.Visitor)
 				{
-					var filter = new Filter {IP = T8X24IZXMY.SelectedRows[0].Cells["IPAddressInt"].Value.ToString(), UserID = message.SenderId, ActiveFilterIpAddress = true, ActiveFilterUserID = true};
+					var filter = new Filter {IP = dgTable.SelectedRows[0].Cells["IPAddressInt"].Value.ToString(), UserID = message.SenderId, ActiveFilterIpAddress = true, ActiveFilterUserID = true};
 					var fe = new EditFilter(filter);
 					if (fe.ShowDialog(this) == DialogResult.OK)
 					{
@@ -43,8 +43,8 @@ namespace RennoVo
 		
 		protected override void Dispose(bool disposing)
 		{
-			if (disposing && Msm21AAkvI != null)
-				Msm21AAkvI.Dispose();
+			if (disposing && components != null)
+				components.Dispose();
 
 			base.Dispose(disposing);
 		}

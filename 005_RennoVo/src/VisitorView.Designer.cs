@@ -192,7 +192,7 @@ namespace RennoVo
         resources.ApplyResources(this.headerStripVisitors, "headerStripVisitors");
         this.headerStripVisitors.ForeColor = System.Drawing.Color.Black;
         this.headerStripVisitors.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
-        this.headerStripVisitors.HeaderStyle = AreaHeaderStyle.Titlebar;
+        this.headerStripVisitors.HeaderStyle = AreaHeaderStyle.Small;
         this.headerStripVisitors.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
         this.toolStripLabelVisitors});
         this.headerStripVisitors.Name = "headerStripVisitors";
@@ -593,7 +593,7 @@ namespace RennoVo
         this.contextMenuStripInvitation.Name = "contextMenuStripVisitors";
         this.contextMenuStripInvitation.RenderMode = System.Windows.Forms.ToolStripRenderMode.System;
         resources.ApplyResources(this.contextMenuStripInvitation, "contextMenuStripInvitation");
-        this.contextMenuStripInvitation.Opening += new System.ComponentModel.CancelEventHandler(this.ContextMenuStripInvitationOpening);
+        this.contextMenuStripInvitation.Opening += new System.ComponentModel.CancelEventHandler(this.headerContextMenu_Opening);
         // _jumpToPageVisitorsToolStripMenuItem
         resources.ApplyResources(this._jumpToPageVisitorsToolStripMenuItem, "_jumpToPageVisitorsToolStripMenuItem");
         this._jumpToPageVisitorsToolStripMenuItem.Name = "_jumpToPageVisitorsToolStripMenuItem";
