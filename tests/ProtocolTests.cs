@@ -100,6 +100,25 @@ namespace RennoVo.Tests
         }
 
         [Fact]
+        public void ClientReadsTheLogonAnswerThroughServerResponse()
+        {
+            ServerPostConnection connection = new ServerPostConnection("proto_logon", "right-pass", "5.2.0.0", ServerAction.Logon);
+            WebConnectionArgs args = Send(ServerUri, connection.GetPostValues(), connection);
+            try
+            {
+                connection.ServerResponse = new ServerResponse(args.ResultString, connection);
+                Assert.Equal(ExtractionResult.Successful, connection.ServerResponse.GetResponseValue());
+                Assert.Equal(ServerResponse.LogonResponseSucceeded, connection.ServerResponse.ResponseValue);
+                Assert.Equal(ExtractionResult.Successful, connection.ServerResponse.ExtractXml(string.Empty, "response", false));
+                Assert.Equal("5", connection.ServerResponse.Xml.SelectSingleNode("/response/configuration/site/@pollfrequencyclients").Value);
+            }
+            finally
+            {
+                Logoff("proto_logon", "right-pass");
+            }
+        }
+
+        [Fact]
         public void WrongPasswordIsAnInvalidAccount()
         {
             Assert.Equal(ServerResponseUser.LogonResponseInvalidAccount, Logon("proto_logon", "wrong-pass"));
