@@ -37,6 +37,7 @@ namespace RennoVo.Tests
         }
     }
 
+    [Collection("Client UI")]
     public class MainWindowTests : IClassFixture<MainWindowFixture>
     {
         private readonly MainWindowFixture window;

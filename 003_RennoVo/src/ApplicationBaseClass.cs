@@ -84,7 +84,7 @@ namespace RennoVo
 		{
 			// This must run before SaveServerProfiles; until it does, PersonalFolder is empty and
 			// the profiles path is relative to the working directory.
-			RennoVo.ApplicationBaseClass.m_PersonalFolder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+			RennoVo.ApplicationBaseClass.m_PersonalFolder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create);
 		}
 
 		/// <summary>

@@ -90,7 +90,7 @@ namespace RennoVo
         private Color m_CPDateColor;
         private int m_DeleteArchivePeriodicDays;
         private int m_EntryAmountSystemLog;
-        private int m_AutoAwayTime;
+        private int m_AutoAwayTime = 5;
         private int m_AutoLogOffSkipTime;
         private int m_ArchiveRowsSite;
         private int m_DatabaseMaximumSize;
@@ -146,11 +146,11 @@ namespace RennoVo
         [LocalStorage]
         public bool StripHtmlWhenPasting { get { return true; } set { } }
         [LocalStorage]
-        public UserStatus UserStatusBeforeIdle { get { return default(UserStatus); } set { } }
+        public UserStatus UserStatusBeforeIdle { get { return m_UserStatusBeforeIdle; } set { m_UserStatusBeforeIdle = value; } }
         [LocalStorage]
-        public UserStatus UserStatusBeforeScreen { get { return default(UserStatus); } set { } }
+        public UserStatus UserStatusBeforeScreen { get { return m_UserStatusBeforeScreen; } set { m_UserStatusBeforeScreen = value; } }
         [LocalStorage]
-        public UserStatus UserStatusBeforeLogOff { get { return default(UserStatus); } set { } }
+        public UserStatus UserStatusBeforeLogOff { get { return m_UserStatusBeforeLogOff; } set { m_UserStatusBeforeLogOff = value; } }
         /// <summary>
         /// Each column-width array holds one width per column. Keep its length and order in step
         /// with the list of columns shown.
@@ -236,7 +236,7 @@ namespace RennoVo
         public int RightControlExpandedWidth { get { return 0; } set { } }
         public int ChatMaxLength { get { return 0; } set { } }
         [LocalStorage]
-        public UserStatus LastUserStatus { get { return default(UserStatus); } set { } }
+        public UserStatus LastUserStatus { get { return m_LastUserStatus; } set { m_LastUserStatus = value; } }
         [LocalStorage]
         public LinkOrderDirection LinkOrderDirection { get { return default(LinkOrderDirection); } set { } }
         public int AutoLogOffSkipTime { get { return 0; } set { } }
@@ -389,7 +389,7 @@ namespace RennoVo
         [LocalStorage]
         public string SoundQueue { get { return ""; } set { } }
         [LocalStorage]
-        public int AutoAwayTime { get { return 0; } set { } }
+        public int AutoAwayTime { get { return m_AutoAwayTime; } set { m_AutoAwayTime = value; } }
         public int DatabaseRowsSite { get { return 0; } set { } }
         [LocalStorage]
         public int ArchiveCustomIndex { get { return 0; } set { } }

@@ -139,7 +139,7 @@ namespace RennoVo
             this.gbProxy.Controls.Add(this.cbIESettings);
             this.gbProxy.Location = new System.Drawing.Point(8, 8);
             this.gbProxy.Name = "gbProxy";
-            this.gbProxy.Size = new System.Drawing.Size(840, 296);
+            this.gbProxy.Size = new System.Drawing.Size(840, 336);
             this.gbProxy.TabIndex = 11;
             this.gbProxy.TabStop = false;
             this.gbProxy.Text = "Proxy Settings";
@@ -361,7 +361,7 @@ namespace RennoVo
             // 
             this.AutoScaleBaseSize = new System.Drawing.Size(5, 14);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
-            this.ClientSize = new System.Drawing.Size(864, 310);
+            this.ClientSize = new System.Drawing.Size(864, 352);
             this.Controls.Add(this.gbProxy);
             this.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
@@ -414,6 +414,8 @@ namespace RennoVo
 			if (m_Type == EditProxyType.HTTPProxy)
 			{
 				gbFTPProxyTypes.Visible = false;
+				// pProxy lies over cbIESettings; with the FTP types hidden its place there is free
+				cbIESettings.BringToFront();
 				cbIESettings.Checked = m_Server.HTTPUseStandardProxy;
 				cbProxyUsage.Checked = m_Server.HTTPProxyUsage;
 				cbBypassLocal.Checked = m_Server.HTTPProxyBypassLocal;

@@ -108,6 +108,9 @@ namespace RennoVo
             // When adding, no server is given, and the fields keep their designer defaults.
             if (m_SelectedServer == null)
                 return;
+            // the proxy settings belong to a stored profile: its button is offered when editing one
+            btAdvanced.Left = btOk.Right + 6;
+            btAdvanced.Visible = true;
             tbServerName.Text = m_SelectedServer.Id;
             tbHTTPUsername.Text = m_SelectedServer.HTTPUsername;
             tbHTTPPassword.Text = m_SelectedServer.HTTPPassword;
@@ -336,6 +339,11 @@ namespace RennoVo
                 GlobalResources.Language.GetString("MessageTextOpenProxyServerEnd"),
                 GlobalResources.Language.GetString("MessageHeader3"), MessageBoxButtons.OKCancel, MessageBoxIcon.Information) != DialogResult.OK)
                 return;
+            if (m_SelectedServer == null)
+                return;
+            // EditProxy writes the settings into the profile on its OK; they are saved with it.
+            using (EditProxy proxy = new EditProxy(true, m_SelectedServer, EditProxyType.HTTPProxy))
+                proxy.ShowDialog(this);
         }
         #endregion
 

@@ -250,8 +250,13 @@ namespace RennoVo
 				m_EditWindow = new ServerInformations(m_Servers, _new ? null : (Server)cbServer.SelectedItem, !_new);
 			m_ServerResourceWatcher.OnServerResourceEdited += new EventHandler(m_ServerResourceWatcher_OnServerResourceEdited);
 			if (m_EditWindow.ShowDialog() == DialogResult.OK)
+			{
 				ApplicationBaseClass.SaveServerProfiles();
+				m_Servers.FillComboBox(m_Servers.GetServerByName(m_EditWindow.ServerName), cbServer, new Button[] { btEdit, btDelete });
+			}
 			m_ServerResourceWatcher.OnServerResourceEdited -= m_ServerResourceWatcher_OnServerResourceEdited;
+			// a closed dialog keeps its mode and fields; the next New or Edit needs a fresh one
+			m_EditWindow.Dispose();
 		}
 
 		private void AskForReload()

@@ -111,6 +111,12 @@ namespace RennoVo
 		{
 			if (!this.IsConnected())
 				return;
+			// An archive that has stored no chat yet has no table: its list is empty.
+			if (!this.HasMainTable())
+			{
+				this.UpdatePosition();
+				return;
+			}
 			try
 			{
 				List<DbParameter> parameters = new List<DbParameter>();
@@ -148,6 +154,13 @@ namespace RennoVo
 				_parameters.Add(OleDbProvider.CreateParameter("from", (long)PeriodTimeStampTemplates[this.m_TimeRange]));
 			}
 			return conditions.Count == 0 ? string.Empty : " WHERE " + string.Join(" AND ", conditions.ToArray());
+		}
+
+		private bool HasMainTable()
+		{
+			List<DbParameter> parameters = new List<DbParameter>();
+			parameters.Add(OleDbProvider.CreateParameter("name", this.m_MainTable));
+			return Convert.ToInt32(this.Scalar("SELECT COUNT(*) FROM sqlite_master WHERE type='table' AND name=?", parameters)) > 0;
 		}
 
 		private object Scalar(string _sql, List<DbParameter> _parameters)

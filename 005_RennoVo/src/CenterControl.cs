@@ -220,7 +220,8 @@ namespace RennoVo
         public void RefreshVisibility()
         {
             bool visible = GlobalClass.Config.UseGeoTracking && GlobalClass.Status == LogonStatus.LoggedOn && ApplicationBaseClass.CurrentServer != null;
-            if (visible && !this.Visible)
+            // The map page is loaded when the server names one.
+            if (visible && !this.Visible && ApplicationBaseClass.CurrentServer.GetGeoDefaultMap() != null)
                 this.m_Map.Navigate(ApplicationBaseClass.CurrentServer.GetGeoDefaultMap());
             this.Visible = visible;
         }

@@ -13,6 +13,7 @@ namespace RennoVo
     public class LoginMask : BaseForm
     {
         private ComboBox m_Servers;
+        private Button m_EditServers;
         private TextBox m_Username;
         private TextBox m_Password;
         private Button m_Ok;
@@ -30,6 +31,13 @@ namespace RennoVo
             this.m_Servers = new ComboBox();
             this.m_Servers.DropDownStyle = ComboBoxStyle.DropDownList;
             this.AddRow(GlobalResources.Language.GetString("LOGON_SERVER"), this.m_Servers, 12);
+            this.m_Servers.Width -= 34;
+            this.m_EditServers = new Button();
+            this.m_EditServers.Text = "...";
+            this.m_EditServers.Location = new Point(this.m_Servers.Right + 6, 11);
+            this.m_EditServers.Size = new Size(28, 23);
+            this.m_EditServers.Click += new EventHandler(this.OnEditServersClick);
+            this.Controls.Add(this.m_EditServers);
             this.m_Username = new TextBox();
             this.AddRow(GlobalResources.Language.GetString("LOGON_USERNAME"), this.m_Username, 42);
             this.m_Password = new TextBox();
@@ -48,25 +56,58 @@ namespace RennoVo
             this.AcceptButton = this.m_Ok;
             this.CancelButton = this.m_Cancel;
 
-            foreach (Server server in ApplicationBaseClass.Servers.Values)
-            {
-                this.m_Servers.Items.Add(server.Id);
-                if (server == (ApplicationBaseClass.CurrentServer ?? GlobalClass.LastServer))
-                    this.m_Servers.SelectedIndex = this.m_Servers.Items.Count - 1;
-            }
-            if (this.m_Servers.SelectedIndex < 0 && this.m_Servers.Items.Count > 0)
-                this.m_Servers.SelectedIndex = 0;
+            this.FillServers(ApplicationBaseClass.CurrentServer ?? GlobalClass.LastServer);
             if (GlobalClass.CurrentUser != null)
                 this.m_Username.Text = GlobalClass.CurrentUser.Username;
         }
 
         /// <summary>
         /// True when the logon posted with the connection in the given end arguments was
-        /// accepted by the server.
+        /// accepted by the server. A refusal is told by its logon code (wrong user or password,
+        /// already online elsewhere, deactivated, ...) in the system log and a message center
+        /// popup, as is a server that could not be reached.
         /// </summary>
         public static bool HandleValidationResult(object _args)
         {
             WebConnectionArgs args = _args as WebConnectionArgs;
+            ServerPostConnection posted = args != null ? args.UserState as ServerPostConnection : null;
+            int code = args != null && args.Error == null && posted != null && posted.ServerResponse != null ? posted.ServerResponse.ResponseValue : -1;
+            if (args != null && code != ServerResponse.LogonResponseSucceeded && GlobalClass.MainWindow != null)
+            {
+                string key;
+                if (args.Error != null)
+                    key = "LOGON_RESPONSE_NO_CONNECTION";
+                else if (code == ServerResponseUser.LogonResponseInvalidAccount)
+                    key = "LOGON_RESPONSE_INVALID_ACCOUNT";
+                else if (code == ServerResponseUser.LogonResponseAlreadyOnline)
+                    key = "LOGON_RESPONSE_ALREADY_ONLINE";
+                else if (code == ServerResponseUser.LogonResponseDeactivated)
+                    key = "LOGON_RESPONSE_DEACTIVATED";
+                else if (code == ServerResponseUser.LogonResponsePasswordChangeNeeded)
+                    key = "LOGON_RESPONSE_PASSWORD_CHANGE";
+                else if (code == ServerResponseUser.LogonResponseOnlyAdmin)
+                    key = "LOGON_RESPONSE_ONLY_ADMIN";
+                else if (code == ServerResponseUser.LogonResponseAdminInUse)
+                    key = "LOGON_RESPONSE_ADMIN_IN_USE";
+                else if (code == ServerResponseUser.LogonResponseOldPhpVersion)
+                    key = "LOGON_RESPONSE_OLD_PHP";
+                else if (code == ServerResponseUser.LogonResponseSafeMode)
+                    key = "LOGON_RESPONSE_SAFE_MODE";
+                else if (code == ServerResponseUser.LogonResponseCHMOD)
+                    key = "LOGON_RESPONSE_CHMOD";
+                else if (code == ServerResponseUser.LogonResponseDB)
+                    key = "LOGON_RESPONSE_DB";
+                else if (code == ServerResponseUser.LogonResponseHTTPS)
+                    key = "LOGON_RESPONSE_HTTPS";
+                else if (code == ServerResponseUser.LogonResponseSignOffRequest || code == ServerResponseUser.LogonResponseIdle)
+                    key = "LOGON_RESPONSE_SIGN_OFF";
+                else
+                    key = "LOGON_RESPONSE_UNKNOWN";
+                string message = GlobalResources.Language.GetString(key);
+                if (args.Error != null)
+                    message += " " + args.Error.Message;
+                GlobalClass.MainWindow.BottomControl.SystemLog.AnnounceAction(message, args.Error != null ? LogType.Error : LogType.Warning, false, true, Timestamp.Now(), true);
+            }
             if (args == null || args.Error != null)
                 return false;
             ServerPostConnection connection = args.UserState as ServerPostConnection;
@@ -83,6 +124,50 @@ namespace RennoVo
             _control.Size = new Size(192, 20);
             this.Controls.Add(label);
             this.Controls.Add(_control);
+        }
+
+        /// <summary>
+        /// Lists the server profiles by name and selects the given one, else the first.
+        /// </summary>
+        private void FillServers(Server _selected)
+        {
+            this.m_Servers.Items.Clear();
+            foreach (Server server in ApplicationBaseClass.Servers.Values)
+            {
+                this.m_Servers.Items.Add(server.Id);
+                if (server == _selected)
+                    this.m_Servers.SelectedIndex = this.m_Servers.Items.Count - 1;
+            }
+            if (this.m_Servers.SelectedIndex < 0 && this.m_Servers.Items.Count > 0)
+                this.m_Servers.SelectedIndex = 0;
+        }
+
+        /// <summary>
+        /// The dialog is kept and shown again (after a refused logon, on the next logon): it lists
+        /// the profiles as they are then, the one chosen before still selected.
+        /// </summary>
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            if (this.Visible)
+            {
+                Server selected = this.m_Servers.SelectedItem != null ? ApplicationBaseClass.Servers.GetServerByName((string)this.m_Servers.SelectedItem) : null;
+                this.FillServers(selected ?? ApplicationBaseClass.CurrentServer ?? GlobalClass.LastServer);
+            }
+            base.OnVisibleChanged(e);
+        }
+
+        /// <summary>
+        /// Opens the server profiles (ServerSelect: new, edit, delete; each change is saved in the
+        /// personal folder) and lists them again with the profile chosen there selected.
+        /// </summary>
+        private void OnEditServersClick(object sender, EventArgs e)
+        {
+            using (ServerResourceWatcher watcher = new ServerResourceWatcher(new System.IO.FileInfo(ApplicationBaseClass.PersonalFolder + @"\serverprofiles.dat")))
+            using (ServerSelect select = new ServerSelect(Math.Max(0, this.m_Servers.SelectedIndex), GlobalClass.Config, ApplicationBaseClass.Servers, watcher))
+            {
+                select.ShowDialog(this);
+                this.FillServers(select.ServerSelection.SelectedItem as Server);
+            }
         }
 
         private void OnOkClick(object sender, EventArgs e)

@@ -147,6 +147,8 @@ namespace RennoVo
         private bool isIdleAway;
         private bool isScreenSaverAway;
         private bool autoAwayLocked;
+        private bool idlePosted;
+        private string newLogonPassword;
         private FormWindowState lastWindowState = FormWindowState.Normal;
         #endregion
     }

@@ -233,6 +233,7 @@ namespace RennoVo
             // Logs off and shows the logon dialog, for another account or server.
             if (GlobalClass.Status == LogonStatus.LoggedOn)
             {
+                MainForm.pollContinueAction = AfterPollAction.LogOffLogOn;
                 this.SetOnlineStatus(UserStatus.Offline, false, true, false, false);
                 MainForm.pollContinueAction = AfterPollAction.LogOffLogOn;
             }

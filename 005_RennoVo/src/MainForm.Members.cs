@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml;
 using ZALVATRA.Web;
 
 namespace RennoVo
@@ -119,6 +120,7 @@ namespace RennoVo
                     this.Logon(ApplicationBaseClass.CurrentServer == null || GlobalClass.CurrentUser == null, false, false);
                 return;
             }
+            this.PostIdleState();
             if (!_force && _status == MainForm.currentUserStatus && !_logoff)
                 return;
             MainForm.statusLocked = _lockStatus;
@@ -128,19 +130,63 @@ namespace RennoVo
             {
                 // The logoff is acted on when the poll that carries the offline status returns.
                 GlobalClass.Config.UserStatusBeforeLogOff = GlobalClass.Config.LastUserStatus;
-                MainForm.pollContinueAction = AfterPollAction.LogOff;
+                // Exit and relogin, set by their callers, log off too.
+                if (MainForm.pollContinueAction == AfterPollAction.Process)
+                    MainForm.pollContinueAction = AfterPollAction.LogOff;
                 GlobalClass.Status = LogonStatus.LoggingOff;
                 this.RefreshLogonState();
                 DataBox.ShoutPollNeeded = true;
                 this.PollServer(null);
                 return;
             }
-            if (_status != UserStatus.Offline)
+            // An away set by idle or screen saver is not the status the next logon starts with.
+            if (_status != UserStatus.Offline && !this.isIdleAway && !this.isScreenSaverAway)
                 GlobalClass.Config.LastUserStatus = _status;
+            if (_status != UserStatus.Offline)
+                this.PostUserState(ServerAction.SetAvailability, _status);
             DataBox.SetActivity(true);
             if (_postImmediately)
                 DataBox.ShoutPollNeeded = true;
             this.UpdateStatusLabels();
+        }
+
+        /// <summary>
+        /// Sends the operator's status (SetAvailability) or whether the operator is away from the
+        /// computer (SetIdle) at once, beside the polls, which carry the status too.
+        /// </summary>
+        private void PostUserState(ServerAction _action, UserStatus _status)
+        {
+            if (ApplicationBaseClass.CurrentServer == null || GlobalClass.CurrentUser == null || GlobalClass.Status != LogonStatus.LoggedOn)
+                return;
+            try
+            {
+                ServerPostConnection connection = new ServerPostConnection(GlobalClass.CurrentUser.Username, GlobalClass.CurrentUser.Password, _action);
+                connection.LogonId = ApplicationBaseClass.CurrentServer.LoginId;
+                connection.Availability = _status == UserStatus.Online;
+                connection.Idle = this.idlePosted;
+                if (_action == ServerAction.SetAvailability)
+                    connection.PostValues.Add(ServerPostConnection.PostIndexUserStatus, ((int)_status).ToString());
+                WebConnection post = new WebConnection(ApplicationBaseClass.CurrentServer.GetServerResponseURI(), connection.GetPostValues(), "RennoVo " + Application.ProductVersion);
+                post.StartAsync(connection);
+            }
+            catch (Exception ex)
+            {
+                this.HandleError(ex, _action.ToString(), false);
+            }
+        }
+
+        /// <summary>
+        /// Tells the server when the operator went away from the computer (idle or screen saver,
+        /// CheckIdleState and CheckScreenSaverState) and when back; the clock label shows it.
+        /// </summary>
+        private void PostIdleState()
+        {
+            bool idle = this.isIdleAway || this.isScreenSaverAway;
+            this.statusLabel.Visible = idle;
+            if (idle == this.idlePosted)
+                return;
+            this.idlePosted = idle;
+            this.PostUserState(ServerAction.SetIdle, MainForm.currentUserStatus);
         }
 
         /// <summary>
@@ -334,6 +380,11 @@ namespace RennoVo
             }
             if (_autoLogon)
                 MainForm.currentUserStatus = MainForm.autoLoginStatus;
+            // A poll of an earlier session still waiting on its timer must not start a second
+            // poll loop.
+            if (this.pollTimer != null)
+                this.pollTimer.Dispose();
+            this.idlePosted = false;
             MainForm.pollContinueAction = AfterPollAction.Process;
             MainForm.pollFailed = false;
             MainForm.pollFailureCount = MainForm.errorCount = 0;
@@ -344,6 +395,11 @@ namespace RennoVo
             try
             {
                 ServerPostConnection connection = new ServerPostConnection(GlobalClass.CurrentUser.Username, GlobalClass.CurrentUser.Password, Application.ProductVersion, ServerAction.Logon);
+                connection.PostValues.Add(ServerPostConnection.PostIndexUserStatus, ((int)MainForm.currentUserStatus).ToString());
+                // The new password the server asked for (LogonResponsePasswordChangeNeeded) goes
+                // with the logon that follows.
+                if (!string.IsNullOrEmpty(this.newLogonPassword))
+                    connection.NewPassword = this.newLogonPassword;
                 WebConnection logonConnection = new WebConnection(ApplicationBaseClass.CurrentServer.GetServerResponseURI(), connection.GetPostValues(), "RennoVo " + Application.ProductVersion);
                 logonConnection.OnEnd += new EndHandler(this.OnLogonConnectionEnd);
                 logonConnection.StartAsync(connection);
@@ -366,22 +422,154 @@ namespace RennoVo
         {
             if (this.IsDisposed)
                 return;
+            if (e.DataSent)
+                ServerPostConnection.LastSent = new Timestamp();
+            // The answer is read into the connection's ServerResponse, which
+            // LoginMask.HandleValidationResult checks.
+            ServerPostConnection connection = e.UserState as ServerPostConnection;
+            int code = e.Error == null && connection != null ? MainForm.ReadServerResponse(connection, e.ResultString) : -1;
             this.BeginInvoke(new MethodInvoker(delegate
             {
                 this.SetDefaultCursor();
+                if (code == ServerResponse.LogonResponseSucceeded && GlobalClass.CurrentUser != null && ApplicationBaseClass.CurrentServer != null)
+                    this.ApplyLogonResponse(connection);
                 this.OnLogonCompleted(e);
                 if (GlobalClass.Status == LogonStatus.LoggedOn)
                 {
+                    // The server took the new password it had asked for.
+                    if (!string.IsNullOrEmpty(this.newLogonPassword))
+                        GlobalClass.CurrentUser.Password = this.newLogonPassword;
+                    this.newLogonPassword = null;
                     this.RefreshLogonState();
                     this.PollServer(null);
                 }
                 else
                 {
+                    this.newLogonPassword = null;
                     GlobalClass.Status = LogonStatus.Ready;
                     this.RefreshLogonState();
-                    this.Logon(true, false, false);
+                    // The server asks for a new password before it lets the operator on: the
+                    // logon is repeated with it; else the logon dialog opens again.
+                    if (code == ServerResponse.LogonResponsePasswordChangeNeeded && this.AskNewLogonPassword())
+                        this.Logon(false, false, false);
+                    else
+                        this.Logon(true, false, false);
                 }
             }));
+        }
+
+        /// <summary>
+        /// Reads the server's answer into the connection's ServerResponse: the code
+        /// (ResponseValue) and the response document (Xml). Returns the code, -1 for an answer
+        /// without one.
+        /// </summary>
+        private static int ReadServerResponse(ServerPostConnection _connection, string _answer)
+        {
+            _connection.ServerResponse = new ServerResponse(_answer ?? string.Empty, _connection);
+            _connection.ServerResponse.GetResponseValue();
+            _connection.ServerResponse.ExtractXml(string.Empty, "response", false);
+            return _connection.ServerResponse.ResponseValue;
+        }
+
+        /// <summary>
+        /// Takes what the server tells at logon: the session's logon id, the site configuration
+        /// (poll frequency, timeouts), the operator's name and status and the server's version.
+        /// An answer that can't be read counts as not understood.
+        /// </summary>
+        private void ApplyLogonResponse(ServerPostConnection _connection)
+        {
+            try
+            {
+                Server server = ApplicationBaseClass.CurrentServer;
+                XmlElement root = _connection.ServerResponse.Xml != null ? _connection.ServerResponse.Xml.DocumentElement : null;
+                if (root == null)
+                {
+                    _connection.ServerResponse.ResponseValue = -1;
+                    return;
+                }
+                server.LoginId = MainForm.GetAttribute(root.SelectSingleNode("logonid"), "value");
+                this.ApplySiteConfiguration(root.SelectSingleNode("configuration/site"));
+                XmlNode user = root.SelectSingleNode("user");
+                string status = MainForm.GetAttribute(user, "status");
+                if (status.Length > 0)
+                    GlobalClass.CurrentUser.UserStatusServer = (UserStatus)uint.Parse(status);
+                foreach (XmlNode node in root.SelectNodes("operators/operator"))
+                    if (MainForm.GetAttribute(node, "id") == GlobalClass.CurrentUser.Username)
+                        GlobalClass.CurrentUser.Fullname = MainForm.GetAttribute(node, "fullname");
+                // The answer ends with the server's name and version.
+                ServerResponseUser version = new ServerResponseUser(_connection.ServerResponse.Response ?? string.Empty, _connection);
+                if (version.GetServerVersion() == ExtractionResult.Successful && version.ServerVersion != null)
+                    server.Version = version.ServerVersion;
+            }
+            catch (Exception ex)
+            {
+                _connection.ServerResponse.ResponseValue = -1;
+                this.HandleError(ex, "Logon", true);
+            }
+        }
+
+        /// <summary>
+        /// Takes the site configuration the server sends (at logon and when it changed): the
+        /// poll frequency and the timeouts the poll loop runs by. The site is the server
+        /// configuration's entry under its server id.
+        /// </summary>
+        private void ApplySiteConfiguration(XmlNode _site)
+        {
+            Server server = ApplicationBaseClass.CurrentServer;
+            if (_site == null || server == null)
+                return;
+            string id = _site.Attributes["serverid"] != null ? _site.Attributes["serverid"].Value : string.Empty;
+            PhpConfig config = server.PHPSiteConfiguration;
+            if (config == null || config.ServerID != id)
+            {
+                config = new PhpConfig(_site);
+                config.ServerID = id;
+                server.PHPSiteConfiguration = config;
+            }
+            if (_site.Attributes["sitename"] != null)
+                config.SiteName = _site.Attributes["sitename"].Value;
+            config.PollFrequencyClients = MainForm.GetNumber(_site, "pollfrequencyclients", config.PollFrequencyClients);
+            config.TimeoutClients = MainForm.GetNumber(_site, "timeoutclients", config.TimeoutClients);
+            config.TimeoutTrack = MainForm.GetNumber(_site, "timeouttrack", config.TimeoutTrack);
+            server.PHPServerConfiguration[id] = config;
+        }
+
+        /// <summary>
+        /// The value of a (Base64 encoded) attribute of the server's answer; empty when the node
+        /// or the attribute is missing.
+        /// </summary>
+        private static string GetAttribute(XmlNode _node, string _name)
+        {
+            if (_node == null || _node.Attributes == null || _node.Attributes[_name] == null)
+                return string.Empty;
+            return Base64.Decode(_node.Attributes[_name].InnerText) ?? string.Empty;
+        }
+
+        /// <summary>
+        /// A number of the site configuration (plain attribute); _default when missing or not a
+        /// number.
+        /// </summary>
+        private static int GetNumber(XmlNode _node, string _name, int _default)
+        {
+            int value;
+            if (_node.Attributes[_name] != null && int.TryParse(_node.Attributes[_name].Value, out value))
+                return value;
+            return _default;
+        }
+
+        /// <summary>
+        /// Asks for the new password the server demands before the logon (the dialog can't be
+        /// cancelled); false when none was given.
+        /// </summary>
+        private bool AskNewLogonPassword()
+        {
+            using (ChangePassword dialog = new ChangePassword(true))
+            {
+                if (dialog.ShowDialog(this) != DialogResult.OK || string.IsNullOrEmpty(dialog.NewPassword))
+                    return false;
+                this.newLogonPassword = dialog.NewPassword;
+                return true;
+            }
         }
 
         /// <summary>
@@ -399,11 +587,16 @@ namespace RennoVo
                 DataBox.ShoutPollNeeded = false;
                 ServerPostConnection connection = new ServerPostConnection(GlobalClass.CurrentUser.Username, GlobalClass.CurrentUser.Password, ServerAction.Listen);
                 connection.AfterPollAction = MainForm.pollContinueAction;
+                connection.LogonId = ApplicationBaseClass.CurrentServer.LoginId;
                 connection.AppendHashcodes(DataBox.Hashcodes);
+                // Every poll carries the operator's status (offline on the poll that logs off).
+                connection.PostValues.Add(ServerPostConnection.PostIndexUserStatus, ((int)MainForm.currentUserStatus).ToString());
                 DataBox.PostData.Append(connection);
                 this.webConnection2 = new WebConnection(ApplicationBaseClass.CurrentServer.GetServerResponseURI(), connection.GetPostValues(), "RennoVo " + Application.ProductVersion);
                 this.webConnection2.OnEnd += new EndHandler(this.OnWebConnectionEnd);
-                ServerPostConnection.LastSent = new Timestamp();
+                // LastSent is the time the server last took a post (OnWebConnectionEnd), which
+                // the failure path measures the outage by.
+                connection.SetStartTime();
                 this.webConnection2.StartAsync(connection);
             }
             catch (Exception ex)
@@ -420,6 +613,13 @@ namespace RennoVo
         {
             if (this.IsDisposed || !this.IsHandleCreated)
                 return;
+            if (e.DataSent)
+                ServerPostConnection.LastSent = new Timestamp();
+            // An answer without a code (not the product's server, a proxy's page) counts as a
+            // failed poll.
+            ServerPostConnection connection = e.UserState as ServerPostConnection;
+            if (e.Error == null && connection != null && MainForm.ReadServerResponse(connection, e.ResultString) < 0)
+                e.Error = new System.Net.WebException(GlobalResources.Language.GetString("LOGON_RESPONSE_UNKNOWN"));
             if (e.Error == null)
                 this.BeginInvoke(new Action<object>(this.OnShoutPollCompleted), e);
             else
@@ -432,7 +632,39 @@ namespace RennoVo
         /// </summary>
         private void ProcessServerResponse(ServerPostConnection _connection)
         {
+            ServerResponse response = _connection.ServerResponse;
+            if (response != null && response.ResponseValue == ServerResponseUser.LogonResponseSignOffRequest)
+            {
+                // The server has no session for the operator (ended by the server, or taken by
+                // another logon): the client is logged off.
+                this.bottomControl.SystemLog.AnnounceAction(GlobalResources.Language.GetString("LOGON_RESPONSE_SIGN_OFF"), LogType.Warning, true, true, Timestamp.Now(), true);
+                this.ProcessLogoff(AfterPollAction.LogOff);
+                return;
+            }
             this.ResetPollState();
+            XmlElement root = response != null && response.Xml != null ? response.Xml.DocumentElement : null;
+            if (root != null)
+            {
+                // The server sends only the areas whose hashcode differs from the one posted;
+                // each area received is held with its hashcode, the whole with the root's.
+                XmlNode area = root.SelectSingleNode("configuration");
+                if (area != null)
+                {
+                    this.ApplySiteConfiguration(area.SelectSingleNode("site"));
+                    DataBox.Hashcodes.Config = MainForm.GetAttribute(area, "h");
+                }
+                if ((area = root.SelectSingleNode("operators")) != null)
+                    DataBox.Hashcodes.InternUsers = MainForm.GetAttribute(area, "h");
+                if ((area = root.SelectSingleNode("operatorgroups")) != null)
+                    DataBox.Hashcodes.InternGroups = MainForm.GetAttribute(area, "h");
+                if ((area = root.SelectSingleNode("visitors")) != null)
+                    DataBox.Hashcodes.ExternUsers = MainForm.GetAttribute(area, "h");
+                if (root.Attributes["h"] != null)
+                    DataBox.Hashcodes.All = MainForm.GetAttribute(root, "h");
+                // The server signs off an operator idle for too long.
+                if (root.Attributes["idle"] != null)
+                    this.HandleIdleResponse(root.Attributes["idle"]);
+            }
             this.UpdateStatusLabels();
         }
 
