@@ -38,6 +38,9 @@ namespace RennoVo
 		{
 			get
 			{
+				// Unless set otherwise, the standard languages.
+				if (RennoVo.ApplicationBaseClass.m_Languages == null)
+					RennoVo.ApplicationBaseClass.m_Languages = new RennoVo.LanguageList(RennoVo.LanguageList.StandardLanguages);
 				return RennoVo.ApplicationBaseClass.m_Languages;
 			}
 			set
@@ -85,6 +88,8 @@ namespace RennoVo
 			// This must run before SaveServerProfiles; until it does, PersonalFolder is empty and
 			// the profiles path is relative to the working directory.
 			RennoVo.ApplicationBaseClass.m_PersonalFolder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create);
+			// Mono does not honour SpecialFolderOption.Create: a fresh home has no such folder yet.
+			Directory.CreateDirectory(RennoVo.ApplicationBaseClass.m_PersonalFolder);
 		}
 
 		/// <summary>

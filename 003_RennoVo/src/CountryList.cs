@@ -26,7 +26,8 @@ namespace RennoVo
 
         public static ResourceSet StandardCountries
         {
-            get { return m_StandardCountries; }
+            // Unless set otherwise, the countries of the Countries resource.
+            get { return m_StandardCountries ?? (m_StandardCountries = GlobalResources.ISOCountries.GetResourceSet(System.Globalization.CultureInfo.InvariantCulture, true, true)); }
             set { m_StandardCountries = value; }
         }
 

@@ -25,6 +25,9 @@ namespace RennoVo
 		{
 			get
 			{
+				// Unless set otherwise, the languages of the Languages resource.
+				if (m_StandardLanguages == null)
+					m_StandardLanguages = GlobalResources.ISOLanguages.GetResourceSet(System.Globalization.CultureInfo.InvariantCulture, true, true);
 				return ((ResourceSet)m_StandardLanguages);
 			}
 
@@ -168,7 +171,7 @@ namespace RennoVo
 		public Language GetBrowserLanguage(string _browserLanguage)
 		{
 			// Splits an Accept-Language style value such as "de-DE,de;q=0.9"; the first part that
-			// matches a key exactly is returned at once.
+			// matches a key (in upper case) is returned at once.
 			String[] _languages = _browserLanguage.Split("; ,=".ToCharArray());
 			float _currentQ = 0;
 
@@ -187,26 +190,26 @@ namespace RennoVo
 					{
 					}
 				}
-				else if (ContainsKey(_language))
+				else if (ContainsKey(_language.ToUpper()))
 				{
-					return this[_language];
+					return this[_language.ToUpper()];
 				}
 				else if (!_browserLanguage.Contains(_language))
 				{
 					if (_language.StartsWith("de"))
 					{
-						_defaultLanguage = this["de"];
+						_defaultLanguage = this["DE"];
 					}
 					else if (_defaultLanguage == null)
 					{
-						_defaultLanguage = this["en"];
+						_defaultLanguage = this["EN"];
 					}
 				}
 			}
 
-			// Falls back to "en", which throws KeyNotFoundException when the list has no "en"
-			// entry.
-			return ((_defaultLanguage == null) ? this["en"] : _defaultLanguage);
+			// Falls back to English. The keys are the upper-case ISO codes of the Languages
+			// resource.
+			return ((_defaultLanguage == null) ? this["EN"] : _defaultLanguage);
 		}
 		#endregion
 	}

@@ -74,6 +74,7 @@ namespace RennoVo
 		private const string m_PostIndexVisitcards = "p_visitcards";
 		private const string m_PostIndexBannerName = "p_banner_name";
 		private const string m_PostIndexBannerFile = "p_banner_file";
+		private const string m_PostIndexCancelInvitations = "p_cancel_invitations";
 		#endregion
 
 		public PostDataHolder(bool _create)
@@ -244,6 +245,9 @@ namespace RennoVo
 
 			//volatile chat requests
 			try{AddRequests(nc);}catch{}
+
+			//withdrawn invitations
+			try{AddCancelInvitations(nc);}catch{}
 
 			//alerts
 			try{AddAlerts(nc);}catch{}
@@ -498,6 +502,18 @@ namespace RennoVo
 					_collection.Add("p_chat_requests", requestsPost);
 				}
 			}
+		}
+
+		/// <summary>
+		/// The user ids of the visitors whose open invitations the operator withdraws.
+		/// </summary>
+		private void AddCancelInvitations(NameValueCollection _collection)
+		{
+			string cancelPost = "";
+			while (m_CancelInvitations != null && m_CancelInvitations.Count > 0)
+				cancelPost += (cancelPost == "" ? "" : m_PostPartialSplitter) + m_CancelInvitations.Dequeue();
+			if (cancelPost != "")
+				_collection.Add(m_PostIndexCancelInvitations, cancelPost);
 		}
 
 		private void AddAcceptedConversations(NameValueCollection _collection)

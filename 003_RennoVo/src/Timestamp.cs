@@ -10,6 +10,9 @@ namespace RennoVo
 
         private DateTime m_BaseTime;
 
+        /// <summary>1970-01-01 UTC, from which Unix times count.</summary>
+        private static readonly DateTime UnixEpoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+
         #endregion
 
         #region Constructors
@@ -21,13 +24,12 @@ namespace RennoVo
 
         public Timestamp(int _timestamp)
         {
-            // The argument is an offset in seconds from the current UTC time, not from the Unix
-            // epoch.
-            BaseTime = GetBaseTime().AddSeconds(_timestamp);
+            // The argument is a Unix time: seconds since 1970-01-01 UTC.
+            BaseTime = UnixEpoch.AddSeconds(_timestamp);
         }
 
         /// <summary>
-        /// With Add, 1000 and 60 give 1060 seconds after the current UTC time; for any other
+        /// With Add, 1000 and 60 give 1060 seconds after 1970-01-01 UTC; for any other
         /// operation value, BaseTime stays at DateTime.MinValue.
         /// </summary>
         public Timestamp(int _timestamp, int _difference, TimeDifferenceOperation _operation)
@@ -35,10 +37,10 @@ namespace RennoVo
             switch (_operation)
             {
                 case TimeDifferenceOperation.Add:
-                    BaseTime = GetBaseTime().AddSeconds(_timestamp + _difference);
+                    BaseTime = UnixEpoch.AddSeconds(_timestamp + _difference);
                     break;
                 case TimeDifferenceOperation.Subtract:
-                    BaseTime = GetBaseTime().AddSeconds(_timestamp - _difference);
+                    BaseTime = UnixEpoch.AddSeconds(_timestamp - _difference);
                     break;
             }
         }

@@ -63,10 +63,15 @@ namespace RennoVo
 		private Timestamp m_VisitLast;
 
 		/// <summary>
-		/// The session id passed in here is not stored by this constructor.
+		/// A visitor by its user id, first seen now, with no browsers yet.
 		/// </summary>
 		public Visitor(string _sessId)
 		{
+			m_UserId = _sessId;
+			m_Browsers = new Dictionary<string, BrowserItem>();
+			m_History = new Dictionary<string, BrowserItem>();
+			m_Conversations = new Dictionary<object, ExternConversation>();
+			m_FirstActive = new Timestamp();
 		}
 
         /// <summary>
@@ -80,10 +85,10 @@ namespace RennoVo
             m_ChatQueue = new List<string>();
         }
 
-        public static List<Image> StateImages { get => null; set => _ = value; }
-        public static ImageList CountryFlags { get => null; set => _ = value; }
-        public BrowserItem SelectedBrowser { get => null; set => _ = value; }
-        public static ClientConfiguration Config { get => null; set => _ = value; }
+        public static List<Image> StateImages { get { return m_StateImages; } set { m_StateImages = value; } }
+        public static ImageList CountryFlags { get { return m_CountryFlags; } set { m_CountryFlags = value; } }
+        public BrowserItem SelectedBrowser { get { return m_SelectedBrowser; } set { m_SelectedBrowser = value; } }
+        public static ClientConfiguration Config { get { return m_Config; } set { m_Config = value; } }
 
 		/// <summary>
 		/// The Column* members give one icon or text per column of the visitor list, so the list
@@ -97,9 +102,9 @@ namespace RennoVo
 
 		public Image ColumnInvitation => null;
 
-		public string ColumnHost => "";
+		public string ColumnHost => m_Host;
 
-		public string ColumnIP => "";
+		public string ColumnIP => m_Ip;
 
 		public string ColumnEmail => "";
 
@@ -107,151 +112,151 @@ namespace RennoVo
 
 		public string ColumnAreas => "";
 
-		public string ColumnName => "";
+		public string ColumnName => GetNames();
 
-		public string ColumnSystem => "";
+		public string ColumnSystem => m_OperatingSystem;
 
         public string ColumnTimezone => "";
 
-		public string ColumnOnlineTime => "";
+		public string ColumnOnlineTime => GetOnlineTime();
 
-		public string ColumnCountry => "";
+		public string ColumnCountry => m_Location != null ? m_Location.ToString() : "";
 
-		public string ColumnLanguage => "";
+		public string ColumnLanguage => m_Language != null ? m_Language.ToString() : "";
 
-		public string ColumnPages => "";
+		public string ColumnPages => GetPages();
 
 		public string ColumnActivity => "";
 
-		public string ColumnResolution => "";
+		public string ColumnResolution => m_Resolution;
 
-		public string ColumnVisits => "";
+		public string ColumnVisits => m_Visits.ToString();
 
-		public string ColumnCity => "";
+		public string ColumnCity => m_City;
 
-		public string ColumnRegion => "";
+		public string ColumnRegion => m_Region;
 
         public string ColumnSearchstring => "";
 
-		public string ColumnReferrer => "";
+		public string ColumnReferrer => GetFirstReferrer();
 
 		public string ColumnPagesVisited => "";
 
-		public bool QueuedSwitch { get => true; set => _ = value; }
+		public bool QueuedSwitch { get { return m_QueuedSwitch; } set { m_QueuedSwitch = value; } }
 
-		public bool SortingApplied { get => true; set => _ = value; }
+		public bool SortingApplied { get { return m_SortingApplied; } set { m_SortingApplied = value; } }
 
 		/// <summary>
 		/// Browsable(false) keeps this and the members below out of a PropertyGrid, so only the
 		/// Column* members and the unmarked flags show there.
 		/// </summary>
 		[Browsable(false)]
-		public bool IsOnChatPage { get => true; set => _ = value; }
+		public bool IsOnChatPage { get { return m_IsOnChatPage; } set { m_IsOnChatPage = value; } }
 
 		[Browsable(false)]
-		public bool IsOnlyOnChatPage { get => true; set => _ = value; }
+		public bool IsOnlyOnChatPage { get { return m_IsOnlyOnChatPage; } set { m_IsOnlyOnChatPage = value; } }
 
 		[Browsable(false)]
-		public GeoResultType GeoResult { get => 0; set => _ = value; }
+		public GeoResultType GeoResult { get { return m_GeoResult; } set { m_GeoResult = value; } }
 
 		[Browsable(false)]
-		public bool KeepAlive { get => true; set => _ = value; }
+		public bool KeepAlive { get { return m_KeepAlive; } set { m_KeepAlive = value; } }
 
 		[Browsable(false)]
-		public int Visits { get => 0; set => _ = value; }
+		public int Visits { get { return m_Visits; } set { m_Visits = value; } }
 
 		[Browsable(false)]
-		public double Longitude { get => 0; set => _ = value; }
+		public double Longitude { get { return m_Longitude; } set { m_Longitude = value; } }
 
 		[Browsable(false)]
-		public double Latitude { get => 0; set => _ = value; }
+		public double Latitude { get { return m_Latitude; } set { m_Latitude = value; } }
 
 		[Browsable(false)]
-		public ChatRequest ChatRequest { get => null; set => _ = value; }
+		public ChatRequest ChatRequest { get { return m_ChatRequest; } set { m_ChatRequest = value; } }
 
 		[Browsable(false)]
-		public int StatusIndex { get => 0; set => _ = value; }
+		public int StatusIndex { get { return m_StatusIndex; } set { m_StatusIndex = value; } }
 
 		[Browsable(false)]
-		static public List<string> ChatQueue { get => null; }
+		static public List<string> ChatQueue { get { return m_ChatQueue; } }
 
 		[Browsable(false)]
-		public bool HasDeclinedRequest { get => true; set => _ = value; }
+		public bool HasDeclinedRequest { get { return m_HasDeclinedRequest; } set { m_HasDeclinedRequest = value; } }
 
 		[Browsable(false)]
-		public ToolStripButton ActivationButton { get => null; set => _ = value; }
+		public ToolStripButton ActivationButton { get { return m_ActivationButton; } set { m_ActivationButton = value; } }
 
 		[Browsable(false)]
-		public object VisitorDetails { get => null; set => _ = value; }
+		public object VisitorDetails { get { return m_VisitorDetails; } set { m_VisitorDetails = value; } }
 
 		[Browsable(false)]
-		public string UserId { get => ""; set => _ = value; }
+		public string UserId { get { return m_UserId; } set { m_UserId = value; } }
 
 		[Browsable(false)]
-		public string StatusText { get => ""; set => _ = value; }
+		public string StatusText { get { return m_StatusText; } set { m_StatusText = value; } }
 
 		[Browsable(false)]
-		public string City { get => ""; set => _ = value; }
+		public string City { get { return m_City; } set { m_City = value; } }
 
 		[Browsable(false)]
-		public string Region { get => ""; set => _ = value; }
+		public string Region { get { return m_Region; } set { m_Region = value; } }
 
 		[Browsable(false)]
-		public string Fullname { get => ""; set => _ = value; }
+		public string Fullname { get { return m_Fullname; } set { m_Fullname = value; } }
 
 		[Browsable(false)]
-		public string Email { get => ""; set => _ = value; }
+		public string Email { get { return m_Email; } set { m_Email = value; } }
 
 		[Browsable(false)]
-		public string Company { get => ""; set => _ = value; }
+		public string Company { get { return m_Company; } set { m_Company = value; } }
 
 		[Browsable(false)]
-		public Dictionary<object, ExternConversation> Conversations { get => null; }
+		public Dictionary<object, ExternConversation> Conversations { get { return m_Conversations; } }
 
 		[Browsable(false)]
-		public string Ip { get => ""; set => _ = value; }
+		public string Ip { get { return m_Ip; } set { m_Ip = value; } }
 
 		[Browsable(false)]
-		public string Host { get => ""; set => _ = value; }
+		public string Host { get { return m_Host; } set { m_Host = value; } }
 
 		[Browsable(false)]
-		public string SearchString { get => ""; set => _ = value; }
+		public string SearchString { get { return m_SearchString; } set { m_SearchString = value; } }
 
 		[Browsable(false)]
-		public string Server { get => ""; set => _ = value; }
+		public string Server { get { return m_Server; } set { m_Server = value; } }
 
 		[Browsable(false)]
-		public Language Language { get => null; set => _ = value; }
+		public Language Language { get { return m_Language; } set { m_Language = value; } }
 
 		[Browsable(false)]
-		public Country Location { get => null; set => _ = value; }
+		public Country Location { get { return m_Location; } set { m_Location = value; } }
 
 		[Browsable(false)]
-		public string System { get => ""; set => _ = value; }
+		public string System { get { return m_System; } set { m_System = value; } }
 
 		[Browsable(false)]
-		public string TimezoneOffset { get => ""; set => _ = value; }
+		public string TimezoneOffset { get { return m_TimezoneOffset; } set { m_TimezoneOffset = value; } }
 
 		[Browsable(false)]
-		public string Resolution { get => ""; set => _ = value; }
+		public string Resolution { get { return m_Resolution; } set { m_Resolution = value; } }
 
 		[Browsable(false)]
-		public Timestamp FirstActive { get => null; set => _ = value; }
+		public Timestamp FirstActive { get { return m_FirstActive; } set { m_FirstActive = value; } }
 
 		[Browsable(false)]
-		public double Level { get => 0; set => _ = value; }
+		public double Level { get { return m_Level; } set { m_Level = value; } }
 
 		[Browsable(false)]
-		public double Status { get => 0; set => _ = value; }
+		public double Status { get { return m_Status; } set { m_Status = value; } }
 
 		[Browsable(false)]
-		public bool Expired { get => true; set => _ = value; }
+		public bool Expired { get { return m_Expired; } set { m_Expired = value; } }
 
 		[Browsable(false)]
-        public Dictionary<string, BrowserItem> Browsers => null;
+        public Dictionary<string, BrowserItem> Browsers { get { return m_Browsers; } }
 
 		[Browsable(false)]
-		public Dictionary<string, BrowserItem> History { get => null; set => _ = value; }
+		public Dictionary<string, BrowserItem> History { get { return m_History; } set { m_History = value; } }
 
 		/// <summary>
 		/// Seconds the server's clock differs from the client's; shared by every visitor.
@@ -300,36 +305,51 @@ namespace RennoVo
 
 		public override string ToString()
 		{
-			return "";
+			return m_UserId ?? "";
 		}
 
+		/// <summary>
+		/// The first of the visitor's open browsers, or null.
+		/// </summary>
 		public BrowserItem GetFirstBrowser()
 		{
+			foreach (BrowserItem browser in m_Browsers.Values)
+				return browser;
 			return null;
 		}
 
 		public void SetChatPage()
 		{
+			m_IsOnChatPage = true;
 		}
 
+		/// <summary>
+		/// True while the visitor waits in the chat queue.
+		/// </summary>
 		public bool IsQueued()
 		{
-			return true;
+			return m_ChatQueue.Contains(m_UserId);
 		}
 
+		/// <summary>
+		/// How long the visitor has been on the website (since FirstActive, corrected by the
+		/// server's time difference).
+		/// </summary>
 		public string GetOnlineTimeText(bool _showSeconds, int _timeDifference)
 		{
-			return "";
+			if (m_FirstActive == null)
+				return "";
+			return Timestamp.SecondsToTime(GlobalResources.Language, Timestamp.Now() - m_FirstActive.UnixTimestamp - _timeDifference, _showSeconds).Trim();
 		}
 
 		public string GetOnlineTime()
 		{
-			return "";
+			return GetOnlineTimeText(false, 0);
 		}
 
 		public string GetOnlineTimeSeconds()
 		{
-			return "";
+			return GetOnlineTimeText(true, 0);
 		}
 
 		public string GetActivity()
@@ -344,26 +364,46 @@ namespace RennoVo
 
 		public string GetLanguage()
 		{
-			return "";
+			return m_Language != null ? m_Language.ToString() : "";
 		}
 
 		public string GetCountry()
 		{
-			return "";
+			return m_Location != null ? m_Location.ToString() : "";
 		}
 
+		/// <summary>
+		/// The page each open browser shows now, separated by commas.
+		/// </summary>
 		public string GetPages()
 		{
-			return "";
+			List<string> pages = new List<string>();
+			foreach (BrowserItem browser in m_Browsers.Values)
+				if (browser.GetCurrentPage() != null)
+					pages.Add(browser.GetCurrentPage().Url.ToString());
+			return string.Join(", ", pages.ToArray());
 		}
 
+		/// <summary>
+		/// The names the visitor gave in its browsers, separated by commas.
+		/// </summary>
 		public string GetNames()
 		{
-			return "";
+			List<string> names = new List<string>();
+			foreach (BrowserItem browser in m_Browsers.Values)
+				if (!string.IsNullOrEmpty(browser.Fullname) && !names.Contains(browser.Fullname))
+					names.Add(browser.Fullname);
+			return string.Join(", ", names.ToArray());
 		}
 
+		/// <summary>
+		/// The referrer of the first browser that has one; empty when none has.
+		/// </summary>
 		public string GetFirstReferrer()
 		{
+			foreach (BrowserItem browser in m_Browsers.Values)
+				if (browser.Referrer != null)
+					return browser.Referrer.ToString();
 			return "";
 		}
 
@@ -372,8 +412,17 @@ namespace RennoVo
 			return "";
 		}
 
+		/// <summary>
+		/// Takes the search string of the first browser that came from a search.
+		/// </summary>
 		public void ResolveSearchString()
 		{
+			foreach (BrowserItem browser in m_Browsers.Values)
+				if (!string.IsNullOrEmpty(browser.SearchString))
+				{
+					m_SearchString = browser.SearchString;
+					return;
+				}
 		}
 
 		static public BrowserItem GetBrowser(string _systemId, VisitorList _users)

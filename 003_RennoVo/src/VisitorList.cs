@@ -23,6 +23,15 @@ namespace RennoVo
         public VisitorList()
             : base()
         {
+            m_Keys = new Dictionary<string, Visitor>();
+        }
+
+        /// <summary>
+        /// The visitors by their user id.
+        /// </summary>
+        private Dictionary<string, Visitor> Keys
+        {
+            get { return (Dictionary<string, Visitor>)m_Keys; }
         }
         public static bool FixChats
         {
@@ -66,7 +75,7 @@ namespace RennoVo
         {
             get
             {
-                return default(Dictionary<string, Visitor>.ValueCollection);
+                return Keys.Values;
             }
         }
         /// <summary>
@@ -76,48 +85,70 @@ namespace RennoVo
         {
             get
             {
-                return null;
+                return Keys[index];
             }
             set
             {
+                if (!Keys.ContainsKey(index))
+                {
+                    Add(index, value);
+                    return;
+                }
+                int position = InnerList.IndexOf(Keys[index]);
+                Keys[index] = value;
+                InnerList[position] = value;
+                OnListChanged(new ListChangedEventArgs(ListChangedType.ItemChanged, position));
             }
         }
 
         public void Add(string _key, Visitor _value)
         {
+            Keys.Add(_key, _value);
+            List.Add(_value);
         }
         public void Refresh()
         {
+            OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1));
         }
         /// <summary>
         /// Position-based access for callers that need an integer index rather than a key.
         /// </summary>
         public Visitor GetByIndex(int _index)
         {
-            return null;
+            return (Visitor)InnerList[_index];
         }
         public void Remove(string _value)
         {
+            Visitor visitor;
+            if (!Keys.TryGetValue(_value, out visitor))
+                return;
+            Keys.Remove(_value);
+            List.Remove(visitor);
         }
         public bool ContainsKey(string _key)
         {
-            return false;
+            return _key != null && Keys.ContainsKey(_key);
         }
         public bool ContainsValue(Visitor _value)
         {
-            return false;
+            return Keys.ContainsValue(_value);
         }
         public int GetBrowserAmount()
         {
-            return 0;
+            int amount = 0;
+            foreach (Visitor visitor in Keys.Values)
+                amount += visitor.Browsers.Count;
+            return amount;
         }
         public Visitor GetVisitorByUserId(string _userId)
         {
-            return null;
+            Visitor visitor;
+            return _userId != null && Keys.TryGetValue(_userId, out visitor) ? visitor : null;
         }
         public Visitor GetVisitorBySystemId(string _systemId)
         {
-            return null;
+            // A system id is the user id, followed by "~" and the browser id for one browser.
+            return _systemId == null ? null : GetVisitorByUserId(_systemId.Split('~')[0]);
         }
         
         /// <summary>
@@ -126,15 +157,22 @@ namespace RennoVo
         /// </summary>
         protected virtual void OnListChanged(ListChangedEventArgs ev)
         {
+            ListChangedEventHandler handler = (ListChangedEventHandler)onListChanged;
+            if (handler != null)
+                handler(this, ev);
         }
         protected override void OnClearComplete()
         {
+            Keys.Clear();
+            OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1));
         }
         protected override void OnInsertComplete(int index, object value)
         {
+            OnListChanged(new ListChangedEventArgs(ListChangedType.ItemAdded, index));
         }
         protected override void OnRemoveComplete(int index, object value)
         {
+            OnListChanged(new ListChangedEventArgs(ListChangedType.ItemDeleted, index));
         }
         
         #region IBindingList Interface
@@ -200,7 +238,7 @@ namespace RennoVo
         {
             get
             {
-                return null;
+                return (PropertyDescriptor)m_SortProperty;
             }
         }
         ListSortDirection IBindingList.SortDirection
@@ -217,12 +255,31 @@ namespace RennoVo
         /// </summary>
         void IBindingList.ApplySort(PropertyDescriptor property, ListSortDirection direction)
         {
+            m_SortProperty = property;
+            m_ListSortDirection = direction;
+            Sort();
         }
+        /// <summary>
+        /// Orders the visitors by the sort property's text, in the sort direction.
+        /// </summary>
         private void Sort()
         {
+            PropertyDescriptor property = (PropertyDescriptor)m_SortProperty;
+            if (property == null)
+                return;
+            List<Visitor> visitors = new List<Visitor>(Keys.Values);
+            visitors.Sort(delegate(Visitor a, Visitor b)
+            {
+                int result = string.Compare(System.Convert.ToString(property.GetValue(a)), System.Convert.ToString(property.GetValue(b)), System.StringComparison.CurrentCulture);
+                return m_ListSortDirection == ListSortDirection.Ascending ? result : -result;
+            });
+            InnerList.Clear();
+            InnerList.AddRange(visitors);
+            OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1));
         }
         void IBindingList.RemoveSort()
         {
+            m_SortProperty = null;
         }
         /// <summary>
         /// Bound controls subscribe here to learn about inserts, removals and resets.
@@ -231,9 +288,11 @@ namespace RennoVo
         {
             add
             {
+                onListChanged = (ListChangedEventHandler)onListChanged + value;
             }
             remove
             {
+                onListChanged = (ListChangedEventHandler)onListChanged - value;
             }
         }
         
@@ -246,7 +305,10 @@ namespace RennoVo
         }
         int IBindingList.Find(PropertyDescriptor property, object key)
         {
-            return 0;
+            for (int i = 0; i < InnerList.Count; i++)
+                if (Equals(property.GetValue(InnerList[i]), key))
+                    return i;
+            return -1;
         }
         void IBindingList.RemoveIndex(PropertyDescriptor property)
         {

@@ -653,12 +653,26 @@ namespace RennoVo
                     this.ApplySiteConfiguration(area.SelectSingleNode("site"));
                     DataBox.Hashcodes.Config = MainForm.GetAttribute(area, "h");
                 }
-                if ((area = root.SelectSingleNode("operators")) != null)
-                    DataBox.Hashcodes.InternUsers = MainForm.GetAttribute(area, "h");
                 if ((area = root.SelectSingleNode("operatorgroups")) != null)
+                {
+                    DataBox.RegisteredGroups.Import(area, ApplicationBaseClass.Languages, string.Empty);
+                    ApplicationBaseClass.CurrentServer.RegisteredGroups = DataBox.RegisteredGroups;
                     DataBox.Hashcodes.InternGroups = MainForm.GetAttribute(area, "h");
+                }
+                if ((area = root.SelectSingleNode("operators")) != null)
+                {
+                    DataBox.RegisteredUsers.Import(area, false);
+                    MainForm.ApplyOwnAccount();
+                    DataBox.Hashcodes.InternUsers = MainForm.GetAttribute(area, "h");
+                }
                 if ((area = root.SelectSingleNode("visitors")) != null)
+                {
+                    VisitorView.LoadVisitors(area);
                     DataBox.Hashcodes.ExternUsers = MainForm.GetAttribute(area, "h");
+                }
+                // What the server logged for this operator (logon and the like).
+                if ((area = root.SelectSingleNode("log")) != null)
+                    this.LogXmlNodeActions(area);
                 if (root.Attributes["h"] != null)
                     DataBox.Hashcodes.All = MainForm.GetAttribute(root, "h");
                 // The server signs off an operator idle for too long.
@@ -666,6 +680,20 @@ namespace RennoVo
                     this.HandleIdleResponse(root.Attributes["idle"]);
             }
             this.UpdateStatusLabels();
+        }
+
+        /// <summary>
+        /// The operator's own entry of the operators area gives the current user its groups and
+        /// the server (website) it works for, which decide whether it serves visitors.
+        /// </summary>
+        private static void ApplyOwnAccount()
+        {
+            User self;
+            if (GlobalClass.CurrentUser == null || !DataBox.RegisteredUsers.TryGetValue(GlobalClass.CurrentUser.SystemId, out self))
+                return;
+            GlobalClass.CurrentUser.Groups = self.Groups;
+            GlobalClass.CurrentUser.Fullname = self.Fullname;
+            GlobalClass.CurrentUser.Server = ApplicationBaseClass.CurrentServer.PHPSiteConfiguration.ServerID;
         }
 
         /// <summary>

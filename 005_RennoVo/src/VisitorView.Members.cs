@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Net;
 using System.Text;
 using System.Windows.Forms;
+using System.Xml;
 
 namespace RennoVo
 {
@@ -93,6 +94,29 @@ namespace RennoVo
         }
 
         #region Called by the main window
+        /// <summary>
+        /// Takes the server's visitors area (the visitors on the website now): each visitor node
+        /// and each of its browser nodes go to UpdateVisitorFromXml; visitors the area no longer
+        /// lists have left and are archived.
+        /// </summary>
+        internal static void LoadVisitors(XmlNode _area)
+        {
+            List<string> listed = new List<string>();
+            foreach (XmlNode visitorNode in _area.SelectNodes("visitor"))
+            {
+                string id = Base64.Decode(visitorNode.Attributes[ConstantAttribute.Id].InnerText);
+                listed.Add(id);
+                bool created = !DataBox.RegisteredVisitors.ContainsKey(id);
+                Visitor visitor = created ? new Visitor(id) : DataBox.RegisteredVisitors[id];
+                foreach (XmlNode browserNode in visitorNode.SelectNodes("browser"))
+                    UpdateVisitorFromXml(visitor, browserNode, visitorNode, created);
+            }
+            foreach (Visitor visitor in DataBox.RegisteredVisitors.Values)
+                if (!listed.Contains(visitor.UserId))
+                    visitor.Expired = true;
+            ResolveVisitors();
+        }
+
         /// <summary>
         /// Lets the visitors whose chat request waits blink in the list.
         /// </summary>

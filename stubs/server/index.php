@@ -131,6 +131,8 @@ function rv_logon()
             array($status === null ? RV_STATUS_ONLINE : $status, $clientId, bin2hex(random_bytes(16)), rv_post('p_version'), $_SERVER['REMOTE_ADDR'], $now, $operator['id']));
     }
     $operator = rv_query($db, 'SELECT * FROM ' . rv_table('operators') . ' WHERE id = ?', array($operator['id']))[0];
+    if (!$administrative)
+        rv_log($db, $operator['id'], 'Logged on as ' . $operator['id']);
 
     $areas = rv_areas($db, $now);
     $body = '<serverglobalid' . rv_attr('value', rv_stored_setting($db, 'server_id')) . '/>'
@@ -157,6 +159,7 @@ function rv_listen()
         // The poll that ends the session (log off, log off and on, exit).
         if ((int)$operator['logged_on'] == 1 && (rv_post('p_logon_id') === '' || rv_post('p_logon_id') === $operator['logon_id']))
             rv_query($db, 'UPDATE ' . rv_table('operators') . ' SET logged_on = 0, status = ?, logon_id = \'\', idle_since = 0, last_active = ? WHERE id = ?', array(RV_STATUS_OFFLINE, $now, $operator['id']));
+        rv_log($db, $operator['id'], 'Logged off');
         rv_answer(RV_SUCCEEDED, '', rv_attr('time', $now));
     }
     $operator = rv_session($db);
@@ -167,6 +170,7 @@ function rv_listen()
     }
     $status = rv_posted_status();
     rv_query($db, 'UPDATE ' . rv_table('operators') . ' SET last_active = ?, status = ? WHERE id = ?', array($now, $status === null ? $operator['status'] : $status, $operator['id']));
+    rv_take_chat_posts($db, $operator);
 
     $areas = rv_areas($db, $now);
     $all = rv_all_hash($areas);
@@ -178,6 +182,8 @@ function rv_listen()
             if (rv_post($key) !== md5($areas[$name]))
                 $body .= rv_area($name, $areas[$name]);
     }
+    // The visitors' chat messages and the log lines go by time, outside the hashcodes.
+    $body .= rv_posts_area($db, $operator) . rv_log_area($db, $operator['id']);
     rv_answer(RV_SUCCEEDED, $body, rv_attr('h', $all) . rv_attr('time', $now));
 }
 
@@ -238,7 +244,9 @@ function rv_areas($_db, $_now)
         . rv_plain_attr('maxidletime', rv_setting('max_idle_time')) . '/>';
 
     $operators = '';
+    // The operators online (the others have no session to take part in).
     foreach (rv_query($_db, 'SELECT * FROM ' . rv_table('operators') . ' ORDER BY id') as $operator)
+        if (rv_effective_status($operator, $_now) != RV_STATUS_OFFLINE)
         $operators .= '<operator' . rv_attr('id', $operator['id']) . rv_attr('fullname', $operator['fullname'])
             . rv_attr('email', $operator['email']) . rv_attr('level', $operator['level'])
             . rv_attr('groups', $operator['group_ids']) . rv_attr('status', rv_effective_status($operator, $_now))
@@ -247,7 +255,8 @@ function rv_areas($_db, $_now)
 
     $groups = '';
     foreach (rv_query($_db, 'SELECT * FROM ' . rv_table('operator_groups') . ' ORDER BY id') as $group)
-        $groups .= '<group' . rv_attr('id', $group['id']) . rv_attr('name', $group['name']) . rv_attr('email', $group['email']) . '/>';
+        $groups .= '<group' . rv_attr('id', $group['id']) . rv_attr('name', $group['name']) . rv_attr('email', $group['email'])
+            . rv_attr('websites', rv_stored_setting($_db, 'server_id')) . '/>';
     $areas['operatorgroups'] = $groups;
 
     // The visitors on the website now: those whose pages reported within the tracking timeout,
@@ -270,12 +279,16 @@ function rv_areas($_db, $_now)
                 . rv_attr('phone', $browser['phone']) . rv_attr('ovlcontainer', '0') . rv_attr('ovlchat', '0') . '>'
                 . $items . '</browser>';
         }
+        // A visitor whose browsers are all closed has left.
+        if ($browsers === '')
+            continue;
         $visitors .= '<visitor' . rv_attr('id', $visitor['id']) . rv_attr('ip', $visitor['ip']) . rv_attr('host', $visitor['host'])
             . rv_attr('resolution', $visitor['resolution']) . rv_attr('timezoneoffset', $visitor['timezone'])
             . rv_attr('browser', $visitor['browser']) . rv_attr('ossystem', $visitor['os'])
             . rv_attr('javascript', $visitor['javascript']) . rv_attr('exittime', $visitor['last_active'])
             . rv_attr('firstactive', $visitor['first_active']) . rv_attr('visits', $visitor['visits'])
-            . rv_attr('shortcountryname', $visitor['country']) . rv_attr('language', $visitor['language']) . '>'
+            . rv_attr('shortcountryname', $visitor['country']) . rv_attr('language', $visitor['language'])
+            . rv_chat_attributes($_db, $visitor['id']) . '>'
             . $browsers . '</visitor>';
     }
     $areas['visitors'] = $visitors;

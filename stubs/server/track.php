@@ -106,5 +106,6 @@ if ($leave) {
         rv_query($db, 'INSERT INTO ' . rv_table('pages') . ' (browser_id, url, title, entertime) VALUES (?, ?, ?, ?)', array($browserId, $url, rv_param('title', 255), $now));
 }
 
+$chat = rv_track_chat($db, $visitorId, $browserId, $leave, $now);
 header('Content-Type: application/json; charset=UTF-8');
-echo json_encode(array('vid' => $visitorId, 'bid' => $browserId));
+echo json_encode(array_merge(array('vid' => $visitorId, 'bid' => $browserId), $chat));

@@ -1,0 +1,179 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using Xunit;
+
+namespace RennoVo.Tests
+{
+    /// <summary>
+    /// Jobs 6 and 7 of the operator client against the server stand-in, from the client's start:
+    /// visitors fed by the tracking calls appear in the Visitors list and leave, the operator
+    /// shows in the operator tree, invitations and chats go out with the poll and come back, the
+    /// system log dates its entries today; and a profile made on a fresh home survives a restart.
+    /// </summary>
+    [Collection("Client UI")]
+    public class VisitorTests : IClassFixture<ClientFixture>, IDisposable
+    {
+        private readonly ClientFixture client;
+        private readonly LogonTests actions;
+
+        public VisitorTests(ClientFixture _fixture)
+        {
+            client = _fixture;
+            actions = new LogonTests(_fixture);
+        }
+
+        public void Dispose()
+        {
+            actions.Dispose();
+        }
+
+        /// <summary>A website page's tracking call; its JSON answer.</summary>
+        private static string Track(string _query)
+        {
+            using (WebClient web = new WebClient())
+                return web.DownloadString(new Uri(LogonTests.SharedUri, "track.php?" + _query));
+        }
+
+        private void LogonAsVisitOperator()
+        {
+            Assert.True(actions.LogonWithMask(actions.Profile(LogonTests.SharedUri), "client_visit", "visit-pass"));
+        }
+
+        private T Member<T>(object _owner, string _name)
+        {
+            return (T)_owner.GetType().GetField(_name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(_owner);
+        }
+
+        private DataGridView VisitorGrid
+        {
+            get { return Member<DataGridView>(client.Form.BottomControl.VisitorView, "visitorGrid"); }
+        }
+
+        private bool Listed(string _userId)
+        {
+            return VisitorGrid.Rows.Cast<DataGridViewRow>().Any(r => ((Visitor)r.DataBoundItem).UserId == _userId);
+        }
+
+        [Fact]
+        public void VisitorsAppearWithTheirPagesAndLeave()
+        {
+            string a = "va" + Guid.NewGuid().ToString("N").Substring(0, 8), b = "vb" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            LogonAsVisitOperator();
+            Track("vid=" + a + "&bid=" + a + "1&url=http://shop.example/&title=Home&ref=http://search.example/?q=shoes");
+            Track("vid=" + a + "&bid=" + a + "1&url=http://shop.example/cart&title=Cart");
+            Track("vid=" + b + "&bid=" + b + "1&url=http://shop.example/help&title=Help");
+            Assert.True(client.WaitFor(() => Listed(a) && Listed(b), 20), "visitors not listed");
+            client.Ui(() =>
+            {
+                Visitor visitor = DataBox.RegisteredVisitors[a];
+                Assert.Equal(new[] { "http://shop.example/", "http://shop.example/cart" }, visitor.GetFirstBrowser().UrlHistory.Select(p => p.Url.ToString()));
+                Assert.Equal("http://shop.example/cart", visitor.GetPages());
+                Assert.Equal("http://search.example/?q=shoes", visitor.GetFirstReferrer());
+                Assert.Equal("shoes", visitor.SearchString);
+                Assert.Equal(DateTime.UtcNow.Date, visitor.FirstActive.BaseTime.Date);
+            });
+
+            Track("vid=" + b + "&bid=" + b + "1&leave=1");
+            Assert.True(client.WaitFor(() => !Listed(b) && !DataBox.RegisteredVisitors.ContainsKey(b), 20), "visitor did not leave");
+            Assert.True(client.Ui(() => Listed(a)));
+        }
+
+        [Fact]
+        public void OperatorLoggedOnShowsInTheOperatorTree()
+        {
+            LogonAsVisitOperator();
+            TreeView tree = Member<TreeView>(client.Field<LeftControl>("leftControl"), "m_Users");
+            Assert.True(client.WaitFor(() => tree.Nodes["internals"].Nodes.ContainsKey("client_visit"), 20), "operator not in the tree");
+            Assert.Equal("ClientVisit", client.Ui(() => tree.Nodes["internals"].Nodes["client_visit"].Text));
+            // The operator's own entry makes it one who serves the website's visitors.
+            Assert.True(client.Ui(() => GlobalClass.CurrentUser.IsExternal(ApplicationBaseClass.CurrentServer.RegisteredGroups)));
+        }
+
+        [Fact]
+        public void InvitationReachesTheStandInAndIsWithdrawn()
+        {
+            string v = "vi" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            LogonAsVisitOperator();
+            Track("vid=" + v + "&bid=" + v + "1&url=http://shop.example/&title=Home");
+            Assert.True(client.WaitFor(() => Listed(v), 20), "visitor not listed");
+            client.Ui(() =>
+            {
+                VisitorGrid.ClearSelection();
+                VisitorGrid.Rows.Cast<DataGridViewRow>().First(r => ((Visitor)r.DataBoundItem).UserId == v).Selected = true;
+                Member<ToolStripMenuItem>(client.Form.BottomControl.VisitorView, "startChatMenuItem").PerformClick();
+            });
+            DateTime end = DateTime.Now.AddSeconds(20);
+            while (!Track("vid=" + v + "&bid=" + v + "1&url=http://shop.example/&title=Home").Contains("\"operator_id\":\"client_visit\"") && DateTime.Now < end)
+                System.Threading.Thread.Sleep(200);
+            Assert.Contains("\"invitation\"", Track("vid=" + v + "&bid=" + v + "1&url=http://shop.example/&title=Home"));
+
+            client.Ui(() => Member<ToolStripMenuItem>(client.Form.BottomControl.VisitorView, "cancelInvitationMenuItem").PerformClick());
+            end = DateTime.Now.AddSeconds(20);
+            while (Track("vid=" + v + "&bid=" + v + "1&url=http://shop.example/&title=Home").Contains("\"invitation\"") && DateTime.Now < end)
+                System.Threading.Thread.Sleep(200);
+            Assert.DoesNotContain("\"invitation\"", Track("vid=" + v + "&bid=" + v + "1&url=http://shop.example/&title=Home"));
+        }
+
+        [Fact]
+        public void SystemLogListsLogonAndLogoffWithTodaysDate()
+        {
+            LogonAsVisitOperator();
+            Assert.True(client.WaitFor(() => client.SystemLog().Any(t => t.Contains("Logged on as client_visit")), 20), "logon not logged");
+            actions.LogoffBy("statusOfflineMenuItem");
+            string today = client.Ui(() => new Timestamp().ToString().Split(' ')[0]);
+            List<string> dates = client.Ui(() => client.Form.BottomControl.SystemLog.Controls.OfType<ListView>().First().Items.Cast<ListViewItem>().Take(2).Select(i => i.SubItems[1].Text).ToList());
+            Assert.All(dates, d => Assert.StartsWith(today, d));
+            Assert.Contains(client.SystemLog(), t => t.Contains(GlobalResources.Language.GetString("ID_634")));
+        }
+
+        [Fact]
+        public void TimestampCountsUnixTimesFromTheEpoch()
+        {
+            Assert.Equal(new DateTime(2026, 12, 15, 0, 0, 0, DateTimeKind.Utc), new Timestamp(1797292800).BaseTime);
+            Assert.Equal(new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc), new Timestamp(0).BaseTime);
+            // The server's time difference is taken off (Subtract) or added (Add).
+            Assert.Equal(1797292800 - 60, new Timestamp(1797292800, 60, TimeDifferenceOperation.Subtract).UnixTimestamp);
+            Assert.Equal(1797292800 + 60, new Timestamp(1797292800, 60, TimeDifferenceOperation.Add).UnixTimestamp);
+            Assert.Equal(1797292800, new Timestamp(new Timestamp(1797292800).BaseTime).UnixTimestamp);
+        }
+
+        [Fact]
+        public void VisitorListKeepsItsVisitorsByIdAndTellsTheGrid()
+        {
+            VisitorList list = new VisitorList();
+            List<ListChangedType> changes = new List<ListChangedType>();
+            ((IBindingList)list).ListChanged += (s, e) => changes.Add(e.ListChangedType);
+            Visitor first = new Visitor("1"), second = new Visitor("2");
+            list.Add("1", first);
+            list.Add("2", second);
+            list["2"] = second;
+            Assert.True(list.ContainsKey("2") && list.ContainsValue(first));
+            Assert.Same(second, list.GetVisitorBySystemId("2~b1"));
+            list.Remove("1");
+            Assert.False(list.ContainsKey("1"));
+            Assert.Same(second, list.GetByIndex(0));
+            Assert.Equal(new[] { ListChangedType.ItemAdded, ListChangedType.ItemAdded, ListChangedType.ItemChanged, ListChangedType.ItemDeleted }, changes.ToArray());
+        }
+
+        [Fact]
+        public void OperatorsAreaReplacesTheInternalUsers()
+        {
+            XmlDocument document = new XmlDocument();
+            document.LoadXml("<operators><operator id=\"" + Base64.Encode("a") + "\" fullname=\"" + Base64.Encode("Anna") + "\" groups=\"" + Base64.Encode("g1,g2") + "\" status=\"" + Base64.Encode("1") + "\"/></operators>");
+            UserList users = new UserList();
+            users["gone"] = new User("gone", UserType.Internal);
+            users["visitor"] = new User("visitor", UserType.External);
+            users.Import(document.DocumentElement, false);
+            Assert.Equal(new[] { "a", "visitor" }, users.Keys.OrderBy(k => k));
+            Assert.Equal("Anna", users["a"].Fullname);
+            Assert.Equal(new[] { "g1", "g2" }, users["a"].Groups);
+            Assert.Equal(UserStatus.Busy, users["a"].UserStatusServer);
+        }
+    }
+}
