@@ -120,7 +120,7 @@ namespace RennoVo.Tests
         /// A start of the client in a process of its own, as Program.Main reads the profiles; it
         /// writes each profile's configuration string and then the logon dialog's server list.
         /// </summary>
-        private static string[] FreshStart()
+        internal static string[] FreshStart()
         {
             string client = new Uri(typeof(MainForm).Assembly.CodeBase).LocalPath;
             string folder = Path.GetDirectoryName(client);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Reflection;
@@ -77,6 +78,9 @@ namespace RennoVo.Tests
                 Assert.Equal("http://search.example/?q=shoes", visitor.GetFirstReferrer());
                 Assert.Equal("shoes", visitor.SearchString);
                 Assert.Equal(DateTime.UtcNow.Date, visitor.FirstActive.BaseTime.Date);
+                DataGridViewRow row = VisitorGrid.Rows.Cast<DataGridViewRow>().First(r => r.DataBoundItem == visitor);
+                Assert.Equal("http://shop.example/cart", row.Cells["MonitoringPageUrl"].Value);
+                Assert.Equal("127.0.0.1", row.Cells["MonitoringIpAddress"].Value);
             });
 
             Track("vid=" + b + "&bid=" + b + "1&leave=1");
@@ -130,6 +134,34 @@ namespace RennoVo.Tests
             List<string> dates = client.Ui(() => client.Form.BottomControl.SystemLog.Controls.OfType<ListView>().First().Items.Cast<ListViewItem>().Take(2).Select(i => i.SubItems[1].Text).ToList());
             Assert.All(dates, d => Assert.StartsWith(today, d));
             Assert.Contains(client.SystemLog(), t => t.Contains(GlobalResources.Language.GetString("ID_634")));
+        }
+
+        [Fact]
+        public void ProfileMadeOnAFreshHomeIsThereAfterARestart()
+        {
+            string home = Path.Combine(Path.GetTempPath(), "rennovo-home-" + Guid.NewGuid().ToString("N"));
+            string before = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(home, "share"));
+            try
+            {
+                client.Ui(() =>
+                {
+                    ApplicationBaseClass.SetConfigFolder();
+                    Server server = new Server();
+                    server.Id = "FreshHome";
+                    server.HTTPUri = LogonTests.SharedUri;
+                    ApplicationBaseClass.Servers.Add(server.Id, server);
+                    ApplicationBaseClass.SaveServerProfiles();
+                    ApplicationBaseClass.Servers.Remove(server.Id);
+                });
+                Assert.Contains(ServerProfileTests.FreshStart(), l => l == "login: FreshHome");
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", before);
+                client.Ui(() => ApplicationBaseClass.SetConfigFolder());
+                Directory.Delete(home, true);
+            }
         }
 
         [Fact]

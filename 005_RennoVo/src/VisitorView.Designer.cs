@@ -337,7 +337,7 @@ namespace RennoVo
         this.MonitoringMessageIcon.Resizable = System.Windows.Forms.DataGridViewTriState.False;
         // MonitoringCountryCode
         this.MonitoringCountryCode.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
-        this.MonitoringCountryCode.DataPropertyName = "CountryCode";
+        this.MonitoringCountryCode.DataPropertyName = "ColumnCountry";
         this.MonitoringCountryCode.FillWeight = 22.53786F;
         resources.ApplyResources(this.MonitoringCountryCode, "MonitoringCountryCode");
         this.MonitoringCountryCode.Name = "MonitoringCountryCode";
@@ -345,7 +345,7 @@ namespace RennoVo
         this.MonitoringCountryCode.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
         // MonitoringIpAddress
         this.MonitoringIpAddress.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
-        this.MonitoringIpAddress.DataPropertyName = "Ip";
+        this.MonitoringIpAddress.DataPropertyName = "ColumnIP";
         this.MonitoringIpAddress.FillWeight = 36.70375F;
         resources.ApplyResources(this.MonitoringIpAddress, "MonitoringIpAddress");
         this.MonitoringIpAddress.Name = "MonitoringIpAddress";
@@ -361,7 +361,7 @@ namespace RennoVo
         this.MonitoringConnectionStatus.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
         // MonitoringTime
         this.MonitoringTime.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
-        this.MonitoringTime.DataPropertyName = "Time";
+        this.MonitoringTime.DataPropertyName = "ColumnOnlineTime";
         this.MonitoringTime.FillWeight = 33.80679F;
         resources.ApplyResources(this.MonitoringTime, "MonitoringTime");
         this.MonitoringTime.Name = "MonitoringTime";
@@ -369,7 +369,7 @@ namespace RennoVo
         this.MonitoringTime.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
         // MonitoringHostName
         this.MonitoringHostName.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
-        this.MonitoringHostName.DataPropertyName = "Host";
+        this.MonitoringHostName.DataPropertyName = "ColumnHost";
         this.MonitoringHostName.FillWeight = 56.34465F;
         resources.ApplyResources(this.MonitoringHostName, "MonitoringHostName");
         this.MonitoringHostName.Name = "MonitoringHostName";
@@ -385,7 +385,7 @@ namespace RennoVo
         this.MonitoringPageTitle.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
         // MonitoringPageUrl
         this.MonitoringPageUrl.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
-        this.MonitoringPageUrl.DataPropertyName = "PageUrl";
+        this.MonitoringPageUrl.DataPropertyName = "ColumnPages";
         this.MonitoringPageUrl.FillWeight = 56.34465F;
         resources.ApplyResources(this.MonitoringPageUrl, "MonitoringPageUrl");
         this.MonitoringPageUrl.Name = "MonitoringPageUrl";
@@ -466,7 +466,7 @@ namespace RennoVo
         this.MonitoringReferrerTitle.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
         // MonitoringReferrerUrl
         this.MonitoringReferrerUrl.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
-        this.MonitoringReferrerUrl.DataPropertyName = "ReferrerUrl";
+        this.MonitoringReferrerUrl.DataPropertyName = "ColumnReferrer";
         this.MonitoringReferrerUrl.FillWeight = 79.17743F;
         resources.ApplyResources(this.MonitoringReferrerUrl, "MonitoringReferrerUrl");
         this.MonitoringReferrerUrl.Name = "MonitoringReferrerUrl";
@@ -474,7 +474,7 @@ namespace RennoVo
         this.MonitoringReferrerUrl.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
         // MonitoringOperatingSystem
         this.MonitoringOperatingSystem.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
-        this.MonitoringOperatingSystem.DataPropertyName = "OperatingSystem";
+        this.MonitoringOperatingSystem.DataPropertyName = "ColumnSystem";
         this.MonitoringOperatingSystem.FillWeight = 79.17743F;
         resources.ApplyResources(this.MonitoringOperatingSystem, "MonitoringOperatingSystem");
         this.MonitoringOperatingSystem.Name = "MonitoringOperatingSystem";
@@ -498,7 +498,7 @@ namespace RennoVo
         this.MonitoringBrowser.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
         // MonitoringResolution
         this.MonitoringResolution.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
-        this.MonitoringResolution.DataPropertyName = "Resolution";
+        this.MonitoringResolution.DataPropertyName = "ColumnResolution";
         this.MonitoringResolution.FillWeight = 89.89948F;
         resources.ApplyResources(this.MonitoringResolution, "MonitoringResolution");
         this.MonitoringResolution.Name = "MonitoringResolution";
@@ -506,7 +506,7 @@ namespace RennoVo
         this.MonitoringResolution.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
         // MonitoringLanguage
         this.MonitoringLanguage.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
-        this.MonitoringLanguage.DataPropertyName = "Language";
+        this.MonitoringLanguage.DataPropertyName = "ColumnLanguage";
         resources.ApplyResources(this.MonitoringLanguage, "MonitoringLanguage");
         this.MonitoringLanguage.Name = "MonitoringLanguage";
         this.MonitoringLanguage.ReadOnly = true;
