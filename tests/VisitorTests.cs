@@ -124,6 +124,50 @@ namespace RennoVo.Tests
             Assert.DoesNotContain("\"invitation\"", Track("vid=" + v + "&bid=" + v + "1&url=http://shop.example/&title=Home"));
         }
 
+        /// <summary>Polls the visitor's tracking call until its answer holds the text.</summary>
+        private static bool TrackAnswers(string _query, string _text)
+        {
+            DateTime end = DateTime.Now.AddSeconds(20);
+            while (!Track(_query).Contains(_text))
+            {
+                if (DateTime.Now > end)
+                    return false;
+                System.Threading.Thread.Sleep(200);
+            }
+            return true;
+        }
+
+        [Fact]
+        public void ChatRequestIsAcceptedMessagesGoBothWaysAndTheChatIsLeft()
+        {
+            string v = "vc" + Guid.NewGuid().ToString("N").Substring(0, 8), page = "vid=" + v + "&bid=" + v + "1&url=http://shop.example/&title=Home";
+            string systemId = v + "~" + v + "1";
+            LogonAsVisitOperator();
+            Track(page + "&chat=1&name=Carla&question=Hello");
+            DataGridView chats = Member<DataGridView>(client.Form.BottomControl.Chats, "dgvChatList");
+            Assert.True(client.WaitFor(() => chats.Rows.Cast<DataGridViewRow>().Any(r => (string)r.Tag == systemId) && DataBox.VisitorChatRooms.GetQueuedAmount() > 0, 20), "chat request not listed");
+            Assert.Equal("Carla", client.Ui(() => chats.Rows.Cast<DataGridViewRow>().First(r => (string)r.Tag == systemId).Cells["ColumnName"].Value));
+
+            client.Ui(() =>
+            {
+                chats.ClearSelection();
+                chats.Rows.Cast<DataGridViewRow>().First(r => (string)r.Tag == systemId).Selected = true;
+                Member<ToolStripMenuItem>(client.Form.BottomControl.Chats, "tsmiJoin").PerformClick();
+            });
+            Assert.Equal(systemId, client.Ui(() => client.Form.Center.ActiveChat.SystemId));
+            Assert.True(TrackAnswers(page, "\"status\":\"active\""), "accept did not reach the stand-in");
+
+            Track(page + "&message=How+much%3F");
+            Assert.True(client.WaitFor(() => DataBox.RegisteredChatControls[systemId].HTML.Contains("Hello") && DataBox.RegisteredChatControls[systemId].HTML.Contains("How much?"), 20), "visitor's messages not shown");
+            client.Ui(() => client.Form.Center.SendChatMessage("It is 5 euros"));
+            Assert.True(TrackAnswers(page, "It is 5 euros"), "operator's message did not reach the visitor");
+
+            client.Ui(() => Member<ToolStripMenuItem>(client.Form.BottomControl.Chats, "tsmiCloseChat").PerformClick());
+            Assert.False(client.Ui(() => DataBox.RegisteredChatControls.ContainsKey(systemId)));
+            Assert.True(TrackAnswers(page, "{\"vid\":\"" + v + "\",\"bid\":\"" + v + "1\"}"), "the chat did not end at the stand-in");
+            Assert.True(client.WaitFor(() => !chats.Rows.Cast<DataGridViewRow>().Any(r => (string)r.Tag == systemId), 20), "ended chat still listed");
+        }
+
         [Fact]
         public void SystemLogListsLogonAndLogoffWithTodaysDate()
         {

@@ -80,8 +80,7 @@ namespace RennoVo
         /// <summary>
         /// Reading gives the live document's outer HTML through COM late binding; whenever the
         /// browser or its document is not yet available, the call throws and the stored preview is
-        /// returned instead. Writing only updates the stored preview and does not touch the
-        /// browser.
+        /// returned instead. Writing updates the stored preview and shows it in the browser.
         /// </summary>
         public string HTML
         {
@@ -98,18 +97,20 @@ namespace RennoVo
             set
             {
                 m_PreviewHtml = value;
+                if (m_ChatBrowser != null)
+                    m_ChatBrowser.DocumentText = value;
             }
         }
         /// <summary>
         /// Before BrowserReady is set, raw messages queue unparsed in arrival order. Once ready,
-        /// each message is parsed and replaces PreviewHTML rather than being appended.
+        /// each message is parsed and appended to the chat's HTML.
         /// </summary>
         public void AddMessage(string _message)
         {
             if(!m_BrowserReady)
                 m_WaitingMessages.Enqueue(_message);
             else
-                HTML = PluginApi.ParseVariables(_message, m_Configuration);
+                HTML += PluginApi.ParseVariables(_message, m_Configuration);
         }
 
         /// <summary>

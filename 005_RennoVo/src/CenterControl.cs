@@ -1,5 +1,7 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
+using System.Web;
 using System.Drawing;
 using System.Windows.Forms;
 using ZALVATRA.NativeApi;
@@ -19,6 +21,8 @@ namespace RennoVo
         private WebCam m_WebCam;
         private ControlType m_ActiveControlType = ControlType.Browser;
         private bool m_ShowStartpage = true;
+        private ToolStrip m_ChatTabs;
+        private DynamicCenterControl m_ActiveChat;
 
         public CenterControl()
         {
@@ -27,8 +31,111 @@ namespace RennoVo
             this.m_Startpage = new WebBrowser();
             this.m_Startpage.Dock = DockStyle.Fill;
             this.m_Startpage.ScriptErrorsSuppressed = true;
+            this.m_ChatTabs = new ToolStrip();
+            this.m_ChatTabs.Dock = DockStyle.Top;
+            this.m_ChatTabs.GripStyle = ToolStripGripStyle.Hidden;
+            this.m_ChatTabs.Visible = false;
             this.Controls.Add(this.m_Startpage);
+            this.Controls.Add(this.m_ChatTabs);
             this.Controls.Add(this.m_Chat);
+            this.m_Chat.ChatBox.TextControl.KeyDown += new KeyEventHandler(this.OnChatBoxKeyDown);
+        }
+
+        /// <summary>
+        /// The chat shown now; null while the start page shows.
+        /// </summary>
+        public DynamicCenterControl ActiveChat
+        {
+            get { return this.m_ActiveChat; }
+        }
+
+        /// <summary>
+        /// Shows the chat with the user: its tab (a DynamicCenterControl, registered under the
+        /// user's system id) and its page, made on first use.
+        /// </summary>
+        public DynamicCenterControl OpenChat(User _user)
+        {
+            DynamicCenterControl control;
+            if (!DataBox.RegisteredChatControls.TryGetValue(_user.SystemId, out control))
+            {
+                control = new DynamicCenterControl(_user.SystemId, GlobalClass.Config, new List<HtmlElementEventHandler>());
+                control.Text = string.IsNullOrEmpty(_user.Fullname) ? _user.SystemId : _user.Fullname;
+                control.ChatBrowser = new WebBrowser();
+                control.ChatBrowser.Dock = DockStyle.Fill;
+                control.ChatBrowser.ScriptErrorsSuppressed = true;
+                control.BrowserReady = true;
+                control.Click += delegate { this.ShowChat(control); };
+                this.Controls.Add(control.ChatBrowser);
+                this.m_ChatTabs.Items.Add(control);
+                DataBox.RegisteredChatControls[_user.SystemId] = control;
+            }
+            this.ShowChat(control);
+            return control;
+        }
+
+        /// <summary>
+        /// Removes the chat with the user (its tab and page); the start page shows again when it
+        /// was the last.
+        /// </summary>
+        public void CloseChat(string _systemId)
+        {
+            DynamicCenterControl control;
+            if (!DataBox.RegisteredChatControls.TryGetValue(_systemId, out control))
+                return;
+            DataBox.RegisteredChatControls.Remove(_systemId);
+            this.m_ChatTabs.Items.Remove(control);
+            this.Controls.Remove(control.ChatBrowser);
+            control.ChatBrowser.Dispose();
+            if (this.m_ActiveChat == control)
+                this.m_ActiveChat = null;
+            foreach (DynamicCenterControl other in DataBox.RegisteredChatControls.Values)
+            {
+                this.ShowChat(other);
+                return;
+            }
+            this.m_ChatTabs.Visible = false;
+            this.m_Startpage.Visible = this.m_ShowStartpage;
+        }
+
+        private void ShowChat(DynamicCenterControl _control)
+        {
+            this.m_ActiveChat = _control;
+            this.m_ChatTabs.Visible = true;
+            this.m_Startpage.Visible = false;
+            foreach (DynamicCenterControl control in DataBox.RegisteredChatControls.Values)
+            {
+                control.Checked = control == _control;
+                control.ChatBrowser.Visible = control == _control;
+            }
+            _control.ChatBrowser.BringToFront();
+            _control.ReceivedMessages = 0;
+        }
+
+        /// <summary>
+        /// Sends what the operator wrote into the shown chat: it goes out with the next poll and
+        /// shows in the chat.
+        /// </summary>
+        public void SendChatMessage(string _text)
+        {
+            if (this.m_ActiveChat == null || _text.Trim().Length == 0)
+                return;
+            InternMessage message = new InternMessage(_text.Trim(), this.m_ActiveChat.SystemId, string.Empty, string.Empty);
+            message.ID = Guid.NewGuid().ToString("N");
+            DataBox.PostData.Messages.Enqueue(message);
+            DataBox.SetActivity(true);
+            this.m_ActiveChat.AddMessage("<div class=\"operator\"><b>" + HttpUtility.HtmlEncode(GlobalClass.CurrentUser.Fullname) + ":</b> " + HttpUtility.HtmlEncode(_text.Trim()) + "</div>");
+        }
+
+        /// <summary>
+        /// Enter sends the input box's text (Shift+Enter starts a new line).
+        /// </summary>
+        private void OnChatBoxKeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode != Keys.Enter || e.Shift)
+                return;
+            e.SuppressKeyPress = true;
+            this.SendChatMessage(this.m_Chat.ChatBox.TextControl.Text);
+            this.m_Chat.ChatBox.TextControl.Clear();
         }
 
         /// <summary>

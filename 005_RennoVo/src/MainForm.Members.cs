@@ -661,15 +661,24 @@ namespace RennoVo
                 }
                 if ((area = root.SelectSingleNode("operators")) != null)
                 {
+                    List<string> known = new List<string>(DataBox.RegisteredUsers.Keys);
                     DataBox.RegisteredUsers.Import(area, false);
                     MainForm.ApplyOwnAccount();
+                    // Operators who came online since the last poll are announced.
+                    if (known.Count > 0 && GlobalClass.Config.MessageCenterInternalLoggedOn)
+                        foreach (User user in DataBox.RegisteredUsers.Values)
+                            if (user.Type == UserType.Internal && !known.Contains(user.SystemId) && user.SystemId != GlobalClass.CurrentUser.SystemId)
+                                MainForm.RequestMessageCenter(user.Fullname, GlobalResources.Language.GetString("OPERATOR_ONLINE"), 5, null, MessageCenterType.InternalLoggedOn, string.Empty);
                     DataBox.Hashcodes.InternUsers = MainForm.GetAttribute(area, "h");
                 }
                 if ((area = root.SelectSingleNode("visitors")) != null)
                 {
                     VisitorView.LoadVisitors(area);
+                    this.bottomControl.Chats.LoadChats(area);
                     DataBox.Hashcodes.ExternUsers = MainForm.GetAttribute(area, "h");
                 }
+                if ((area = root.SelectSingleNode("posts")) != null)
+                    this.bottomControl.Chats.LoadPosts(area);
                 // What the server logged for this operator (logon and the like).
                 if ((area = root.SelectSingleNode("log")) != null)
                     this.LogXmlNodeActions(area);

@@ -250,11 +250,11 @@ namespace RennoVo.Forms
             this.ColumnCreated.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
             this.ColumnCreated.DataPropertyName = "datex";
             this.ColumnCreated.FillWeight = 1F;
-            this.ColumnCreated.HeaderText = "Status";
+            this.ColumnCreated.HeaderText = "Created";
             this.ColumnCreated.MinimumWidth = 50;
             this.ColumnCreated.Name = "ColumnCreated";
             this.ColumnCreated.ReadOnly = true;
-            this.ColumnCreated.ToolTipText = "Status";
+            this.ColumnCreated.ToolTipText = "Created";
             this.ColumnCreated.Width = 50;
             // 
             // ColumnDuration
@@ -269,12 +269,12 @@ namespace RennoVo.Forms
             this.ColumnStatusText.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
             this.ColumnStatusText.DataPropertyName = "statusx";
             this.ColumnStatusText.FillWeight = 20F;
-            this.ColumnStatusText.HeaderText = "Name";
+            this.ColumnStatusText.HeaderText = "Status";
             this.ColumnStatusText.MinimumWidth = 100;
             this.ColumnStatusText.Name = "ColumnStatusText";
             this.ColumnStatusText.ReadOnly = true;
             this.ColumnStatusText.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.ColumnStatusText.ToolTipText = "Name";
+            this.ColumnStatusText.ToolTipText = "Status";
             // 
             // ColumnName
             // 
@@ -283,12 +283,12 @@ namespace RennoVo.Forms
             dataGridViewCellStyle5.BackColor = System.Drawing.Color.White;
             this.ColumnName.DefaultCellStyle = dataGridViewCellStyle5;
             this.ColumnName.FillWeight = 20F;
-            this.ColumnName.HeaderText = "Group";
+            this.ColumnName.HeaderText = "Name";
             this.ColumnName.MinimumWidth = 50;
             this.ColumnName.Name = "ColumnName";
             this.ColumnName.ReadOnly = true;
             this.ColumnName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.ColumnName.ToolTipText = "Group";
+            this.ColumnName.ToolTipText = "Name";
             // 
             // ColumnOperator
             // 

@@ -8,6 +8,10 @@ namespace RennoVo.Forms
         public ChatList()
         {
             InitializeComponent();
+            dgvChatList.ContextMenuStrip = cmsChatList;
+            dgvChatList.CellDoubleClick += delegate { JoinSelectedChats(); };
+            tsmiJoin.Click += delegate { JoinSelectedChats(); };
+            tsmiCloseChat.Click += delegate { LeaveSelectedChats(); };
         }
 
         /// <summary>
