@@ -83,6 +83,15 @@ namespace RennoVo.Tests
                 Assert.Equal("127.0.0.1", row.Cells["MonitoringIpAddress"].Value);
             });
 
+            // The down arrow steps onto the last row.
+            client.Ui(() =>
+            {
+                VisitorGrid.ClearSelection();
+                VisitorGrid.Rows[VisitorGrid.Rows.Count - 2].Selected = true;
+                typeof(VisitorView).GetMethod("HandleGridKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(client.Form.BottomControl.VisitorView, new object[] { VisitorGrid, new KeyEventArgs(Keys.Down) });
+                Assert.True(VisitorGrid.Rows[VisitorGrid.Rows.Count - 1].Selected);
+            });
+
             Track("vid=" + b + "&bid=" + b + "1&leave=1");
             Assert.True(client.WaitFor(() => !Listed(b) && !DataBox.RegisteredVisitors.ContainsKey(b), 20), "visitor did not leave");
             Assert.True(client.Ui(() => Listed(a)));
@@ -171,8 +180,9 @@ namespace RennoVo.Tests
         [Fact]
         public void SystemLogListsLogonAndLogoffWithTodaysDate()
         {
+            int before = client.SystemLog().Count(t => t.Contains("Logged on as client_visit"));
             LogonAsVisitOperator();
-            Assert.True(client.WaitFor(() => client.SystemLog().Any(t => t.Contains("Logged on as client_visit")), 20), "logon not logged");
+            Assert.True(client.WaitFor(() => client.SystemLog().Count(t => t.Contains("Logged on as client_visit")) > before, 20), "logon not logged");
             actions.LogoffBy("statusOfflineMenuItem");
             string today = client.Ui(() => new Timestamp().ToString().Split(' ')[0]);
             List<string> dates = client.Ui(() => client.Form.BottomControl.SystemLog.Controls.OfType<ListView>().First().Items.Cast<ListViewItem>().Take(2).Select(i => i.SubItems[1].Text).ToList());

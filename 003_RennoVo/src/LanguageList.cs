@@ -10,11 +10,15 @@ namespace RennoVo
 	{
 		private static object m_StandardLanguages;
 
-		public LanguageList()
+		/// <summary>
+		/// The keys are ISO codes, which the callers give in upper case (the Languages resource)
+		/// or in lower case (a browser's language): they are compared without case.
+		/// </summary>
+		public LanguageList() : base(StringComparer.OrdinalIgnoreCase)
 		{
 		}
 
-		public LanguageList(ResourceSet _resource)
+		public LanguageList(ResourceSet _resource) : base(StringComparer.OrdinalIgnoreCase)
 		{
 			this.Import(_resource);
 		}
@@ -171,7 +175,7 @@ namespace RennoVo
 		public Language GetBrowserLanguage(string _browserLanguage)
 		{
 			// Splits an Accept-Language style value such as "de-DE,de;q=0.9"; the first part that
-			// matches a key (in upper case) is returned at once.
+			// matches a key (without case) is returned at once.
 			String[] _languages = _browserLanguage.Split("; ,=".ToCharArray());
 			float _currentQ = 0;
 
@@ -190,26 +194,26 @@ namespace RennoVo
 					{
 					}
 				}
-				else if (ContainsKey(_language.ToUpper()))
+				else if (ContainsKey(_language))
 				{
-					return this[_language.ToUpper()];
+					return this[_language];
 				}
 				else if (!_browserLanguage.Contains(_language))
 				{
 					if (_language.StartsWith("de"))
 					{
-						_defaultLanguage = this["DE"];
+						_defaultLanguage = this["de"];
 					}
 					else if (_defaultLanguage == null)
 					{
-						_defaultLanguage = this["EN"];
+						_defaultLanguage = this["en"];
 					}
 				}
 			}
 
-			// Falls back to English. The keys are the upper-case ISO codes of the Languages
-			// resource.
-			return ((_defaultLanguage == null) ? this["EN"] : _defaultLanguage);
+			// Falls back to "en", which throws KeyNotFoundException when the list has no "en"
+			// entry.
+			return ((_defaultLanguage == null) ? this["en"] : _defaultLanguage);
 		}
 		#endregion
 	}

@@ -51,12 +51,12 @@ namespace RennoVo
             for (int i = _head.Nodes.Count - 1; i >= 0; i--)
             {
                 string id = _head.Nodes[i].Name;
-                if (!DataBox.RegisteredUsers.ContainsKey(id) || DataBox.RegisteredUsers[id].Type != _type || (_type == UserType.External && !DataBox.VisitorChatRooms.ContainsKey(id)))
+                if (!DataBox.RegisteredUsers.ContainsKey(id) || !this.IsShown(DataBox.RegisteredUsers[id], _type))
                     _head.Nodes.RemoveAt(i);
             }
             foreach (User user in DataBox.RegisteredUsers.Values)
             {
-                if (user.Type != _type || (_type == UserType.External && !DataBox.VisitorChatRooms.ContainsKey(user.SystemId)))
+                if (!this.IsShown(user, _type))
                     continue;
                 string name = string.IsNullOrEmpty(user.Fullname) ? user.SystemId : user.Fullname;
                 if (!_head.Nodes.ContainsKey(user.SystemId))
@@ -65,6 +65,17 @@ namespace RennoVo
                     _head.Nodes[user.SystemId].Text = name;
             }
             _head.Expand();
+        }
+
+        /// <summary>
+        /// Under its head a user shows while online: an operator whose status isn't offline, a
+        /// visitor while in a chat.
+        /// </summary>
+        private bool IsShown(User _user, UserType _type)
+        {
+            if (_user.Type != _type)
+                return false;
+            return _type == UserType.External ? DataBox.VisitorChatRooms.ContainsKey(_user.SystemId) : _user.UserStatusServer != UserStatus.Offline;
         }
 
         private void Blink(TreeNode _head, Hashtable _waiting, bool _blinkState)

@@ -661,13 +661,17 @@ namespace RennoVo
                 }
                 if ((area = root.SelectSingleNode("operators")) != null)
                 {
-                    List<string> known = new List<string>(DataBox.RegisteredUsers.Keys);
+                    List<string> online = new List<string>();
+                    foreach (User user in DataBox.RegisteredUsers.Values)
+                        if (user.Type == UserType.Internal && user.UserStatusServer != UserStatus.Offline)
+                            online.Add(user.SystemId);
+                    bool loaded = DataBox.RegisteredUsers.Count > 0;
                     DataBox.RegisteredUsers.Import(area, false);
                     MainForm.ApplyOwnAccount();
                     // Operators who came online since the last poll are announced.
-                    if (known.Count > 0 && GlobalClass.Config.MessageCenterInternalLoggedOn)
+                    if (loaded && GlobalClass.Config.MessageCenterInternalLoggedOn)
                         foreach (User user in DataBox.RegisteredUsers.Values)
-                            if (user.Type == UserType.Internal && !known.Contains(user.SystemId) && user.SystemId != GlobalClass.CurrentUser.SystemId)
+                            if (user.Type == UserType.Internal && user.UserStatusServer != UserStatus.Offline && !online.Contains(user.SystemId) && user.SystemId != GlobalClass.CurrentUser.SystemId)
                                 MainForm.RequestMessageCenter(user.Fullname, GlobalResources.Language.GetString("OPERATOR_ONLINE"), 5, null, MessageCenterType.InternalLoggedOn, string.Empty);
                     DataBox.Hashcodes.InternUsers = MainForm.GetAttribute(area, "h");
                 }

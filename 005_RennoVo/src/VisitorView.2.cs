@@ -287,9 +287,8 @@ namespace RennoVo
 				if(visitorGrid.SelectedRows.Count == 1)
 				{
 					int nextIndex = visitorGrid.SelectedRows[0].Index + 1;
-					// The loop stops one short of Rows.Count. That leaves out the last row, so
-					// keyboard selection never moves onto it.
-					while(nextIndex < visitorGrid.Rows.Count -1)
+					// The next visible row down to the last one.
+					while(nextIndex < visitorGrid.Rows.Count)
 					{	
 						if(visitorGrid.Rows[nextIndex].Visible)
 						{

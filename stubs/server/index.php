@@ -244,9 +244,7 @@ function rv_areas($_db, $_now)
         . rv_plain_attr('maxidletime', rv_setting('max_idle_time')) . '/>';
 
     $operators = '';
-    // The operators online (the others have no session to take part in).
     foreach (rv_query($_db, 'SELECT * FROM ' . rv_table('operators') . ' ORDER BY id') as $operator)
-        if (rv_effective_status($operator, $_now) != RV_STATUS_OFFLINE)
         $operators .= '<operator' . rv_attr('id', $operator['id']) . rv_attr('fullname', $operator['fullname'])
             . rv_attr('email', $operator['email']) . rv_attr('level', $operator['level'])
             . rv_attr('groups', $operator['group_ids']) . rv_attr('status', rv_effective_status($operator, $_now))
