@@ -245,6 +245,17 @@ namespace RennoVo.Tests
             Assert.False(list.ContainsKey("1"));
             Assert.Same(second, list.GetByIndex(0));
             Assert.Equal(new[] { ListChangedType.ItemAdded, ListChangedType.ItemAdded, ListChangedType.ItemChanged, ListChangedType.ItemDeleted }, changes.ToArray());
+
+            // Sorting orders the visitors by the column's value, in the direction asked.
+            Visitor third = new Visitor("3");
+            second.Ip = "10.0.0.2";
+            third.Ip = "10.0.0.9";
+            list.Add("3", third);
+            PropertyDescriptor ip = TypeDescriptor.GetProperties(typeof(Visitor)).Find("ColumnIP", false);
+            ((IBindingList)list).ApplySort(ip, ListSortDirection.Descending);
+            Assert.Same(third, list.GetByIndex(0));
+            ((IBindingList)list).ApplySort(ip, ListSortDirection.Ascending);
+            Assert.Same(second, list.GetByIndex(0));
         }
 
         [Fact]

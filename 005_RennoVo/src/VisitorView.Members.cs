@@ -108,8 +108,16 @@ namespace RennoVo
                 listed.Add(id);
                 bool created = !DataBox.RegisteredVisitors.ContainsKey(id);
                 Visitor visitor = created ? new Visitor(id) : DataBox.RegisteredVisitors[id];
+                List<string> browsers = new List<string>();
                 foreach (XmlNode browserNode in visitorNode.SelectNodes("browser"))
+                {
+                    browsers.Add(Base64.Decode(browserNode.Attributes[ConstantAttribute.Id].InnerText));
                     UpdateVisitorFromXml(visitor, browserNode, visitorNode, created);
+                }
+                // Browsers no longer listed were closed; they stay in the history.
+                foreach (string browserId in new List<string>(visitor.Browsers.Keys))
+                    if (!browsers.Contains(browserId))
+                        visitor.Browsers.Remove(browserId);
             }
             foreach (Visitor visitor in DataBox.RegisteredVisitors.Values)
                 if (!listed.Contains(visitor.UserId))
