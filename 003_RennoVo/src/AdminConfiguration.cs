@@ -32,6 +32,7 @@ namespace RennoVo
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public AdminConfiguration()
         {
+            m_ServerLogon = new ServerLogonList();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static AdminConfiguration()
@@ -44,15 +45,22 @@ namespace RennoVo
         /// <summary>
         /// Returns the object which conains information about the server logon
         /// </summary>
+        /// <summary>
+        /// The number of this program's instance on the machine: part of the device id the
+        /// server is told.
+        /// </summary>
+        public int InstanceNumber { get; set; }
+
         public ServerLogonList ServerLogons {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return (ServerLogonList)m_ServerLogon;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 set
             {
+                m_ServerLogon = value;
             }
         }
 

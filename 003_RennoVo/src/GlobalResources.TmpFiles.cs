@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 
 namespace RennoVo
@@ -30,6 +31,26 @@ namespace RennoVo
                 {
                 }
             }
+        }
+
+        /// <summary>
+        /// Marks a temporary file or folder of the program: it is deleted when the program ends.
+        /// </summary>
+        public static void MarkTempFile(string _path)
+        {
+            AppDomain.CurrentDomain.ProcessExit += delegate
+            {
+                try
+                {
+                    if (Directory.Exists(_path))
+                        Directory.Delete(_path, true);
+                    else if (File.Exists(_path))
+                        File.Delete(_path);
+                }
+                catch (IOException)
+                {
+                }
+            };
         }
     }
 }

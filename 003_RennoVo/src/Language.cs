@@ -6,7 +6,7 @@ namespace RennoVo
 	/// Pairs a two-letter ISO code with a display name; ToString shows the name, so list controls
 	/// display it.
 	/// </summary>
-	public class Language
+	public partial class Language
 	{
 		private object m_FullName;
 		private object m_IsoTwoLetter;

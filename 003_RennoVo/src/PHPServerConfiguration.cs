@@ -7,7 +7,7 @@ namespace RennoVo
     /// A server's configuration: the site configurations it serves, by site id, and its licence
     /// state (trial days left, operator licences, deactivation) as the server reports it.
     /// </summary>
-    public class PHPServerConfiguration : Dictionary<string, PhpConfig>
+    public partial class PHPServerConfiguration : Dictionary<string, PhpConfig>
     {
         private int m_TrialDaysRemaining;
         private int m_LicenseCount;

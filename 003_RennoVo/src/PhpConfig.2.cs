@@ -10,7 +10,7 @@ namespace RennoVo
         /// first call distribution and offline message handling. Texts start empty through their
         /// getters.
         /// </summary>
-        private void ApplyDefaultSettings()
+        public void ApplyDefaultSettings()
         {
             m_SMTPServerPort = 25;
             m_CarrierLogo = null;

@@ -94,6 +94,14 @@ namespace RennoVo
 			return WebsitePushText;
 		}
 
+		/// <summary>
+		/// Brings the texts into the form the given server version keeps them in. The versions
+		/// this program works with (5.x) keep them in the same form, so they stay as they are.
+		/// </summary>
+		public void Upgrade(Version _serverVersion)
+		{
+		}
+
 		public bool HideType
 		{
 			get { return m_HideType; }

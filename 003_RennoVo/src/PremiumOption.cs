@@ -8,7 +8,7 @@ namespace RennoVo
 	/// One premium feature flag read from a server option node; _serverId is not used by the
 	/// constructor.
 	/// </summary>
-	public class PremiumOption
+	public partial class PremiumOption
     {
         public PremiumOption( XmlNode _option, string _serverId )
         {

@@ -14,7 +14,7 @@ namespace RennoVo
 	/// its property casts it back on read. Reference-typed properties return null until they are
 	/// set, ints read 0 and bools read false.
 	/// </summary>
-	public class Server
+	public partial class Server
 	{
         /// <summary>
         /// Reads go through Id, which casts to string. The typed setter keeps this field a string

@@ -14,6 +14,19 @@ namespace RennoVo
     {
         /// <summary>
         /// True for a web address: text starting with http://, https:// or www. (no spaces).
+        /// <summary>
+        /// The strength of a password, 0 to 5: a point for 8 characters or more, for lower case,
+        /// upper case, digits and other characters.
+        /// </summary>
+        public static int CheckStrength(string _password)
+        {
+            int strength = _password.Length >= 8 ? 1 : 0;
+            foreach (string pattern in new string[] { "[a-z]", "[A-Z]", "[0-9]", "[^a-zA-Z0-9]" })
+                if (Regex.IsMatch(_password, pattern))
+                    strength++;
+            return strength;
+        }
+
         /// </summary>
         public static bool IsLink(string _text)
         {

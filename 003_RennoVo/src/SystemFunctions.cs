@@ -1,5 +1,9 @@
 using System;
 using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net.NetworkInformation;
+using System.Text;
 
 namespace RennoVo
 {
@@ -26,6 +30,37 @@ namespace RennoVo
             {
                 ErrorHandles.HandleSystemError(ex, true, false, url);
             }
+        }
+
+        /// <summary>
+        /// Writes a file with the given text, replacing one that is there.
+        /// </summary>
+        public static void CreateFile(string _content, string _path, Encoding _encoding)
+        {
+            File.WriteAllText(_path, _content ?? string.Empty, _encoding);
+        }
+
+        /// <summary>
+        /// Appends a line with the time and the text to a log file, when logging is on.
+        /// </summary>
+        public static void Logit(string _text, FileInfo _file, bool _log)
+        {
+            if (_log)
+                File.AppendAllText(_file.FullName, DateTime.Now.ToString("s") + " " + _text + Environment.NewLine);
+        }
+
+        /// <summary>
+        /// The hardware address of the first network interface that has one, as hex digits.
+        /// </summary>
+        public static string GetMacAddress()
+        {
+            foreach (NetworkInterface network in NetworkInterface.GetAllNetworkInterfaces())
+            {
+                string address = network.GetPhysicalAddress().ToString();
+                if (address.Length > 0 && address.Any(c => c != '0'))
+                    return address;
+            }
+            return string.Empty;
         }
     }
 }

@@ -9,7 +9,7 @@ namespace RennoVo
 	/// serializable.
 	/// </summary>
 	[Serializable()]
-	public class UserGroup
+	public partial class UserGroup
 	{
 	    public UserGroup() {}
 

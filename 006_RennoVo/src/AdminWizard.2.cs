@@ -58,13 +58,13 @@ namespace RennoVo
         {
             // Copies the form values into the selected server before the connector dialog runs, so
             // the dialog and later uploads see the same settings.
-            SelectedServer.FTPPort = Convert.ToInt32(numFTPPort.Value);
+            SelectedServer.FTPPort = Convert.ToInt32(ftpPortUpDown.Value);
             SelectedServer.FTPHost = FtpHostBox.Text.Trim();
-            SelectedServer.FTPPassive = checkFTPPassive.Checked;
-            SelectedServer.FTPAnonymous = checkFTPAnonymous.Checked;
+            SelectedServer.FTPPassive = ftpOptionCheckBox.Checked;
+            SelectedServer.FTPAnonymous = ftpExtraOptionCheckBox.Checked;
             SelectedServer.FTPSecure = FtpSecurityComboBox.SelectedItem.ToString();
 
-            FtpConnector f = new FtpConnector(SelectedServer, FtpUserBox.Text.Trim(), textFTPPassword.Text.Trim(), (FileTransferType)comboFTPProtocol.SelectedIndex);
+            FtpConnector f = new FtpConnector(SelectedServer, FtpUserBox.Text.Trim(), FtpPasswordBox.Text.Trim(), (FileTransferType)ftpProtocolComboBox.SelectedIndex);
             // The helper is replaced only when the dialog returns OK; on cancel a helper from an
             // earlier test stays in place and is the one checked below.
             if (f.ShowDialog(this) == DialogResult.OK)
@@ -115,20 +115,20 @@ namespace RennoVo
                 return ServerPanel;
             else if (SitePanel.Visible)
                 return SitePanel;
-            else if (pConnecting.Visible)
-                return pConnecting;
+            else if (searchPanel.Visible)
+                return searchPanel;
             else if (UserPanel.Visible)
                 return UserPanel;
-            else if (pCookies.Visible)
-                return pCookies;
+            else if (privacyPanel.Visible)
+                return privacyPanel;
             else if (GroupPanel.Visible)
                 return GroupPanel;
             else if (FtpPanel.Visible)
                 return FtpPanel;
-            else if (pTransmitting.Visible)
-                return pTransmitting;
-            else if (pSave.Visible)
-                return pSave;
+            else if (installPanel.Visible)
+                return installPanel;
+            else if (ServerIdPanel.Visible)
+                return ServerIdPanel;
             else if (LocalDirectoryPanel.Visible)
                 return LocalDirectoryPanel;
             else if (ServerIdPanel.Visible)
@@ -223,17 +223,17 @@ namespace RennoVo
         {
             if (wizardNavigation.Route == WizardRoute.EditServerProfile)
             {
-                bBack.Text = GlobalResources.Language.GetString(NativeLoader.ReadEncryptedString(106144));
+                cancelButton.Text = GlobalResources.Language.GetString(NativeLoader.ReadEncryptedString(106144));
                 StartUploadButton.Visible = false;
             }
             else
                 StartUploadButton.Visible = true;
 
-            bEditConnection.Visible = false;
+            navigationLinkLabel.Visible = false;
             // The back button and the remove button are made visible here, but later lines hide
             // the remove button again outside the edit route.
-            StartUploadButton.Enabled = bBack.Enabled = bBack.Visible = removeServerButton.Visible = true;
-            bBack.Enabled = true;
+            StartUploadButton.Enabled = cancelButton.Enabled = cancelButton.Visible = removeServerButton.Visible = true;
+            cancelButton.Enabled = true;
             actionButton.Visible = false;
 
             StartUploadButton.Enabled = false;
@@ -300,16 +300,16 @@ namespace RennoVo
         {
             try
             {
-                lOnlinelogin.Text = SelectedServer.Id + NativeLoader.ReadEncryptedString(106176) + SelectedServer.HTTPUri.Host + NativeLoader.ReadEncryptedString(106184);
+                siteAddressBox.Text = SelectedServer.Id + NativeLoader.ReadEncryptedString(106176) + SelectedServer.HTTPUri.Host + NativeLoader.ReadEncryptedString(106184);
 
-                if (GlobalClass.Config.ServerLogons.ContainsKey(SelectedServer.Id) && !pConnecting.Visible)
+                if (GlobalClass.Config.ServerLogons.ContainsKey(SelectedServer.Id) && !searchPanel.Visible)
                 {
                     saveLogonCheckBox.Checked = GlobalClass.Config.ServerLogons[SelectedServer.Id].SaveLogin;
                     LoginNameBox.Text = GlobalClass.Config.ServerLogons[SelectedServer.Id].Username;
                     LoginPasswordBox.Text = GlobalClass.Config.ServerLogons[SelectedServer.Id].Password;
                 }
 
-                bEditConnection.Visible = StartUploadButton.Enabled = true;
+                navigationLinkLabel.Visible = StartUploadButton.Enabled = true;
                 actionButton.Visible = false;
                 StartUploadButton.Text = GlobalResources.Language.GetString(NativeLoader.ReadEncryptedString(106190));
                 ShowOnlyPanel(SitePanel);
@@ -333,10 +333,10 @@ namespace RennoVo
             {
                 // The start button is disabled while the post request runs so the connection
                 // cannot be started twice.
-                bEditConnection.Visible = StartUploadButton.Enabled = false;
+                navigationLinkLabel.Visible = StartUploadButton.Enabled = false;
                 actionButton.Visible = false;
                 StartUploadButton.Text = GlobalResources.Language.GetString(NativeLoader.ReadEncryptedString(106230));
-                ShowOnlyPanel(pConnecting);
+                ShowOnlyPanel(searchPanel);
                 SendServerPostRequest();
             }
         }
@@ -344,7 +344,7 @@ namespace RennoVo
         private void ShowComponentsPage()
         {
             StartUploadButton.Enabled = true;
-            actionButton.Visible = bEditConnection.Visible = false;
+            actionButton.Visible = navigationLinkLabel.Visible = false;
             StartUploadButton.Text = GlobalResources.Language.GetString(NativeLoader.ReadEncryptedString(106242));
             ShowOnlyPanel(CookiesPanel);
         }
@@ -357,18 +357,18 @@ namespace RennoVo
             {
                 DisplayNameBox.Text = NativeLoader.ReadEncryptedString(106254);
                 EmailBox.Text = NativeLoader.ReadEncryptedString(106268);
-                textPasswordCheck.Text = NativeLoader.ReadEncryptedString(106310);
+                PasswordBox.Text = NativeLoader.ReadEncryptedString(106310);
                 ConfirmPasswordBox.Text = NativeLoader.ReadEncryptedString(106326);
             }
 
-            bEditConnection.Visible = false;
+            navigationLinkLabel.Visible = false;
             ShowOnlyPanel(UserPanel);
         }
 
         private void ShowCookiesPage()
         {
-            bEditConnection.Visible = true;
-            ShowOnlyPanel(pCookies);
+            navigationLinkLabel.Visible = true;
+            ShowOnlyPanel(privacyPanel);
         }
 
         private void ShowCreateServiceGroupPage()
@@ -390,7 +390,7 @@ namespace RennoVo
                 // Registered groups are cleared each time this page is shown, so returning to it
                 // starts the group list from empty.
                 SelectedServer.RegisteredGroups.Clear();
-                bEditConnection.Visible = wizardNavigation.CanGoBack;
+                navigationLinkLabel.Visible = wizardNavigation.CanGoBack;
                 actionButton.Visible = false;
                 StartUploadButton.Text = GlobalResources.Language.GetString(NativeLoader.ReadEncryptedString(106342));
                 ShowOnlyPanel(GroupPanel);
@@ -404,7 +404,7 @@ namespace RennoVo
         private void ShowSelectOutputLocationPage()
         {
             actionButton.Visible = false;
-            bEditConnection.Visible = StartUploadButton.Visible = bBack.Visible = true;
+            navigationLinkLabel.Visible = StartUploadButton.Visible = cancelButton.Visible = true;
             StartUploadButton.Text = GlobalResources.Language.GetString(NativeLoader.ReadEncryptedString(106378));
             ShowOnlyPanel(LocalDirectoryPanel);
         }
@@ -413,7 +413,7 @@ namespace RennoVo
         {
             // An update of a server already hosted over FTP reuses the stored settings and goes
             // straight to transmitting; local storage has no FTP step, so the wizard steps back.
-            if (wizardNavigation.Route == WizardRoute.UpdateExistingServer && SelectedServer.Location == ServerLocation.FTPServer)
+            if (wizardNavigation.Route == WizardRoute.UpdateExistingServer && SelectedServer.Location == ServerLocation.FTPRemote)
             {
                 wizardNavigation.GoPosition(WizardPage.Transmitting);
                 ShowCurrentPage();
@@ -427,9 +427,9 @@ namespace RennoVo
                     FtpUserBox.Text = SelectedServer.FTPUser;
                     FtpHostBox.Text = SelectedServer.FTPHost;
                     FtpFolderBox.Text = SelectedServer.FTPFolder;
-                    numFTPPort.Value = SelectedServer.FTPPort;
-                    checkFTPAnonymous.Checked = SelectedServer.FTPAnonymous;
-                    checkFTPPassive.Checked = SelectedServer.FTPPassive;
+                    ftpPortUpDown.Value = SelectedServer.FTPPort;
+                    ftpExtraOptionCheckBox.Checked = SelectedServer.FTPAnonymous;
+                    ftpOptionCheckBox.Checked = SelectedServer.FTPPassive;
                     // The stored security text must match an FtpSecurity member name, and its
                     // numeric value is used as the combo index, so the combo items must follow the
                     // enum order.
@@ -440,8 +440,8 @@ namespace RennoVo
                 actionButton.Enabled = StartUploadButton.Enabled = true;
                 // Navigation buttons appear only when a previous page exists; otherwise the
                 // start-administration button takes their place.
-                bEditConnection.Visible = StartUploadButton.Visible = actionButton.Visible = bBack.Visible = wizardNavigation.CanGoBack;
-                bStartAdministration.Visible = !wizardNavigation.CanGoBack;
+                navigationLinkLabel.Visible = StartUploadButton.Visible = actionButton.Visible = cancelButton.Visible = wizardNavigation.CanGoBack;
+                closeButton.Visible = !wizardNavigation.CanGoBack;
                 StartUploadButton.Text = GlobalResources.Language.GetString(NativeLoader.ReadEncryptedString(106390));
                 actionButton.Text = NativeLoader.ReadEncryptedString(106416);
                 ShowOnlyPanel(FtpPanel);
@@ -458,7 +458,7 @@ namespace RennoVo
                 if (comboSiteConfigurations.Items.Count == 0)
                 {
                     comboSiteConfigurations.DisplayMember = NativeLoader.ReadEncryptedString(106438);
-                    foreach (PHPSiteConfiguration siteConfiguration in SelectedServer.PHPServerConfiguration.Values)
+                    foreach (PhpConfig siteConfiguration in SelectedServer.PHPServerConfiguration.Values)
                     {
                         if (siteConfiguration.Root)
                             comboSiteConfigurations.Items.Add(ConfigureDatabaseSetup(databaseSetup, siteConfiguration));
@@ -481,7 +481,7 @@ namespace RennoVo
 
             databaseSetup.UploadUserManagement = true;
             StartUploadButton.Enabled = true;
-            bEditConnection.Visible = StartUploadButton.Visible = bBack.Visible = true;
+            navigationLinkLabel.Visible = StartUploadButton.Visible = cancelButton.Visible = true;
             StartUploadButton.Text = GlobalResources.Language.GetString(NativeLoader.ReadEncryptedString(106458));
             actionButton.Visible = false;
             ShowOnlyPanel(DatabasePanel);
@@ -494,14 +494,14 @@ namespace RennoVo
             if (wizardNavigation.ReferrerPosition == ReferrerPosition.Backward)
             {
                 actionButton.Visible = actionButton.Enabled = true;
-                StartUploadButton.Visible = bEditConnection.Visible = bBack.Visible = false;
+                StartUploadButton.Visible = navigationLinkLabel.Visible = cancelButton.Visible = false;
                 actionButton.Text = GlobalResources.Language.GetString(NativeLoader.ReadEncryptedString(106470));
                 StartUploadButton.Text = GlobalResources.Language.GetString(NativeLoader.ReadEncryptedString(106484));
-                LblSimpleWizard.Visible = downloadProgressBar.Visible = statusLabel.Visible = fileProgressBar.Visible = progressLabel.Visible = (SelectedServer.Location == ServerLocation.WebServer);
+                installInfoLabel.Visible = downloadProgressBar.Visible = statusLabel.Visible = fileProgressBar.Visible = progressLabel.Visible = (SelectedServer.Location == ServerLocation.FTPRemote);
                 // The server is marked unvalidated before uploading, since the new files have not
                 // yet been tested.
                 SelectedServer.Validated = false;
-                ShowOnlyPanel(pTransmitting);
+                ShowOnlyPanel(installPanel);
                 // Refresh paints the page before the upload begins, which otherwise would not show
                 // until the upload call returns.
                 Refresh();
@@ -537,8 +537,8 @@ namespace RennoVo
                     uploadListView.Items[++count].Name = folder;
                 }
 
-                bBack.Visible = StartUploadButton.Visible = true;
-                bEditConnection.Visible = actionButton.Visible = actionButton.Enabled = false;
+                cancelButton.Visible = StartUploadButton.Visible = true;
+                navigationLinkLabel.Visible = actionButton.Visible = actionButton.Enabled = false;
                 StartUploadButton.Text = GlobalResources.Language.GetString(NativeLoader.ReadEncryptedString(106496));
                 ShowOnlyPanel(UploadPanel);
                 Refresh();

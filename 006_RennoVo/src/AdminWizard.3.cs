@@ -19,26 +19,26 @@ namespace RennoVo
             // When the wizard came back to this page from the backward position, Back does not go
             // to the previous page. Instead it switches to the install panel and restarts the
             // upload.
-            if (lWizard.ReferrerPosition == ReferrerPosition.Backward)
+            if (wizardNavigation.ReferrerPosition == ReferrerPosition.Backward)
             {
-                pConfigurationWebsite.Visible = false;
+                FinishPanel.Visible = false;
                 actionButton.Visible = true;
-                StartUploadButton.Visible = bBack.Visible = bNext.Visible = false;
+                StartUploadButton.Visible = cancelButton.Visible = StartUploadButton.Visible = false;
                 actionButton.Text = GlobalResources.Language.GetString(Language.Back);
                 StartUploadButton.Text = GlobalResources.Language.GetString(Language.Cancel);
                 downloadProgressBar.Value = 0;
                 downloadProgressBar.Maximum = 100;
-                statusLabel.Visible = fileProgressBar.Visible = InstallProgressBar.Visible = lblStatus.Visible = false;
+                statusLabel.Visible = fileProgressBar.Visible = InstallProgressBar.Visible = installStatusLabel.Visible = false;
                 downloadProgressBar.Visible = progressLabel.Visible = true;
                 progressLabel.Text = GlobalResources.Language.GetString(Language.WizardLblCurrentProgress);
 
-                ShowOnlyPanel(pInstall);
+                ShowOnlyPanel(installPanel);
 
                 StartUpload();
             }
             else
             {
-                lWizard.GoPrevious();
+                wizardNavigation.GoPrevious();
                 ShowCurrentPage();
             }
         }
@@ -52,14 +52,14 @@ namespace RennoVo
             string[] path_seg;
             // The database settings from the database form are copied into the site config only
             // when the wizard arrived from the repository page.
-            if (lWizard.ReferrerPage == WizardPage.Repository)
+            if (wizardNavigation.ReferrerPage == WizardPage.Repository)
             {
-                SelectedServer.PHPSiteConfiguration.DatabaseHost = pSelectDatabase.DatabaseProperties.Host;
-                SelectedServer.PHPSiteConfiguration.DatabaseCompression = pSelectDatabase.DatabaseProperties.Compression;
-                SelectedServer.PHPSiteConfiguration.DatabaseName = pSelectDatabase.DatabaseProperties.DatabaseName;
-                SelectedServer.PHPSiteConfiguration.DatabasePassword = pSelectDatabase.DatabaseProperties.Password;
-                SelectedServer.PHPSiteConfiguration.DatabasePrefix = pSelectDatabase.DatabaseProperties.Prefix;
-                SelectedServer.PHPSiteConfiguration.DatabaseUser = pSelectDatabase.DatabaseProperties.User;
+                SelectedServer.PHPSiteConfiguration.DatabaseHost = databaseSetup.DatabaseProperties.Host;
+                SelectedServer.PHPSiteConfiguration.DatabaseCompression = databaseSetup.DatabaseProperties.Compression;
+                SelectedServer.PHPSiteConfiguration.DatabaseName = databaseSetup.DatabaseProperties.DatabaseName;
+                SelectedServer.PHPSiteConfiguration.DatabasePassword = databaseSetup.DatabaseProperties.Password;
+                SelectedServer.PHPSiteConfiguration.DatabasePrefix = databaseSetup.DatabaseProperties.Prefix;
+                SelectedServer.PHPSiteConfiguration.DatabaseUser = databaseSetup.DatabaseProperties.User;
             }
             ProtocolComboBox.SelectedIndex = 0;
             // The protocol box starts at index 0 and switches to index 1 only when the saved
@@ -131,8 +131,8 @@ namespace RennoVo
                 }
             }
 
-            actionButton.Enabled = actionButton.Visible = StartUploadButton.Enabled = StartUploadButton.Visible = bNext.Visible = bNext.Enabled = true;
-            bBack.Visible = false;
+            actionButton.Enabled = actionButton.Visible = StartUploadButton.Enabled = StartUploadButton.Visible = StartUploadButton.Visible = StartUploadButton.Enabled = true;
+            cancelButton.Visible = false;
             StartUploadButton.Text = GlobalResources.Language.GetString(Language.Back);
             actionButton.Text = NativeLoader.ReadEncryptedString(106664);
 
@@ -148,13 +148,13 @@ namespace RennoVo
                 if (SelectedServer.PHPServerConfiguration.Deactivated)
                     Protocol.SetServerAvailability(false, LoginNameBox.Text.Trim(), LoginPasswordBox.Text.Trim(), SelectedServer, this, true);
 
-                actionButton.Visible = bBack.Visible = bNext.Enabled = false;
+                actionButton.Visible = cancelButton.Visible = StartUploadButton.Enabled = false;
                 StartUploadButton.Text = GlobalResources.Language.GetString(Language.LblWorking);
-                if (lWizard.Route == WizardRoute.CreateNewServer)
+                if (wizardNavigation.Route == WizardRoute.CreateNewServer)
                     ShowCreateServerPage();
-                else if (lWizard.Route == WizardRoute.UpdateExistingServer)
+                else if (wizardNavigation.Route == WizardRoute.UpdateExistingServer)
                     ShowUpdateServerPage();
-                ShowOnlyPanel(pInstallFinalize);
+                ShowOnlyPanel(welcomePanel);
             }
             catch (Exception ex)
             {
@@ -164,34 +164,34 @@ namespace RennoVo
 
         private void ShowCreateServerPage()
         {
-            bBack.Visible = true;
-            helpPanel.Visible = true;
+            cancelButton.Visible = true;
+            welcomeContentPanel.Visible = true;
             actionButton.Visible = false;
             helpCheckBox.Checked = true;
         }
         private void ShowUpdateServerPage()
         {
-            actionButton.Visible = bBack.Visible = bNext.Enabled = false;
-            StartUploadButton.Enabled = StartUploadButton.Visible = bNext.Visible = helpPanel.Visible = true;
+            actionButton.Visible = cancelButton.Visible = StartUploadButton.Enabled = false;
+            StartUploadButton.Enabled = StartUploadButton.Visible = StartUploadButton.Visible = welcomeContentPanel.Visible = true;
             helpCheckBox.Checked = true;
         }
 
         // select config
         private void LoadWebsiteList()
         {
-            cbWebsiteList.Items.Clear();
+            finishListBox.Items.Clear();
             // The default selection is the first listed site. The last site that matches the
             // profile wins, and counter counts only the sites that were actually added, so the
             // index stays aligned with the combo box.
             int selIndex = 0;
             int counter=0;
-            foreach(PHPSiteConfiguration conf in currentConfigurations.Values)
+            foreach(PhpConfig conf in currentConfigurations.Values)
             {
                 // An admin sees every site, while other users see only the sites whose host is in
                 // their configuration-admin list.
                 if (GlobalClass.CurrentUser.Level == UserLevel.Administrator || GlobalClass.CurrentUser.WebsitesConfigurationAdmin.Contains(conf.Host))
                 {
-                    cbWebsiteList.Items.Add(conf);
+                    finishListBox.Items.Add(conf);
                     if (conf.WebsiteMatchesProfile(SelectedServer))
                     {
                         selIndex = counter;
@@ -200,22 +200,22 @@ namespace RennoVo
                 }
             }
 
-            llDeleteSelected.Visible = pbDeleteSite.Visible = GlobalClass.CurrentUser.Level == UserLevel.Administrator;
+            thirdFinishLinkLabel.Visible = finishPictureBox.Visible = GlobalClass.CurrentUser.Level == UserLevel.Administrator;
 
             // This assumes at least one site was added. With an empty list, setting index 0 and
             // the cast of SelectedItem below would fail.
-            cbWebsiteList.SelectedIndex = selIndex;
+            finishListBox.SelectedIndex = selIndex;
             actionButton.Text = GlobalResources.Language.GetString(Language.WizardBtnConfigure);
 
             // Configure is offered only to an admin, on a single-config server, when NewConfigs
             // returns zero.
             actionButton.Visible = SelectedServer.PHPServerConfiguration.NewConfigs() == 0 && SelectedServer.PHPServerConfiguration.ServerType == ServerType.SingleConfig && GlobalClass.CurrentUser.Level == UserLevel.Administrator;
-            bNext.Visible = StartUploadButton.Visible = StartUploadButton.Enabled = bNext.Enabled = bBack.Visible = bBack.Enabled = true;
-            helpPanel.Visible = true;
+            StartUploadButton.Visible = StartUploadButton.Visible = StartUploadButton.Enabled = StartUploadButton.Enabled = cancelButton.Visible = cancelButton.Enabled = true;
+            welcomeContentPanel.Visible = true;
 
             helpCheckBox.Checked = true;
 
-            if (!((PHPSiteConfiguration)cbWebsiteList.SelectedItem).Root || SelectedServer.PHPServerConfiguration.ServerType == ServerType.MultiConfig)
+            if (!((PhpConfig)finishListBox.SelectedItem).Root || SelectedServer.PHPServerConfiguration.ServerType == ServerType.MultiConfig)
                 ProceedWithSelectedSite(false, false);
             else
                 ShowOnlyPanel(FinishPanel);
@@ -227,15 +227,15 @@ namespace RennoVo
             Close();
         }
 
-        private DatabaseSetup ConfigureDatabaseSetup(DatabaseSetup uc, PHPSiteConfiguration c)
+        private DatabaseSetup ConfigureDatabaseSetup(DatabaseSetup uc, PhpConfig c)
         {
             // The shared database form is already on the panel. Any other form is added and given
             // the same size and position so it sits exactly over it.
-            if(uc != pSelectDatabase)
+            if(uc != databaseSetup)
             {
                 DatabasePanel.Controls.Add(uc);
-                uc.Size = pSelectDatabase.Size;
-                uc.Location = pSelectDatabase.Location;
+                uc.Size = databaseSetup.Size;
+                uc.Location = databaseSetup.Location;
             }
             // Editing in the grid is allowed only for the root configuration.
             uc.Grid.Enabled = c.Root;
@@ -252,7 +252,7 @@ namespace RennoVo
             uc.DatabaseProperties.Password = c.DatabasePassword;
             // Only when a new server is being created does an empty table prefix get the default
             // prefix. The config object itself is changed here, not just the form.
-            if (lWizard.Route == WizardRoute.CreateNewServer && (string.IsNullOrEmpty(c.DatabasePrefix)))
+            if (wizardNavigation.Route == WizardRoute.CreateNewServer && (string.IsNullOrEmpty(c.DatabasePrefix)))
                 c.DatabasePrefix = Language.TableDefaultPrefix;
             uc.DatabaseProperties.Prefix = c.DatabasePrefix;
             uc.DatabaseProperties.User = c.DatabaseUser;
@@ -262,7 +262,7 @@ namespace RennoVo
 
         private void SendServerPostRequest()
         {
-            ServerPostConnection postParameters = new ServerPostConnection(LoginNameBox.Text.Trim(), LoginPasswordBox.Text.Trim(), Application.ProductVersion, true, lWizard.Route == WizardRoute.UserManagement, ServerAction.Logon);
+            ServerPostConnection postParameters = new ServerPostConnection(LoginNameBox.Text.Trim(), LoginPasswordBox.Text.Trim(), Application.ProductVersion, true, wizardNavigation.Route == WizardRoute.UserManagement, ServerAction.Logon);
             postParameters.PostValues.Add(ServerPostConnection.PostIndexExternUsers, string.Empty);
             postParameters.PostValues.Add(ServerPostConnection.PostIndexInternUsers, string.Empty);
             postParameters.PostValues.Add(ServerPostConnection.PostIndexExternFilters, string.Empty);
@@ -297,13 +297,13 @@ namespace RennoVo
         {
             ServerPanel.Visible = (ServerPanel == p);
             SitePanel.Visible = (SitePanel == p);
-            pConfigurationAuth.Visible = (pConfigurationAuth == p);
+            searchPanel.Visible = (searchPanel == p);
             UserPanel.Visible = (UserPanel == p);
-            pConfigurationFinalize.Visible = (pConfigurationFinalize == p);
+            privacyPanel.Visible = (privacyPanel == p);
             GroupPanel.Visible = (GroupPanel == p);
             FtpPanel.Visible = (FtpPanel == p);
-            pInstall.Visible = (pInstall == p);
-            pInstallFinalize.Visible = (pInstallFinalize == p);
+            installPanel.Visible = (installPanel == p);
+            welcomePanel.Visible = (welcomePanel == p);
             LocalDirectoryPanel.Visible = (LocalDirectoryPanel == p);
             ServerIdPanel.Visible = (ServerIdPanel == p);
             CookiesPanel.Visible = (CookiesPanel == p);
@@ -321,7 +321,7 @@ namespace RennoVo
                 // because 85 is not below 80, while Value 70 with step 20 becomes 90.
                 if (InstallProgressBar.Value < 100 - progressPercentage)
                     InstallProgressBar.Value = InstallProgressBar.Value + progressPercentage;
-                pInstall.Refresh();
+                installPanel.Refresh();
             }
             catch(Exception ex)
             {
@@ -336,7 +336,7 @@ namespace RennoVo
                 // site therefore only passes this check when the server address has no fragment,
                 // unless an earlier clause already holds. This clause reads HTTPUri.Fragment, so
                 // it depends on HTTPUri being set by the time it is reached.
-                if (SelectedServer.PHPServerConfiguration.ServerType != ServerType.SingleConfig || ((PHPSiteConfiguration)cbWebsiteList.SelectedItem).NewSite || root || ((PHPSiteConfiguration)cbWebsiteList.SelectedItem).WebsiteMatchesProfile(SelectedServer) || ((PHPSiteConfiguration)cbWebsiteList.SelectedItem).Root && string.IsNullOrEmpty(SelectedServer.HTTPUri.Fragment))
+                if (SelectedServer.PHPServerConfiguration.ServerType != ServerType.SingleConfig || ((PhpConfig)finishListBox.SelectedItem).NewSite || root || ((PhpConfig)finishListBox.SelectedItem).WebsiteMatchesProfile(SelectedServer) || ((PhpConfig)finishListBox.SelectedItem).Root && string.IsNullOrEmpty(SelectedServer.HTTPUri.Fragment))
                 {
                     // The wizard is hidden while the configuration dialog runs modally. Afterwards
                     // it is shown again only for an unchanged root site on a server that is not
@@ -345,7 +345,7 @@ namespace RennoVo
                     // The configuration collection is stored on the server before it is looked up
                     // by LastSiteSelected, and the lookup uses the lower-cased host.
                     SelectedServer.PHPServerConfiguration = currentConfigurations;
-                    SelectedServer.LastSiteSelected = ((PHPSiteConfiguration)cbWebsiteList.SelectedItem).Host.ToLowerInvariant();
+                    SelectedServer.LastSiteSelected = ((PhpConfig)finishListBox.SelectedItem).Host.ToLowerInvariant();
                     SelectedServer.PHPServerConfiguration[SelectedServer.LastSiteSelected].Installer = LoginNameBox.Text;
                     // Only an MD5 encoding of the password is stored on the site config, while the
                     // dialog below receives the plain trimmed password.
@@ -379,7 +379,7 @@ namespace RennoVo
             }
         }
 
-        private void RegisterSiteServer(PHPSiteConfiguration newConfig, PHPSiteConfiguration root)
+        private void RegisterSiteServer(PhpConfig newConfig, PhpConfig root)
         {
             Server server = new Server(SelectedServer);
             if (!newConfig.Root)
@@ -445,7 +445,7 @@ namespace RennoVo
         // Tests
         private void ActionLinksWizardUrlTest()
         {
-            UrlTest urlTest = new UrlTest(SelectedServer, urlTestBox.Text.Trim(), UserNameBox.Text.Trim());
+            UrlTest urlTest = new UrlTest(SelectedServer, ServerAddressBox.Text.Trim(), UserNameBox.Text.Trim());
             urlTest.ShowDialog(this);
             SelectedServer.Validated = urlTest.Validated;
             // If the URL test ended on a different address, the user may adopt it. The Validated
@@ -476,7 +476,7 @@ namespace RennoVo
             {
                 // The local folder is deleted only when a new server was being created for
                 // transfer to the web. Any failure during the delete is ignored.
-                if (lWizard.Route == WizardRoute.CreateNewServer && SelectedServer.Location == ServerLocation.TransferToWeb)
+                if (wizardNavigation.Route == WizardRoute.CreateNewServer && SelectedServer.Location == ServerLocation.FTPRemote)
                 {
                     if (Directory.Exists(SelectedServer.LocalDirectory.FullName))
                         Directory.Delete(SelectedServer.LocalDirectory.FullName, true);
@@ -503,7 +503,7 @@ namespace RennoVo
         {
             // The abort flag is reset before each upload so an earlier abort does not carry over.
             isAborted = false;
-            FtpUploader = new FTPServerUpload(HTTPFunctions.ValidateFolder(FtpFolderBox.Text.Trim()), SelectedServer.FTPUser, FtpPasswordBox.Text.Trim(), SelectedServer, lWizard.Route, this, (FileTransferType)TransferTypeComboBox.SelectedIndex);
+            FtpUploader = new FTPServerUpload(HTTPFunctions.ValidateFolder(FtpFolderBox.Text.Trim()), SelectedServer.FTPUser, FtpPasswordBox.Text.Trim(), SelectedServer, wizardNavigation.Route, this, (FileTransferType)ftpProtocolComboBox.SelectedIndex);
             FtpUploader.onEnd += new FTPServerUpload.UploadEndHandler(RefreshUiState);
             FtpUploader.onError += new FTPServerUpload.UploadErrorHandler(HandleUploadException);
             FtpUploader.onAbort += new FTPServerUpload.UploadAbortHandler(ShowUploadCompleted);
@@ -524,7 +524,7 @@ namespace RennoVo
                 {
                     if (!FtpUploader.Aborted)
                     {
-                        lWizard.GoPosition(WizardPage.SelectOutputLocation);
+                        wizardNavigation.GoPosition(WizardPage.SelectOutputLocation);
                         ShowCurrentPage();
                     }
                     return;
@@ -532,7 +532,7 @@ namespace RennoVo
                 actionButton.Enabled = true;
                 // Only a transfer to the web starts the FTP transmit. Local storage closes the
                 // wizard straight away.
-                if (SelectedServer.Location == ServerLocation.TransferToWeb)
+                if (SelectedServer.Location == ServerLocation.FTPRemote)
                     FtpUploader.StartTransmitAsync();
                 else
                     CloseWizard();

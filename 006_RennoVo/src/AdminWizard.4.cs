@@ -223,7 +223,7 @@ namespace RennoVo
 
         private void OnBackClicked()
         {
-            if (yacFoddh6N.CurrentPage == WizardPage.Transmitting)
+            if (wizardNavigation.CurrentPage == WizardPage.Transmitting)
             {
                 DialogResult result = MessageBox.Show(GlobalResources.Language.GetString(global::Native.Loader.NativeLoader.ReadEncryptedString(107230)), GlobalResources.Language.GetString(global::Native.Loader.NativeLoader.ReadEncryptedString(107270)), MessageBoxButtons.YesNo, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button2);
                 if (result == DialogResult.No)
@@ -231,13 +231,13 @@ namespace RennoVo
                 actionButton.Enabled = false;
                 AbortUpload();
             }
-            else if (yacFoddh6N.CurrentPage == WizardPage.WebSiteSelection)
+            else if (wizardNavigation.CurrentPage == WizardPage.WebSiteSelection)
             {
                 ProceedWithSelectedSite(false, true);
             }
-            else if (yacFoddh6N.CurrentPage == WizardPage.FTPSettings)
+            else if (wizardNavigation.CurrentPage == WizardPage.FTPSettings)
             {
-                EditProxy proxy = new EditProxy(true, SelectedServer, EditProxyType.FTP);
+                EditProxy proxy = new EditProxy(true, SelectedServer, EditProxyType.FTPProxy);
                 if (proxy.ShowDialog(this) == DialogResult.OK)
                 {
                     SelectedServer.FTPProxyAuthentication = proxy.ProxyAuthentication;
@@ -252,9 +252,9 @@ namespace RennoVo
                     ApplicationBaseClass.SaveServerProfiles();
                 }
             }
-            else if (yacFoddh6N.CurrentPage == WizardPage.SaveServerProfile)
+            else if (wizardNavigation.CurrentPage == WizardPage.SaveServerProfile)
             {
-                EditProxy proxy = new EditProxy(true, SelectedServer, EditProxyType.HTTP);
+                EditProxy proxy = new EditProxy(true, SelectedServer, EditProxyType.HTTPProxy);
                 if (proxy.ShowDialog(this) == DialogResult.OK)
                 {
                     SelectedServer.HTTPProxyAuthentication = proxy.ProxyAuthentication;
@@ -269,13 +269,13 @@ namespace RennoVo
                     ApplicationBaseClass.SaveServerProfiles();
                 }
             }
-            else if (yacFoddh6N.CurrentPage == WizardPage.DownloadBanner)
+            else if (wizardNavigation.CurrentPage == WizardPage.DownloadBanner)
             {
                 if (pendingDownload != null)
                 {
                     pendingDownload.Abort();
                 }
-                yacFoddh6N.GoPosition(WizardPage.SelectServerProfile);
+                wizardNavigation.GoPosition(WizardPage.SelectServerProfile);
                 ShowCurrentPage();
             }
             else
@@ -289,23 +289,23 @@ namespace RennoVo
             try
             {
                 this.configFilePath = System.IO.Path.Combine(SelectedServer.LocalDirectory.FullName, PropertyCore.SERVER_MAIN_FILE);
-                if (this.yacFoddh6N.Route == WizardRoute.UpdateExistingServer)
+                if (this.wizardNavigation.Route == WizardRoute.UpdateExistingServer)
                 {
-                    SelectedServer.PHPServerConfiguration = rm3F9Edeq3;
+                    SelectedServer.PHPServerConfiguration = currentConfigurations;
                 }
-                else if (rm3F9Edeq3 != null)
+                else if (currentConfigurations != null)
                 {
-                    SelectedServer.PHPServerConfiguration.ServerID = rm3F9Edeq3.ServerID;
+                    SelectedServer.PHPServerConfiguration.ServerID = currentConfigurations.ServerID;
                 }
 
-                if (SelectedServer.Version.Major < new Version(Application.ProductVersion).Major || yacFoddh6N.Route == WizardRoute.CreateNewServer)
+                if (SelectedServer.Version.Major < new Version(Application.ProductVersion).Major || wizardNavigation.Route == WizardRoute.CreateNewServer)
                 {
                     SelectedServer.PHPServerConfiguration.Licenses = new Dictionary<string, IPremiumOption>();
                     LicenseOPR opr = new LicenseOPR(SelectedServer);
                     SelectedServer.PHPServerConfiguration.Licenses.Add(opr.ActivationKey, opr);
                 }
 
-                if (yacFoddh6N.Route == WizardRoute.CreateNewServer)
+                if (wizardNavigation.Route == WizardRoute.CreateNewServer)
                 {
                     SelectedServer.PHPServerConfiguration.PremiumOptions = new Dictionary<PremiumOptionType, IPremiumOption>();
                     SelectedServer.PHPServerConfiguration.PremiumOptions.Add(PremiumOptionType.NGL, new PremiumOptionNGL(string.Empty, PremiumOption.GetTrialHash(SelectedServer.PHPServerConfiguration.ServerID, PremiumOptionType.NGL, SelectedServer.LocalTime), SelectedServer));
@@ -320,9 +320,9 @@ namespace RennoVo
                     }
                 }
 
-                if (SelectedServer.PHPSiteConfiguration.FormHeight <= new PHPSiteConfiguration().FormHeight)
+                if (SelectedServer.PHPSiteConfiguration.FormHeight <= new PhpConfig().FormHeight)
                 {
-                    SelectedServer.PHPSiteConfiguration.FormHeight = new PHPSiteConfiguration().FormHeight;
+                    SelectedServer.PHPSiteConfiguration.FormHeight = new PhpConfig().FormHeight;
                 }
 
                 if (createScriptsCheckBox.Checked)
@@ -338,15 +338,15 @@ namespace RennoVo
                 Images.CARRIER_LOGO_DEFAULT.Save(System.IO.Path.Combine(SelectedServer.LocalDirectory.FullName, PropertyCore.FILENAME_CUSTOM_IMAGES_LOGO));
                 Images.CARRIER_HEADER_DEFAULT.Save(System.IO.Path.Combine(SelectedServer.LocalDirectory.FullName, PropertyCore.FILENAME_CUSTOM_IMAGES_HEADER));
 
-                if (yacFoddh6N.Route == WizardRoute.CreateNewServer)
+                if (wizardNavigation.Route == WizardRoute.CreateNewServer)
                 {
                     SelectedServer.PHPServerConfiguration[PropertyCore.INTERNAL_SITE_ID].Installer = UserNameBox.Text;
-                    SelectedServer.PHPServerConfiguration[PropertyCore.INTERNAL_SITE_ID].InstallerPassword = MD5Functions.MD5Encode(jiathYeFbd.Text);
+                    SelectedServer.PHPServerConfiguration[PropertyCore.INTERNAL_SITE_ID].InstallerPassword = MD5Functions.MD5Encode(PasswordBox.Text);
                     SelectedServer.PHPServerConfiguration[PropertyCore.INTERNAL_SITE_ID].CookieLifetime = (int)cookieLifetimeBox.Value;
                     SelectedServer.PHPServerConfiguration[PropertyCore.INTERNAL_SITE_ID].RespectDNT = respectDntCheckBox.Checked;
                     SelectedServer.PHPServerConfiguration[PropertyCore.INTERNAL_SITE_ID].MaskIP = maskIpCheckBox.Checked;
                 }
-                else if (yacFoddh6N.Route == WizardRoute.UpdateExistingServer)
+                else if (wizardNavigation.Route == WizardRoute.UpdateExistingServer)
                 {
                     SelectedServer.PHPSiteConfiguration.Installer = LoginNameBox.Text;
                     SelectedServer.PHPSiteConfiguration.InstallerPassword = MD5Functions.MD5Encode(LoginPasswordBox.Text);
@@ -371,9 +371,9 @@ namespace RennoVo
         {
             if (ValidatePage(GetVisiblePanel()))
             {
-                if (yacFoddh6N.CurrentPage != WizardPage.Finished)
+                if (wizardNavigation.CurrentPage != WizardPage.Finished)
                 {
-                    yacFoddh6N.GoNext();
+                    wizardNavigation.GoNext();
                     ShowCurrentPage();
                     return;
                 }
@@ -383,7 +383,7 @@ namespace RennoVo
 
         private void GoToPreviousPage()
         {
-            yacFoddh6N.GoPrevious();
+            wizardNavigation.GoPrevious();
             ShowCurrentPage();
         }
 

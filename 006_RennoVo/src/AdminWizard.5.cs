@@ -43,17 +43,17 @@ namespace RennoVo {
 						MessageBox.Show(GetLogonResponseMessage(versionStatus, versionMessage), GlobalResources.Language.GetString("Server version"), MessageBoxButtons.OK, MessageBoxIcon.Information);
 						GoToPreviousPage();
 					} else if (serverResponse.Xml.GetElementsByTagName("serverglobalid")[0] != null){
-						adminComparer = new VersionComparer(Application.ProductVersion, serverResponse.ServerVersion, VersionCompareRule.Major);
+						adminComparer = new VersionComparer(Application.ProductVersion, serverResponse.ServerVersion, VersionCompareRule.Protocol);
 						// Versions must share the major number, except that an application newer
 						// than the server is accepted on the update route, since updating brings
 						// the server up to this version.
-						if(adminComparer.Result != VersionCompareResult.Same && !(adminComparer.Result == VersionCompareResult.Newer && yacFoddh6N.Route == WizardRoute.UpdateExistingServer)) {
+						if(adminComparer.Result != VersionCompareResult.Indifferent && !(adminComparer.Result == VersionCompareResult.VersionGreater && wizardNavigation.Route == WizardRoute.UpdateExistingServer)) {
 							MessageBox.Show(GlobalResources.Language.GetString("The serverversion installed ( V.{1} ) does not fit the version of this server admin application (V.{2}).").Replace("{1}",serverResponse.ServerVersion.ToString()).Replace("{2}",Application.ProductVersion), GlobalResources.Language.GetString("Wrong RennoVo version"), MessageBoxButtons.OK, MessageBoxIcon.Information);
 							GoToPreviousPage();
 							return;
 						}
-						legacyComparer = new VersionComparer(new Version("3.9.9.9"), serverResponse.ServerVersion, VersionCompareRule.Major);
-						if (legacyComparer.Result == VersionCompareResult.Newer) {
+						legacyComparer = new VersionComparer(new Version("3.9.9.9"), serverResponse.ServerVersion, VersionCompareRule.Protocol);
+						if (legacyComparer.Result == VersionCompareResult.VersionGreater) {
 							MessageBox.Show(GlobalResources.Language.GetString("This RennoVo Administration V.5.x can't handle server versions previous to 4.0.0.0. Please install version 3.2.4.8 to manage your server."), GlobalResources.Language.GetString("Wrong RennoVo version"), MessageBoxButtons.OK, MessageBoxIcon.Information);
 							GoToPreviousPage();
 							return;
@@ -66,10 +66,10 @@ namespace RennoVo {
 						// value is ignored here instead of failing the whole logon.
 						try {
 							if (serverResponse.Xml.GetElementsByTagName("external_ip")[0].Attributes[0] != null && !string.IsNullOrEmpty(Base64.Decode(serverResponse.Xml.GetElementsByTagName("external_ip")[0].Attributes[0].InnerText))){
-								SelectedServer.IP = Base64.Decode(serverResponse.Xml.GetElementsByTagName("external_ip")[0].Attributes[0].InnerText);
+								SelectedServer.IP = new IpAddress(Base64.Decode(serverResponse.Xml.GetElementsByTagName("external_ip")[0].Attributes[0].InnerText));
 							}
 							if ( serverResponse.Xml.GetElementsByTagName("timestamp")[0].Attributes[0] != null){
-								SelectedServer.LocalTime = new Timestamp(Base64.Decode(serverResponse.Xml.GetElementsByTagName("timestamp")[0].Attributes[0].InnerText));
+								SelectedServer.LocalTime = new Timestamp(Convert.ToInt32(Base64.Decode(serverResponse.Xml.GetElementsByTagName("timestamp")[0].Attributes[0].InnerText)));
 							}
 						} catch {}
 						SelectedServer.RegisteredUsers = new UserList(serverResponse.Xml.GetElementsByTagName("operators")[0], false);
@@ -78,25 +78,25 @@ namespace RennoVo {
 
 						// The site configuration read from here is used below for timeouts, the
 						// default language and the pre-5 adjustments.
-						rm3F9Edeq3 = new PHPServerConfiguration(serverResponse.Xml.GetElementsByTagName("configuration")[0], SelectedServer);
+						currentConfigurations = new PHPServerConfiguration(serverResponse.Xml.GetElementsByTagName("configuration")[0], SelectedServer);
 						SelectedServer.PHPServerConfiguration.Deactivated = Convert.ToBoolean(Convert.ToInt32(Base64.Decode(serverResponse.Xml.GetElementsByTagName("serverstatus")[0].Attributes[0].InnerText)));
 						
 						SelectedServer.AddTranslations(serverResponse.Xml.GetElementsByTagName("translations")[0]);
 						
 						// The client timeout is recalculated from the poll frequency rather than
 						// taken from the server reply.
-						rm3F9Edeq3.GetSiteConfiguration().TimeoutClients = rm3F9Edeq3.GetSiteConfiguration().CalculateTimeout(rm3F9Edeq3.GetSiteConfiguration().PollFrequencyClients, false);
+						currentConfigurations.GetSiteConfiguration().TimeoutClients = PhpConfig.CalculateTimeout(currentConfigurations.GetSiteConfiguration().PollFrequencyClients);
 						// Servers before major 5 get HideInactive cleared, and every group's
 						// outgoing ticket mail is pointed at the first outgoing server when one
 						// exists.
 						if(serverResponse.ServerVersion.Major < 5){
-							rm3F9Edeq3.GetSiteConfiguration().HideInactive = false;
-							if(rm3F9Edeq3.GetSiteConfiguration().OutgoingServers.Count > 0){
+							currentConfigurations.GetSiteConfiguration().HideInactive = false;
+							if(currentConfigurations.GetSiteConfiguration().OutgoingServers.Count > 0){
 								foreach(UserGroup outgoingGroup in SelectedServer.RegisteredGroups.Values)
-									outgoingGroup.TicketEmailOut = rm3F9Edeq3.GetSiteConfiguration().OutgoingServers[0].Id;
+									outgoingGroup.TicketEmailOut = currentConfigurations.GetSiteConfiguration().OutgoingServers[0].Id;
 							}
 						}
-						BaseForm.ServerLanguageISO = rm3F9Edeq3.GetSiteConfiguration().DefaultLanguage;
+						BaseForm.ServerLanguageISO = currentConfigurations.GetSiteConfiguration().DefaultLanguage;
 						
 						// The login name must match a registered internal user; the copied user
 						// becomes the current user for everything after this.
@@ -104,14 +104,14 @@ namespace RennoVo {
 						GlobalClass.CurrentUser.Password = LoginPasswordBox.Text.Trim();
 						// Updates need an admin-level account; other routes accept any registered
 						// user.
-						if (yacFoddh6N.Route == WizardRoute.UpdateExistingServer && GlobalClass.CurrentUser.Level != UserLevel.Administrator){
+						if (wizardNavigation.Route == WizardRoute.UpdateExistingServer && GlobalClass.CurrentUser.Level != UserLevel.Administrator){
 							MessageBox.Show(GlobalResources.Language.GetString("Update aborted! Please log in as a user with administrative permissions."), GlobalResources.Language.GetString("Administrative permissions required"), MessageBoxButtons.OK, MessageBoxIcon.Information);
 							GoToPreviousPage();
 							return;
 						}
 						UserNameBox.Tag = GlobalClass.CurrentUser.SystemId;
 
-						if(yacFoddh6N.Route == WizardRoute.UpdateExistingServer) {
+						if(wizardNavigation.Route == WizardRoute.UpdateExistingServer) {
 							cookieLifetimeBox.Value = (Decimal) SelectedServer.PHPSiteConfiguration.CookieLifetime;
 							cookieEnabledCheckBox.Checked = cookieLifetimeBox.Value > 0;
 							respectDntCheckBox.Checked = SelectedServer.PHPSiteConfiguration.RespectDNT;
@@ -121,7 +121,7 @@ namespace RennoVo {
 								GoToPreviousPage();
 								return;
 							}
-							onlineOperators = SelectedServer.RegisteredUsers.GetInternalOnlineUserAmount(false);
+							onlineOperators = (int)SelectedServer.RegisteredUsers.GetInternalOnlineUserAmount();
 							// The check also runs when there are several server configurations,
 							// but only online operators lead to a prompt.
 							if(onlineOperators > 0 || SelectedServer.PHPServerConfiguration.Count > 1) {
@@ -182,7 +182,7 @@ namespace RennoVo {
 							} finally {
 								groupEnumerator.Dispose();
 							}
-						} if (yacFoddh6N.Route == WizardRoute.UserManagement){
+						} if (wizardNavigation.Route == WizardRoute.UserManagement){
 							OpenUserManagement();
 						} else {
 							AdvancePage();
@@ -193,7 +193,7 @@ namespace RennoVo {
 						return;
 					}
 				} else if (serverResponse.Errors.Count > 0){
-					ErrorHandles.HandleDefinedError(DefinedErrorType.ServerResponse, serverResponse.Errors[0], GlobalResources.Language, serverResponse.Response);
+					ErrorHandles.HandleDefinedError(DefinedErrorType.InvalidResponse, serverResponse.Errors[0], GlobalResources.Language, serverResponse.Response);
 					GoToPreviousPage();
 					return;
 				}
@@ -201,7 +201,7 @@ namespace RennoVo {
 				failed = true;
 			} finally {
 				if(failed) {
-					ErrorHandles.HandleDefinedError(DefinedErrorType.ServerResponse, null, GlobalResources.Language, serverResponse.Response);
+					ErrorHandles.HandleDefinedError(DefinedErrorType.InvalidResponse, null, GlobalResources.Language, serverResponse.Response);
 					GoToPreviousPage();
 				}
 			}

@@ -877,6 +877,9 @@ namespace RennoVo
 			serverHeaderGroupBox.Name = NativeLoader.ReadEncryptedString(114696);
 			serverHeaderGroupBox.TabStop = false;
 			stateImageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject(NativeLoader.ReadEncryptedString(114720))));
+			// blank placeholders for the images the resource stream would hold
+			for (int i = stateImageList.Images.Count; i < 4; i++)
+				stateImageList.Images.Add(new System.Drawing.Bitmap(16, 16));
 			stateImageList.TransparentColor = System.Drawing.Color.Transparent;
 			stateImageList.Images.SetKeyName(0, "");
 			stateImageList.Images.SetKeyName(1, "");
@@ -1416,6 +1419,9 @@ namespace RennoVo
 			cookiesHeaderGroupBox.Name = NativeLoader.ReadEncryptedString(118556);
 			cookiesHeaderGroupBox.TabStop = false;
 			iconImageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject(NativeLoader.ReadEncryptedString(118578))));
+			// blank placeholders for the images the resource stream would hold
+			for (int i = iconImageList.Images.Count; i < 3; i++)
+				iconImageList.Images.Add(new System.Drawing.Bitmap(16, 16));
 			iconImageList.TransparentColor = System.Drawing.Color.Transparent;
 			iconImageList.Images.SetKeyName(0, "");
 			iconImageList.Images.SetKeyName(1, "");
@@ -1478,7 +1484,7 @@ namespace RennoVo
 			databaseProperties.Host = NativeLoader.ReadEncryptedString(118920);
 			databaseProperties.Password = null;
 			databaseProperties.Prefix = null;
-			databaseProperties.Type = DatabaseSystem.SqlServer;
+			databaseProperties.Type = DatabaseSystem.MySQL;
 			databaseProperties.User = null;
 			databaseProperties.Validated = false;
 			databaseSetup.DatabaseProperties = databaseProperties;

@@ -1,6 +1,5 @@
 namespace RennoVo
 {
-    using RennoVo.Shared;
     using Native.Loader;
     using System;
     using System.Collections.Generic;
@@ -38,7 +37,7 @@ namespace RennoVo
                 }
                 if (Sender == this.CookiesPanel)
                 {
-                    this.yacFoddh6N.GoPosition(WizardPage.Cookies);
+                    this.wizardNavigation.GoPosition(WizardPage.Cookies);
                     this.ShowCurrentPage();
                     return false;
                 }
@@ -59,12 +58,12 @@ namespace RennoVo
                         MessageBox.Show(GlobalResources.Language.GetString(@"invalid_user"), GlobalResources.Language.GetString(@"admin_wizard"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         return false;
                     }
-                    if (this.jiathYeFbd.Text.Trim().Length < 6)
+                    if (this.PasswordBox.Text.Trim().Length < 6)
                     {
                         MessageBox.Show(GlobalResources.Language.GetString(@"password_length") + " (6+)", GlobalResources.Language.GetString(@"admin_wizard"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         return false;
                     }
-                    if (this.jiathYeFbd.Text.Trim() != this.ConfirmPasswordBox.Text.Trim())
+                    if (this.PasswordBox.Text.Trim() != this.ConfirmPasswordBox.Text.Trim())
                     {
                         MessageBox.Show(GlobalResources.Language.GetString(@"passwords_config_not_match") + " ", GlobalResources.Language.GetString(@"admin_wizard"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         return false;
@@ -74,7 +73,7 @@ namespace RennoVo
                         MessageBox.Show(GlobalResources.Language.GetString(@"administration_wizard_please_enter_a_company_name"), GlobalResources.Language.GetString(@"admin_wizard"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         return false;
                     }
-                    if (StringFunctions.CheckStrength(this.jiathYeFbd.Text.Trim()) < 4)
+                    if (StringFunctions.CheckStrength(this.PasswordBox.Text.Trim()) < 4)
                     {
                         DialogResult result = MessageBox.Show(GlobalResources.Language.GetString(@"password_not_secure"), GlobalResources.Language.GetString(@"security_tip_title"), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
                         if (result != DialogResult.Yes)
@@ -83,7 +82,7 @@ namespace RennoVo
                         }
                     }
                     this.LoginNameBox.Text = this.UserNameBox.Text.Trim();
-                    this.LoginPasswordBox.Text = this.jiathYeFbd.Text.Trim();
+                    this.LoginPasswordBox.Text = this.PasswordBox.Text.Trim();
                 }
                 if (Sender == this.GroupPanel)
                 {
@@ -103,14 +102,14 @@ namespace RennoVo
                         return false;
                     }
                     this.SelectedServer.RegisteredUsers.Clear();
-                    this.SelectedServer.RegisteredUsers.Add(this.UserNameBox.Tag.ToString(), new User(this.UserNameBox.Tag.ToString(), this.UserNameBox.Text.Trim(), this.DisplayNameBox.Text.Trim(), null, MD5Functions.MD5Encode(this.jiathYeFbd.Text.Trim()), UserLevel.Administrator));
+                    this.SelectedServer.RegisteredUsers.Add(this.UserNameBox.Tag.ToString(), new User(this.UserNameBox.Tag.ToString(), this.UserNameBox.Text.Trim(), this.DisplayNameBox.Text.Trim(), null, MD5Functions.MD5Encode(this.PasswordBox.Text.Trim()), UserLevel.Administrator));
                     this.SelectedServer.RegisteredUsers[this.UserNameBox.Tag.ToString()].Email = this.EmailBox.Text.Trim();
                     this.SelectedServer.PHPSiteConfiguration.Installer = this.UserNameBox.Tag.ToString();
                     this.SelectedServer.RegisteredGroups.Clear();
-                    this.SelectedServer.RegisteredGroups.Add(this.GroupIdBox.Text.Trim(), new UserGroup(UserGroupType.Default, this.GroupIdBox.Text.Trim(), this.GroupNameBox.Text.Trim(), new Timestamp(), this.GroupDescriptionBox.Text.Trim(), true, true, true, ApplicationBaseClass.Languages));
+                    this.SelectedServer.RegisteredGroups.Add(this.GroupIdBox.Text.Trim(), new UserGroup(UserGroupType.Group, this.GroupIdBox.Text.Trim(), this.GroupNameBox.Text.Trim(), new Timestamp(), this.GroupDescriptionBox.Text.Trim(), true, true, true, ApplicationBaseClass.Languages));
                     this.SelectedServer.RegisteredUsers[this.UserNameBox.Tag.ToString()].Groups = new List<string>();
                     this.SelectedServer.RegisteredUsers[this.UserNameBox.Tag.ToString()].Groups.Add(this.SelectedServer.RegisteredGroups[this.GroupIdBox.Text.Trim()].Id);
-                    this.SelectedServer.PHPSiteConfiguration.InstallerPassword = MD5Functions.MD5Encode(this.jiathYeFbd.Text.Trim());
+                    this.SelectedServer.PHPSiteConfiguration.InstallerPassword = MD5Functions.MD5Encode(this.PasswordBox.Text.Trim());
                     this.SelectedServer.RegisteredGroups[this.GroupIdBox.Text.Trim()].PredefinedMessages.Add(ApplicationBaseClass.Languages[NativeLoader.ReadEncryptedString(105078)], new PredefinedMessage(ApplicationBaseClass.Languages[NativeLoader.ReadEncryptedString(105086)], ApplicationBaseClass.Languages, PredefinedMessageType.Default));
                     this.SelectedServer.RegisteredGroups[this.GroupIdBox.Text.Trim()].PredefinedMessages.Add(ApplicationBaseClass.Languages[NativeLoader.ReadEncryptedString(105094)], new PredefinedMessage(ApplicationBaseClass.Languages[NativeLoader.ReadEncryptedString(105102)], ApplicationBaseClass.Languages, PredefinedMessageType.Default));
                 }
@@ -132,7 +131,7 @@ namespace RennoVo
                     this.SelectedServer.FTPSecure = this.FtpSecurityComboBox.SelectedItem.ToString();
                     try
                     {
-                        if (this.yacFoddh6N.Route == WizardRoute.CreateNewServer)
+                        if (this.wizardNavigation.Route == WizardRoute.CreateNewServer)
                         {
                             this.SelectedServer.HTTPUri = new UriBuilder(Uri.UriSchemeHttp, this.FtpHostBox.Text.Trim(), 80, this.FtpFolderBox.Text.Trim()).Uri;
                         }
@@ -188,10 +187,10 @@ namespace RennoVo
                     {
                         ApplicationBaseClass.Servers[this.SelectedServer.Id] = this.SelectedServer;
                     }
-                    this.YO9L3Xvoch.Server = this.SelectedServer;
-                    if (this.yacFoddh6N.Route == WizardRoute.CreateNewServer)
+                    this.databaseSetup.Server = this.SelectedServer;
+                    if (this.wizardNavigation.Route == WizardRoute.CreateNewServer)
                     {
-                        PHPSiteConfiguration siteConfiguration = this.SelectedServer.PHPServerConfiguration.GetSiteConfiguration();
+                        PhpConfig siteConfiguration = this.SelectedServer.PHPServerConfiguration.GetSiteConfiguration();
                         this.SelectedServer.PHPServerConfiguration.Clear();
                         siteConfiguration.SiteName = this.SelectedServer.HTTPUri.Host;
                         this.SelectedServer.PHPServerConfiguration.Add(this.SelectedServer.HTTPUri.Host, siteConfiguration);
@@ -206,29 +205,29 @@ namespace RennoVo
                     }
                     if (this.LocalStorageRadio.Checked)
                     {
-                        this.SelectedServer.Location = ServerLocation.Document;
+                        this.SelectedServer.Location = ServerLocation.Local;
                         this.SelectedServer.LocalDirectory = new DirectoryInfo(this.LocalDirectoryBox.Text.Trim());
-                        this.yacFoddh6N.GoPosition(WizardPage.Transmitting);
+                        this.wizardNavigation.GoPosition(WizardPage.Transmitting);
                         this.ShowCurrentPage();
                         return false;
                     }
-                    this.SelectedServer.Location = ServerLocation.Installation;
+                    this.SelectedServer.Location = ServerLocation.FTPRemote;
                 }
                 if (Sender == this.DatabasePanel)
                 {
-                    if (!this.YO9L3Xvoch.DatabaseProperties.Validated)
+                    if (!this.databaseSetup.DatabaseProperties.Validated)
                     {
                         MessageBox.Show(GlobalResources.Language.GetString(@"database_click_validate"), GlobalResources.Language.GetString(@"admin_wizard"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         return false;
                     }
-                    if (this.YO9L3Xvoch.DatabaseProperties.Validated)
+                    if (this.databaseSetup.DatabaseProperties.Validated)
                     {
-                        this.SelectedServer.PHPSiteConfiguration.DatabaseHost = this.YO9L3Xvoch.DatabaseProperties.Host;
-                        this.SelectedServer.PHPSiteConfiguration.DatabaseCompression = this.YO9L3Xvoch.DatabaseProperties.Compression;
-                        this.SelectedServer.PHPSiteConfiguration.DatabaseName = this.YO9L3Xvoch.DatabaseProperties.DatabaseName;
-                        this.SelectedServer.PHPSiteConfiguration.DatabasePassword = this.YO9L3Xvoch.DatabaseProperties.Password;
-                        this.SelectedServer.PHPSiteConfiguration.DatabasePrefix = this.YO9L3Xvoch.DatabaseProperties.Prefix;
-                        this.SelectedServer.PHPSiteConfiguration.DatabaseUser = this.YO9L3Xvoch.DatabaseProperties.User;
+                        this.SelectedServer.PHPSiteConfiguration.DatabaseHost = this.databaseSetup.DatabaseProperties.Host;
+                        this.SelectedServer.PHPSiteConfiguration.DatabaseCompression = this.databaseSetup.DatabaseProperties.Compression;
+                        this.SelectedServer.PHPSiteConfiguration.DatabaseName = this.databaseSetup.DatabaseProperties.DatabaseName;
+                        this.SelectedServer.PHPSiteConfiguration.DatabasePassword = this.databaseSetup.DatabaseProperties.Password;
+                        this.SelectedServer.PHPSiteConfiguration.DatabasePrefix = this.databaseSetup.DatabaseProperties.Prefix;
+                        this.SelectedServer.PHPSiteConfiguration.DatabaseUser = this.databaseSetup.DatabaseProperties.User;
                         this.SelectedServer.PHPSiteConfiguration.DatabaseValidated = true;
                     }
                     if (!Protocol.SetServerConfig(this.LoginNameBox.Text.Trim(), this.LoginPasswordBox.Text.Trim(), this.SelectedServer, true, this, null))
@@ -243,7 +242,7 @@ namespace RennoVo
                         return true;
                     }
                     this.StartUploadButton.Enabled = false;
-                    this.FtpUploader.onPermissionSet += new FTPServerUpload.UploadCHMODHandler(this.ftp_transmission_progress);
+                    this.FtpUploader.onPermissionSet += new FTPServerUpload.UploadCHMODHandler(this.ShowFileResponse);
                     this.FtpUploader.onPermissionSetFinished += new FTPServerUpload.UploadEndHandler(this.ShowFaqPrompt);
                     this.FtpUploader.SetCHMOD();
                     return false;
@@ -292,9 +291,9 @@ namespace RennoVo
                 return false;
             }
             this.SelectedServer.PHPSiteConfiguration.Host = this.SelectedServer.HTTPUri.Host;
-            if (this.yacFoddh6N.Route == WizardRoute.CreateNewServer)
+            if (this.wizardNavigation.Route == WizardRoute.CreateNewServer)
             {
-                this.SelectedServer.PHPSiteConfiguration.CarrierLogo = this.SelectedServer.GetDefaultCarrierLogo().AbsoluteUri;
+                this.SelectedServer.PHPSiteConfiguration.CarrierLogoUrl = this.SelectedServer.GetDefaultCarrierLogo().AbsoluteUri;
                 this.SelectedServer.PHPSiteConfiguration.CarrierHeader = this.SelectedServer.GetDefaultCarrierHeader().AbsoluteUri;
             }
             return true;

@@ -5,5 +5,5 @@ namespace RennoVo
     /// <summary>
     /// Delegate that passes a single exception as its argument.
     /// </summary>
-    public delegate void InvokeDelegateEx(Exception _param);
+    public delegate void InvokeDelegateEx(object _sender, Exception _param);
 }

@@ -1,0 +1,66 @@
+using System;
+using System.Collections.Generic;
+
+namespace RennoVo
+{
+    /// <summary>
+    /// A site configuration as the administration sets it up: the site's host, whether it is the
+    /// server's root site or a new one, its installer and its privacy settings.
+    /// </summary>
+    public partial class PhpConfig
+    {
+        private List<EmailOutgoingServer> m_OutgoingServers = new List<EmailOutgoingServer>();
+
+        public string Host { get; set; }
+
+        public bool Root { get; set; }
+
+        /// <summary>
+        /// A site added in the administration that the server does not hold yet.
+        /// </summary>
+        public bool NewSite { get; set; }
+
+        /// <summary>
+        /// The administrator who installed the site, and the MD5 of the password.
+        /// </summary>
+        public string Installer { get; set; }
+
+        public string InstallerPassword { get; set; }
+
+        public bool DatabaseValidated { get; set; }
+
+        /// <summary>
+        /// Days the tracking cookie lives; 0 sets none.
+        /// </summary>
+        public int CookieLifetime { get; set; }
+
+        public bool RespectDNT { get; set; }
+
+        public bool ShowDefaultStartpage { get; set; }
+
+        /// <summary>
+        /// The addresses of the site's logo and header images on the server.
+        /// </summary>
+        public string CarrierLogoUrl { get; set; }
+
+        public string CarrierHeader { get; set; }
+
+        public List<EmailOutgoingServer> OutgoingServers
+        {
+            get { return m_OutgoingServers; }
+        }
+
+        /// <summary>
+        /// True when the profile's address names this site's host.
+        /// </summary>
+        public bool WebsiteMatchesProfile(Server _server)
+        {
+            return _server.HTTPUri != null && string.Equals(_server.HTTPUri.Host, Host, StringComparison.OrdinalIgnoreCase);
+        }
+
+        public override string ToString()
+        {
+            return string.IsNullOrEmpty(Host) ? SiteName : Host;
+        }
+    }
+}

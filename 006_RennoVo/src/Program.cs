@@ -1,0 +1,21 @@
+using System;
+using System.Windows.Forms;
+
+namespace RennoVo
+{
+    /// <summary>
+    /// The start of the server administration: the wizard on the route the first argument names
+    /// (a WizardRoute), by default the one that sets up a new server.
+    /// </summary>
+    public static class Program
+    {
+        [STAThread]
+        public static void Main(string[] args)
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            ApplicationBaseClass.SetConfigFolder();
+            Application.Run(new AdminWizard(args.Length > 0 ? (WizardRoute)Enum.Parse(typeof(WizardRoute), args[0]) : WizardRoute.CreateNewServer));
+        }
+    }
+}
