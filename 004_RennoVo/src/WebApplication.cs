@@ -134,7 +134,7 @@ namespace RennoVo
 
 
                                         if (OnFileCreated != null)
-                                            OnFileCreated(dir, currDir);
+                                            OnFileCreated(remaining, currDir);
 
                                         // An empty string means the user cancelled at the
                                         // overwrite prompt; files written before the cancel stay
@@ -145,8 +145,8 @@ namespace RennoVo
                                     else
                                     {
                                         // A file with no folder segment lands directly in the
-                                        // start folder under the rejoined name.
-                                        if (ExtractFile(currDir + "\\" + startDirsName, memoryStream) == FileExistAction.Cancel)
+                                        // start folder under its whole name.
+                                        if (ExtractFile(currDir + "\\" + newPath, memoryStream) == FileExistAction.Cancel)
                                             return string.Empty;
                                         pos += dir.Length+1;
                                     }

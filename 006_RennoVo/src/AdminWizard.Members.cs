@@ -56,6 +56,7 @@ namespace RennoVo
         private void OnWizardLoad(object sender, EventArgs e)
         {
             LoadServerList();
+            ApplicationBaseClass.Languages = new LanguageList(GlobalResources.ISOLanguages.GetResourceSet(System.Globalization.CultureInfo.InvariantCulture, true, true));
             FtpSecurityComboBox.Items.AddRange(Enum.GetNames(typeof(FtpSecurity)));
             FtpSecurityComboBox.SelectedIndex = ftpProtocolComboBox.SelectedIndex = ProtocolComboBox.SelectedIndex = 0;
             if (wizardNavigation.Route == WizardRoute.CreateNewServer)
@@ -67,6 +68,8 @@ namespace RennoVo
                 SelectedServer.RegisteredUsers = new UserList();
                 SelectedServer.RegisteredGroups = new UserGroupList();
                 UserNameBox.Tag = Guid.NewGuid().ToString("N").Substring(0, 12);
+                // the server the configuration file is written for
+                ApplicationBaseClass.CurrentServer = SelectedServer;
             }
             ShowCurrentPage();
         }

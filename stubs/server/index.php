@@ -9,13 +9,17 @@
  */
 
 require __DIR__ . '/lib.php';
+require __DIR__ . '/admin.php';
 
 // ServerAction (003 Enum.cs), by number
 define('RV_ACTION_LISTEN', 0);
 define('RV_ACTION_LOGON', 1);
 define('RV_ACTION_SET_AVAILABILITY', 5);
+define('RV_ACTION_SET_CONFIGURATION', 6);
 define('RV_ACTION_SCRIPT_TEST', 8);
 define('RV_ACTION_SET_IDLE', 9);
+define('RV_ACTION_DATABASE_TEST', 10);
+define('RV_ACTION_CREATE_TABLES', 12);
 
 if (isset($_GET['offer_campaign'])) {
     // The campaign offer shown in the client's status bar: the text the configuration holds.
@@ -43,6 +47,15 @@ switch ($action) {
         break;
     case RV_ACTION_SET_IDLE:
         rv_set_idle();
+        break;
+    case RV_ACTION_DATABASE_TEST:
+        rv_database_test();
+        break;
+    case RV_ACTION_CREATE_TABLES:
+        rv_create_tables_posted();
+        break;
+    case RV_ACTION_SET_CONFIGURATION:
+        rv_set_configuration();
         break;
     default:
         rv_fail(501, 'RennoVo server stand-in: action ' . $action . ' is not answered');

@@ -37,9 +37,11 @@ define('RV_STATUS_AWAY', 3);
  * $NAME["key"] = "value"; framed by the PHP tags, the whole file possibly Base64 encoded (as the
  * setup wizard writes it). Keys it does not hold keep the defaults below.
  */
-function rv_config()
+function rv_config($_override = null)
 {
     static $config = null;
+    if ($_override !== null)
+        return $config = array_merge(rv_config(), $_override);
     if ($config !== null)
         return $config;
     $config = array(
