@@ -253,7 +253,7 @@ namespace RennoVo.Tests
 
         #region The stand-in's view
         /// <summary>Posts as the programs do; the answer's code and document.</summary>
-        private static ServerResponseUser Post(Uri _uri, ServerPostConnection _connection)
+        internal static ServerResponseUser Post(Uri _uri, ServerPostConnection _connection)
         {
             WebConnection web = new WebConnection(_uri, _connection.GetPostValues(), "RennoVo tests");
             WebConnectionArgs result = null;
@@ -267,7 +267,7 @@ namespace RennoVo.Tests
             return response;
         }
 
-        private static int Logon(Uri _uri, string _user, string _password)
+        internal static int Logon(Uri _uri, string _user, string _password)
         {
             return Post(_uri, new ServerPostConnection(_user, _password, "5.2.0.0", ServerAction.Logon)).ResponseCode;
         }

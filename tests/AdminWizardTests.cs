@@ -1,0 +1,247 @@
+extern alias admin;
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+using AdminWizard = admin::RennoVo.AdminWizard;
+using DatabaseSetup = admin::RennoVo.DatabaseSetup;
+using FileTransferType = admin::RennoVo.FileTransferType;
+using FtpConnector = admin::RennoVo.FtpConnector;
+using FTPServerUpload = admin::RennoVo.FTPServerUpload;
+using Protocol = admin::RennoVo.Protocol;
+using WizardPage = admin::RennoVo.WizardPage;
+
+namespace RennoVo.Tests
+{
+    /// <summary>
+    /// The server administration as its Program.Main starts it (the wizard on the new server
+    /// route, its message loop), on a thread of its own; the test acts through Invoke.
+    /// </summary>
+    public class AdminFixture : IDisposable
+    {
+        public AdminWizard Wizard;
+
+        public AdminFixture()
+        {
+            Thread ui = new Thread(delegate () { admin::RennoVo.Program.Main(new string[0]); });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            DateTime end = DateTime.Now.AddSeconds(60);
+            while ((Wizard = Application.OpenForms.OfType<AdminWizard>().FirstOrDefault()) == null || !Wizard.IsHandleCreated || !Ui(() => Wizard.Visible))
+            {
+                Assert.True(DateTime.Now < end, "wizard not shown");
+                Thread.Sleep(200);
+            }
+        }
+
+        public T Ui<T>(Func<T> _function)
+        {
+            return (T)Wizard.Invoke(_function);
+        }
+
+        public T Field<T>(string _name)
+        {
+            return (T)typeof(AdminWizard).GetField(_name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Wizard);
+        }
+
+        /// <summary>Runs one of the wizard's own steps (a button's handler) on its thread, not waiting for it.</summary>
+        public IAsyncResult Start(string _method)
+        {
+            MethodInfo method = typeof(AdminWizard).GetMethod(_method, BindingFlags.Instance | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+            return Wizard.BeginInvoke(new Func<object>(() => method.Invoke(Wizard, null)));
+        }
+
+        public WizardPage Page
+        {
+            get { return Ui(() => Field<admin::RennoVo.WizardNavigation>("wizardNavigation").CurrentPage); }
+        }
+
+        /// <summary>Waits for a dialog the wizard opened, then closes it; its texts.</summary>
+        public string CloseDialog(Func<Form, bool> _which)
+        {
+            DateTime end = DateTime.Now.AddSeconds(30);
+            while (true)
+            {
+                string text = Ui(() =>
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != Wizard && f.Visible && _which(f));
+                    if (dialog == null)
+                        return null;
+                    string texts = string.Join(" ", Texts(dialog));
+                    dialog.Close();
+                    return texts;
+                });
+                if (text != null)
+                    return text;
+                Assert.True(DateTime.Now < end, "no dialog");
+                Thread.Sleep(100);
+            }
+        }
+
+        private static string[] Texts(Control _control)
+        {
+            return new[] { _control.Text }.Concat(_control.Controls.Cast<Control>().SelectMany(Texts)).ToArray();
+        }
+
+        public void Dispose()
+        {
+            Ui(() => { Wizard.Close(); return 0; });
+        }
+    }
+
+    [Collection("Client UI")]
+    public class AdminWizardTests : IClassFixture<AdminFixture>
+    {
+        private readonly AdminFixture admin;
+
+        public AdminWizardTests(AdminFixture _fixture)
+        {
+            admin = _fixture;
+        }
+
+        private static string Setting(string _name, string _default)
+        {
+            string value = Environment.GetEnvironmentVariable(_name);
+            return string.IsNullOrEmpty(value) ? _default : value;
+        }
+
+        private static string FtpHost { get { return Setting("RENNOVO_FTP_HOST", "127.0.0.1"); } }
+        private static int FtpPort { get { return int.Parse(Setting("RENNOVO_FTP_PORT", "2121")); } }
+        private static string FtpUser { get { return Setting("RENNOVO_FTP_USER", "rennovo"); } }
+        private static string FtpPassword { get { return Setting("RENNOVO_FTP_PASS", "rennovo"); } }
+        private static string FtpWebUrl { get { return Setting("RENNOVO_FTP_WEB_URL", "http://127.0.0.1:8090/"); } }
+
+        [Fact]
+        public void StartOpensTheWizardOnItsFirstPage()
+        {
+            Assert.Equal(WizardPage.CreateAdministrationAccount, admin.Page);
+            Assert.True(admin.Ui(() => admin.Field<Panel>("UserPanel").Visible));
+            Assert.False(admin.Ui(() => admin.Field<Panel>("GroupPanel").Visible));
+        }
+
+        [Fact]
+        public void AdministratorPasswordUnderSixCharactersIsRefused()
+        {
+            admin.Ui(() =>
+            {
+                admin.Field<TextBox>("UserNameBox").Text = "admin_short";
+                admin.Field<TextBox>("DisplayNameBox").Text = "Admin";
+                admin.Field<TextBox>("EmailBox").Text = "admin@example.test";
+                admin.Field<TextBox>("PasswordBox").Text = admin.Field<TextBox>("ConfirmPasswordBox").Text = "Ab#12";
+                return 0;
+            });
+            admin.Start("AdvancePage");
+            admin.CloseDialog(f => !(f is FtpConnector));
+            Assert.Equal(WizardPage.CreateAdministrationAccount, admin.Page);
+        }
+
+        [Fact]
+        public void WrongFtpPasswordIsRefused()
+        {
+            // The FTP page's connection test (its folder box's validation), with the account typed.
+            FTPServerUpload.FTPHelper = null;
+            admin.Ui(() =>
+            {
+                admin.Field<TextBox>("FtpHostBox").Text = FtpHost;
+                admin.Field<NumericUpDown>("ftpPortUpDown").Value = FtpPort;
+                admin.Field<TextBox>("FtpUserBox").Text = FtpUser;
+                admin.Field<TextBox>("FtpPasswordBox").Text = FtpPassword + "-wrong";
+                typeof(AdminWizard).GetField("SelectedServer", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(admin.Wizard, new Server());
+                return 0;
+            });
+            IAsyncResult refused = admin.Start("validate_ftp");
+            Assert.Contains("530", admin.CloseDialog(f => f is FtpConnector));
+            Assert.False((bool)admin.Wizard.EndInvoke(refused));
+
+            admin.Ui(() => admin.Field<TextBox>("FtpPasswordBox").Text = FtpPassword);
+            Assert.True((bool)admin.Wizard.EndInvoke(admin.Start("validate_ftp")));
+        }
+
+        /// <summary>
+        /// A new server from the wizard's classes: the web application extracted with its
+        /// configuration file, uploaded by FTP and its folder's permissions set, the database
+        /// tested and its tables made, the administrator and group sent, the profile saved; the
+        /// operator client's logon to it as that administrator.
+        /// </summary>
+        [Fact]
+        public void NewServerIsSetUpAndItsAdministratorLogsOn()
+        {
+            string folder = "rv" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            DirectoryInfo local = new DirectoryInfo(Path.Combine(Path.GetTempPath(), folder));
+            Server server = new Server();
+            server.Id = folder;
+            server.FTPHost = FtpHost;
+            server.FTPPort = FtpPort;
+            server.FTPUser = FtpUser;
+            server.FTPPassive = true;
+            server.LocalDirectory = local;
+            server.Location = ServerLocation.FTPRemote;
+            server.HTTPUri = new Uri(new Uri(FtpWebUrl), folder + "/");
+            server.PHPSiteConfiguration = server.PHPServerConfiguration.GetSiteConfiguration();
+            server.PHPServerConfiguration.Add(server.HTTPUri.Host, server.PHPSiteConfiguration);
+            ApplicationBaseClass.CurrentServer = server;
+
+            Assert.Equal(local.FullName, new WebApplication().Extract(local, false));
+            Assert.True(File.Exists(Path.Combine(local.FullName, "index.php")));
+            SystemFunctions.CreateFile(Base64.Encode(server.PHPServerConfiguration.GetPHP(false, server.PHPSiteConfiguration, null)), Path.Combine(local.FullName, "config.inc.php"), Encoding.Default);
+            Assert.Contains("$_CONFIG['client_polling_frequency'] = '" + server.PHPSiteConfiguration.PollFrequencyClients + "';", Base64.Decode(File.ReadAllText(Path.Combine(local.FullName, "config.inc.php"))));
+
+            FTPServerUpload upload = new FTPServerUpload("/" + folder + "/", FtpUser, FtpPassword, server, admin::RennoVo.WizardRoute.CreateNewServer, null, FileTransferType.FTP);
+            ManualResetEvent uploaded = new ManualResetEvent(false);
+            Exception error = null;
+            upload.onEnd += delegate { uploaded.Set(); };
+            upload.onError += delegate (Exception e) { error = e; uploaded.Set(); };
+            upload.StartTransmitAsync();
+            Assert.True(uploaded.WaitOne(60000), "upload not done");
+            Assert.Null(error);
+            int permissions = 0;
+            upload.onPermissionSet += delegate (Rebex.Net.FtpResponse response, string key) { Assert.Equal(200, response.Code); permissions++; };
+            upload.SetCHMOD();
+            Assert.Equal(1 + upload.Folders.Count, permissions);
+
+            DatabaseSetup database = new DatabaseSetup();
+            database.Server = server;
+            database.DatabaseProperties.Host = Setting("RENNOVO_DB_HOST", "127.0.0.1");
+            database.DatabaseProperties.User = Setting("RENNOVO_DB_USER", "rennovo");
+            database.DatabaseProperties.DatabaseName = Setting("RENNOVO_DB_NAME", "rennovo");
+            database.DatabaseProperties.Prefix = "nw_";
+            database.DatabaseProperties.Password = "wrong-password";
+            Assert.False(database.TestDatabase());
+            database.DatabaseProperties.Password = Setting("RENNOVO_DB_PASS", "rennovo");
+            Assert.True(database.TestDatabase());
+            Assert.True(database.CreateTables());
+            Assert.True(database.DatabaseProperties.Validated);
+
+            PhpConfig site = server.PHPSiteConfiguration;
+            site.DatabaseHost = database.DatabaseProperties.Host;
+            site.DatabaseUser = database.DatabaseProperties.User;
+            site.DatabasePassword = database.DatabaseProperties.Password;
+            site.DatabaseName = database.DatabaseProperties.DatabaseName;
+            site.DatabasePrefix = database.DatabaseProperties.Prefix;
+            server.RegisteredUsers = new UserList();
+            server.RegisteredGroups = new UserGroupList();
+            server.RegisteredGroups.Add("support", new UserGroup(UserGroupType.Group, "support", "Support", new Timestamp(), "Support", true, true, true, new LanguageList()));
+            server.RegisteredUsers.Add("admin", new User("admin", "admin_" + folder, "Administrator", new System.Collections.Generic.List<string> { "support" }, MD5Functions.MD5Encode("Secret#2026x"), UserLevel.Administrator));
+            Assert.True(Protocol.SetServerConfig("admin_" + folder, "Secret#2026x", server, true, null, null));
+
+            ApplicationBaseClass.Servers.Add(server.Id, server);
+            try
+            {
+                ApplicationBaseClass.SaveServerProfiles();
+                Assert.Contains(folder, File.ReadAllText(ApplicationBaseClass.PersonalFolder + @"\serverprofiles.dat"));
+            }
+            finally
+            {
+                ApplicationBaseClass.Servers.Remove(server.Id);
+                ApplicationBaseClass.SaveServerProfiles();
+            }
+            Assert.Equal(ServerResponseUser.LogonResponseSucceeded, LogonTests.Logon(server.GetServerResponseURI(), "admin_" + folder, "Secret#2026x"));
+            Assert.Equal(ServerResponseUser.LogonResponseInvalidAccount, LogonTests.Logon(server.GetServerResponseURI(), "admin_" + folder, "wrong"));
+        }
+    }
+}
