@@ -61,7 +61,7 @@ namespace RennoVo.Tests
             get { return Ui(() => Field<admin::RennoVo.WizardNavigation>("wizardNavigation").CurrentPage); }
         }
 
-        /// <summary>Waits for a dialog the wizard opened, then closes it; its texts.</summary>
+        /// <summary>Waits for a dialog the wizard opened, then cancels it; its texts.</summary>
         public string CloseDialog(Func<Form, bool> _which)
         {
             DateTime end = DateTime.Now.AddSeconds(30);
@@ -73,7 +73,7 @@ namespace RennoVo.Tests
                     if (dialog == null)
                         return null;
                     string texts = string.Join(" ", Texts(dialog));
-                    dialog.Close();
+                    dialog.DialogResult = DialogResult.Cancel;
                     return texts;
                 });
                 if (text != null)
@@ -135,8 +135,16 @@ namespace RennoVo.Tests
                 admin.Field<TextBox>("PasswordBox").Text = admin.Field<TextBox>("ConfirmPasswordBox").Text = "Ab#12";
                 return 0;
             });
+            MessageBoxAnswerer answerer = admin.Ui(() => new MessageBoxAnswerer(DialogResult.OK));
             admin.Start("AdvancePage");
-            admin.CloseDialog(f => !(f is FtpConnector));
+            DateTime end = DateTime.Now.AddSeconds(30);
+            while (admin.Ui(() => answerer.Texts.Count) == 0)
+            {
+                Assert.True(DateTime.Now < end, "no message");
+                Thread.Sleep(100);
+            }
+            admin.Ui(() => { answerer.Dispose(); return 0; });
+            Assert.Contains("(6+)", answerer.Texts.Single());
             Assert.Equal(WizardPage.CreateAdministrationAccount, admin.Page);
         }
 

@@ -62,9 +62,9 @@ namespace RennoVo
             if (wizardNavigation.Route == WizardRoute.CreateNewServer)
             {
                 SelectedServer = new Server();
-                SelectedServer.PHPSiteConfiguration = new PhpConfig();
-                SelectedServer.PHPSiteConfiguration.ApplyDefaultSettings();
+                SelectedServer.PHPSiteConfiguration = SelectedServer.PHPServerConfiguration.GetSiteConfiguration();
                 SelectedServer.PHPServerConfiguration.Add(PropertyCore.INTERNAL_SITE_ID, SelectedServer.PHPSiteConfiguration);
+                currentConfigurations = SelectedServer.PHPServerConfiguration;
                 SelectedServer.RegisteredUsers = new UserList();
                 SelectedServer.RegisteredGroups = new UserGroupList();
                 UserNameBox.Tag = Guid.NewGuid().ToString("N").Substring(0, 12);
@@ -109,7 +109,9 @@ namespace RennoVo
             GlobalClass.ServerResourceWatcher.SkipEvents(1);
             ApplicationBaseClass.SaveServerProfiles();
             finishListBox.Items.Clear();
-            finishListBox.Items.Add(SelectedServer);
+            foreach (PhpConfig site in SelectedServer.PHPServerConfiguration.Values)
+                finishListBox.Items.Add(site);
+            finishListBox.SelectedIndex = 0;
             cancelButton.Visible = actionButton.Visible = false;
             StartUploadButton.Enabled = StartUploadButton.Visible = true;
             ShowOnlyPanel(FinishPanel);
