@@ -125,7 +125,7 @@ namespace RennoVo.Tests
         }
 
         [Fact]
-        public void AdministratorPasswordUnderSixCharactersIsRefused()
+        public void AdministratorPasswordUnderSixCharactersIsRefusedAndAStrongOneTaken()
         {
             admin.Ui(() =>
             {
@@ -145,6 +145,14 @@ namespace RennoVo.Tests
             }
             admin.Ui(() => { answerer.Dispose(); return 0; });
             Assert.Contains("(6+)", answerer.Texts.Single());
+            Assert.Equal(WizardPage.CreateAdministrationAccount, admin.Page);
+
+            // A strong password of 6+ characters is taken: on to the group page, then back.
+            admin.Ui(() => admin.Field<TextBox>("PasswordBox").Text = admin.Field<TextBox>("ConfirmPasswordBox").Text = "Secret#2026x");
+            admin.Wizard.EndInvoke(admin.Start("AdvancePage"));
+            Assert.Equal(WizardPage.CreateServiceGroup, admin.Page);
+            Assert.Equal("Secret#2026x", admin.Ui(() => admin.Field<TextBox>("LoginPasswordBox").Text));
+            admin.Wizard.EndInvoke(admin.Start("GoToPreviousPage"));
             Assert.Equal(WizardPage.CreateAdministrationAccount, admin.Page);
         }
 
