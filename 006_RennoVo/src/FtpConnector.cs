@@ -49,7 +49,7 @@ namespace RennoVo
             m_Log.Dock = DockStyle.Fill;
             m_Log.Multiline = m_Log.ReadOnly = true;
             m_Close.Dock = DockStyle.Bottom;
-            m_Close.Text = GlobalResources.Language.GetString("Cancel");
+            m_Close.Text = GlobalResources.Language.GetString(Language.Cancel);
             m_Close.DialogResult = DialogResult.Cancel;
             Controls.Add(m_Log);
             Controls.Add(m_Close);
