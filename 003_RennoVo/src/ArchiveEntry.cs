@@ -95,9 +95,9 @@ namespace RennoVo
         public string InternalSystemId
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return ""; }
+            get { return (string)m_InternalSystemId; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set { }
+            set { m_InternalSystemId = value; }
         }
 
         /// <summary>
@@ -106,9 +106,9 @@ namespace RennoVo
         public string ChatId
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return ""; }
+            get { return (string)m_ChatId; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set { }
+            set { m_ChatId = value; }
         }
 
         /// <summary>
@@ -117,9 +117,9 @@ namespace RennoVo
         public Timestamp Started
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return (Timestamp)m_Started; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set { }
+            set { m_Started = value; }
         }
 
         /// <summary>
@@ -128,9 +128,9 @@ namespace RennoVo
         public Timestamp Ended
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return (Timestamp)m_Ended; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set { }
+            set { m_Ended = value; }
         }
 
         /// <summary>
@@ -139,9 +139,9 @@ namespace RennoVo
         public ArchivEntryType Type
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return default(ArchivEntryType); }
+            get { return m_Type; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set { }
+            set { m_Type = value; }
         }
 
         /// <summary>
@@ -150,9 +150,9 @@ namespace RennoVo
         public string HTML
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return ""; }
+            get { return (string)m_HTML; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set { }
+            set { m_HTML = value; }
         }
 
         /// <summary>
@@ -161,9 +161,9 @@ namespace RennoVo
         public bool GZIP
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return true; }
+            get { return m_GZIP; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set { }
+            set { m_GZIP = value; }
         }
 
         /// <summary>
@@ -172,9 +172,9 @@ namespace RennoVo
         public UserGroup TargetGroup
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return (UserGroup)m_TargetGroup; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set { }
+            set { m_TargetGroup = value; }
         }
 
         /// <summary>
@@ -183,9 +183,9 @@ namespace RennoVo
         public User TargetUser
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return (User)m_TargetUser; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set { }
+            set { m_TargetUser = value; }
         }
         #endregion
 

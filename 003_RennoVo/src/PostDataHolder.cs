@@ -21,6 +21,7 @@ namespace RennoVo
 		private Queue<UploadPicture> m_WebcamPictures;
 		private Queue<string> m_CancelInvitations;
 		private Queue<string> m_ExternalReloads;
+		private Queue<OfflineMessage> m_AcceptedMessages;
 
 		private Queue<ExternClosure> m_BackupExternClosures;
 		private Queue<User> m_BackupAcceptedConversations;
@@ -91,6 +92,7 @@ namespace RennoVo
 			m_Visitcards = null;
 			m_ProfilePictures = null;
 			m_WebcamPictures = null;
+			m_AcceptedMessages = _create ? new Queue<OfflineMessage>() : null;
 
 			m_BackupExternClosures = null;
 			m_BackupMessages = null;
@@ -193,6 +195,12 @@ namespace RennoVo
 			get{return m_ExternalReloads;}
 		}
 
+		// The offline messages an operator took in progress or closed.
+		public Queue<OfflineMessage> AcceptedMessages
+		{
+			get{return m_AcceptedMessages;}
+		}
+
 		public Queue<ExternClosure> ExternClosures
 		{
 			get{return m_ExternClosures;}
@@ -241,6 +249,9 @@ namespace RennoVo
 
 			//accepted conversations
 			try{AddAcceptedConversations(nc);}catch{}
+
+			//offline messages taken in progress or closed
+			try{AddAcceptedMessages(nc);}catch{}
 
 			//volatile chat requests
 			try{AddRequests(nc);}catch{}
@@ -515,6 +526,30 @@ namespace RennoVo
 				{
 					_collection.Add("p_accepteds", acceptedPost);
 				}
+			}
+		}
+
+		/// <summary>
+		/// Posts the offline messages' new status: ids, statuses (1 in progress, 2 closed) and
+		/// editors, each list split by the partial splitter.
+		/// </summary>
+		private void AddAcceptedMessages(NameValueCollection _collection)
+		{
+			if (m_AcceptedMessages != null && m_AcceptedMessages.Count > 0)
+			{
+				string ids = "";
+				string statuses = "";
+				string editors = "";
+				while (m_AcceptedMessages.Count > 0)
+				{
+					OfflineMessage m = m_AcceptedMessages.Dequeue();
+					ids += (ids == "" ? "" : m_PostPartialSplitter) + m.Id;
+					statuses += (statuses == "" ? "" : m_PostPartialSplitter) + (m.Status == TicketStatus.Closed ? "2" : "1");
+					editors += (editors == "" ? "" : m_PostPartialSplitter) + m.Editor;
+				}
+				_collection.Add("p_om_ids", ids);
+				_collection.Add("p_om_statuses", statuses);
+				_collection.Add("p_om_editors", editors);
 			}
 		}
 

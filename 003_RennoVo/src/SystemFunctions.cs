@@ -27,5 +27,28 @@ namespace RennoVo
                 ErrorHandles.HandleSystemError(ex, true, false, url);
             }
         }
+
+        /// <summary>
+        /// Opens a new e-mail in the system's mail program (its mailto handler); with _escape the
+        /// subject and text are escaped for the address.
+        /// </summary>
+        public static void PrepareEmail(string _email, string _subject, string _body, bool _escape)
+        {
+            string subject = _subject ?? string.Empty;
+            string body = _body ?? string.Empty;
+            if (_escape)
+            {
+                subject = Uri.EscapeDataString(subject);
+                body = Uri.EscapeDataString(body);
+            }
+            try
+            {
+                Process.Start("mailto:" + _email + "?subject=" + subject + "&body=" + body);
+            }
+            catch (Exception ex)
+            {
+                ErrorHandles.HandleSystemError(ex, true, false, _email);
+            }
+        }
     }
 }

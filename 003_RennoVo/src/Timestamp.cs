@@ -21,13 +21,12 @@ namespace RennoVo
 
         public Timestamp(int _timestamp)
         {
-            // The argument is an offset in seconds from the current UTC time, not from the Unix
-            // epoch.
-            BaseTime = GetBaseTime().AddSeconds(_timestamp);
+            // The argument counts Unix seconds from 1970-01-01 UTC.
+            BaseTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(_timestamp);
         }
 
         /// <summary>
-        /// With Add, 1000 and 60 give 1060 seconds after the current UTC time; for any other
+        /// With Add, 1000 and 60 give 1060 seconds after 1970-01-01 UTC; for any other
         /// operation value, BaseTime stays at DateTime.MinValue.
         /// </summary>
         public Timestamp(int _timestamp, int _difference, TimeDifferenceOperation _operation)
@@ -35,10 +34,10 @@ namespace RennoVo
             switch (_operation)
             {
                 case TimeDifferenceOperation.Add:
-                    BaseTime = GetBaseTime().AddSeconds(_timestamp + _difference);
+                    BaseTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(_timestamp + _difference);
                     break;
                 case TimeDifferenceOperation.Subtract:
-                    BaseTime = GetBaseTime().AddSeconds(_timestamp - _difference);
+                    BaseTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(_timestamp - _difference);
                     break;
             }
         }

@@ -184,12 +184,38 @@ namespace RennoVo
 			this.m_Uploads++;
 			try
 			{
-				this.InsertEntry(_entry, _pagefill);
+				this.StoreEntry(_entry);
+				// The given insert is a hidden string the local store does not take: what it
+				// would add, StoreEntry has stored.
+				try
+				{
+					this.InsertEntry(_entry, _pagefill);
+				}
+				catch (DbException)
+				{
+				}
 			}
 			finally
 			{
 				this.m_Uploads--;
 			}
+		}
+
+		/// <summary>
+		/// Stores an archived chat (replacing a stored one of the same chat id) with what the
+		/// list shows and searches.
+		/// </summary>
+		private void StoreEntry(ArchiveEntry _entry)
+		{
+			this.m_DbProvider.NQuery("CREATE TABLE IF NOT EXISTS [Chats] ([ChatId] TEXT PRIMARY KEY, [id] TEXT, [Started] INTEGER, [Ended] INTEGER, [created] TEXT, [UserId] TEXT, [GroupId] TEXT, [c_user_id] TEXT, [c_group_id] TEXT, [c_name] TEXT, [c_email] TEXT, [c_company] TEXT, [c_phone] TEXT, [ip] TEXT, [host] TEXT, [language] TEXT, [country_code] TEXT, [HTML] TEXT, [Plaintext] TEXT)");
+			this.m_DbProvider.NQuery("CREATE TABLE IF NOT EXISTS [Messages] ([ChatId] TEXT, [Timestamp] TEXT)");
+			User user = _entry.TargetUser;
+			string group = _entry.TargetGroup != null ? _entry.TargetGroup.Id : string.Empty;
+			object[] values = new object[] { _entry.ChatId, _entry.ChatId, _entry.Started.UnixTimestamp, _entry.Ended.UnixTimestamp, _entry.Started.ToString(), user.SystemId, group, user.SystemId, group, user.Fullname, user.Email, user.Company, user.Phone, user.Ip, user.Host, user.Language != null ? user.Language.IsoTwoLetter : string.Empty, user.Country != null ? user.Country.IsoTwoLetter : string.Empty, _entry.HTML, _entry.Plaintext };
+			List<DbParameter> parameters = new List<DbParameter>();
+			foreach (object value in values)
+				parameters.Add(OleDbProvider.CreateParameter("v" + parameters.Count, value ?? string.Empty));
+			this.m_DbProvider.NQuery("INSERT OR REPLACE INTO [Chats] ([ChatId],[id],[Started],[Ended],[created],[UserId],[GroupId],[c_user_id],[c_group_id],[c_name],[c_email],[c_company],[c_phone],[ip],[host],[language],[country_code],[HTML],[Plaintext]) VALUES (?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)", parameters);
 		}
 
 		/// <summary>

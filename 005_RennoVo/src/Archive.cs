@@ -15,7 +15,7 @@ namespace RennoVo
 		/// node is one chat. A node that has no child nodes only advances the reception marker, so
 		/// a bad node never stops the rest of the batch.
 		/// </summary>
-		private void AddVisitorGroup(XmlNode mainNode)
+		public void AddVisitorGroup(XmlNode mainNode)
 		{
 			// Only a connected database with full control type writes archive data; in every other
 			// case the reply is ignored.

@@ -29,6 +29,7 @@ namespace RennoVo
         private Archive m_Archive;
         private Tickets m_Tickets;
         private Feedbacks m_Ratings;
+        private OfflineMessages m_Messages;
         private SystemLog m_SystemLog;
         private Statistics m_Statistics;
         private Vouchers m_Vouchers;
@@ -47,6 +48,7 @@ namespace RennoVo
             this.m_Archive = new Archive();
             this.m_Tickets = new Tickets();
             this.m_Ratings = new Feedbacks();
+            this.m_Messages = new OfflineMessages();
             this.m_SystemLog = new SystemLog();
             this.m_Statistics = new Statistics();
             this.m_Vouchers = new Vouchers();
@@ -55,9 +57,7 @@ namespace RennoVo
             this.m_ChatsButton = this.AddTab("CHATS", this.m_Chats);
             this.m_ArchiveButton = this.AddTab("ARCHIVE", this.m_Archive);
             this.m_TicketsButton = this.AddTab("TICKETS", this.m_Tickets);
-            // The offline messages list (OfflineMessages) is not in the build yet; its button
-            // shows an empty page until it is.
-            this.m_MessageButton = this.AddTab("OfflineMessages", new Panel());
+            this.m_MessageButton = this.AddTab("OfflineMessages", this.m_Messages);
             this.m_FeedbackButton = this.AddTab("Feedbacks", this.m_Ratings);
             this.m_LogButton = this.AddTab("SYSTEM_LOG", this.m_SystemLog);
             this.m_StatisticsButton = this.AddTab("STATISTICS", this.m_Statistics);
@@ -92,6 +92,11 @@ namespace RennoVo
         public Feedbacks Ratings
         {
             get { return this.m_Ratings; }
+        }
+
+        public OfflineMessages Messages
+        {
+            get { return this.m_Messages; }
         }
 
         public SystemLog SystemLog

@@ -20,7 +20,6 @@ namespace RennoVo
         private static MainForm m_MainWindow;
         private static bool m_Debug;
         private static bool m_ActivePlaySoundVisitor;
-        private static string m_LastTicketTime = string.Empty;
 
         public static ClientConfiguration Config
         {
@@ -120,11 +119,12 @@ namespace RennoVo
         }
 
         /// <summary>
-        /// Keeps the time of the newest ticket received.
+        /// Keeps the time of the newest offline message received, which the polls send back
+        /// (DataBox.LastReception) and the messages list stores.
         /// </summary>
         public static void SetLastTicketTime(string _time)
         {
-            m_LastTicketTime = _time;
+            ServerHashcodes.MessagesEndTime = _time;
         }
 
         /// <summary>

@@ -592,6 +592,8 @@ namespace RennoVo
                 // Every poll carries the operator's status (offline on the poll that logs off).
                 connection.PostValues.Add(ServerPostConnection.PostIndexUserStatus, ((int)MainForm.currentUserStatus).ToString());
                 DataBox.PostData.Append(connection);
+                if (this.bottomControl.Ratings.IsConnected())
+                    this.bottomControl.Ratings.AddDemandKeys(connection.PostValues);
                 this.webConnection2 = new WebConnection(ApplicationBaseClass.CurrentServer.GetServerResponseURI(), connection.GetPostValues(), "RennoVo " + Application.ProductVersion);
                 this.webConnection2.OnEnd += new EndHandler(this.OnWebConnectionEnd);
                 // LastSent is the time the server last took a post (OnWebConnectionEnd), which
@@ -659,6 +661,14 @@ namespace RennoVo
                     DataBox.Hashcodes.InternGroups = MainForm.GetAttribute(area, "h");
                 if ((area = root.SelectSingleNode("visitors")) != null)
                     DataBox.Hashcodes.ExternUsers = MainForm.GetAttribute(area, "h");
+                // Offline messages, archived chats and the asked page of ratings come as the
+                // server holds them after the end times posted.
+                if ((area = root.SelectSingleNode("offlinemessages")) != null)
+                    this.bottomControl.Messages.UpdateControl(response.Xml, area);
+                if ((area = root.SelectSingleNode("archive")) != null)
+                    this.bottomControl.Archive.AddVisitorGroup(area);
+                if ((area = root.SelectSingleNode("ratings")) != null)
+                    this.bottomControl.Ratings.UpdateControl(response.Xml, area);
                 if (root.Attributes["h"] != null)
                     DataBox.Hashcodes.All = MainForm.GetAttribute(root, "h");
                 // The server signs off an operator idle for too long.

@@ -30,6 +30,7 @@ namespace RennoVo
           this.bottomControl.Ratings.ApplyDataControl();
           this.bottomControl.Tickets.ApplyDataControl();
           this.bottomControl.Archive.ApplyDataControl();
+          this.bottomControl.Messages.ApplyDataControl();
           this.resourceControl.Qrd.ApplyDataControl();
           this.bottomControl.Statistics.ApplyDataControl(true);
           this.bottomControl.Vouchers.ApplyDataControl();
@@ -103,6 +104,7 @@ namespace RennoVo
         this.bottomControl.Tickets.CloseDatabase(this.bottomControl.Tickets.IsConnected());
         this.bottomControl.Tickets.Emails.CloseDatabase(this.bottomControl.Tickets.Emails.IsConnected());
         this.bottomControl.Ratings.CloseDatabase(this.bottomControl.Ratings.IsConnected());
+        this.bottomControl.Messages.CloseDatabase(this.bottomControl.Messages.IsConnected());
         this.bottomControl.Statistics.CloseDatabase(this.bottomControl.Statistics.IsConnected());
         this.resourceControl.Qrd.CloseDatabase(this.resourceControl.Qrd.IsConnected());
         this.bottomControl.Vouchers.CloseDatabase(this.bottomControl.Vouchers.IsConnected());
@@ -114,6 +116,7 @@ namespace RennoVo
         this.bottomControl.Tickets.CloseDatabase(false);
         this.bottomControl.Tickets.Emails.CloseDatabase(false);
         this.bottomControl.Ratings.CloseDatabase(false);
+        this.bottomControl.Messages.CloseDatabase(false);
         this.bottomControl.Statistics.CloseDatabase(false);
         this.resourceControl.Qrd.CloseDatabase(false);
         this.bottomControl.Vouchers.CloseDatabase(false);

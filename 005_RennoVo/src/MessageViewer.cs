@@ -12,7 +12,7 @@ namespace RennoVo
 			AcceptButton = btClose;
 		}
 
-        public void Build(Ticket _message)
+        public void Build(OfflineMessage _message)
         {
 			tbComment.Text = _message.MailText;
 			lbGroup.Text = _message.ColumnGroup;
@@ -25,8 +25,8 @@ namespace RennoVo
             Tag = _message;
             // Accept stays possible from both New and InProcess; InProgress only from New, so a
             // message already in process cannot be set back to in progress.
-            btAccept.Enabled = _message.Status == TicketStatus.New || _message.Status == TicketStatus.InProcess;
-            btInProgress.Enabled = _message.Status == TicketStatus.New;
+            btAccept.Enabled = _message.Status == TicketStatus.Open || _message.Status == TicketStatus.InProgress;
+            btInProgress.Enabled = _message.Status == TicketStatus.Open;
         }
 
 		private void OnBtEmailClick(object e, EventArgs _event)
@@ -56,12 +56,12 @@ namespace RennoVo
         {
             // Both buttons are disabled only when the status change reports success; on failure
             // they stay enabled so the operator can retry.
-            btAccept.Enabled = btInProgress.Enabled = !OfflineMessages.ChangeMessageStatus(new System.Collections.Generic.List<Ticket>(new Ticket[] { (Ticket)Tag }), TicketStatus.Accepted);
+            btAccept.Enabled = btInProgress.Enabled = !OfflineMessages.ChangeMessageStatus(new System.Collections.Generic.List<OfflineMessage>(new OfflineMessage[] { (OfflineMessage)Tag }), TicketStatus.Closed);
         }
 
         private void OnBtInProgressClick(object e, EventArgs _event)
         {
-            btInProgress.Enabled = !OfflineMessages.ChangeMessageStatus(new System.Collections.Generic.List<Ticket>(new Ticket[] { (Ticket)Tag }), TicketStatus.InProcess);
+            btInProgress.Enabled = !OfflineMessages.ChangeMessageStatus(new System.Collections.Generic.List<OfflineMessage>(new OfflineMessage[] { (OfflineMessage)Tag }), TicketStatus.InProgress);
         }
 	}
 }

@@ -1,7 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.OleDb;
+using System.Data.Common;
+using ZALVATRA.Database.OleDb;
 using System.Drawing;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -20,12 +21,13 @@ namespace RennoVo
             UpdateStatusDisplay();
         }
 
-        public void ApplyDataControl()
+        public override void ApplyDataControl()
         {
+            base.ApplyDataControl();
             if (!m_Ready)
                 return;
             // Nothing is sent until the control is ready.
-            DataBox.SetMessageReception(Convert.ToLong(GetLastReception()));
+            DataBox.SetMessageReception(Convert.ToInt64(GetLastReception()));
         }
 
         /// <summary>
@@ -33,7 +35,7 @@ namespace RennoVo
         /// message from another server, one already in progress, or one already closed is left
         /// untouched.
         /// </summary>
-        public static bool ChangeMessageStatus(List<Ticket> _messages, TicketStatus _status)
+        public static bool ChangeMessageStatus(List<OfflineMessage> _messages, TicketStatus _status)
         {
             if (ApplicationBaseClass.CurrentServer == null || GlobalClass.Status != LogonStatus.LoggedOn)
             {
@@ -113,7 +115,7 @@ namespace RennoVo
 
             // The selected row is restored only when the same page is rebuilt; changing page
             // starts without a selection.
-            var row = m_PageCurrent == _page ? GetCurrentRow(ui) : -1;
+            var row = m_PageCurrent == _page ? GetCurrentRow(dgvMessages) : -1;
             m_PageCurrent = _page;
             var query = string.Empty;
 
@@ -121,21 +123,17 @@ namespace RennoVo
             {
                 query = "SELECT * FROM messages ORDER BY " + _sort + " " + (GlobalClass.Config.LastDescending == 1 ? "DESC" : "ASC");
                 SetDbSize(string.Empty, string.Empty, true);
-                var adapter = new OleDbDataAdapter();
-                var cmd = new OleDbCommand();
                 m_DateTable = new DataTable();
-                cmd.Connection = DbProvider.Connection;
-                cmd.CommandText = query;
-                adapter.SelectCommand = cmd;
-                adapter.Fill(m_DateTable);
+                using (var reader = DbProvider.Query(query))
+                    m_DateTable.Load(reader);
                 RemoveFiltered(m_DateTable);
                 UpdateStatusDisplay();
-                ui.DataSource = m_DateTable;
+                dgvMessages.DataSource = m_DateTable;
                 wa();
             }
             catch (Exception exc)
             {
-                DebugConsole.Log(exc, true, GlobalClass.Debug, "BVKG7D3SL12");
+                ErrorHandles.HandleSystemError(exc, true, GlobalClass.Debug, "BVKG7D3SL12");
             }
 
             // Restoring the selection may fail when the refreshed table has fewer rows; that
@@ -143,7 +141,7 @@ namespace RennoVo
             try
             {
                 if (row != -1)
-                    SetCurrentRow(ui, row);
+                    SetCurrentRow(dgvMessages, row);
             }
             catch
             {
@@ -156,7 +154,7 @@ namespace RennoVo
                 return;
 
             var sql = string.Empty;
-            List<OleDbParameter> parameters = null;
+            List<DbParameter> parameters = null;
 
             try
             {
@@ -175,25 +173,25 @@ namespace RennoVo
                             // column list and matching "?" marks, so both must stay in the same
                             // order as the parameters added after the fixed fifteen.
                             sql = "INSERT INTO " + m_MainTable + " (id,userid,email,company,fullname,server,groupname,timestart,mailtext,isnew,editor,servername,serverid,inprogress,ip<!--customFields-->) VALUES (?,?,?,?,?,?,?,?,?,?,?,?,?,?,?<!--customValues-->);";
-                            parameters = new List<OleDbParameter>();
+                            parameters = new List<DbParameter>();
                             // OleDb binds "?" markers by position, not by name, so the order of
                             // these Add calls must match the column list exactly; the "comment"
                             // name on the mailtext value has no effect on binding.
-                            parameters.Add(new OleDbParameter("id", ticket.Id));
-                            parameters.Add(new OleDbParameter("userid", ticket.Sender.UserId));
-                            parameters.Add(new OleDbParameter("email", !string.IsNullOrEmpty(ticket.Sender.Email) ? ticket.Sender.Email : string.Empty));
-                            parameters.Add(new OleDbParameter("company", !string.IsNullOrEmpty(ticket.Sender.Company) ? ticket.Sender.Company : string.Empty));
-                            parameters.Add(new OleDbParameter("fullname", !string.IsNullOrEmpty(ticket.Sender.Fullname) ? ticket.Sender.Fullname : string.Empty));
-                            parameters.Add(new OleDbParameter("server", ApplicationBaseClass.CurrentServer.Name));
-                            parameters.Add(new OleDbParameter("groupname", CutString(ticket.Group, 0, 50)));
-                            parameters.Add(new OleDbParameter("timestart", ticket.Created.Ticks));
-                            parameters.Add(new OleDbParameter("comment", CutString(ticket.Text, 0, m_FieldLengthText)));
-                            parameters.Add(new OleDbParameter("isnew", 1));
-                            parameters.Add(new OleDbParameter("editor", ""));
-                            parameters.Add(new OleDbParameter("servername", ApplicationBaseClass.CurrentServer.Name));
-                            parameters.Add(new OleDbParameter("serverid", ApplicationBaseClass.CurrentServer.PHPConfig.ServerID));
-                            parameters.Add(new OleDbParameter("inprogress", "0"));
-                            parameters.Add(new OleDbParameter("ip", GlobalClass.Config.SaveVisitorIp ? ticket.Sender.IP : string.Empty));
+                            parameters.Add(OleDbProvider.CreateParameter("id", ticket.Id));
+                            parameters.Add(OleDbProvider.CreateParameter("userid", ticket.Creator.SystemId));
+                            parameters.Add(OleDbProvider.CreateParameter("email", !string.IsNullOrEmpty(ticket.Creator.Email) ? ticket.Creator.Email : string.Empty));
+                            parameters.Add(OleDbProvider.CreateParameter("company", !string.IsNullOrEmpty(ticket.Creator.Company) ? ticket.Creator.Company : string.Empty));
+                            parameters.Add(OleDbProvider.CreateParameter("fullname", !string.IsNullOrEmpty(ticket.Creator.Fullname) ? ticket.Creator.Fullname : string.Empty));
+                            parameters.Add(OleDbProvider.CreateParameter("server", ApplicationBaseClass.CurrentServer.Id));
+                            parameters.Add(OleDbProvider.CreateParameter("groupname", CutString(ticket.ColumnGroup, 0, 50)));
+                            parameters.Add(OleDbProvider.CreateParameter("timestart", ticket.Created.BaseTime.Ticks));
+                            parameters.Add(OleDbProvider.CreateParameter("comment", CutString(ticket.MailText, 0, m_FieldLengthText)));
+                            parameters.Add(OleDbProvider.CreateParameter("isnew", 1));
+                            parameters.Add(OleDbProvider.CreateParameter("editor", ""));
+                            parameters.Add(OleDbProvider.CreateParameter("servername", ApplicationBaseClass.CurrentServer.Id));
+                            parameters.Add(OleDbProvider.CreateParameter("serverid", ApplicationBaseClass.CurrentServer.PHPConfig.ServerID));
+                            parameters.Add(OleDbProvider.CreateParameter("inprogress", "0"));
+                            parameters.Add(OleDbProvider.CreateParameter("ip", GlobalClass.Config.SaveVisitorIp ? ticket.Creator.Ip : string.Empty));
 
                             if (string.IsNullOrEmpty(sql))
                                 continue;
@@ -213,7 +211,7 @@ namespace RennoVo
                                     continue;
                                 fields = fields + "," + name;
                                 values = values + ",?";
-                                parameters.Add(new OleDbParameter(name, CutString(ticket.CustomFields[key], 0, 254)));
+                                parameters.Add(OleDbProvider.CreateParameter(name, CutString(ticket.CustomFields[key], 0, 254)));
                             }
                             sql = sql.Replace("<!--customFields-->", fields);
                             sql = sql.Replace("<!--customValues-->", values);
@@ -222,7 +220,7 @@ namespace RennoVo
                         catch (Exception exc)
                         {
                             if (GlobalClass.Debug)
-                                DebugConsole.Log(exc, true, true, "4GHZ:D");
+                                ErrorHandles.HandleSystemError(exc, true, true, "4GHZ:D");
                         }
                     }
                     // The queue is cleared even when some inserts failed, so failed tickets are
@@ -238,9 +236,9 @@ namespace RennoVo
                             if (vr[id].Length > 128)
                                 vr[id] = vr[id].Substring(0, 128);
                             sql = "UPDATE " + m_MainTable + " SET editor=?,inprogress=0 WHERE id=?;";
-                            parameters = new List<OleDbParameter>();
-                            parameters.Add(new OleDbParameter("editor", vr[id]));
-                            parameters.Add(new OleDbParameter("id", id));
+                            parameters = new List<DbParameter>();
+                            parameters.Add(OleDbProvider.CreateParameter("editor", vr[id]));
+                            parameters.Add(OleDbProvider.CreateParameter("id", id));
                             DbProvider.NQuery(sql, parameters);
                         }
                         vr.Clear();
@@ -252,22 +250,22 @@ namespace RennoVo
                             if (vs[id].Length > 128)
                                 vs[id] = vs[id].Substring(0, 128);
                             sql = "UPDATE " + m_MainTable + " SET editor=?,inprogress=1 WHERE id=?;";
-                            parameters = new List<OleDbParameter>();
-                            parameters.Add(new OleDbParameter("editor", vs[id]));
-                            parameters.Add(new OleDbParameter("id", id));
+                            parameters = new List<DbParameter>();
+                            parameters.Add(OleDbProvider.CreateParameter("editor", vs[id]));
+                            parameters.Add(OleDbProvider.CreateParameter("id", id));
                             DbProvider.NQuery(sql, parameters);
                         }
                         vs.Clear();
                     }
                     catch (Exception exc)
                     {
-                        DebugConsole.Log(exc, true, GlobalClass.Debug, "WriteToDatabase " + DbProvider.Connection.State.ToString());
+                        ErrorHandles.HandleSystemError(exc, true, GlobalClass.Debug, "WriteToDatabase " + DbProvider.Connection.State.ToString());
                     }
                 }
                 catch (Exception exc)
                 {
                     if (GlobalClass.Debug)
-                        DebugConsole.Log(exc, true, true, "");
+                        ErrorHandles.HandleSystemError(exc, true, true, "");
                 }
             }
             finally
@@ -294,7 +292,7 @@ namespace RennoVo
         public override void ResetControl()
         {
             base.ResetControl();
-            ui.DataSource = null;
+            dgvMessages.DataSource = null;
             UpdateStatusDisplay();
         }
 
@@ -309,7 +307,7 @@ namespace RennoVo
             var hasPermission = ApplicationBaseClass.CurrentServer == null || GlobalClass.CurrentUser.MessagePermission != PermissionResult.None;
             if (!hasPermission)
             {
-                ug.Text = " " + GlobalResources.Language.GetString("TicketsNoPermission");
+                tslInfo.Text = " " + GlobalResources.Language.GetString("TicketsNoPermission");
                 return;
             }
 
@@ -318,14 +316,14 @@ namespace RennoVo
             {
                 if (GlobalClass.CurrentUser.MessagePermission == PermissionResult.None)
                     return;
-                ug.Text = " " + GlobalResources.Language.GetString("Loading");
-                ug.Font = new Font(ug.Font.FontFamily, ug.Font.Size, FontStyle.Bold);
+                tslInfo.Text = " " + GlobalResources.Language.GetString("Loading");
+                tslInfo.Font = new Font(tslInfo.Font.FontFamily, tslInfo.Font.Size, FontStyle.Bold);
                 return;
             }
 
-            ug.Font = new Font(ug.Font.FontFamily, ug.Font.Size, FontStyle.Regular);
+            tslInfo.Font = new Font(tslInfo.Font.FontFamily, tslInfo.Font.Size, FontStyle.Regular);
             // Both the amountCrit and amount markers receive the total count.
-            ug.Text = " " + GlobalResources.Language.GetString("PositionDBControl")
+            tslInfo.Text = " " + GlobalResources.Language.GetString("PositionDBControl")
                 .Replace("<!--cpage-->", m_PageCurrent.ToString())
                 .Replace("<!--mpage-->", m_PageAmount.ToString())
                 .Replace("<!--amountCrit-->", m_AmountAll.ToString())

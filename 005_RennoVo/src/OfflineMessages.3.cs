@@ -44,16 +44,16 @@ namespace RennoVo
 							ticketsFound = true;
 							try
 							{
-								Ticket ticket = new Ticket(child, GlobalClass.CurrentProfile.Server);
+								OfflineMessage ticket = new OfflineMessage(child, ApplicationBaseClass.CurrentServer.TimeDifference);
 								// Throws if "ct" is absent; the inner catch then reports it and
 								// skips only this ticket.
 								if(!string.IsNullOrEmpty(child.Attributes["ct"].Value))
 								{
-									GlobalClass.SetLastTicketTime(new Timestamp(Convert.ToInt64(DataUtility.Base64Decode(child.Attributes["ct"].Value))).ToString());
+									GlobalClass.SetLastTicketTime(new Timestamp(Convert.ToInt32(Base64.Decode(child.Attributes["ct"].Value))).UnixTimestamp.ToString());
 								}
 								else
 								{
-									int now = DataUtility.GetTimestamp();
+									int now = Timestamp.Now();
 									GlobalClass.SetLastTicketTime(now.ToString());
 								}
 
@@ -61,37 +61,36 @@ namespace RennoVo
 								// ones still update the last ticket time above.
 								if(child.Attributes.Count > 2)
 								{
-									if(ticket.IsNew)
-										ticket.Icon = RennoVo.Properties.Resources._16GIF_023_EMAIL_2_COLOR;
+									if(ticket.New)
+										ticket.Image = RennoVo.Properties.Resources._16GIF_023_EMAIL_2_COLOR;
 									else
-										ticket.Icon = RennoVo.Properties.Resources._16GIF_024_EMAIL_COLOR;
+										ticket.Image = RennoVo.Properties.Resources._16GIF_024_EMAIL_COLOR;
 									vq.Enqueue(ticket);
 								}
 							}
 							catch(Exception ex)
 							{
-								Handle(ex, true, GlobalClass.Debug, string.Empty);
+								ErrorHandles.HandleSystemError(ex, true, GlobalClass.Debug, string.Empty);
 							}
 						}
 						else
 						{
-							string id = (string)DataUtility.Base64Decode(child.Attributes["id"].Value);
-							// An id already in vr is skipped for both checks, but vs is not
-							// checked, so a repeated id with st "1" makes Add throw and the outer
-							// catch ends the whole reply.
-							if(!vr.ContainsKey(id) && DataUtility.Base64Decode(child.Attributes["st"].Value) == "2")
+							string id = (string)Base64.Decode(child.Attributes["id"].Value);
+							// An id already in vr (closed) or vs (in progress) is not added
+							// again.
+							if(!vr.ContainsKey(id) && Base64.Decode(child.Attributes["st"].Value) == "2")
 							{
-								vr.Add(id, (string)DataUtility.Base64Decode(child.Attributes["ed"].Value));
+								vr.Add(id, (string)Base64.Decode(child.Attributes["ed"].Value));
 							}
-							else if(!vr.ContainsKey(id) && DataUtility.Base64Decode(child.Attributes["st"].Value) == "1")
+							else if(!vs.ContainsKey(id) && Base64.Decode(child.Attributes["st"].Value) == "1")
 							{
-								vs.Add(id, (string)DataUtility.Base64Decode(child.Attributes["ed"].Value));
+								vs.Add(id, (string)Base64.Decode(child.Attributes["ed"].Value));
 							}
 
 							// Status records set the last ticket time only until the first "val"
 							// child has been seen.
 							if(!ticketsFound)
-								GlobalClass.SetLastTicketTime(DataUtility.Base64Decode(child.Attributes["ti"].Value));
+								GlobalClass.SetLastTicketTime(Base64.Decode(child.Attributes["ti"].Value));
 						}
 					}
 					// Runs after the loop, so one database write and one rebuild cover the whole
@@ -102,7 +101,7 @@ namespace RennoVo
 			}
 			catch(Exception ex)
 			{
-				Handle(ex, true, GlobalClass.Debug, string.Empty);
+				ErrorHandles.HandleSystemError(ex, true, GlobalClass.Debug, string.Empty);
 			}
 		}
 
@@ -111,15 +110,15 @@ namespace RennoVo
 		{
 			if(GlobalClass.Status == LogonStatus.LoggedOn)
 			{
-				foreach(DataGridViewRow row in ui.SelectedRows)
+				foreach(DataGridViewRow row in dgvMessages.SelectedRows)
 				{
-					Ticket ticket = (Ticket)row.Tag;
-					GlobalClass.ComposeMail(ticket.Email, Lang.t("YourMessage"), "\r\n> " + ticket.Text, GlobalClass.Config.MailSignature);
+					OfflineMessage ticket = (OfflineMessage)row.Tag;
+					GlobalClass.ComposeMail(ticket.ColumnEmail, GlobalResources.Language.GetString("YourMessage"), "\r\n> " + ticket.MailText, GlobalClass.Config.MailSignature);
 				}
 			}
 			else
 			{
-				MessageBox.Show(null, Lang.t("NotLoggedIn") + " ", Lang.t("Message"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+				MessageBox.Show(null, GlobalResources.Language.GetString("NotLoggedIn") + " ", GlobalResources.Language.GetString("Message"), MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}
 		}
 
@@ -130,24 +129,24 @@ namespace RennoVo
 			{
 				m_AmountNew = 0;
 				SetRead(string.Empty, true);
-				foreach(DataGridViewRow row in ui.Rows)
+				foreach(DataGridViewRow row in dgvMessages.Rows)
 				{
-					Ticket ticket = (Ticket)row.Tag;
-					if(ticket.IsNew)
+					OfflineMessage ticket = (OfflineMessage)row.Tag;
+					if(ticket.New)
 					{
-						ticket.IsNew = false;
+						ticket.New = false;
 						row.Cells[0].Value = RennoVo.Properties.Resources._16GIF_024_EMAIL_COLOR;
 					}
 				}
 			}
 			else
 			{
-				foreach(DataGridViewRow row in ui.SelectedRows)
+				foreach(DataGridViewRow row in dgvMessages.SelectedRows)
 				{
-					Ticket ticket = (Ticket)row.Tag;
-					if(ticket.IsNew)
+					OfflineMessage ticket = (OfflineMessage)row.Tag;
+					if(ticket.New)
 					{
-						ticket.IsNew = false;
+						ticket.New = false;
 						SetRead(row.Tag.ToString(), false);
 						row.Cells[0].Value = RennoVo.Properties.Resources._16GIF_024_EMAIL_COLOR;
 						// Decremented only for tickets that were new, so reselecting read rows
@@ -164,11 +163,11 @@ namespace RennoVo
 		{
 			if(GlobalClass.Status == LogonStatus.LoggedOn)
 			{
-				if(MessageBox.Show(Lang.t("DeleteEntry"), Lang.t("Question"), MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
+				if(MessageBox.Show(GlobalResources.Language.GetString("DeleteEntry"), GlobalResources.Language.GetString("Question"), MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
 				{
-					foreach(DataGridViewRow row in ui.SelectedRows)
+					foreach(DataGridViewRow row in dgvMessages.SelectedRows)
 					{
-						Ticket ticket = (Ticket)row.Tag;
+						OfflineMessage ticket = (OfflineMessage)row.Tag;
 						DeleteEntry(ticket.Id);
 					}
 					Build(m_PageCurrent);
@@ -176,7 +175,7 @@ namespace RennoVo
 			}
 			else
 			{
-				MessageBox.Show(null, Lang.t("NotLoggedIn") + " ", Lang.t("Message"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+				MessageBox.Show(null, GlobalResources.Language.GetString("NotLoggedIn") + " ", GlobalResources.Language.GetString("Message"), MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}
 		}
 
@@ -187,9 +186,8 @@ namespace RennoVo
 			if(columnIndex == 0)
 			{
 				Bitmap mailIcon;
-				// Throws if "isnew" is not numeric. The new icon needs a value above 9, e.g. 10; a
-				// value of 1 still shows as read.
-				if(Convert.ToInt32(view["isnew"].ToString()) > 9)
+				// Throws if "isnew" is not numeric; any value above 0 shows the new icon.
+				if(Convert.ToInt32(view["isnew"].ToString()) > 0)
 					mailIcon = RennoVo.Properties.Resources._16GIF_023_EMAIL_2_COLOR;
 				else
 					mailIcon = RennoVo.Properties.Resources._16GIF_024_EMAIL_COLOR;
@@ -227,11 +225,11 @@ namespace RennoVo
 		{
 			// Only the creation column is sorted by the grid; for others, just its header glyph is
 			// set from the saved direction, 1 meaning descending.
-			bool isCreatedColumn = ui.Columns[GlobalClass.Config.TicketSortColumn].Name == "ColumnCreated";
+			bool isCreatedColumn = dgvMessages.Columns[GlobalClass.Config.SortColumnOne].Name == "ColumnCreated";
 			if(isCreatedColumn)
 			{
-				ui.Sort(ui.Columns[GlobalClass.Config.TicketSortColumn], (GlobalClass.Config.TicketSortDirection == 1 ? ListSortDirection.Descending : ListSortDirection.Ascending));
-			} else ui.Columns["ColumnCreated"].HeaderCell.SortGlyphDirection = GlobalClass.Config.TicketSortDirection == 1 ? SortOrder.Descending : SortOrder.Ascending;
+				dgvMessages.Sort(dgvMessages.Columns[GlobalClass.Config.SortColumnOne], (GlobalClass.Config.SortDirectionOne == 1 ? ListSortDirection.Descending : ListSortDirection.Ascending));
+			} else dgvMessages.Columns["ColumnCreated"].HeaderCell.SortGlyphDirection = GlobalClass.Config.SortDirectionOne == 1 ? SortOrder.Descending : SortOrder.Ascending;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -245,7 +243,7 @@ namespace RennoVo
 			}
 			else
 			{
-				ui.Sort(ui.Columns[columnName], direction);
+				dgvMessages.Sort(dgvMessages.Columns[columnName], direction);
 			}
 		}
 
@@ -257,7 +255,7 @@ namespace RennoVo
 			// columns in 0,1,2 order; widths stay in collection order. Hidden columns are left out
 			// of both lists.
 			SortedDictionary<int, string> order = new SortedDictionary<int, string>();
-			foreach(DataGridViewColumn column in ui.Columns)
+			foreach(DataGridViewColumn column in dgvMessages.Columns)
 			{
 				if(column.Visible)
 				{
@@ -265,14 +263,14 @@ namespace RennoVo
 					order.Add(column.DisplayIndex, (string)column.Name);
 				}
 			}
-			GlobalClass.Config.TicketColumnWidths = DataUtility.GetStringFromList(widths);
+			GlobalClass.Config.OfflineMessagesColumnWidths = widths.ToArray();
 
 			List<string> names = new List<string>();
 			foreach(string name in order.Values)
 			{
 				names.Add(name);
 			}
-			GlobalClass.Config.TicketColumnOrder = DataUtility.GetStringFromList(names);
+			GlobalClass.Config.OfflineMessagesColumnOrder = names.ToArray();
 		}
 
 		#endregion

@@ -16,7 +16,7 @@ namespace RennoVo
 		{
 			// Returns early once the columns are added, so repeated calls do not add them again or
 			// rerun the ALTER TABLE statements.
-			if (this.m_CustomColumnsAdded || !IsConnected() || GlobalClass.Server == null)
+			if (this.m_CustomColumnsAdded || !IsConnected() || ApplicationBaseClass.CurrentServer == null)
 			{
 				return;
 			}
@@ -25,21 +25,21 @@ namespace RennoVo
 			// contiguous.
 			int index = 1;
 			this.m_AddedCustomFields = new List<string>();
-			foreach (int key in GlobalClass.Server.PhpConfig.CustomFields.Keys)
+			foreach (int key in ApplicationBaseClass.CurrentServer.PHPConfig.CustomFields.Keys)
 			{
-				if (string.IsNullOrEmpty(GlobalClass.Server.PhpConfig.CustomFields[key]))
+				if (string.IsNullOrEmpty(ApplicationBaseClass.CurrentServer.PHPConfig.CustomFields[key]))
 				{
 					continue;
 				}
 				// Both the header and the database column use the first 10 characters of the
 				// decoded name. Two fields that share those 10 characters get the same header and
 				// column name.
-				string fieldName = StringExtensions.Substring(FunctionsString.StringQuoteDecode(GlobalClass.Server.PhpConfig.CustomFields[key]), 0, 10);
-				ui.Columns["ColumnCustom" + index].Visible = true;
-				ui.Columns["ColumnCustom" + index].Width = 150;
-				ui.Columns["ColumnCustom" + index].HeaderText = fieldName;
+				string fieldName = StringFunctions.Substring(ApplicationBaseClass.CurrentServer.PHPConfig.CustomFields[key], 0, 10);
+				dgvMessages.Columns["ColumnCustom" + index].Visible = true;
+				dgvMessages.Columns["ColumnCustom" + index].Width = 150;
+				dgvMessages.Columns["ColumnCustom" + index].HeaderText = fieldName;
 				// The tooltip keeps the full raw text that the header cuts short.
-				ui.Columns["ColumnCustom" + index].ToolTipText = GlobalClass.Server.PhpConfig.CustomFields[key];
+				dgvMessages.Columns["ColumnCustom" + index].ToolTipText = ApplicationBaseClass.CurrentServer.PHPConfig.CustomFields[key];
 				index++;
 				this.m_AddedCustomFields.Add(fieldName);
 				try
@@ -50,7 +50,7 @@ namespace RennoVo
                     {
                         // Any failure is swallowed, so one field's statement cannot stop the
                         // remaining fields from being processed.
-                        DBManager.ExecuteRawQuery(this.m_DbProvider, string.Concat("ALTER TABLE messages ADD ", fieldName, " VARCHAR(254) NOT NULL DEFAULT '';"));
+                        this.m_DbProvider.NQuery(string.Concat("ALTER TABLE messages ADD ", fieldName, " VARCHAR(254) NOT NULL DEFAULT '';"));
                     }
 				}
 				catch
@@ -60,7 +60,7 @@ namespace RennoVo
 			// The index is reused to count visible columns only. Saved widths are matched to
 			// columns by their position among the visible ones.
 			index = 0;
-			foreach (DataGridViewColumn column in ui.Columns)
+			foreach (DataGridViewColumn column in dgvMessages.Columns)
 			{
 				if (!column.Frozen)
 				{
@@ -116,8 +116,8 @@ namespace RennoVo
             // were added. This means the grid is always reset.
             for (int index = GlobalClass.CustomFieldCount; index > 0; index--)
             {
-                ui.Columns["ColumnCustom" + index].Visible = false;
-                ui.Columns["ColumnCustom" + index].HeaderText = "";
+                dgvMessages.Columns["ColumnCustom" + index].Visible = false;
+                dgvMessages.Columns["ColumnCustom" + index].HeaderText = "";
             }
             // The grid is rebuilt only if custom columns had been shown. The flag is reset after
             // the rebuild.
@@ -140,7 +140,7 @@ namespace RennoVo
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void deleteToolStripMenuItem_Click(object sender, EventArgs e)
+        private void tsmiDelete_Click(object sender, EventArgs e)
         {
             DeleteSelectedMessages();
         }
@@ -152,7 +152,7 @@ namespace RennoVo
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void DgvTicket_KeyDown(object sender, KeyEventArgs e)
+        private void dgvMessages_KeyUp(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Delete)
             {
@@ -160,7 +160,7 @@ namespace RennoVo
             }
             else if (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down)
             {
-                TriggerRead(ui, true);
+                TriggerRead(dgvMessages, true);
             }
         }
 
@@ -178,11 +178,11 @@ namespace RennoVo
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void DgvTicket_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        private void dgvMessages_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
-            DataGridViewCellStyle rowStyle = ui.Rows[e.RowIndex].DefaultCellStyle;
-            // The Tag is expected to be the Ticket that DgvTicket_RowsAdded attaches to each row.
-            if (((Ticket) ui.Rows[e.RowIndex].Tag).IsUnread)
+            DataGridViewCellStyle rowStyle = dgvMessages.Rows[e.RowIndex].DefaultCellStyle;
+            // The Tag is expected to be the OfflineMessage that DgvTicket_RowsAdded attaches to each row.
+            if (((OfflineMessage) dgvMessages.Rows[e.RowIndex].Tag).New)
             {
                 rowStyle.Font = new Font(rowStyle.Font.FontFamily, rowStyle.Font.Size, FontStyle.Bold);
             }
@@ -204,7 +204,7 @@ namespace RennoVo
             m_MousePressed = true;
             // MultiSelect is turned back on with every press, after a right-click may have
             // switched it off.
-            ui.MultiSelect = true;
+            dgvMessages.MultiSelect = true;
             // A double-click on a row opens the viewer, or reuses the open one. A double-click on
             // a header cancels the pending sort and fits the column to the displayed cells.
             if (e.Clicks != 1)
@@ -214,7 +214,7 @@ namespace RennoVo
                     if (vp == null || !vp.Visible)
                     {
                         vp = new MessageViewer();
-                        vp.Build((Ticket) ui.Rows[e.RowIndex].Tag);
+                        vp.Build((OfflineMessage) dgvMessages.Rows[e.RowIndex].Tag);
                         vp.Show(this);
                     }
                     else
@@ -223,31 +223,31 @@ namespace RennoVo
                         // keeping it above other windows.
                         vp.TopMost = true;
                         vp.TopMost = false;
-                        vp.Build((Ticket) ui.Rows[e.RowIndex].Tag);
+                        vp.Build((OfflineMessage) dgvMessages.Rows[e.RowIndex].Tag);
                     }
                     RefreshView(false);
                 }
                 else
                 {
                     ColumnClickTimer.Stop();
-                    ui.Columns[e.ColumnIndex].Width = ui.Columns[e.ColumnIndex].GetPreferredWidth(DataGridViewAutoSizeColumnMode.DisplayedCells, false);
+                    dgvMessages.Columns[e.ColumnIndex].Width = dgvMessages.Columns[e.ColumnIndex].GetPreferredWidth(DataGridViewAutoSizeColumnMode.DisplayedCells, false);
                 }
             }
             else if (e.Button == MouseButtons.Right && e.RowIndex != -1)
             {
                 // Right-clicking an unselected row turns off multi-select, so selecting it
                 // replaces the current selection instead of adding to it.
-                if (!ui.Rows[e.RowIndex].Selected)
+                if (!dgvMessages.Rows[e.RowIndex].Selected)
                 {
-                    ui.MultiSelect = false;
+                    dgvMessages.MultiSelect = false;
                 }
-                Point pos = ui.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, true).Location;
-                ui.Rows[e.RowIndex].Selected = true;
-                ub.Show(ui, new Point(pos.X + e.X, pos.Y + e.Y));
+                Point pos = dgvMessages.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, true).Location;
+                dgvMessages.Rows[e.RowIndex].Selected = true;
+                cmsMessages.Show(dgvMessages, new Point(pos.X + e.X, pos.Y + e.Y));
             }
             else if (e.RowIndex == -1)
             {
-                if (Form.ActiveForm == GlobalClass.MainForm)
+                if (Form.ActiveForm == GlobalClass.MainWindow)
                 {
                     // Clicks on columns 0 and 1 never start a sort. The timer runs only while the
                     // main form is active, so a second click can cancel it as a double-click.
@@ -260,7 +260,7 @@ namespace RennoVo
             }
             if (e.RowIndex != -1)
             {
-                TriggerRead(ui, true);
+                TriggerRead(dgvMessages, true);
             }
         }
 
@@ -285,13 +285,13 @@ namespace RennoVo
                 // Other columns flip the grid's current direction, and the saved direction is read
                 // back from the grid after sorting. ColumnCreated flips the saved setting instead,
                 // with 0 meaning ascending.
-                if (ui.Columns[m_DoubleClickColumn] != ui.Columns["ColumnCreated"])
+                if (dgvMessages.Columns[m_DoubleClickColumn] != dgvMessages.Columns["ColumnCreated"])
                 {
-                    ShortDataTable(ui.Columns[m_DoubleClickColumn].Name,
-                        (ui.SortOrder == SortOrder.Descending
+                    ShortDataTable(dgvMessages.Columns[m_DoubleClickColumn].Name,
+                        (dgvMessages.SortOrder == SortOrder.Descending
                             ? ListSortDirection.Ascending
                             : ListSortDirection.Descending));
-                    GlobalClass.Config.SortDirectionOne = ui.SortOrder == SortOrder.Descending ? 1 : 0;
+                    GlobalClass.Config.SortDirectionOne = dgvMessages.SortOrder == SortOrder.Descending ? 1 : 0;
                 }
                 else
                 {
@@ -318,10 +318,10 @@ namespace RennoVo
         private void setAsXXMessagesToolStripMenuItem_Click(object sender, EventArgs e)
         {
             RefreshView(false);
-            List<Ticket> statusMessages = new List<Ticket>();
-            foreach (DataGridViewRow row in ui.SelectedRows)
+            List<OfflineMessage> statusMessages = new List<OfflineMessage>();
+            foreach (DataGridViewRow row in dgvMessages.SelectedRows)
             {
-                statusMessages.Add((Ticket) row.Tag);
+                statusMessages.Add((OfflineMessage) row.Tag);
             }
             ChangeMessageStatus(statusMessages, TicketStatus.Unread);
         }
@@ -330,30 +330,30 @@ namespace RennoVo
         #region Private methods
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void DgvTicket_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
+        private void dgvMessages_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
         {
             int rowIndex = e.RowIndex;
             for (int count = e.RowCount; count > 0; count--)
             {
                 // The comment is read before the loop below overwrites the visible cells with
                 // GetCellValue.
-                string comment = ui.Rows[rowIndex].Cells["ColumnComment"].Value.ToString();
-                foreach (DataGridViewCell value in ui.Rows[rowIndex].Cells)
+                string comment = dgvMessages.Rows[rowIndex].Cells["ColumnComment"].Value.ToString();
+                foreach (DataGridViewCell value in dgvMessages.Rows[rowIndex].Cells)
                 {
-                    if (ui.Columns[value.ColumnIndex].Visible)
-                        value.Value = GetCellValue(ui.Rows[rowIndex], value.ColumnIndex);
+                    if (dgvMessages.Columns[value.ColumnIndex].Visible)
+                        value.Value = GetCellValue(dgvMessages.Rows[rowIndex], value.ColumnIndex);
                 }
-                // Every added row gets its Ticket here. Code that casts Tag to Ticket depends on
+                // Every added row gets its OfflineMessage here. Code that casts Tag to OfflineMessage depends on
                 // this.
-                ui.Rows[rowIndex].Tag = new Ticket(ui.Rows[rowIndex], comment);
+                dgvMessages.Rows[rowIndex].Tag = new OfflineMessage(dgvMessages.Rows[rowIndex], comment);
                 rowIndex++;
             }
             // The selection is restored after the rows are rebuilt.
-            RestoreSelectedRows(ui);
+            RestoreSelectedRows(dgvMessages);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void btnNext_Click(object sender, EventArgs e)
+        private void tsbNext_Click(object sender, EventArgs e)
         {
             // Pages are numbered from 1 to m_PageAmount, and Next does nothing on the last page.
             bool lastOne = m_PageCurrent >= m_PageAmount;
@@ -365,7 +365,7 @@ namespace RennoVo
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void btnPrevious_Click(object sender, EventArgs e)
+        private void tsbPrevious_Click(object sender, EventArgs e)
         {
             // Previous does nothing on page 1.
             bool firstOne = m_PageCurrent <= 1;
@@ -377,13 +377,13 @@ namespace RennoVo
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void btnFirst_Click(object sender, EventArgs e)
+        private void tsbFirst_Click(object sender, EventArgs e)
         {
             Build(1);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void btnLast_Click(object sender, EventArgs e)
+        private void tsbLast_Click(object sender, EventArgs e)
         {
             Build(m_PageAmount);
         }
@@ -391,11 +391,11 @@ namespace RennoVo
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void btnRefresh_Click(object sender, EventArgs e)
         {
-            TriggerRead(ui, false);
+            TriggerRead(dgvMessages, false);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void btnDeleteSelection_Click(object sender, EventArgs e)
+        private void tsbClearance_Click(object sender, EventArgs e)
         {
             this.ManualClearance();
         }

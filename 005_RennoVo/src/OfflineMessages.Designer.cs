@@ -167,7 +167,7 @@ namespace RennoVo
             resources.ApplyResources(this.hsMain, "hsMain");
             this.hsMain.ForeColor = System.Drawing.SystemColors.ControlText;
             this.hsMain.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
-            this.hsMain.AreaHeaderStyle = RennoVo.AreaHeaderStyle.Tab;
+            this.hsMain.HeaderStyle = RennoVo.AreaHeaderStyle.Small;
             this.hsMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tslInfo,
             this.tsbClearance,

@@ -178,6 +178,7 @@ function rv_listen()
             if (rv_post($key) !== md5($areas[$name]))
                 $body .= rv_area($name, $areas[$name]);
     }
+    $body .= rv_records_listen($db, $operator, $now);
     rv_answer(RV_SUCCEEDED, $body, rv_attr('h', $all) . rv_attr('time', $now));
 }
 

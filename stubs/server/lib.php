@@ -8,6 +8,8 @@
  * This file: the shared part (configuration, database and its tables, the answers' pieces).
  */
 
+require_once __DIR__ . '/records.php';
+
 define('RV_VERSION', '5.2.0.0');
 
 // Logon codes (ServerResponseUser / ServerResponse)
@@ -164,6 +166,7 @@ function rv_create_tables($_db)
         title VARCHAR(255) NOT NULL DEFAULT \'\',
         entertime INT NOT NULL DEFAULT 0,
         INDEX (browser_id)) DEFAULT CHARSET=utf8mb4');
+    rv_records_create_tables($_db);
     $stmt = $_db->prepare('INSERT IGNORE INTO ' . rv_table('settings') . ' (name, value) VALUES (?, ?)');
     $name = 'server_id';
     $value = bin2hex(random_bytes(8));

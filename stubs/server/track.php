@@ -52,6 +52,8 @@ $visitorId = rv_id('vid');
 $browserId = rv_id('bid');
 $url = rv_param('url', 2048);
 $leave = rv_param('leave') == '1';
+if (rv_records_track($db, $visitorId, $now))
+    exit;
 if (!$leave && $url === '')
     rv_fail(400, 'RennoVo server: track needs a url');
 

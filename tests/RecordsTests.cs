@@ -1,0 +1,127 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Common;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using System.Xml;
+using Xunit;
+
+namespace RennoVo.Tests
+{
+    /// <summary>
+    /// Jobs 8 to 11 of the operator client against the server stand-in: offline messages, the
+    /// chat archive, tickets and blocking a sender, ratings. A website's tracking calls (as curl
+    /// makes them) feed the stand-in; the client, logged on through its logon dialog, gets them
+    /// with its polls.
+    /// </summary>
+    [Collection("Client UI")]
+    public class RecordsTests : IClassFixture<ClientFixture>, IDisposable
+    {
+        private readonly ClientFixture client;
+        private readonly LogonTests logon;
+
+        public RecordsTests(ClientFixture _fixture)
+        {
+            client = _fixture;
+            logon = new LogonTests(_fixture);
+        }
+
+        public void Dispose()
+        {
+            logon.Dispose();
+        }
+
+        #region Helpers
+        /// <summary>A website's tracking call; the id of the record it made.</summary>
+        private static string Track(string _query, string _record)
+        {
+            using (WebClient web = new WebClient())
+            {
+                string answer = web.DownloadString(new Uri(LogonTests.SharedUri, "track.php?" + _query));
+                return Regex.Match(answer, "\"" + _record + "\":\"?([^\",}]*)").Groups[1].Value;
+            }
+        }
+
+        private void LogOn()
+        {
+            LogonTests.Logoff(LogonTests.SharedUri, "client_records", "records-pass");
+            Assert.True(logon.LogonWithMask(logon.Profile(LogonTests.SharedUri), "client_records", "records-pass"));
+        }
+
+        private static T Member<T>(object _owner, string _name)
+        {
+            return (T)_owner.GetType().GetField(_name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(_owner);
+        }
+
+        private static void Call(object _owner, string _name, params object[] _arguments)
+        {
+            _owner.GetType().GetMethod(_name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(_owner, _arguments);
+        }
+
+        private static DataGridViewCellMouseEventArgs DoubleClick(int _row)
+        {
+            return new DataGridViewCellMouseEventArgs(2, _row, 5, 5, new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0));
+        }
+
+        /// <summary>Answers the message box the client shows with its first button (OK).</summary>
+        private void AnswerMessageBox()
+        {
+            Form box = null;
+            Assert.True(client.WaitFor(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name.Contains("MessageBox") && f.Visible)) != null, 10), "no message box");
+            client.Ui(() => box.Controls.OfType<Button>().First().PerformClick());
+        }
+
+        /// <summary>The stand-in's offline message as another operator's poll gets it.</summary>
+        private static XmlNode MessageAtServer(string _id)
+        {
+            LogonTests.Post(LogonTests.SharedUri, new ServerPostConnection("client_watch", "watch-pass", "5.2.0.0", ServerAction.Logon));
+            ServerPostConnection poll = new ServerPostConnection("client_watch", "watch-pass", ServerAction.Listen);
+            poll.PostValues.Add(ServerPostConnection.PostIndexMessagesEndTime, "0");
+            return LogonTests.Post(LogonTests.SharedUri, poll).Xml.SelectSingleNode("/response/offlinemessages/val[@i='" + Base64.Encode(_id) + "']");
+        }
+        #endregion
+
+        [Fact]
+        public void OfflineMessagesArriveAreOpenedReadClosedAndDeleted()
+        {
+            string mark = Guid.NewGuid().ToString("N").Substring(0, 8);
+            string first = Track("vid=om" + mark + "&message=First+" + mark + "&name=Ann&email=ann@example.org", "message");
+            string second = Track("vid=om" + mark + "&message=Second+" + mark + "&name=Bob", "message");
+            LogOn();
+            OfflineMessages list = client.Ui(() => client.Form.BottomControl.Messages);
+            DataGridView grid = Member<DataGridView>(list, "dgvMessages");
+            Func<string, DataGridViewRow> row = id => grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => r.Tag != null && r.Tag.ToString() == id);
+            Assert.True(client.WaitFor(() => row(first) != null && row(second) != null, 20), "messages not listed");
+            // Stored in the local store, shown as new.
+            Assert.Equal(1L, client.Ui(() => { using (DbDataReader r = list.DbProvider.Query("SELECT COUNT(*) FROM messages WHERE id='" + first + "'")) { r.Read(); return r.GetInt64(0); } }));
+            Assert.True(client.Ui(() => ((OfflineMessage)row(first).Tag).New && client.Form.BottomControl.MessageButton.Font.Bold));
+
+            // Opened by a double-click, marked read.
+            client.Ui(() => { grid.ClearSelection(); row(first).Selected = true; Call(list, "dgvMessages_CellMouseDoubleClick", grid, DoubleClick(row(first).Index)); });
+            MessageViewer viewer = client.Ui(() => Application.OpenForms.OfType<MessageViewer>().First(f => f.Visible));
+            Assert.Equal("First " + mark, client.Ui(() => Member<TextBox>(viewer, "tbComment").Text));
+            client.Ui(() => Member<ToolStripMenuItem>(list, "tsmiContextMarkRead").PerformClick());
+            Assert.False(client.Ui(() => ((OfflineMessage)row(first).Tag).New));
+
+            // Closed in the viewer: the stand-in records it, and the poll brings it to the store.
+            client.Ui(() => Member<Button>(viewer, "btAccept").PerformClick());
+            XmlNode atServer = null;
+            DateTime end = DateTime.Now.AddSeconds(20);
+            while ((atServer = MessageAtServer(first)) != null && Base64.Decode(atServer.Attributes["st"].InnerText) != "2" && DateTime.Now < end)
+                System.Threading.Thread.Sleep(300);
+            Assert.Equal("2", Base64.Decode(atServer.Attributes["st"].InnerText));
+            Assert.Equal("ClientRecords", Base64.Decode(atServer.Attributes["ed"].InnerText));
+            Assert.True(client.WaitFor(() => { using (DbDataReader r = list.DbProvider.Query("SELECT editor FROM messages WHERE id='" + first + "'")) return r.Read() && r.GetString(0) == "ClientRecords"; }, 20), "not closed in the store");
+            client.Ui(() => viewer.Close());
+
+            // Deleted after the question.
+            client.Ui(() => { grid.ClearSelection(); row(second).Selected = true; });
+            client.Form.BeginInvoke(new MethodInvoker(() => Member<ToolStripMenuItem>(list, "tsmiDelete").PerformClick()));
+            AnswerMessageBox();
+            Assert.True(client.WaitFor(() => row(second) == null && row(first) != null, 10), "not deleted");
+        }
+    }
+}
