@@ -123,5 +123,32 @@ namespace RennoVo.Tests
             AnswerMessageBox();
             Assert.True(client.WaitFor(() => row(second) == null && row(first) != null, 10), "not deleted");
         }
+
+        [Fact]
+        public void FinishedChatIsArchivedListedAndFoundBySearch()
+        {
+            string mark = Guid.NewGuid().ToString("N").Substring(0, 8);
+            string visitor = "ar" + mark;
+            string chat = Track("vid=" + visitor + "&chat=Where+is+parcel" + mark + "&name=Cara", "chat");
+            Track("vid=" + visitor + "&chat=On+its+way&from=Operator", "chat");
+            Track("vid=" + visitor + "&chatend=1", "chat");
+            LogOn();
+            Archive archive = client.Ui(() => client.Form.BottomControl.Archive);
+            TextBox search = client.Ui(() => Member<ToolStripTextBox>(archive, "searchTextBox").TextBox);
+            DataGridView grid = Member<DataGridView>(archive, "archiveGrid");
+            Func<List<string>> shown = () => grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(((System.Data.DataRowView)r.DataBoundItem)["ChatId"])).ToList();
+            Assert.True(client.WaitFor(() => { archive.RefreshBuild(); return shown().Contains(chat); }, 20), "chat not archived");
+            Assert.Equal(1, client.Ui(() => archive.GetArchivedChatCount(visitor)));
+
+            // Found by a word of its text; a search that matches nothing shows nothing.
+            client.Ui(() => search.Text = "parcel" + mark);
+            Assert.True(client.WaitFor(() => shown().SequenceEqual(new[] { chat }), 10), "not found by search");
+            client.Ui(() => search.Text = "nothing" + mark);
+            Assert.True(client.WaitFor(() => shown().Count == 0, 10), "search not applied");
+
+            // The chats matching a chat id (as a rating's related chats ask).
+            client.Ui(() => archive.ShowMatchingChats(chat));
+            Assert.True(client.WaitFor(() => archive.Visible && shown().SequenceEqual(new[] { chat }), 10), "matching chat not shown");
+        }
     }
 }

@@ -38,6 +38,9 @@ namespace RennoVo
 		{
 			get
 			{
+				// The program's languages: the standard list unless one was set.
+				if (RennoVo.ApplicationBaseClass.m_Languages == null)
+					RennoVo.ApplicationBaseClass.m_Languages = new RennoVo.LanguageList(RennoVo.LanguageList.StandardLanguages ?? GlobalResources.ISOLanguages.GetResourceSet(System.Globalization.CultureInfo.InvariantCulture, true, true));
 				return RennoVo.ApplicationBaseClass.m_Languages;
 			}
 			set

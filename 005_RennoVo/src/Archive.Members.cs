@@ -207,7 +207,7 @@ namespace RennoVo
 		/// </summary>
 		private void StoreEntry(ArchiveEntry _entry)
 		{
-			this.m_DbProvider.NQuery("CREATE TABLE IF NOT EXISTS [Chats] ([ChatId] TEXT PRIMARY KEY, [id] TEXT, [Started] INTEGER, [Ended] INTEGER, [created] TEXT, [UserId] TEXT, [GroupId] TEXT, [c_user_id] TEXT, [c_group_id] TEXT, [c_name] TEXT, [c_email] TEXT, [c_company] TEXT, [c_phone] TEXT, [ip] TEXT, [host] TEXT, [language] TEXT, [country_code] TEXT, [HTML] TEXT, [Plaintext] TEXT)");
+			this.m_DbProvider.NQuery("CREATE TABLE IF NOT EXISTS [Chats] ([ChatId] TEXT PRIMARY KEY, [id] TEXT, [Started] INTEGER, [Ended] TEXT, [created] TEXT, [UserId] TEXT, [GroupId] TEXT, [c_user_id] TEXT, [c_group_id] TEXT, [c_name] TEXT, [c_email] TEXT, [c_company] TEXT, [c_phone] TEXT, [ip] TEXT, [host] TEXT, [language] TEXT, [country_code] TEXT, [HTML] TEXT, [Plaintext] TEXT)");
 			this.m_DbProvider.NQuery("CREATE TABLE IF NOT EXISTS [Messages] ([ChatId] TEXT, [Timestamp] TEXT)");
 			User user = _entry.TargetUser;
 			string group = _entry.TargetGroup != null ? _entry.TargetGroup.Id : string.Empty;

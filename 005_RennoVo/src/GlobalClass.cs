@@ -40,7 +40,7 @@ namespace RennoVo
             get
             {
                 if (m_Countries == null)
-                    m_Countries = new CountryList(CountryList.StandardCountries);
+                    m_Countries = new CountryList(CountryList.StandardCountries ?? GlobalResources.ISOCountries.GetResourceSet(System.Globalization.CultureInfo.InvariantCulture, true, true));
                 return m_Countries;
             }
         }
