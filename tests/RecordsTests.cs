@@ -82,6 +82,24 @@ namespace RennoVo.Tests
             poll.PostValues.Add(ServerPostConnection.PostIndexMessagesEndTime, "0");
             return LogonTests.Post(LogonTests.SharedUri, poll).Xml.SelectSingleNode("/response/offlinemessages/val[@i='" + Base64.Encode(_id) + "']");
         }
+
+        /// <summary>The number of block filters the stand-in holds for a visitor id (read from its database).</summary>
+        private static int BlocksAtServer(string _userId)
+        {
+            string dir = System.IO.Path.GetDirectoryName(new Uri(typeof(RecordsTests).Assembly.CodeBase).LocalPath);
+            while (!System.IO.File.Exists(System.IO.Path.Combine(dir, "stubs", "server", "lib.php")))
+                dir = System.IO.Path.GetDirectoryName(dir);
+            System.Diagnostics.ProcessStartInfo start = new System.Diagnostics.ProcessStartInfo("php", "-r \"require 'stubs/server/lib.php'; echo count(rv_query(rv_db(), 'SELECT id FROM ' . rv_table('filters') . ' WHERE user_id = ? AND action = ?', array(\\$argv[1], 'Block')));\" " + _userId);
+            start.WorkingDirectory = dir;
+            start.UseShellExecute = false;
+            start.RedirectStandardOutput = true;
+            using (System.Diagnostics.Process php = System.Diagnostics.Process.Start(start))
+            {
+                string output = php.StandardOutput.ReadToEnd();
+                php.WaitForExit();
+                return int.Parse(output.Trim());
+            }
+        }
         #endregion
 
         [Fact]
@@ -149,6 +167,45 @@ namespace RennoVo.Tests
             // The chats matching a chat id (as a rating's related chats ask).
             client.Ui(() => archive.ShowMatchingChats(chat));
             Assert.True(client.WaitFor(() => archive.Visible && shown().SequenceEqual(new[] { chat }), 10), "matching chat not shown");
+        }
+
+        [Fact]
+        public void RatingShowsOpensShowsItsChatAndMakesATicketWhoseSenderIsBlocked()
+        {
+            string mark = Guid.NewGuid().ToString("N").Substring(0, 8);
+            string visitor = "ra" + mark;
+            string chat = Track("vid=" + visitor + "&chat=Thanks&name=Dan", "chat");
+            Track("vid=" + visitor + "&chatend=1", "chat");
+            Track("vid=" + visitor + "&rating=4&comment=Fine&name=Dan" + mark + "&chatid=" + chat, "rating");
+            LogOn();
+            Feedbacks ratings = client.Ui(() => client.Form.BottomControl.Ratings);
+            DataGridView grid = Member<DataGridView>(ratings, "dgvFeedbacks");
+            Func<DataGridViewRow> row = () => grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => ((Feedback)r.Tag).m_User.Fullname == "Dan" + mark);
+            Assert.True(client.WaitFor(() => row() != null, 20), "rating not listed");
+
+            // Opened by a double-click; its related chat shows in the archive.
+            client.Ui(() => Call(ratings, "dgvRatings_CellMouseDown", grid, DoubleClick(row().Index)));
+            FeedbackViewer viewer = client.Ui(() => Application.OpenForms.OfType<FeedbackViewer>().First(f => f.Visible));
+            Assert.Contains("Dan" + mark, client.Ui(() => Member<DataGridView>(viewer, "dgvFeedback").Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[1].Value)).ToList()));
+            Archive archive = client.Ui(() => client.Form.BottomControl.Archive);
+            Assert.True(client.WaitFor(() => { Member<Button>(viewer, "btShowRelatedChats").PerformClick(); return archive.Visible && Member<DataGridView>(archive, "archiveGrid").Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(((System.Data.DataRowView)r.DataBoundItem)["ChatId"])).SequenceEqual(new[] { chat }); }, 20), "related chat not shown");
+
+            // A ticket from the rating, shown in the tickets list.
+            client.Ui(() => Member<Button>(viewer, "btCreateTicket").PerformClick());
+            Tickets tickets = client.Ui(() => client.Form.BottomControl.Tickets);
+            DataGridView ticketGrid = Member<DataGridView>(tickets, "dgTable");
+            Assert.True(client.Ui(() => tickets.Visible && ticketGrid.SelectedRows.Count == 1 && ((Ticket)ticketGrid.SelectedRows[0].Tag).ColName == "Dan" + mark));
+            client.Ui(() => viewer.Close());
+
+            // Its sender blocked: the filter dialog's OK queues the block, the stand-in keeps it.
+            client.Form.BeginInvoke(new MethodInvoker(() => Member<ToolStripMenuItem>(tickets, "miMarker").PerformClick()));
+            EditFilter edit = null;
+            Assert.True(client.WaitFor(() => (edit = Application.OpenForms.OfType<EditFilter>().FirstOrDefault(f => f.Visible)) != null, 10), "no filter dialog");
+            client.Ui(() => edit.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick());
+            DateTime end = DateTime.Now.AddSeconds(20);
+            while (BlocksAtServer(visitor) == 0 && DateTime.Now < end)
+                System.Threading.Thread.Sleep(300);
+            Assert.Equal(1, BlocksAtServer(visitor));
         }
     }
 }

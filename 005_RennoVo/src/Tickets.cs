@@ -20,7 +20,7 @@ namespace RennoVo
 				var message = ticket.GetBaseMessage();
 				if (message != null && message.Type == TicketMessageType.Visitor)
 				{
-					var filter = new Filter {IP = dgTable.SelectedRows[0].Cells["IPAddressInt"].Value.ToString(), UserID = message.SenderId, ActiveFilterIpAddress = true, ActiveFilterUserID = true};
+					var filter = new Filter {IP = dgTable.SelectedRows[0].Cells["ColIp"].Value.ToString(), UserID = message.SenderId, ActiveFilterIpAddress = true, ActiveFilterUserID = true};
 					var fe = new EditFilter(filter);
 					if (fe.ShowDialog(this) == DialogResult.OK)
 					{
