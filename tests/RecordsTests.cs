@@ -31,6 +31,12 @@ namespace RennoVo.Tests
 
         public void Dispose()
         {
+            // The searches a test typed are cleared for the next.
+            client.Ui(() =>
+            {
+                Member<ToolStripTextBox>(client.Form.BottomControl.Archive, "searchTextBox").Text = string.Empty;
+                Member<ToolStripTextBox>(client.Form.BottomControl.Ratings, "tstbSearch").Text = string.Empty;
+            });
             logon.Dispose();
         }
 
@@ -206,6 +212,91 @@ namespace RennoVo.Tests
             while (BlocksAtServer(visitor) == 0 && DateTime.Now < end)
                 System.Threading.Thread.Sleep(300);
             Assert.Equal(1, BlocksAtServer(visitor));
+        }
+
+        private static OfflineMessage Message(string _id, string _serverId, TicketStatus _status)
+        {
+            OfflineMessage message = new OfflineMessage();
+            message.Id = _id;
+            message.ServerId = _serverId;
+            message.Status = _status;
+            return message;
+        }
+
+        [Fact]
+        public void MessageStatusChangesOnlyWhatItMayAndRepeatedStatusRecordsAreTakenOnce()
+        {
+            // Logged off: nothing changes, the operator is told.
+            bool changed = true;
+            client.Form.BeginInvoke(new MethodInvoker(() => changed = OfflineMessages.ChangeMessageStatus(new List<OfflineMessage> { Message("m0", "", TicketStatus.Open) }, TicketStatus.Closed)));
+            AnswerMessageBox();
+            Assert.True(client.WaitFor(() => !changed, 5));
+
+            LogOn();
+            string server = client.Ui(() => ApplicationBaseClass.CurrentServer.PHPConfig.ServerID);
+            List<OfflineMessage> closing = new List<OfflineMessage> { Message("m1", "", TicketStatus.Open), Message("m2", server, TicketStatus.Closed), Message("m3", "elsewhere", TicketStatus.Open) };
+            Assert.True(client.Ui(() => OfflineMessages.ChangeMessageStatus(closing, TicketStatus.Closed)));
+            Assert.Equal("Closed,Closed,Open", string.Join(",", closing.Select(m => m.Status)));
+            Assert.Equal(new[] { "ClientRecords", "", "" }, closing.Select(m => m.Editor));
+            List<OfflineMessage> taking = new List<OfflineMessage> { Message("m4", server, TicketStatus.InProgress), Message("m5", server, TicketStatus.Open) };
+            Assert.True(client.Ui(() => OfflineMessages.ChangeMessageStatus(taking, TicketStatus.InProgress)));
+            Assert.Equal(new[] { "", "ClientRecords" }, taking.Select(m => m.Editor));
+
+            // A status record repeated in one answer is taken once.
+            string id = Guid.NewGuid().ToString("N");
+            string now = Timestamp.Now().ToString();
+            XmlDocument answer = new XmlDocument();
+            answer.LoadXml("<response><offlinemessages><val i='" + Base64.Encode(id) + "' ct='" + Base64.Encode(now) + "' n='" + Base64.Encode("Eve") + "'>" + Base64.Encode("Hi") + "</val>"
+                + "<status id='" + Base64.Encode(id) + "' st='" + Base64.Encode("1") + "' ed='" + Base64.Encode("Op") + "' ti='" + Base64.Encode(now) + "'/>"
+                + "<status id='" + Base64.Encode(id) + "' st='" + Base64.Encode("1") + "' ed='" + Base64.Encode("Op") + "' ti='" + Base64.Encode(now) + "'/></offlinemessages></response>");
+            OfflineMessages list = client.Ui(() => client.Form.BottomControl.Messages);
+            client.Ui(() => list.UpdateControl(answer, answer.SelectSingleNode("/response/offlinemessages")));
+            Assert.True(client.WaitFor(() => { using (DbDataReader r = list.DbProvider.Query("SELECT inprogress, editor FROM messages WHERE id='" + id + "'")) return r.Read() && r.GetString(0) == "1" && r.GetString(1) == "Op"; }, 5));
+        }
+
+        [Fact]
+        public void ArchiveTimeRangesLeaveOutOlderChats()
+        {
+            LogOn();
+            string id = Guid.NewGuid().ToString("N");
+            string old = (Timestamp.Now() - 400 * 86400).ToString();
+            string[] attributes = { "cid", id, "rt", old, "et", old, "area", "", "vcid", "", "wt", "0", "sr", "0", "er", "0", "uid", "old" + id, "ln", "", "cc", "", "style", "html", "isid", id, "group", "", "name", "Old", "company", "", "phone", "", "email", "", "ip", "", "host", "", "cback", "0", "iso", "", "lt", old, "se", old };
+            string node = "<chat";
+            for (int i = 0; i < attributes.Length; i += 2)
+                node += " " + attributes[i] + "='" + Base64.Encode(attributes[i + 1]) + "'";
+            XmlDocument answer = new XmlDocument();
+            answer.LoadXml("<archive>" + node + "><chat>" + Base64.Encode("<p>old</p>") + "</chat><plaintext>" + Base64.Encode("old") + "</plaintext></chat></archive>");
+            Archive archive = client.Ui(() => client.Form.BottomControl.Archive);
+            DataGridView grid = Member<DataGridView>(archive, "archiveGrid");
+            ToolStripButton range = Member<ToolStripButton>(archive, "timeRangeButton");
+            client.Ui(() => { archive.AddVisitorGroup(answer.DocumentElement); archive.ShowMatchingChats(id); });
+            Func<int> shown = () => client.Ui(() => grid.Rows.Count);
+            Assert.Equal(1, shown());
+            // Today, this week, this month, this year, the last 7, 30 and 365 days leave it out;
+            // one more click turns the range off.
+            for (int i = 0; i < 7; i++)
+            {
+                client.Ui(() => range.PerformClick());
+                Assert.Equal(0, shown());
+            }
+            client.Ui(() => range.PerformClick());
+            Assert.Equal(1, shown());
+        }
+
+        [Fact]
+        public void RatingsComePageByPage()
+        {
+            string mark = Guid.NewGuid().ToString("N").Substring(0, 8);
+            for (int i = 0; i < 21; i++)
+                Track("vid=rp" + mark + "&rating=3&name=Page" + mark + "n" + i, "rating");
+            LogOn();
+            Feedbacks ratings = client.Ui(() => client.Form.BottomControl.Ratings);
+            DataGridView grid = Member<DataGridView>(ratings, "dgvFeedbacks");
+            Func<int> matching = () => grid.Rows.Cast<DataGridViewRow>().Count(r => ((Feedback)r.Tag).m_User.Fullname.StartsWith("Page" + mark));
+            client.Ui(() => Member<ToolStripTextBox>(ratings, "tstbSearch").Text = mark);
+            Assert.True(client.WaitFor(() => Member<int>(ratings, "m_FeedbacksFilter") == 21 && matching() == 20 && grid.Rows.Count == 20, 20), "first page not shown");
+            client.Ui(() => { client.Form.BottomControl.FeedbackButton.PerformClick(); Member<ToolStripButton>(ratings, "tsbNext").PerformClick(); });
+            Assert.True(client.WaitFor(() => matching() == 1 && grid.Rows.Count == 1, 20), "second page not shown");
         }
     }
 }
