@@ -103,6 +103,17 @@ namespace RennoVo
 				BuildPeriodTimestamps();
 		}
 
+		/// <summary>
+		/// Opens the archive of the server profile; the polls then ask for the chats that ended
+		/// after the newest one it stored.
+		/// </summary>
+		public override void ApplyDataControl()
+		{
+			base.ApplyDataControl();
+			if (this.IsConnected())
+				ServerHashcodes.ArchiveEndTime = this.GetLastReception();
+		}
+
 		#region Data
 		/// <summary>
 		/// Shows a page of the archived chats, limited by the search text and the time range.

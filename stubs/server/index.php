@@ -168,6 +168,7 @@ function rv_listen()
     $status = rv_posted_status();
     rv_query($db, 'UPDATE ' . rv_table('operators') . ' SET last_active = ?, status = ? WHERE id = ?', array($now, $status === null ? $operator['status'] : $status, $operator['id']));
 
+    rv_records_take($db, $now);
     $areas = rv_areas($db, $now);
     $all = rv_all_hash($areas);
     $body = '';
@@ -177,8 +178,9 @@ function rv_listen()
         foreach ($posted as $name => $key)
             if (rv_post($key) !== md5($areas[$name]))
                 $body .= rv_area($name, $areas[$name]);
+        $body .= rv_records_changes($db);
     }
-    $body .= rv_records_listen($db, $operator, $now);
+    $body .= rv_records_ratings($db);
     rv_answer(RV_SUCCEEDED, $body, rv_attr('h', $all) . rv_attr('time', $now));
 }
 
@@ -280,6 +282,7 @@ function rv_areas($_db, $_now)
             . $browsers . '</visitor>';
     }
     $areas['visitors'] = $visitors;
+    $areas['records'] = rv_records_digest($_db);
     return $areas;
 }
 

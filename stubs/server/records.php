@@ -86,10 +86,9 @@ function rv_records_since($_key)
 }
 
 /**
- * A poll: takes the offline messages' status and the filters the client posted, and answers
- * with what changed after the client's end times, and with the ratings page asked.
+ * A poll's posts: the offline messages' new status and the filters (blocks) the client sends.
  */
-function rv_records_listen($_db, $_operator, $_now)
+function rv_records_take($_db, $_now)
 {
     $ids = rv_records_list('p_om_ids');
     $statuses = rv_records_list('p_om_statuses');
@@ -114,6 +113,25 @@ function rv_records_listen($_db, $_operator, $_now)
         rv_query($_db, 'REPLACE INTO ' . rv_table('filters') . ' (id, ' . implode(', ', array_keys($fields)) . ') VALUES (?' . str_repeat(', ?', count($fields)) . ')', $values);
     }
 
+}
+
+/**
+ * What the poll's hashcode of all data covers of the records: their counts and newest times.
+ */
+function rv_records_digest($_db)
+{
+    $m = rv_query($_db, 'SELECT COUNT(*) AS n, COALESCE(MAX(created), 0) AS c, COALESCE(MAX(changed), 0) AS s FROM ' . rv_table('offline_messages'))[0];
+    $a = rv_query($_db, 'SELECT COUNT(*) AS n, COALESCE(MAX(ended), 0) AS e FROM ' . rv_table('archive_chats') . ' WHERE ended > 0')[0];
+    $r = rv_query($_db, 'SELECT COUNT(*) AS n, COALESCE(MAX(id), 0) AS i FROM ' . rv_table('ratings'))[0];
+    return implode('.', array($m['n'], $m['c'], $m['s'], $a['n'], $a['e'], $r['n'], $r['i']));
+}
+
+/**
+ * The offline messages and archived chats that came after the end times the client posted
+ * (p_ext_me, p_ext_ce); the poll asks for them when its hashcode of all data is an old one.
+ */
+function rv_records_changes($_db)
+{
     $serverId = rv_stored_setting($_db, 'server_id');
     $body = '';
     // Offline messages created since the client's end time, and the status of those taken or
@@ -147,6 +165,15 @@ function rv_records_listen($_db, $_operator, $_now)
     }
     if ($chats !== '')
         $body .= '<archive>' . $chats . '</archive>';
+    return $body;
+}
+
+/**
+ * The ratings page the client asks for (Feedbacks.AddDemandKeys), whatever the hashcodes.
+ */
+function rv_records_ratings($_db)
+{
+    $body = '';
 
     // The ratings page the client asks for (Feedbacks.AddDemandKeys): page limit[0] of the
     // ratings that match evalfilter, sorted by sorderby/sorder; none when the client's data
