@@ -181,7 +181,7 @@ namespace RennoVo
         private void dgvMessages_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
             DataGridViewCellStyle rowStyle = dgvMessages.Rows[e.RowIndex].DefaultCellStyle;
-            // The Tag is expected to be the OfflineMessage that DgvTicket_RowsAdded attaches to each row.
+            // The Tag is expected to be the OfflineMessage that dgvMessages_RowsAdded attaches to each row.
             if (((OfflineMessage) dgvMessages.Rows[e.RowIndex].Tag).New)
             {
                 rowStyle.Font = new Font(rowStyle.Font.FontFamily, rowStyle.Font.Size, FontStyle.Bold);
