@@ -273,7 +273,7 @@ namespace RennoVo.Tests
         }
 
         /// <summary>Ends the operator's session at the stand-in, whatever it is.</summary>
-        private static void Logoff(Uri _uri, string _user, string _password)
+        internal static void Logoff(Uri _uri, string _user, string _password)
         {
             ServerPostConnection connection = new ServerPostConnection(_user, _password, ServerAction.Listen);
             connection.AfterPollAction = AfterPollAction.LogOff;

@@ -159,6 +159,8 @@ function rv_take_chat_posts($_db, $_operator)
         $operators = array_values(array_diff(rv_chat_operators($chat), array($_operator['id'])));
         rv_query($_db, 'UPDATE ' . rv_table('chats') . ' SET operators = ?, status = ? WHERE id = ?',
             array(implode(',', $operators), count($operators) == 0 ? 'closed' : $chat['status'], $chat['id']));
+        if (count($operators) == 0)
+            rv_records_archive_chat($_db, $chat, time());
         rv_log($_db, $_operator['id'], 'Chat ' . $chat['id'] . ' left');
     }
 }
@@ -208,7 +210,10 @@ function rv_track_chat($_db, $_visitorId, $_browserId, $_leave, $_now)
     $chat = rv_open_chat($_db, $_browserId);
     if ($_leave) {
         if ($chat !== null)
+        {
             rv_query($_db, 'UPDATE ' . rv_table('chats') . ' SET status = \'closed\' WHERE id = ?', array($chat['id']));
+            rv_records_archive_chat($_db, $chat, $_now);
+        }
         return array();
     }
     if (rv_param('chat') == '1' && $chat === null) {

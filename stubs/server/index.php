@@ -185,6 +185,7 @@ function rv_listen()
     rv_query($db, 'UPDATE ' . rv_table('operators') . ' SET last_active = ?, status = ? WHERE id = ?', array($now, $status === null ? $operator['status'] : $status, $operator['id']));
     rv_take_chat_posts($db, $operator);
 
+    rv_records_take($db, $now);
     $areas = rv_areas($db, $now);
     $all = rv_all_hash($areas);
     $body = '';
@@ -194,9 +195,11 @@ function rv_listen()
         foreach ($posted as $name => $key)
             if (rv_post($key) !== md5($areas[$name]))
                 $body .= rv_area($name, $areas[$name]);
+        $body .= rv_records_changes($db);
     }
     // The visitors' chat messages and the log lines go by time, outside the hashcodes.
     $body .= rv_posts_area($db, $operator) . rv_log_area($db, $operator['id']);
+    $body .= rv_records_ratings($db);
     rv_answer(RV_SUCCEEDED, $body, rv_attr('h', $all) . rv_attr('time', $now));
 }
 
@@ -303,6 +306,7 @@ function rv_areas($_db, $_now)
             . $browsers . '</visitor>';
     }
     $areas['visitors'] = $visitors;
+    $areas['records'] = rv_records_digest($_db);
     return $areas;
 }
 

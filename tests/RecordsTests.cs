@@ -1,0 +1,302 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Common;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using System.Xml;
+using Xunit;
+
+namespace RennoVo.Tests
+{
+    /// <summary>
+    /// Jobs 8 to 11 of the operator client against the server stand-in: offline messages, the
+    /// chat archive, tickets and blocking a sender, ratings. A website's tracking calls (as curl
+    /// makes them) feed the stand-in; the client, logged on through its logon dialog, gets them
+    /// with its polls.
+    /// </summary>
+    [Collection("Client UI")]
+    public class RecordsTests : IClassFixture<ClientFixture>, IDisposable
+    {
+        private readonly ClientFixture client;
+        private readonly LogonTests logon;
+
+        public RecordsTests(ClientFixture _fixture)
+        {
+            client = _fixture;
+            logon = new LogonTests(_fixture);
+        }
+
+        public void Dispose()
+        {
+            // The searches a test typed are cleared for the next.
+            client.Ui(() =>
+            {
+                Member<ToolStripTextBox>(client.Form.BottomControl.Archive, "searchTextBox").Text = string.Empty;
+                Member<ToolStripTextBox>(client.Form.BottomControl.Ratings, "tstbSearch").Text = string.Empty;
+            });
+            logon.Dispose();
+        }
+
+        #region Helpers
+        /// <summary>A website's tracking call; the id of the record it made.</summary>
+        private static string Track(string _query, string _record)
+        {
+            using (WebClient web = new WebClient())
+            {
+                string answer = web.DownloadString(new Uri(LogonTests.SharedUri, "track.php?" + _query));
+                return Regex.Match(answer, "\"" + _record + "\":\"?([^\",}]*)").Groups[1].Value;
+            }
+        }
+
+        private void LogOn()
+        {
+            LogonTests.Logoff(LogonTests.SharedUri, "client_records", "records-pass");
+            Assert.True(logon.LogonWithMask(logon.Profile(LogonTests.SharedUri), "client_records", "records-pass"));
+        }
+
+        private static T Member<T>(object _owner, string _name)
+        {
+            return (T)_owner.GetType().GetField(_name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(_owner);
+        }
+
+        private static void Call(object _owner, string _name, params object[] _arguments)
+        {
+            _owner.GetType().GetMethod(_name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(_owner, _arguments);
+        }
+
+        private static DataGridViewCellMouseEventArgs DoubleClick(int _row)
+        {
+            return new DataGridViewCellMouseEventArgs(2, _row, 5, 5, new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0));
+        }
+
+        /// <summary>Answers the message box the client shows with its first button (OK).</summary>
+        private void AnswerMessageBox()
+        {
+            Form box = null;
+            Assert.True(client.WaitFor(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name.Contains("MessageBox") && f.Visible)) != null, 10), "no message box");
+            client.Ui(() => box.Controls.OfType<Button>().First().PerformClick());
+        }
+
+        /// <summary>The stand-in's offline message as another operator's poll gets it.</summary>
+        private static XmlNode MessageAtServer(string _id)
+        {
+            LogonTests.Post(LogonTests.SharedUri, new ServerPostConnection("client_watch", "watch-pass", "5.2.0.0", ServerAction.Logon));
+            ServerPostConnection poll = new ServerPostConnection("client_watch", "watch-pass", ServerAction.Listen);
+            poll.PostValues.Add(ServerPostConnection.PostIndexMessagesEndTime, "0");
+            return LogonTests.Post(LogonTests.SharedUri, poll).Xml.SelectSingleNode("/response/offlinemessages/val[@i='" + Base64.Encode(_id) + "']");
+        }
+
+        /// <summary>The number of block filters the stand-in holds for a visitor id (read from its database).</summary>
+        private static int BlocksAtServer(string _userId)
+        {
+            string dir = System.IO.Path.GetDirectoryName(new Uri(typeof(RecordsTests).Assembly.CodeBase).LocalPath);
+            while (!System.IO.File.Exists(System.IO.Path.Combine(dir, "stubs", "server", "lib.php")))
+                dir = System.IO.Path.GetDirectoryName(dir);
+            System.Diagnostics.ProcessStartInfo start = new System.Diagnostics.ProcessStartInfo("php", "-r \"require 'stubs/server/lib.php'; echo count(rv_query(rv_db(), 'SELECT id FROM ' . rv_table('filters') . ' WHERE user_id = ? AND action = ?', array(\\$argv[1], 'Block')));\" " + _userId);
+            start.WorkingDirectory = dir;
+            start.UseShellExecute = false;
+            start.RedirectStandardOutput = true;
+            using (System.Diagnostics.Process php = System.Diagnostics.Process.Start(start))
+            {
+                string output = php.StandardOutput.ReadToEnd();
+                php.WaitForExit();
+                return int.Parse(output.Trim());
+            }
+        }
+        #endregion
+
+        [Fact]
+        public void OfflineMessagesArriveAreOpenedReadClosedAndDeleted()
+        {
+            string mark = Guid.NewGuid().ToString("N").Substring(0, 8);
+            string first = Track("vid=om" + mark + "&offline=1&message=First+" + mark + "&name=Ann&email=ann@example.org", "message");
+            string second = Track("vid=om" + mark + "&offline=1&message=Second+" + mark + "&name=Bob", "message");
+            LogOn();
+            OfflineMessages list = client.Ui(() => client.Form.BottomControl.Messages);
+            DataGridView grid = Member<DataGridView>(list, "dgvMessages");
+            Func<string, DataGridViewRow> row = id => grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => r.Tag != null && r.Tag.ToString() == id);
+            Assert.True(client.WaitFor(() => row(first) != null && row(second) != null, 20), "messages not listed");
+            // Stored in the local store, shown as new.
+            Assert.Equal(1L, client.Ui(() => { using (DbDataReader r = list.DbProvider.Query("SELECT COUNT(*) FROM messages WHERE id='" + first + "'")) { r.Read(); return r.GetInt64(0); } }));
+            Assert.True(client.Ui(() => ((OfflineMessage)row(first).Tag).New && client.Form.BottomControl.MessageButton.Font.Bold));
+
+            // Opened by a double-click, marked read.
+            client.Ui(() => { grid.ClearSelection(); row(first).Selected = true; Call(list, "dgvMessages_CellMouseDoubleClick", grid, DoubleClick(row(first).Index)); });
+            MessageViewer viewer = client.Ui(() => Application.OpenForms.OfType<MessageViewer>().First(f => f.Visible));
+            Assert.Equal("First " + mark, client.Ui(() => Member<TextBox>(viewer, "tbComment").Text));
+            client.Ui(() => Member<ToolStripMenuItem>(list, "tsmiContextMarkRead").PerformClick());
+            Assert.False(client.Ui(() => ((OfflineMessage)row(first).Tag).New));
+
+            // Closed in the viewer: the stand-in records it, and the poll brings it to the store.
+            client.Ui(() => Member<Button>(viewer, "btAccept").PerformClick());
+            XmlNode atServer = null;
+            DateTime end = DateTime.Now.AddSeconds(20);
+            while ((atServer = MessageAtServer(first)) != null && Base64.Decode(atServer.Attributes["st"].InnerText) != "2" && DateTime.Now < end)
+                System.Threading.Thread.Sleep(300);
+            Assert.Equal("2", Base64.Decode(atServer.Attributes["st"].InnerText));
+            Assert.Equal("ClientRecords", Base64.Decode(atServer.Attributes["ed"].InnerText));
+            Assert.True(client.WaitFor(() => { using (DbDataReader r = list.DbProvider.Query("SELECT editor FROM messages WHERE id='" + first + "'")) return r.Read() && r.GetString(0) == "ClientRecords"; }, 20), "not closed in the store");
+            client.Ui(() => viewer.Close());
+
+            // Deleted after the question.
+            client.Ui(() => { grid.ClearSelection(); row(second).Selected = true; });
+            client.Form.BeginInvoke(new MethodInvoker(() => Member<ToolStripMenuItem>(list, "tsmiDelete").PerformClick()));
+            AnswerMessageBox();
+            Assert.True(client.WaitFor(() => row(second) == null && row(first) != null, 10), "not deleted");
+        }
+
+        [Fact]
+        public void FinishedChatIsArchivedListedAndFoundBySearch()
+        {
+            string mark = Guid.NewGuid().ToString("N").Substring(0, 8);
+            string visitor = "ar" + mark;
+            string chat = Track("vid=" + visitor + "&bid=" + visitor + "&url=http://shop.example/&chat=1&name=Cara&question=Where+is+parcel" + mark, "id");
+            Track("vid=" + visitor + "&bid=" + visitor + "&url=http://shop.example/&message=Today", "vid");
+            Track("vid=" + visitor + "&bid=" + visitor + "&leave=1", "vid");
+            LogOn();
+            Archive archive = client.Ui(() => client.Form.BottomControl.Archive);
+            TextBox search = client.Ui(() => Member<ToolStripTextBox>(archive, "searchTextBox").TextBox);
+            DataGridView grid = Member<DataGridView>(archive, "archiveGrid");
+            Func<List<string>> shown = () => grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(((System.Data.DataRowView)r.DataBoundItem)["ChatId"])).ToList();
+            Assert.True(client.WaitFor(() => { archive.RefreshBuild(); return shown().Contains(chat); }, 20), "chat not archived");
+            Assert.Equal(1, client.Ui(() => archive.GetArchivedChatCount(visitor)));
+
+            // Found by a word of its text; a search that matches nothing shows nothing.
+            client.Ui(() => search.Text = "parcel" + mark);
+            Assert.True(client.WaitFor(() => shown().SequenceEqual(new[] { chat }), 10), "not found by search");
+            client.Ui(() => search.Text = "nothing" + mark);
+            Assert.True(client.WaitFor(() => shown().Count == 0, 10), "search not applied");
+
+            // The chats matching a chat id (as a rating's related chats ask).
+            client.Ui(() => archive.ShowMatchingChats(chat));
+            Assert.True(client.WaitFor(() => archive.Visible && shown().SequenceEqual(new[] { chat }), 10), "matching chat not shown");
+        }
+
+        [Fact]
+        public void RatingShowsOpensShowsItsChatAndMakesATicketWhoseSenderIsBlocked()
+        {
+            string mark = Guid.NewGuid().ToString("N").Substring(0, 8);
+            string visitor = "ra" + mark;
+            string chat = Track("vid=" + visitor + "&bid=" + visitor + "&url=http://shop.example/&chat=1&name=Dan&question=Thanks", "id");
+            Track("vid=" + visitor + "&bid=" + visitor + "&leave=1", "vid");
+            Track("vid=" + visitor + "&rating=4&comment=Fine&name=Dan" + mark + "&chatid=" + chat, "rating");
+            LogOn();
+            Feedbacks ratings = client.Ui(() => client.Form.BottomControl.Ratings);
+            DataGridView grid = Member<DataGridView>(ratings, "dgvFeedbacks");
+            Func<DataGridViewRow> row = () => grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => ((Feedback)r.Tag).m_User.Fullname == "Dan" + mark);
+            Assert.True(client.WaitFor(() => row() != null, 20), "rating not listed");
+
+            // Opened by a double-click; its related chat shows in the archive.
+            client.Ui(() => Call(ratings, "dgvRatings_CellMouseDown", grid, DoubleClick(row().Index)));
+            FeedbackViewer viewer = client.Ui(() => Application.OpenForms.OfType<FeedbackViewer>().First(f => f.Visible));
+            Assert.Contains("Dan" + mark, client.Ui(() => Member<DataGridView>(viewer, "dgvFeedback").Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[1].Value)).ToList()));
+            Archive archive = client.Ui(() => client.Form.BottomControl.Archive);
+            Assert.True(client.WaitFor(() => { Member<Button>(viewer, "btShowRelatedChats").PerformClick(); return archive.Visible && Member<DataGridView>(archive, "archiveGrid").Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(((System.Data.DataRowView)r.DataBoundItem)["ChatId"])).SequenceEqual(new[] { chat }); }, 20), "related chat not shown");
+
+            // A ticket from the rating, shown in the tickets list.
+            client.Ui(() => Member<Button>(viewer, "btCreateTicket").PerformClick());
+            Tickets tickets = client.Ui(() => client.Form.BottomControl.Tickets);
+            DataGridView ticketGrid = Member<DataGridView>(tickets, "dgTable");
+            Assert.True(client.Ui(() => tickets.Visible && ticketGrid.SelectedRows.Count == 1 && ((Ticket)ticketGrid.SelectedRows[0].Tag).ColName == "Dan" + mark));
+            client.Ui(() => viewer.Close());
+
+            // Its sender blocked: the filter dialog's OK queues the block, the stand-in keeps it.
+            client.Form.BeginInvoke(new MethodInvoker(() => Member<ToolStripMenuItem>(tickets, "miMarker").PerformClick()));
+            EditFilter edit = null;
+            Assert.True(client.WaitFor(() => (edit = Application.OpenForms.OfType<EditFilter>().FirstOrDefault(f => f.Visible)) != null, 10), "no filter dialog");
+            client.Ui(() => edit.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick());
+            DateTime end = DateTime.Now.AddSeconds(20);
+            while (BlocksAtServer(visitor) == 0 && DateTime.Now < end)
+                System.Threading.Thread.Sleep(300);
+            Assert.Equal(1, BlocksAtServer(visitor));
+        }
+
+        private static OfflineMessage Message(string _id, string _serverId, TicketStatus _status)
+        {
+            OfflineMessage message = new OfflineMessage();
+            message.Id = _id;
+            message.ServerId = _serverId;
+            message.Status = _status;
+            return message;
+        }
+
+        [Fact]
+        public void MessageStatusChangesOnlyWhatItMayAndRepeatedStatusRecordsAreTakenOnce()
+        {
+            // Logged off: nothing changes, the operator is told.
+            bool changed = true;
+            client.Form.BeginInvoke(new MethodInvoker(() => changed = OfflineMessages.ChangeMessageStatus(new List<OfflineMessage> { Message("m0", "", TicketStatus.Open) }, TicketStatus.Closed)));
+            AnswerMessageBox();
+            Assert.True(client.WaitFor(() => !changed, 5));
+
+            LogOn();
+            string server = client.Ui(() => ApplicationBaseClass.CurrentServer.PHPConfig.ServerID);
+            List<OfflineMessage> closing = new List<OfflineMessage> { Message("m1", "", TicketStatus.Open), Message("m2", server, TicketStatus.Closed), Message("m3", "elsewhere", TicketStatus.Open) };
+            Assert.True(client.Ui(() => OfflineMessages.ChangeMessageStatus(closing, TicketStatus.Closed)));
+            Assert.Equal("Closed,Closed,Open", string.Join(",", closing.Select(m => m.Status)));
+            Assert.Equal(new[] { "ClientRecords", "", "" }, closing.Select(m => m.Editor));
+            List<OfflineMessage> taking = new List<OfflineMessage> { Message("m4", server, TicketStatus.InProgress), Message("m5", server, TicketStatus.Open) };
+            Assert.True(client.Ui(() => OfflineMessages.ChangeMessageStatus(taking, TicketStatus.InProgress)));
+            Assert.Equal(new[] { "", "ClientRecords" }, taking.Select(m => m.Editor));
+
+            // A status record repeated in one answer is taken once.
+            string id = Guid.NewGuid().ToString("N");
+            string now = Timestamp.Now().ToString();
+            XmlDocument answer = new XmlDocument();
+            answer.LoadXml("<response><offlinemessages><val i='" + Base64.Encode(id) + "' ct='" + Base64.Encode(now) + "' n='" + Base64.Encode("Eve") + "'>" + Base64.Encode("Hi") + "</val>"
+                + "<status id='" + Base64.Encode(id) + "' st='" + Base64.Encode("1") + "' ed='" + Base64.Encode("Op") + "' ti='" + Base64.Encode(now) + "'/>"
+                + "<status id='" + Base64.Encode(id) + "' st='" + Base64.Encode("1") + "' ed='" + Base64.Encode("Op") + "' ti='" + Base64.Encode(now) + "'/></offlinemessages></response>");
+            OfflineMessages list = client.Ui(() => client.Form.BottomControl.Messages);
+            client.Ui(() => list.UpdateControl(answer, answer.SelectSingleNode("/response/offlinemessages")));
+            Assert.True(client.WaitFor(() => { using (DbDataReader r = list.DbProvider.Query("SELECT inprogress, editor FROM messages WHERE id='" + id + "'")) return r.Read() && r.GetString(0) == "1" && r.GetString(1) == "Op"; }, 5));
+        }
+
+        [Fact]
+        public void ArchiveTimeRangesLeaveOutOlderChats()
+        {
+            LogOn();
+            string id = Guid.NewGuid().ToString("N");
+            string old = (Timestamp.Now() - 400 * 86400).ToString();
+            string[] attributes = { "cid", id, "rt", old, "et", old, "area", "", "vcid", "", "wt", "0", "sr", "0", "er", "0", "uid", "old" + id, "ln", "", "cc", "", "style", "html", "isid", id, "group", "", "name", "Old", "company", "", "phone", "", "email", "", "ip", "", "host", "", "cback", "0", "iso", "", "lt", old, "se", old };
+            string node = "<chat";
+            for (int i = 0; i < attributes.Length; i += 2)
+                node += " " + attributes[i] + "='" + Base64.Encode(attributes[i + 1]) + "'";
+            XmlDocument answer = new XmlDocument();
+            answer.LoadXml("<archive>" + node + "><chat>" + Base64.Encode("<p>old</p>") + "</chat><plaintext>" + Base64.Encode("old") + "</plaintext></chat></archive>");
+            Archive archive = client.Ui(() => client.Form.BottomControl.Archive);
+            DataGridView grid = Member<DataGridView>(archive, "archiveGrid");
+            ToolStripButton range = Member<ToolStripButton>(archive, "timeRangeButton");
+            client.Ui(() => { archive.AddVisitorGroup(answer.DocumentElement); archive.ShowMatchingChats(id); });
+            Func<int> shown = () => client.Ui(() => grid.Rows.Count);
+            Assert.Equal(1, shown());
+            // Today, this week, this month, this year, the last 7, 30 and 365 days leave it out;
+            // one more click turns the range off.
+            for (int i = 0; i < 7; i++)
+            {
+                client.Ui(() => range.PerformClick());
+                Assert.Equal(0, shown());
+            }
+            client.Ui(() => range.PerformClick());
+            Assert.Equal(1, shown());
+        }
+
+        [Fact]
+        public void RatingsComePageByPage()
+        {
+            string mark = Guid.NewGuid().ToString("N").Substring(0, 8);
+            for (int i = 0; i < 21; i++)
+                Track("vid=rp" + mark + "&rating=3&name=Page" + mark + "n" + i, "rating");
+            LogOn();
+            Feedbacks ratings = client.Ui(() => client.Form.BottomControl.Ratings);
+            DataGridView grid = Member<DataGridView>(ratings, "dgvFeedbacks");
+            Func<int> matching = () => grid.Rows.Cast<DataGridViewRow>().Count(r => ((Feedback)r.Tag).m_User.Fullname.StartsWith("Page" + mark));
+            client.Ui(() => Member<ToolStripTextBox>(ratings, "tstbSearch").Text = mark);
+            Assert.True(client.WaitFor(() => Member<int>(ratings, "m_FeedbacksFilter") == 21 && matching() == 20 && grid.Rows.Count == 20, 20), "first page not shown");
+            client.Ui(() => { client.Form.BottomControl.FeedbackButton.PerformClick(); Member<ToolStripButton>(ratings, "tsbNext").PerformClick(); });
+            Assert.True(client.WaitFor(() => matching() == 1 && grid.Rows.Count == 1, 20), "second page not shown");
+        }
+    }
+}
