@@ -101,7 +101,7 @@ namespace RennoVo.Tests
             }
         }
 
-        private static IEnumerable<string> Texts(Control _control)
+        internal static IEnumerable<string> Texts(Control _control)
         {
             yield return _control.Text;
             foreach (Control child in _control.Controls)
@@ -242,7 +242,7 @@ namespace RennoVo.Tests
             client.Ui(() => ApplicationBaseClass.Servers.Remove("LogonTests"));
         }
 
-        private static Uri SharedUri
+        internal static Uri SharedUri
         {
             get
             {
@@ -253,7 +253,7 @@ namespace RennoVo.Tests
 
         #region The stand-in's view
         /// <summary>Posts as the programs do; the answer's code and document.</summary>
-        private static ServerResponseUser Post(Uri _uri, ServerPostConnection _connection)
+        internal static ServerResponseUser Post(Uri _uri, ServerPostConnection _connection)
         {
             WebConnection web = new WebConnection(_uri, _connection.GetPostValues(), "RennoVo tests");
             WebConnectionArgs result = null;
@@ -273,7 +273,7 @@ namespace RennoVo.Tests
         }
 
         /// <summary>Ends the operator's session at the stand-in, whatever it is.</summary>
-        private static void Logoff(Uri _uri, string _user, string _password)
+        internal static void Logoff(Uri _uri, string _user, string _password)
         {
             ServerPostConnection connection = new ServerPostConnection(_user, _password, ServerAction.Listen);
             connection.AfterPollAction = AfterPollAction.LogOff;
@@ -282,7 +282,7 @@ namespace RennoVo.Tests
         }
 
         /// <summary>True when the stand-in holds a session of the operator (a poll of the test is answered).</summary>
-        private static bool HasSession(Uri _uri, string _user, string _password)
+        internal static bool HasSession(Uri _uri, string _user, string _password)
         {
             return Post(_uri, new ServerPostConnection(_user, _password, ServerAction.Listen)).ResponseCode != ServerResponseUser.LogonResponseSignOffRequest;
         }
@@ -299,7 +299,7 @@ namespace RennoVo.Tests
             return (UserStatus)uint.Parse(Base64.Decode(node.Attributes["status"].InnerText));
         }
 
-        private static bool Eventually(Func<bool> _condition, int _seconds)
+        internal static bool Eventually(Func<bool> _condition, int _seconds)
         {
             DateTime end = DateTime.Now.AddSeconds(_seconds);
             while (!_condition())
@@ -317,7 +317,7 @@ namespace RennoVo.Tests
         /// A server profile of the tests pointing at the given stand-in, in the client's profile
         /// list (as ServerSelect adds them).
         /// </summary>
-        private Server Profile(Uri _uri)
+        internal Server Profile(Uri _uri)
         {
             return client.Ui(() =>
             {
@@ -339,7 +339,7 @@ namespace RennoVo.Tests
         /// clicked. Waits until the
         /// client is logged on or back at the dialog.
         /// </summary>
-        private bool LogonWithMask(Server _profile, string _user, string _password)
+        internal bool LogonWithMask(Server _profile, string _user, string _password)
         {
             Assert.Equal(LogonStatus.Ready, client.Ui(() => GlobalClass.Status));
             if (!client.Ui(() => Application.OpenForms.OfType<LoginMask>().Any(f => f.Visible && f.Owner == client.Form)))
@@ -369,7 +369,7 @@ namespace RennoVo.Tests
         }
 
         /// <summary>Logs off by the given offline item and waits until the client is logged off.</summary>
-        private void LogoffBy(string _item)
+        internal void LogoffBy(string _item)
         {
             client.Click(_item);
             Assert.True(client.WaitFor(() => GlobalClass.Status == LogonStatus.Ready, 20), "logoff did not end");

@@ -139,7 +139,7 @@ namespace RennoVo
             this.btSend.Size = new Size(130, 22);
             this.btSend.TabIndex = 47;
             this.btSend.Text = "Send & Close";
-            this.btClose.Location = new Point(502, 378);
+            this.btClose.Location = new Point(190, 378);
             this.btClose.Name = "btClose";
             this.btClose.Size = new Size(130, 22);
             this.btClose.TabIndex = 54;
@@ -196,7 +196,7 @@ namespace RennoVo
             base.AutoScaleDimensions = new SizeF(6f, 13f);
             base.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = Color.White;
-            base.ClientSize = new Size(575, 205);
+            base.ClientSize = new Size(575, 401);
             base.Controls.Add(this.lbMain);
             base.Controls.Add(this.btClose);
             base.Controls.Add(this.tbBackground);
