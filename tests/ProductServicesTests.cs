@@ -90,5 +90,63 @@ namespace RennoVo.Tests
             Assert.False(client.Ui(() => Application.OpenForms.OfType<ErrorForm>().Any()));
         }
         #endregion
+
+        #region Webcam
+        [Fact]
+        public void WebcamStartsAndItsFrameReachesTheServer()
+        {
+            LogonTests logon = new LogonTests(client);
+            LogonTests.Logoff(LogonTests.SharedUri, "client_webcam", "webcam-pass");
+            Assert.True(logon.LogonWithMask(logon.Profile(LogonTests.SharedUri), "client_webcam", "webcam-pass"));
+            try
+            {
+                client.Click("toolsFirstMenuItem");
+                Assert.True(client.WaitFor(() => client.Field<ToolStripStatusLabel>("webcamStatusLabel").Visible, 10), "webcam status not shown");
+                // The frame goes with the next poll; the stand-in gives back what it stored.
+                Image stored = null;
+                Assert.True(LogonTests.Eventually(() => (stored = WebcamPicture("client_webcam")) != null, 20), "no picture at the server");
+                Assert.True(stored.Width > 0 && stored.Height > 0);
+                Assert.Equal(System.Drawing.Imaging.ImageFormat.Jpeg.Guid, stored.RawFormat.Guid);
+
+                client.Click("toolsFirstMenuItem");
+                Assert.True(client.WaitFor(() => !client.Field<ToolStripStatusLabel>("webcamStatusLabel").Visible, 10), "webcam status still shown");
+            }
+            finally
+            {
+                logon.Dispose();
+            }
+        }
+
+        [Fact]
+        public void PictureGoesInTheGivenFormatAndQuality()
+        {
+            using (Bitmap picture = new Bitmap(64, 48))
+            {
+                Random random = new Random(1);
+                for (int x = 0; x < 64; x++)
+                    for (int y = 0; y < 48; y++)
+                        picture.SetPixel(x, y, Color.FromArgb(random.Next(256), random.Next(256), random.Next(256)));
+                byte[] png = Convert.FromBase64String(Base64.ObjectToBase64(picture, System.Drawing.Imaging.ImageFormat.Png, 100));
+                Assert.Equal(new byte[] { 0x89, 0x50, 0x4E, 0x47 }, png.Take(4).ToArray());
+                byte[] fine = Convert.FromBase64String(Base64.ObjectToBase64(picture, System.Drawing.Imaging.ImageFormat.Jpeg, 90L));
+                byte[] coarse = Convert.FromBase64String(Base64.ObjectToBase64(picture, System.Drawing.Imaging.ImageFormat.Jpeg, 10L));
+                Assert.Equal(new byte[] { 0xFF, 0xD8 }, fine.Take(2).ToArray());
+                Assert.True(coarse.Length < fine.Length);
+            }
+        }
+
+        /// <summary>The operator's webcam picture as the stand-in holds it; null without one.</summary>
+        private static Image WebcamPicture(string _user)
+        {
+            try
+            {
+                return Image.FromStream(new MemoryStream(new WebClient().DownloadData(new Uri(LogonTests.SharedUri, "?webcam=" + _user))));
+            }
+            catch (WebException)
+            {
+                return null;
+            }
+        }
+        #endregion
     }
 }

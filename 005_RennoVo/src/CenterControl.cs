@@ -138,6 +138,18 @@ namespace RennoVo
             this.Controls.Add(this.m_WebCamPanel);
             this.m_WebCam = new WebCam(this.m_WebCamPanel);
             this.m_WebCam.Start(0);
+            this.m_WebCam.RecievedFrameEvent += new RecievedFrameEventHandler(this.OnWebCamFrame);
+            this.m_WebCam.GrabFrameAsync();
+        }
+
+        /// <summary>
+        /// A grabbed frame goes to the server with the next post, as the operator's webcam picture.
+        /// </summary>
+        private void OnWebCamFrame(object _sender, FrameEventArgs _e)
+        {
+            UploadPicture picture = new UploadPicture(_e.Frame, true);
+            picture.UserId = GlobalClass.CurrentUser != null ? GlobalClass.CurrentUser.SystemId : null;
+            DataBox.PostData.WebcamPictures.Enqueue(picture);
         }
 
         /// <summary>

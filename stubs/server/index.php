@@ -23,6 +23,8 @@ if (isset($_GET['offer_campaign'])) {
     echo rv_setting('offer_campaign');
     exit;
 }
+if (isset($_GET['webcam']))
+    rv_send_webcam_picture((string)$_GET['webcam']);
 if ($_SERVER['REQUEST_METHOD'] !== 'POST' || !isset($_POST['p_action']) || !ctype_digit((string)$_POST['p_action']))
     rv_fail(400, 'RennoVo server: post a p_action');
 
@@ -165,6 +167,7 @@ function rv_listen()
         rv_query($db, 'UPDATE ' . rv_table('operators') . ' SET logged_on = 0, status = ?, logon_id = \'\', idle_since = 0 WHERE id = ?', array(RV_STATUS_OFFLINE, $operator['id']));
         rv_answer(RV_SUCCEEDED, '', rv_attr('idle', RV_IDLE) . rv_attr('time', $now));
     }
+    rv_store_webcam_pictures($db, $operator);
     $status = rv_posted_status();
     rv_query($db, 'UPDATE ' . rv_table('operators') . ' SET last_active = ?, status = ? WHERE id = ?', array($now, $status === null ? $operator['status'] : $status, $operator['id']));
 
