@@ -162,6 +162,21 @@ namespace RennoVo.Tests
             get { return new Uri("http://127.0.0.1:" + Port + "/"); }
         }
 
+        /// <summary>Runs a script of the stand-in's folder (add_operator.php, ...) on its settings.</summary>
+        public void Run(string _script, params string[] _arguments)
+        {
+            ProcessStartInfo start = new ProcessStartInfo("php", "\"" + Path.Combine(m_Folder, _script) + "\" " + string.Join(" ", _arguments));
+            start.UseShellExecute = false;
+            start.RedirectStandardOutput = true;
+            start.EnvironmentVariables["RENNOVO_SERVER_CONFIG"] = m_Config;
+            using (Process script = Process.Start(start))
+            {
+                script.StandardOutput.ReadToEnd();
+                script.WaitForExit();
+                Assert.Equal(0, script.ExitCode);
+            }
+        }
+
         public int Posts
         {
             get { return m_Posts; }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Drawing;
 using System.IO;
@@ -88,6 +89,83 @@ namespace RennoVo.Tests
             string result = client.Ui(() => ErrorHandles.HandleWebError(new WebException("timeout", WebExceptionStatus.Timeout), null, false));
             Assert.Equal(DialogResult.OK.ToString(), result);
             Assert.False(client.Ui(() => Application.OpenForms.OfType<ErrorForm>().Any()));
+        }
+        #endregion
+
+        #region Licence notices
+        /// <summary>
+        /// A stand-in of the tests' own (its own tables), whose licence state the test sets, with
+        /// the operator of these tests.
+        /// </summary>
+        private static StandInServer LicenceServer()
+        {
+            StandInServer server = new StandInServer(new Dictionary<string, string> { { "db_pre", "rvlicence_" }, { "client_polling_frequency", "1" } });
+            server.Run("add_operator.php", "client_licence", "licence-pass");
+            return server;
+        }
+
+        /// <summary>The text of the trial notice once it shows (after logon); the notice is closed.</summary>
+        private string TrialNotice()
+        {
+            TrialVersionInfo notice = null;
+            Assert.True(LogonTests.Eventually(() => (notice = client.Ui(() => Application.OpenForms.OfType<TrialVersionInfo>().FirstOrDefault(f => f.Visible))) != null, 25), "no trial notice");
+            return client.Ui(() =>
+            {
+                string text = notice.Controls.OfType<Label>().First().Text;
+                notice.Close();
+                return text;
+            });
+        }
+
+        [Fact]
+        public void TrialNoticeTellsTheDaysLeftAndTheEnd()
+        {
+            using (StandInServer server = LicenceServer())
+            {
+                LogonTests logon = new LogonTests(client);
+                try
+                {
+                    server.Run("set_licence.php", "5", "0");
+                    Assert.True(logon.LogonWithMask(logon.Profile(server.Uri), "client_licence", "licence-pass"));
+                    Assert.Equal(GlobalResources.Language.GetString("TRIAL_DAYS_LEFT").Replace("%D", "5"), TrialNotice());
+                    logon.LogoffBy("statusOfflineMenuItem");
+
+                    server.Run("set_licence.php", "0", "0");
+                    Assert.True(logon.LogonWithMask(logon.Profile(server.Uri), "client_licence", "licence-pass"));
+                    Assert.Equal(GlobalResources.Language.GetString("TRIAL_EXPIRED"), TrialNotice());
+                }
+                finally
+                {
+                    logon.Dispose();
+                }
+            }
+        }
+
+        [Fact]
+        public void DeactivatedLicenceLogsTheOperatorOff()
+        {
+            using (StandInServer server = LicenceServer())
+            {
+                LogonTests logon = new LogonTests(client);
+                try
+                {
+                    server.Run("set_licence.php", "0", "0");
+                    Assert.True(logon.LogonWithMask(logon.Profile(server.Uri), "client_licence", "licence-pass"));
+                    server.Run("set_licence.php", "0", "1");
+                    // The next poll brings the deactivation: the notice counts down, then logs off.
+                    AutomaticLogoff notice = null;
+                    Assert.True(client.WaitFor(() => (notice = Application.OpenForms.OfType<AutomaticLogoff>().FirstOrDefault(f => f.Visible)) != null, 20), "no logoff notice");
+                    string start = client.Ui(() => notice.Controls.OfType<Label>().Last().Text);
+                    Assert.True(client.WaitFor(() => notice.Controls.OfType<Label>().Last().Text != start, 5), "no countdown");
+                    Assert.True(client.WaitFor(() => GlobalClass.Status == LogonStatus.Ready, 25), "not logged off");
+                    Assert.False(LogonTests.HasSession(server.Uri, "client_licence", "licence-pass"));
+                }
+                finally
+                {
+                    logon.Dispose();
+                    server.Run("set_licence.php", "0", "0");
+                }
+            }
         }
         #endregion
 

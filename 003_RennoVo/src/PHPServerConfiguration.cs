@@ -32,6 +32,14 @@ namespace RennoVo
         }
 
         /// <summary>
+        /// Takes the days left of the trial period as the server reports them.
+        /// </summary>
+        public void SetTrialDaysRemaining(int _days)
+        {
+            m_TrialDaysRemaining = _days;
+        }
+
+        /// <summary>
         /// The number of operator licences the server holds.
         /// </summary>
         public int GetLicenseCount()

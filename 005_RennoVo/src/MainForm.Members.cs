@@ -531,6 +531,9 @@ namespace RennoVo
             config.PollFrequencyClients = MainForm.GetNumber(_site, "pollfrequencyclients", config.PollFrequencyClients);
             config.TimeoutClients = MainForm.GetNumber(_site, "timeoutclients", config.TimeoutClients);
             config.TimeoutTrack = MainForm.GetNumber(_site, "timeouttrack", config.TimeoutTrack);
+            // The server's licence state: the days left of its trial, its licence deactivated.
+            server.PHPServerConfiguration.SetTrialDaysRemaining(MainForm.GetNumber(_site, "trialdays", 0));
+            server.PHPServerConfiguration.Deactivated = MainForm.GetNumber(_site, "deactivated", 0) == 1;
             server.PHPServerConfiguration[id] = config;
         }
 

@@ -238,6 +238,7 @@ function rv_areas($_db, $_now)
         . rv_plain_attr('pollfrequencyclients', rv_setting('client_polling_frequency'))
         . rv_plain_attr('timeoutclients', rv_setting('timeout_clients'))
         . rv_plain_attr('timeouttrack', rv_setting('track_timeout'))
+        . rv_licence_attributes($_db, $_now)
         . rv_plain_attr('maxidletime', rv_setting('max_idle_time')) . '/>';
 
     $operators = '';

@@ -11,6 +11,7 @@
 define('RV_VERSION', '5.2.0.0');
 
 require __DIR__ . '/webcam.php';
+require __DIR__ . '/licence.php';
 
 // Logon codes (ServerResponseUser / ServerResponse)
 define('RV_SUCCEEDED', 1);
@@ -172,6 +173,7 @@ function rv_create_tables($_db)
     $value = bin2hex(random_bytes(8));
     $stmt->bind_param('ss', $name, $value);
     $stmt->execute();
+    rv_create_licence_settings($_db);
 }
 
 /** Runs a statement with string parameters; the rows of a SELECT as associative arrays. */
