@@ -1,12 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
+using RennoVo.ProductManager;
 using Xunit;
 
 namespace RennoVo.Tests
@@ -164,6 +167,140 @@ namespace RennoVo.Tests
                 {
                     logon.Dispose();
                     server.Run("set_licence.php", "0", "0");
+                }
+            }
+        }
+        #endregion
+
+        #region Update check
+        /// <summary>
+        /// An update server stand-in of the test's own (stubs/update on a free port) serving the
+        /// installers of its own folder; the client's update check is pointed at it.
+        /// </summary>
+        private sealed class UpdateServer : IDisposable
+        {
+            public readonly string Folder = Path.Combine(Path.GetTempPath(), "rennovo-update-" + Guid.NewGuid().ToString("N"));
+            public readonly Uri Uri;
+            private readonly Process m_Php;
+
+            public UpdateServer()
+            {
+                string dir = Path.GetDirectoryName(new Uri(typeof(UpdateServer).Assembly.CodeBase).LocalPath);
+                while (!File.Exists(Path.Combine(dir, "stubs", "update", "router.php")))
+                    dir = Path.GetDirectoryName(dir);
+                Directory.CreateDirectory(Folder);
+                TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+                free.Start();
+                int port = ((IPEndPoint)free.LocalEndpoint).Port;
+                free.Stop();
+                Uri = new Uri("http://127.0.0.1:" + port + "/");
+                ProcessStartInfo start = new ProcessStartInfo("php", "-S 127.0.0.1:" + port + " -t \"" + Folder + "\" \"" + Path.Combine(dir, "stubs", "update", "router.php") + "\"");
+                start.UseShellExecute = false;
+                start.RedirectStandardError = start.RedirectStandardOutput = true;
+                m_Php = Process.Start(start);
+                Assert.True(LogonTests.Eventually(() => { try { new TcpClient("127.0.0.1", port).Close(); return true; } catch (SocketException) { return false; } }, 10), "php -S did not start");
+                Environment.SetEnvironmentVariable("RENNOVO_UPDATE_URL", Uri.AbsoluteUri);
+            }
+
+            public void Dispose()
+            {
+                Environment.SetEnvironmentVariable("RENNOVO_UPDATE_URL", null);
+                m_Php.Kill();
+                m_Php.WaitForExit(10000);
+                Directory.Delete(Folder, true);
+            }
+        }
+
+        /// <summary>An installer newer than the running program, in the stand-in's folder; its bytes.</summary>
+        private static byte[] OfferUpdate(UpdateServer _server, out string _file)
+        {
+            Version running = new Version(Application.ProductVersion);
+            _file = "RennoVoSetup-" + (running.Major + 1) + ".0.0.0.exe";
+            byte[] data = new byte[200000];
+            new Random(2).NextBytes(data);
+            File.WriteAllBytes(Path.Combine(_server.Folder, _file), data);
+            File.WriteAllText(Path.Combine(_server.Folder, Path.ChangeExtension(_file, ".rtf")), @"{\rtf1\ansi Better chats.}");
+            return data;
+        }
+
+        /// <summary>The panel of the update window that shows, once one does; the window is left open.</summary>
+        private Control UpdatePanel(Func<Control, bool> _which)
+        {
+            Control shown = null;
+            Assert.True(LogonTests.Eventually(() => (shown = client.Ui(() => Application.OpenForms.OfType<UpdateForm>().Where(f => f.Visible)
+                .SelectMany(f => f.Controls.Find("mainPanel", false)[0].Controls.Cast<Control>()).FirstOrDefault(c => c.Visible && _which(c)))) != null, 30), "update window not shown");
+            return shown;
+        }
+
+        private void CloseUpdateWindows()
+        {
+            client.Ui(() => Application.OpenForms.OfType<UpdateForm>().ToList().ForEach(f => f.Close()));
+        }
+
+        [Fact]
+        public void OfferedUpdateIsShownDownloadedAndOfferedForInstall()
+        {
+            using (UpdateServer server = new UpdateServer())
+            {
+                string file;
+                byte[] installer = OfferUpdate(server, out file);
+                string local = Path.Combine(Path.GetTempPath(), file);
+                File.Delete(local);
+                LogonTests logon = new LogonTests(client);
+                try
+                {
+                    // Logged on at a server of another version, the update may be downloaded.
+                    LogonTests.Logoff(LogonTests.SharedUri, "client_update", "update-pass");
+                    Assert.True(logon.LogonWithMask(logon.Profile(LogonTests.SharedUri), "client_update", "update-pass"));
+                    client.Click("helpItemMenuItem1");
+                    Assert.IsType<UpdateInstall>(UpdatePanel(c => c is UpdateInstall));
+                    Assert.Equal(installer, File.ReadAllBytes(local));
+                    // A try stops at the install prompt.
+                }
+                finally
+                {
+                    CloseUpdateWindows();
+                    logon.Dispose();
+                    File.Delete(local);
+                }
+            }
+        }
+
+        [Fact]
+        public void NoUpdateSaysSo()
+        {
+            using (UpdateServer server = new UpdateServer())
+            {
+                try
+                {
+                    client.Click("helpItemMenuItem1");
+                    Control status = UpdatePanel(c => c.Name == "progressPanel");
+                    Assert.Contains("No update is available.", client.Ui(() => status.Controls.Cast<Control>().Select(c => c.Text).ToList()));
+                }
+                finally
+                {
+                    CloseUpdateWindows();
+                }
+            }
+        }
+
+        [Fact]
+        public void LoggedOffTheUpdateIsOnlyShownAsAvailable()
+        {
+            using (UpdateServer server = new UpdateServer())
+            {
+                string file;
+                OfferUpdate(server, out file);
+                File.Delete(Path.Combine(Path.GetTempPath(), file));
+                try
+                {
+                    client.Click("helpItemMenuItem1");
+                    Assert.IsType<UpdateAvailable>(UpdatePanel(c => c is UpdateAvailable));
+                    Assert.False(File.Exists(Path.Combine(Path.GetTempPath(), file)));
+                }
+                finally
+                {
+                    CloseUpdateWindows();
                 }
             }
         }

@@ -141,7 +141,7 @@ namespace RennoVo.ProductManager
             this._ChangeLogBoderPanel.Name = "_ChangeLogBoderPanel";
             this._ChangeLogBoderPanel.Size = new Size(230, 20);
             this._ChangeLogTextBox.AccessibleRole = AccessibleRole.None;
-            this._ChangeLogTextBox.BackColor = Color.Transparent;
+            this._ChangeLogTextBox.BackColor = Color.White;
             this._ChangeLogTextBox.BorderStyle = BorderStyle.None;
             this._ChangeLogTextBox.Dock = DockStyle.Fill;
             this._ChangeLogTextBox.Location = new Point(0, 0);

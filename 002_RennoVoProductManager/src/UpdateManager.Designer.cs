@@ -8,11 +8,14 @@ namespace RennoVo.ProductManager
     public partial class UpdateManager
     {
         private UpdateForm updateForm;
+        private UpdateAvailable availablePanel;
+        private DownloadUpdate downloadPanel;
+        private UpdateFailure failurePanel;
 
         /// <summary>
         /// The window: a white header with logo and title, a one-pixel separator, the status area
-        /// with a marquee bar, the install panel over the status area (hidden until a download
-        /// has completed) and a footer with the Close button.
+        /// with a marquee bar, the download and install panels over the status area, and a footer
+        /// with the Close button; the available and failure panels (hidden until shown) fill it.
         /// </summary>
         private void InitializeComponent()
         {
@@ -28,6 +31,9 @@ namespace RennoVo.ProductManager
             this.progressBar = new ProgressBar();
             this.detailsLabel = new Label();
             this.installPanel = new UpdateInstall();
+            this.availablePanel = new UpdateAvailable();
+            this.downloadPanel = new DownloadUpdate();
+            this.failurePanel = new UpdateFailure();
             this.footerPanel = new Panel();
             this.closeButton = new Button();
             this.updateForm.SuspendLayout();
@@ -36,6 +42,9 @@ namespace RennoVo.ProductManager
             ((ISupportInitialize)this.logoPictureBox).BeginInit();
             this.progressPanel.SuspendLayout();
             this.footerPanel.SuspendLayout();
+            this.mainPanel.Controls.Add(this.availablePanel);
+            this.mainPanel.Controls.Add(this.failurePanel);
+            this.mainPanel.Controls.Add(this.downloadPanel);
             this.mainPanel.Controls.Add(this.installPanel);
             this.mainPanel.Controls.Add(this.progressPanel);
             this.mainPanel.Controls.Add(this.separatorLabel);
@@ -106,6 +115,17 @@ namespace RennoVo.ProductManager
             this.installPanel.Size = new Size(480, 275);
             this.installPanel.TabIndex = 3;
             this.installPanel.Visible = false;
+            ((UpdateInstall)this.installPanel).OnInstallClicked += new MethodInvoker(this.StartDownloadedFile);
+            this.downloadPanel.Dock = DockStyle.Fill;
+            this.downloadPanel.Name = "downloadPanel";
+            this.downloadPanel.Visible = false;
+            this.availablePanel.Dock = DockStyle.Fill;
+            this.availablePanel.Name = "availablePanel";
+            this.availablePanel.Visible = false;
+            this.availablePanel.OnDownloadClicked += new MethodInvoker(this.updateForm.Close);
+            this.failurePanel.Dock = DockStyle.Fill;
+            this.failurePanel.Name = "failurePanel";
+            this.failurePanel.Visible = false;
             this.footerPanel.Controls.Add(this.closeButton);
             this.footerPanel.Dock = DockStyle.Bottom;
             this.footerPanel.Location = new Point(0, 336);

@@ -30,6 +30,7 @@ namespace RennoVo.ProductManager
         private Dictionary<object, object> runningDownloads;
         private Dictionary<object, object> downloadItems;
         private bool checkMajorVersion;
+        private bool allowDownloadAndInstall;
 
         public UpdateManager()
         {
@@ -66,10 +67,11 @@ namespace RennoVo.ProductManager
         {
             get
             {
-                return true;
+                return this.allowDownloadAndInstall;
             }
             set
             {
+                this.allowDownloadAndInstall = value;
             }
         }
 
@@ -77,7 +79,7 @@ namespace RennoVo.ProductManager
         {
             get
             {
-                return null;
+                return (UpdateInstall)this.installPanel;
             }
         }
 
@@ -108,15 +110,16 @@ namespace RennoVo.ProductManager
 
         private void DownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e)
         {
+            this.ShowDownloadProgress(e.ProgressPercentage);
         }
 
         /// <summary>
-        /// A cancelled search ends the whole check; otherwise the found item is registered and its
-        /// download started.
+        /// A cancelled search, or one whose update may not be downloaded, ends the whole check;
+        /// otherwise the found item is registered and its download started.
         /// </summary>
         private void UpdateSearcherCompleted(object sender, UpdateSearcherEventArgs e)
         {
-            if (e.Cancel)
+            if (e.Cancel || !this.allowDownloadAndInstall)
             {
                 this.isDownloading = false;
                 this.FinishUpdateCheck();

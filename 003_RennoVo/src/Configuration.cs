@@ -19,5 +19,18 @@ namespace RennoVo
         {
             get { return m_Faq; }
         }
+
+        /// <summary>
+        /// The address of the update server the update check asks: the setting
+        /// RENNOVO_UPDATE_URL (environment), else the update server stand-in on this machine.
+        /// </summary>
+        public static string UpdateServer
+        {
+            get
+            {
+                string url = System.Environment.GetEnvironmentVariable("RENNOVO_UPDATE_URL");
+                return string.IsNullOrEmpty(url) ? "http://127.0.0.1:8120/" : url;
+            }
+        }
     }
 }

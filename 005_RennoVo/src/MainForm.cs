@@ -595,7 +595,7 @@ namespace RennoVo
         if (versionComparer.Result != VersionCompareResult.Indifferent)
           updateManager.AllowUpdateDownloadAndInstall = true;
       }
-      updateManager.CheckUpdateAsync("http://downloads.example/", showErrors, (object) null);
+      updateManager.CheckUpdateAsync(Configuration.UpdateServer, !showErrors, (object) null);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
