@@ -170,23 +170,41 @@ namespace RennoVo.Tests
                 }
             }
         }
+
+        [Fact]
+        public void ActivationIsRefused()
+        {
+            using (PhpStandIn licence = new PhpStandIn("licence"))
+            {
+                LicenseActivator activator = new LicenseActivator();
+                ActivationCompletedEventArgs result = null;
+                System.Threading.ManualResetEvent done = new System.Threading.ManualResetEvent(false);
+                activator.OnActivationCompleted += (sender, e) => { result = e; done.Set(); };
+                activator.ActivateAsync(new Uri(licence.Uri, "_activation/activate.php"), "RennoVo", "RennoVo", new Version(Application.ProductVersion), LicenseType.Illegal, string.Empty, 30, null);
+                Assert.True(done.WaitOne(20000), "no answer");
+                Assert.Null(result.Answer);
+                Assert.Equal(HttpStatusCode.Forbidden, ((HttpWebResponse)Assert.IsType<WebException>(result.Error).Response).StatusCode);
+                Assert.False(activator.IsBusy);
+            }
+        }
         #endregion
 
         #region Update check
         /// <summary>
-        /// An update server stand-in of the test's own (stubs/update on a free port) serving the
-        /// installers of its own folder; the client's update check is pointed at it.
+        /// A stand-in of stubs/ of the test's own (its router.php on php -S, on a free port); the
+        /// update server's serves the installers of its own folder, and the client's update
+        /// check is pointed at it.
         /// </summary>
-        private sealed class UpdateServer : IDisposable
+        private sealed class PhpStandIn : IDisposable
         {
-            public readonly string Folder = Path.Combine(Path.GetTempPath(), "rennovo-update-" + Guid.NewGuid().ToString("N"));
+            public readonly string Folder = Path.Combine(Path.GetTempPath(), "rennovo-standin-" + Guid.NewGuid().ToString("N"));
             public readonly Uri Uri;
             private readonly Process m_Php;
 
-            public UpdateServer()
+            public PhpStandIn(string _stub)
             {
-                string dir = Path.GetDirectoryName(new Uri(typeof(UpdateServer).Assembly.CodeBase).LocalPath);
-                while (!File.Exists(Path.Combine(dir, "stubs", "update", "router.php")))
+                string dir = Path.GetDirectoryName(new Uri(typeof(PhpStandIn).Assembly.CodeBase).LocalPath);
+                while (!File.Exists(Path.Combine(dir, "stubs", _stub, "router.php")))
                     dir = Path.GetDirectoryName(dir);
                 Directory.CreateDirectory(Folder);
                 TcpListener free = new TcpListener(IPAddress.Loopback, 0);
@@ -194,7 +212,7 @@ namespace RennoVo.Tests
                 int port = ((IPEndPoint)free.LocalEndpoint).Port;
                 free.Stop();
                 Uri = new Uri("http://127.0.0.1:" + port + "/");
-                ProcessStartInfo start = new ProcessStartInfo("php", "-S 127.0.0.1:" + port + " -t \"" + Folder + "\" \"" + Path.Combine(dir, "stubs", "update", "router.php") + "\"");
+                ProcessStartInfo start = new ProcessStartInfo("php", "-S 127.0.0.1:" + port + " -t \"" + Folder + "\" \"" + Path.Combine(dir, "stubs", _stub, "router.php") + "\"");
                 start.UseShellExecute = false;
                 start.RedirectStandardError = start.RedirectStandardOutput = true;
                 m_Php = Process.Start(start);
@@ -212,7 +230,7 @@ namespace RennoVo.Tests
         }
 
         /// <summary>An installer newer than the running program, in the stand-in's folder; its bytes.</summary>
-        private static byte[] OfferUpdate(UpdateServer _server, out string _file)
+        private static byte[] OfferUpdate(PhpStandIn _server, out string _file)
         {
             Version running = new Version(Application.ProductVersion);
             _file = "RennoVoSetup-" + (running.Major + 1) + ".0.0.0.exe";
@@ -240,7 +258,7 @@ namespace RennoVo.Tests
         [Fact]
         public void OfferedUpdateIsShownDownloadedAndOfferedForInstall()
         {
-            using (UpdateServer server = new UpdateServer())
+            using (PhpStandIn server = new PhpStandIn("update"))
             {
                 string file;
                 byte[] installer = OfferUpdate(server, out file);
@@ -269,7 +287,7 @@ namespace RennoVo.Tests
         [Fact]
         public void NoUpdateSaysSo()
         {
-            using (UpdateServer server = new UpdateServer())
+            using (PhpStandIn server = new PhpStandIn("update"))
             {
                 try
                 {
@@ -287,7 +305,7 @@ namespace RennoVo.Tests
         [Fact]
         public void LoggedOffTheUpdateIsOnlyShownAsAvailable()
         {
-            using (UpdateServer server = new UpdateServer())
+            using (PhpStandIn server = new PhpStandIn("update"))
             {
                 string file;
                 OfferUpdate(server, out file);
