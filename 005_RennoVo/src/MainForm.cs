@@ -512,6 +512,7 @@ namespace RennoVo
       if (this.trialTimer != null)
         this.trialTimer.Dispose();
       MainForm.trialDialogShown = false;
+      MainForm.automaticLogoffShown = false;
       if (ApplicationBaseClass.CurrentServer != null)
       {
         // The user is marked offline while CurrentServer is still set. Everything after this point
@@ -607,7 +608,7 @@ namespace RennoVo
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void CheckDeactivatedLicense()
     {
-      // The deactivation notice is shown at most once while automaticLogoffShown stays set, and
+      // The deactivation notice is shown at most once per logon (ProcessLogoff clears the flag), and
       // only while logged on.
       if (GlobalClass.Status != LogonStatus.LoggedOn || MainForm.automaticLogoffShown || !ApplicationBaseClass.CurrentServer.PHPServerConfiguration.Deactivated)
         return;
