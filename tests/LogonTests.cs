@@ -37,6 +37,12 @@ namespace RennoVo.Tests
                 ApplicationBaseClass.LoadServerProfiles();
                 Form = new MainForm();
                 GlobalClass.MainWindow = Form;
+                // Mono's WindowsFormsSynchronizationContext posts (WebClient's work and
+                // completions) to one control, of the thread that made the first; each test
+                // client has a window thread of its own, so the client's thread takes it over.
+                Control poster = new Control();
+                poster.CreateControl();
+                typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, poster);
                 Form.Shown += delegate { shown.Set(); };
                 Application.Run(Form);
             });

@@ -216,6 +216,10 @@ namespace RennoVo.Tests
                 start.UseShellExecute = false;
                 start.RedirectStandardError = start.RedirectStandardOutput = true;
                 m_Php = Process.Start(start);
+                m_Php.ErrorDataReceived += (sender, e) => { };
+                m_Php.OutputDataReceived += (sender, e) => { };
+                m_Php.BeginErrorReadLine();
+                m_Php.BeginOutputReadLine();
                 Assert.True(LogonTests.Eventually(() => { try { new TcpClient("127.0.0.1", port).Close(); return true; } catch (SocketException) { return false; } }, 10), "php -S did not start");
                 Environment.SetEnvironmentVariable("RENNOVO_UPDATE_URL", Uri.AbsoluteUri);
             }
@@ -246,7 +250,9 @@ namespace RennoVo.Tests
         {
             Control shown = null;
             Assert.True(LogonTests.Eventually(() => (shown = client.Ui(() => Application.OpenForms.OfType<UpdateForm>().Where(f => f.Visible)
-                .SelectMany(f => f.Controls.Find("mainPanel", false)[0].Controls.Cast<Control>()).FirstOrDefault(c => c.Visible && _which(c)))) != null, 30), "update window not shown");
+                .SelectMany(f => f.Controls.Find("mainPanel", false)[0].Controls.Cast<Control>()).FirstOrDefault(c => c.Visible && _which(c)))) != null, 30), "update window not shown: " + client.Ui(() => string.Join("; ", Application.OpenForms.Cast<Form>()
+                .Select(f => f.GetType().Name + " " + f.Visible + " " + string.Join(", ", f.Controls.Find("mainPanel", false).SelectMany(m => m.Controls.Cast<Control>())
+                .Select(c => c.Name + " " + c.Visible + " " + string.Join("|", c.Controls.Cast<Control>().Select(t => t.Text))))))));
             return shown;
         }
 
