@@ -37,6 +37,12 @@ namespace RennoVo.Tests
                 ApplicationBaseClass.LoadServerProfiles();
                 Form = new MainForm();
                 GlobalClass.MainWindow = Form;
+                // Mono's WindowsFormsSynchronizationContext posts (WebClient's work and
+                // completions) to one control, of the thread that made the first; each test
+                // client has a window thread of its own, so the client's thread takes it over.
+                Control poster = new Control();
+                poster.CreateControl();
+                typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, poster);
                 Form.Shown += delegate { shown.Set(); };
                 Application.Run(Form);
             });
@@ -101,7 +107,7 @@ namespace RennoVo.Tests
             }
         }
 
-        private static IEnumerable<string> Texts(Control _control)
+        internal static IEnumerable<string> Texts(Control _control)
         {
             yield return _control.Text;
             foreach (Control child in _control.Controls)
@@ -160,6 +166,21 @@ namespace RennoVo.Tests
         public Uri Uri
         {
             get { return new Uri("http://127.0.0.1:" + Port + "/"); }
+        }
+
+        /// <summary>Runs a script of the stand-in's folder (add_operator.php, ...) on its settings.</summary>
+        public void Run(string _script, params string[] _arguments)
+        {
+            ProcessStartInfo start = new ProcessStartInfo("php", "\"" + Path.Combine(m_Folder, _script) + "\" " + string.Join(" ", _arguments));
+            start.UseShellExecute = false;
+            start.RedirectStandardOutput = true;
+            start.EnvironmentVariables["RENNOVO_SERVER_CONFIG"] = m_Config;
+            using (Process script = Process.Start(start))
+            {
+                script.StandardOutput.ReadToEnd();
+                script.WaitForExit();
+                Assert.Equal(0, script.ExitCode);
+            }
         }
 
         public int Posts
@@ -282,7 +303,7 @@ namespace RennoVo.Tests
         }
 
         /// <summary>True when the stand-in holds a session of the operator (a poll of the test is answered).</summary>
-        private static bool HasSession(Uri _uri, string _user, string _password)
+        internal static bool HasSession(Uri _uri, string _user, string _password)
         {
             return Post(_uri, new ServerPostConnection(_user, _password, ServerAction.Listen)).ResponseCode != ServerResponseUser.LogonResponseSignOffRequest;
         }
@@ -299,7 +320,7 @@ namespace RennoVo.Tests
             return (UserStatus)uint.Parse(Base64.Decode(node.Attributes["status"].InnerText));
         }
 
-        private static bool Eventually(Func<bool> _condition, int _seconds)
+        internal static bool Eventually(Func<bool> _condition, int _seconds)
         {
             DateTime end = DateTime.Now.AddSeconds(_seconds);
             while (!_condition())

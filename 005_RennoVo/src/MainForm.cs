@@ -515,6 +515,7 @@ namespace RennoVo
       if (this.trialTimer != null)
         this.trialTimer.Dispose();
       MainForm.trialDialogShown = false;
+      MainForm.automaticLogoffShown = false;
       if (ApplicationBaseClass.CurrentServer != null)
       {
         // The user is marked offline while CurrentServer is still set. Everything after this point
@@ -598,7 +599,7 @@ namespace RennoVo
         if (versionComparer.Result != VersionCompareResult.Indifferent)
           updateManager.AllowUpdateDownloadAndInstall = true;
       }
-      updateManager.CheckUpdateAsync("http://downloads.example/", showErrors, (object) null);
+      updateManager.CheckUpdateAsync(Configuration.UpdateServer, !showErrors, (object) null);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -610,7 +611,7 @@ namespace RennoVo
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void CheckDeactivatedLicense()
     {
-      // The deactivation notice is shown at most once while automaticLogoffShown stays set, and
+      // The deactivation notice is shown at most once per logon (ProcessLogoff clears the flag), and
       // only while logged on.
       if (GlobalClass.Status != LogonStatus.LoggedOn || MainForm.automaticLogoffShown || !ApplicationBaseClass.CurrentServer.PHPServerConfiguration.Deactivated)
         return;

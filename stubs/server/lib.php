@@ -13,6 +13,8 @@ require_once __DIR__ . '/records.php';
 define('RV_VERSION', '5.2.0.0');
 
 require_once __DIR__ . '/chats.php';
+require __DIR__ . '/webcam.php';
+require __DIR__ . '/licence.php';
 
 // Logon codes (ServerResponseUser / ServerResponse)
 define('RV_SUCCEEDED', 1);
@@ -172,11 +174,13 @@ function rv_create_tables($_db)
         INDEX (browser_id)) DEFAULT CHARSET=utf8mb4');
     rv_create_chat_tables($_db);
     rv_records_create_tables($_db);
+    rv_create_webcam_tables($_db);
     $stmt = $_db->prepare('INSERT IGNORE INTO ' . rv_table('settings') . ' (name, value) VALUES (?, ?)');
     $name = 'server_id';
     $value = bin2hex(random_bytes(8));
     $stmt->bind_param('ss', $name, $value);
     $stmt->execute();
+    rv_create_licence_settings($_db);
 }
 
 /** Runs a statement with string parameters; the rows of a SELECT as associative arrays. */
