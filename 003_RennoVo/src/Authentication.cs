@@ -36,21 +36,36 @@ namespace RennoVo
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Authentication(string _systemId, bool _passwordChangeNeeded)
         {
+            m_SystemId = _systemId;
+            m_PasswordChangeNeeded = _passwordChangeNeeded;
+            m_TimeCode = DateTime.Now;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Authentication(string _systemId, string _currentPass)
         {
+            m_SystemId = _systemId;
+            m_CurrentPassword = _currentPass;
+            m_TimeCode = DateTime.Now;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Authentication(string _systemId, string _newPass, string _oldPass)
         {
+            m_SystemId = _systemId;
+            m_NewPassword = _newPass;
+            m_CurrentPassword = _oldPass;
+            m_TimeCode = DateTime.Now;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Authentication(string _systemId, string _newPass, string _oldPass, bool _passwordChangeNeeded)
         {
+            m_SystemId = _systemId;
+            m_NewPassword = _newPass;
+            m_CurrentPassword = _oldPass;
+            m_PasswordChangeNeeded = _passwordChangeNeeded;
+            m_TimeCode = DateTime.Now;
         }
         #endregion
 
@@ -58,23 +73,23 @@ namespace RennoVo
         public string SystemId
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return ""; }
+            get { return (string)m_SystemId; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {} }
+            set { m_SystemId = value; } }
         public string NewPassword
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return ""; }
+            get { return (string)m_NewPassword; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set { }
+            set { m_NewPassword = value; }
         }
 
         public string CurrentPassword
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return ""; }
+            get { return (string)m_CurrentPassword; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set { }
+            set { m_CurrentPassword = value; }
         }
 
         /// <summary>
@@ -83,9 +98,9 @@ namespace RennoVo
         public DateTime TimeCode
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return default(DateTime); }
+            get { return m_TimeCode; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set { }
+            set { m_TimeCode = value; }
         }
 
         /// <summary>
@@ -94,9 +109,9 @@ namespace RennoVo
         public bool ForcedPasswordChange
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return true; }
+            get { return m_PasswordChangeNeeded; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set { }
+            set { m_PasswordChangeNeeded = value; }
         }
         #endregion
     }

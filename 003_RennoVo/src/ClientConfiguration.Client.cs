@@ -27,19 +27,25 @@ namespace RennoVo
         private int[] m_ChatListColumnWidths = new int[0];
         private int[] m_TicketColumnWidths = new int[0];
 
+        [LocalStorage]
         public int MessageCenterInternalLoggedOnSeconds { get { return m_MessageCenterInternalLoggedOnSeconds; } set { m_MessageCenterInternalLoggedOnSeconds = value; } }
 
+        [LocalStorage]
         public int MessageCenterNewCustomerSeconds { get { return m_MessageCenterNewCustomerSeconds; } set { m_MessageCenterNewCustomerSeconds = value; } }
 
+        [LocalStorage]
         public int MessageCenterNewMessageSeconds { get { return m_MessageCenterNewMessageSeconds; } set { m_MessageCenterNewMessageSeconds = value; } }
 
+        [LocalStorage]
         public int MessageCenterNewVisitorSeconds { get { return m_MessageCenterNewVisitorSeconds; } set { m_MessageCenterNewVisitorSeconds = value; } }
 
+        [LocalStorage]
         public int MessageCenterNewTicketSeconds { get { return m_MessageCenterNewTicketSeconds; } set { m_MessageCenterNewTicketSeconds = value; } }
 
         /// <summary>
         /// A popup announces the first unhandled error of a session.
         /// </summary>
+        [LocalStorage]
         public bool MessageCenterError { get { return m_MessageCenterError; } set { m_MessageCenterError = value; } }
 
         /// <summary>
@@ -66,6 +72,7 @@ namespace RennoVo
         /// </summary>
         public bool FreeActivated { get { return m_FreeActivated; } set { m_FreeActivated = value; } }
 
+        [LocalStorage]
         public bool VisitorViewAutoSizeColumns { get { return m_VisitorViewAutoSizeColumns; } set { m_VisitorViewAutoSizeColumns = value; } }
 
         /// <summary>
