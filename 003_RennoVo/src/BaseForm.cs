@@ -18,6 +18,12 @@ namespace RennoVo
         /// </summary>
         protected string m_HowToFind = string.Empty;
 
+        /// <summary>
+        /// Help topics of the knowledge base's settings dialog.
+        /// </summary>
+        protected const string HELP_KNOWLEDGEBASE_PROPERTIES = "knowledgebase-properties";
+        protected const string HELP_SETTINGS_PROFILE_KB = "settings-profile-knowledgebase";
+
         public BaseForm()
         {
             this.Icon = RennoVo.Properties.Resources.IconRennoVo;

@@ -77,7 +77,7 @@ namespace RennoVo
 
 	public enum QrdItemType : uint
 	{
-		Folder, HTMLResource, Link, GlobalFolder, LocalFolder
+		Folder, HTMLResource, Link, GlobalFolder, LocalFolder, FileExternal, FileInternal
 	}
 
 	public enum QrdSpecialItemType : uint

@@ -8,6 +8,11 @@ namespace RennoVo
 	/// </summary>
 	public class Language
 	{
+		/// <summary>
+		/// The key of the text for an unknown value (GlobalResources.Language).
+		/// </summary>
+		public const string ST_UNKNOWN = "ST_UNKNOWN";
+
 		private object m_FullName;
 		private object m_IsoTwoLetter;
 

@@ -21,6 +21,7 @@ namespace RennoVo
 		private Queue<UploadPicture> m_WebcamPictures;
 		private Queue<string> m_CancelInvitations;
 		private Queue<string> m_ExternalReloads;
+		private Queue<BotFeedList> m_BotFeeds;
 
 		private Queue<ExternClosure> m_BackupExternClosures;
 		private Queue<User> m_BackupAcceptedConversations;
@@ -123,6 +124,7 @@ namespace RennoVo
 				m_WebcamPictures = new Queue<UploadPicture>();
 				m_CancelInvitations = new Queue<string>();
 				m_ExternalReloads = new Queue<string>();
+				m_BotFeeds = new Queue<BotFeedList>();
 			}
 		}
 
@@ -191,6 +193,12 @@ namespace RennoVo
 		public Queue<string> ExternalReloads
 		{
 			get{return m_ExternalReloads;}
+		}
+
+		// The bots' answers lists to store at the server (EditBotFeedItems' Apply).
+		public Queue<BotFeedList> BotFeeds
+		{
+			get{return m_BotFeeds;}
 		}
 
 		public Queue<ExternClosure> ExternClosures
@@ -265,6 +273,9 @@ namespace RennoVo
 
 			//discarded files
 			try{AddDiscardedFiles(nc);}catch{}
+
+			//bot answers
+			try{AddBotFeeds(nc);}catch{}
 
 			_connection.PostValues.Add(nc);
 		}
@@ -562,6 +573,24 @@ namespace RennoVo
 				if (passwordPost != "")
 				{
 					_collection.Add("passchangerequests", passwordPost);
+				}
+			}
+		}
+
+		private void AddBotFeeds(NameValueCollection _collection)
+		{
+			if (m_BotFeeds != null && m_BotFeeds.Count > 0)
+			{
+				string feedsPost = "";
+				while (m_BotFeeds != null && m_BotFeeds.Count > 0)
+				{
+					BotFeedList list = m_BotFeeds.Dequeue();
+					if (list.BotId != null)
+						feedsPost += (feedsPost == "" ? "" : m_PostPartialSplitter) + list.ToQueueXml();
+				}
+				if (feedsPost != "")
+				{
+					_collection.Add("p_botfeeds", feedsPost);
 				}
 			}
 		}

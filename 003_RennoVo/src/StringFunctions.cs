@@ -56,6 +56,35 @@ namespace RennoVo
         }
 
         /// <summary>
+        /// The text of an HTML fragment without its tags; with _lineBreaks the ends of lines,
+        /// paragraphs and blocks (br, p, div) become line breaks.
+        /// </summary>
+        public static string HTMLStripTags(string _str, bool _lineBreaks)
+        {
+            return HTMLStripTags(_str, _lineBreaks, false);
+        }
+
+        /// <summary>
+        /// As HTMLStripTags(string, bool); with _decode the entities are decoded as well.
+        /// </summary>
+        public static string HTMLStripTags(string _str, bool _lineBreaks, bool _decode)
+        {
+            if (_str == null)
+                return null;
+            string text = _lineBreaks ? Regex.Replace(_str, "<br\\s*/?>|</p>|</div>", "\n", RegexOptions.IgnoreCase) : _str;
+            text = Regex.Replace(text, "<[^>]*>", "");
+            return _decode ? HTMLDecode(text) : text;
+        }
+
+        /// <summary>
+        /// Decodes the HTML entities of a text.
+        /// </summary>
+        public static string HTMLDecode(string _str)
+        {
+            return System.Web.HttpUtility.HtmlDecode(_str);
+        }
+
+        /// <summary>
         /// Formats a xml string.
         /// </summary>
         /// <param name="_html">String to format.</param>

@@ -27,5 +27,21 @@ namespace RennoVo
                 ErrorHandles.HandleSystemError(ex, true, false, url);
             }
         }
+
+        /// <summary>
+        /// A size in bytes as text with its unit (B, KB, MB, GB).
+        /// </summary>
+        public static string FileSizeFormatted(long _bytes)
+        {
+            string[] units = { "B", "KB", "MB", "GB" };
+            double size = _bytes;
+            int unit = 0;
+            while (size >= 1024 && unit < units.Length - 1)
+            {
+                size /= 1024;
+                unit++;
+            }
+            return (unit == 0 ? size.ToString("0") : size.ToString("0.##")) + " " + units[unit];
+        }
     }
 }

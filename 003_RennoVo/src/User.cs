@@ -37,6 +37,10 @@ namespace RennoVo
         public string LastMessageSender { get; set; }
         [LocalStorage]
         public string Description { get; set; }
+        /// <summary>
+        /// A bot's answers (EditBotFeedItems), as the operator applied them last.
+        /// </summary>
+        public BotFeedList BotFeedList { get; set; }
         public int LastWebCamUpdate { get; set; }
         public int MessageCounter { get; set; }
         public bool ExternalPost { get; set; }

@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using RennoVo.NativeApi;
+using ZALVATRA.NativeApi;
 using RennoVo.DataBase;
 
 namespace RennoVo

@@ -1,7 +1,7 @@
 using System;
 using System.Web;
 using System.Xml;
-using System.Data.OleDb;
+using System.Data.Common;
 
 namespace RennoVo
 {
@@ -146,7 +146,7 @@ namespace RennoVo
             m_Edited = new Timestamp();
         }
 
-        public QrdItem(OleDbDataReader _reader)
+        public QrdItem(DbDataReader _reader)
         {
             m_Id = "";
             m_Settings = new KnowledgebaseSettings();
@@ -243,6 +243,24 @@ namespace RennoVo
             m_Type = QrdItemType.Folder;
             m_Special = _special;
             m_Edited = new Timestamp();
+        }
+
+        /// <summary>
+        /// The item as the server sends it with the poll and takes it with SendResources: an
+        /// r element whose attributes the XmlNode constructor reads, the value as its text, all
+        /// Base64 encoded.
+        /// </summary>
+        public string ToQueueXml()
+        {
+            string[,] attributes = { { "t", m_Title }, { "id", m_Id }, { "pid", m_ParentId }, { "oid", m_OwnerId }, { "eid", m_EditorId },
+                { "tags", m_Settings.Tags }, { "type", ((int)m_Type).ToString() }, { "e", (m_Edited != null ? m_Edited.UnixTimestamp : 0).ToString() },
+                { "rank", m_Rank.ToString() }, { "discarded", m_IsDiscarded ? "true" : "false" }, { "size", m_Size.ToString() },
+                { "langs", m_Settings.Languages }, { "ispub", m_Settings.IsPublic ? "true" : "false" }, { "fts", m_Settings.FulltextSearch ? "true" : "false" },
+                { "robbas", m_Settings.AllowBotAccess ? "true" : "false" }, { "scut", m_Settings.ShortcutPublicWord } };
+            string xml = "<r";
+            for (int i = 0; i < attributes.GetLength(0); i++)
+                xml += " " + attributes[i, 0] + "=\"" + Base64.Encode(attributes[i, 1] ?? string.Empty) + "\"";
+            return xml + ">" + Base64.Encode(m_Value ?? string.Empty) + "</r>";
         }
 
         /// <summary>

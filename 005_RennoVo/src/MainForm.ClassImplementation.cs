@@ -167,6 +167,7 @@ namespace RennoVo
                     // The change is queued and activity is flagged so the next server exchange
                     // sends it.
                     DataBox.PostData.Passwords.Enqueue(auth);
+                    this.changedPassword = cp.NewPassword;
                     DataBox.SetActivity(true);
                 }
             }

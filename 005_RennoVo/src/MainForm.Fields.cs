@@ -148,7 +148,12 @@ namespace RennoVo
         private bool isScreenSaverAway;
         private bool autoAwayLocked;
         private bool idlePosted;
+        /// <summary>
+        /// The knowledge-base resource selector a bot answer (EditBotFeedItem) opened last.
+        /// </summary>
+        public static QRDResourceSelector BotFeedQRDSelector;
         private string newLogonPassword;
+        private string changedPassword;
         private FormWindowState lastWindowState = FormWindowState.Normal;
         #endregion
     }

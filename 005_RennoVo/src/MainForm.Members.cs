@@ -642,6 +642,13 @@ namespace RennoVo
                 return;
             }
             this.ResetPollState();
+            // The poll that carried a new password (ChangePass) was taken: the posts that follow
+            // go with it.
+            if (this.changedPassword != null && _connection.PostValues["passchangerequests"] != null)
+            {
+                GlobalClass.CurrentUser.Password = this.changedPassword;
+                this.changedPassword = null;
+            }
             XmlElement root = response != null && response.Xml != null ? response.Xml.DocumentElement : null;
             if (root != null)
             {
@@ -659,6 +666,9 @@ namespace RennoVo
                     DataBox.Hashcodes.InternGroups = MainForm.GetAttribute(area, "h");
                 if ((area = root.SelectSingleNode("visitors")) != null)
                     DataBox.Hashcodes.ExternUsers = MainForm.GetAttribute(area, "h");
+                // The knowledge base's items edited after the time the client holds them up to.
+                if ((area = root.SelectSingleNode("resources")) != null)
+                    this.resourceControl.Qrd.ApplyResources(area);
                 if (root.Attributes["h"] != null)
                     DataBox.Hashcodes.All = MainForm.GetAttribute(root, "h");
                 // The server signs off an operator idle for too long.

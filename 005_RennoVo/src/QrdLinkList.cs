@@ -44,12 +44,12 @@ namespace RennoVo
                 litem.Tag = item;
                 // Second column shows the address built against the current server, so reopening
                 // after a server change yields different addresses.
-                litem.SubItems.Add(item.GetValue(ApplicationBaseClass.CurrentServer.HTTPUri));
+                litem.SubItems.Add(item.GetValue(ApplicationBaseClass.CurrentServer));
                 lvLinks.Items.Add(litem);
             }
-            // SortLinks is given 0 for ascending and 1 otherwise; assigning a sorter makes the
-            // ListView re-sort immediately.
-            if (_direction == LinkOrderDirection.Ascending)
+            // SortLinks is given the column to order by, 0 the title and 1 the address; assigning
+            // a sorter makes the ListView re-sort immediately.
+            if (_direction == LinkOrderDirection.Title)
                 lvLinks.ListViewItemSorter = new SortLinks(0);
             else
                 lvLinks.ListViewItemSorter = new SortLinks(1);
@@ -73,15 +73,15 @@ namespace RennoVo
 
         private void LvLinksOnColumnClick(object sender, ColumnClickEventArgs columnClickEventArgs)
         {
-            // The clicked column only picks the direction: column 0 means ascending, any other
-            // column descending, stored in the config before repopulating.
+            // The clicked column picks the order: column 0 by title, any other column by
+            // address, stored in the config before repopulating.
             if(columnClickEventArgs.Column == 0)
             {
-                GlobalClass.Config.LinkOrderDirection = LinkOrderDirection.Ascending;
+                GlobalClass.Config.LinkOrderDirection = LinkOrderDirection.Title;
             }
             else
             {
-                GlobalClass.Config.LinkOrderDirection = LinkOrderDirection.Descending;
+                GlobalClass.Config.LinkOrderDirection = LinkOrderDirection.URL;
             }
             Populate(GlobalClass.Config.LinkOrderDirection);
         }
