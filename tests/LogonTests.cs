@@ -242,7 +242,7 @@ namespace RennoVo.Tests
             client.Ui(() => ApplicationBaseClass.Servers.Remove("LogonTests"));
         }
 
-        private static Uri SharedUri
+        internal static Uri SharedUri
         {
             get
             {
@@ -253,7 +253,7 @@ namespace RennoVo.Tests
 
         #region The stand-in's view
         /// <summary>Posts as the programs do; the answer's code and document.</summary>
-        private static ServerResponseUser Post(Uri _uri, ServerPostConnection _connection)
+        internal static ServerResponseUser Post(Uri _uri, ServerPostConnection _connection)
         {
             WebConnection web = new WebConnection(_uri, _connection.GetPostValues(), "RennoVo tests");
             WebConnectionArgs result = null;
@@ -267,13 +267,13 @@ namespace RennoVo.Tests
             return response;
         }
 
-        private static int Logon(Uri _uri, string _user, string _password)
+        internal static int Logon(Uri _uri, string _user, string _password)
         {
             return Post(_uri, new ServerPostConnection(_user, _password, "5.2.0.0", ServerAction.Logon)).ResponseCode;
         }
 
         /// <summary>Ends the operator's session at the stand-in, whatever it is.</summary>
-        private static void Logoff(Uri _uri, string _user, string _password)
+        internal static void Logoff(Uri _uri, string _user, string _password)
         {
             ServerPostConnection connection = new ServerPostConnection(_user, _password, ServerAction.Listen);
             connection.AfterPollAction = AfterPollAction.LogOff;
@@ -317,7 +317,7 @@ namespace RennoVo.Tests
         /// A server profile of the tests pointing at the given stand-in, in the client's profile
         /// list (as ServerSelect adds them).
         /// </summary>
-        private Server Profile(Uri _uri)
+        internal Server Profile(Uri _uri)
         {
             return client.Ui(() =>
             {
@@ -339,7 +339,7 @@ namespace RennoVo.Tests
         /// clicked. Waits until the
         /// client is logged on or back at the dialog.
         /// </summary>
-        private bool LogonWithMask(Server _profile, string _user, string _password)
+        internal bool LogonWithMask(Server _profile, string _user, string _password)
         {
             Assert.Equal(LogonStatus.Ready, client.Ui(() => GlobalClass.Status));
             if (!client.Ui(() => Application.OpenForms.OfType<LoginMask>().Any(f => f.Visible && f.Owner == client.Form)))
@@ -369,7 +369,7 @@ namespace RennoVo.Tests
         }
 
         /// <summary>Logs off by the given offline item and waits until the client is logged off.</summary>
-        private void LogoffBy(string _item)
+        internal void LogoffBy(string _item)
         {
             client.Click(_item);
             Assert.True(client.WaitFor(() => GlobalClass.Status == LogonStatus.Ready, 20), "logoff did not end");

@@ -214,6 +214,9 @@ namespace RennoVo
 
         private void btnOK_Click(object sender, EventArgs e)
         {
+            // OK applies what was not applied yet.
+            if (this.btnApply.Enabled)
+                this.apply_Click(sender, e);
         }
 
         public BotFeedList BotFeedList

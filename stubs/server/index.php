@@ -44,6 +44,9 @@ switch ($action) {
     case RV_ACTION_SET_IDLE:
         rv_set_idle();
         break;
+    case RV_ACTION_SEND_RESOURCES:
+        rv_send_resources();
+        break;
     default:
         rv_fail(501, 'RennoVo server stand-in: action ' . $action . ' is not answered');
 }
@@ -167,6 +170,7 @@ function rv_listen()
     }
     $status = rv_posted_status();
     rv_query($db, 'UPDATE ' . rv_table('operators') . ' SET last_active = ?, status = ? WHERE id = ?', array($now, $status === null ? $operator['status'] : $status, $operator['id']));
+    rv_take_client_posts($db, $operator);
 
     $areas = rv_areas($db, $now);
     $all = rv_all_hash($areas);
@@ -178,6 +182,7 @@ function rv_listen()
             if (rv_post($key) !== md5($areas[$name]))
                 $body .= rv_area($name, $areas[$name]);
     }
+    $body .= rv_resources_area($db);
     rv_answer(RV_SUCCEEDED, $body, rv_attr('h', $all) . rv_attr('time', $now));
 }
 

@@ -10,6 +10,8 @@
 
 define('RV_VERSION', '5.2.0.0');
 
+require_once __DIR__ . '/resources.php';
+
 // Logon codes (ServerResponseUser / ServerResponse)
 define('RV_SUCCEEDED', 1);
 define('RV_ALREADY_ONLINE', 2);
@@ -164,6 +166,7 @@ function rv_create_tables($_db)
         title VARCHAR(255) NOT NULL DEFAULT \'\',
         entertime INT NOT NULL DEFAULT 0,
         INDEX (browser_id)) DEFAULT CHARSET=utf8mb4');
+    rv_create_resource_tables($_db);
     $stmt = $_db->prepare('INSERT IGNORE INTO ' . rv_table('settings') . ' (name, value) VALUES (?, ?)');
     $name = 'server_id';
     $value = bin2hex(random_bytes(8));
