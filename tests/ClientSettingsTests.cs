@@ -218,6 +218,30 @@ namespace RennoVo.Tests
         }
 
         [Fact]
+        public void NewPasswordTheLogonAsksForIsTakenAndNeededNext()
+        {
+            Php("add_operator.php client_forced first-pass 0 1 1 ClientForced support");
+            Server profile = logon.Profile(LogonTests.SharedUri);
+            // The logon waits (on a thread of its own) while the dialog it opens is answered.
+            System.Threading.Tasks.Task<bool> logonTask = System.Threading.Tasks.Task.Run(() => logon.LogonWithMask(profile, "client_forced", "first-pass"));
+            ChangePassword dialog = null;
+            Assert.True(client.WaitFor(() => (dialog = Application.OpenForms.OfType<ChangePassword>().FirstOrDefault(f => f.Visible)) != null, 20), "no password dialog");
+            client.Ui(() =>
+            {
+                TextBox[] boxes = dialog.Controls.OfType<TextBox>().ToArray();
+                boxes[0].Text = "first-pass";
+                boxes[1].Text = boxes[2].Text = "second-pass";
+                dialog.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+            });
+            Assert.True(client.WaitFor(() => GlobalClass.Status == LogonStatus.LoggedOn, 20), "not logged on");
+            logonTask.Wait(30000);
+            logon.LogoffBy("statusOfflineMenuItem");
+            Assert.False(logon.LogonWithMask(profile, "client_forced", "first-pass"));
+            Assert.True(logon.LogonWithMask(profile, "client_forced", "second-pass"));
+            logon.LogoffBy("statusOfflineMenuItem");
+        }
+
+        [Fact]
         public void KnowledgeBaseItemShowsAndItsSettingsReachTheStandIn()
         {
             Php("add_operator.php client_kb kb-pass 0 1 0 ClientKb support");

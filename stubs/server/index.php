@@ -4,8 +4,9 @@
  * (the server's folder), which the operator client and the server administration post to with
  * the fields ServerPostConnection.GetPostValues writes (p_action = the ServerAction's number,
  * p_user, p_pass = MD5 of the password, p_version, the hashcodes p_gl_* / p_int_* / p_ext_*,
- * p_user_status, ...). It answers Logon, Listen (the poll), SetAvailability, SetIdle and
- * ScriptTest from the data it holds in MariaDB; other actions are refused with HTTP 501.
+ * p_user_status, ...). It answers Logon, Listen (the poll), SetAvailability, SetIdle,
+ * SendResources (resources.php) and ScriptTest from the data it holds in MariaDB; other actions
+ * are refused with HTTP 501.
  */
 
 require __DIR__ . '/lib.php';
@@ -181,8 +182,8 @@ function rv_listen()
         foreach ($posted as $name => $key)
             if (rv_post($key) !== md5($areas[$name]))
                 $body .= rv_area($name, $areas[$name]);
+        $body .= rv_resources_area($db);
     }
-    $body .= rv_resources_area($db);
     rv_answer(RV_SUCCEEDED, $body, rv_attr('h', $all) . rv_attr('time', $now));
 }
 
@@ -284,6 +285,7 @@ function rv_areas($_db, $_now)
             . $browsers . '</visitor>';
     }
     $areas['visitors'] = $visitors;
+    $areas['resources'] = rv_resources_stamp($_db);
     return $areas;
 }
 

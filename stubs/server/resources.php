@@ -125,6 +125,16 @@ function rv_send_resources()
 }
 
 /**
+ * What the knowledge base holds, for the hashcode of all areas (rv_areas): its newest edit and
+ * its number of items, so that a poll with an older hashcode gets the items edited since.
+ */
+function rv_resources_stamp($_db)
+{
+    $row = rv_query($_db, 'SELECT MAX(edited) AS edited, COUNT(*) AS items FROM ' . rv_table('resources'))[0];
+    return $row['edited'] . '/' . $row['items'];
+}
+
+/**
  * The poll's resources area: the items edited after the end time the client holds them up to
  * (p_ext_rse), in the form the client's QrdItem reads; empty when there are none.
  */
