@@ -266,8 +266,15 @@ namespace RennoVo.Tests
             });
             Assert.True(client.WaitFor(() => !settings.Visible, 10));
             Assert.True(client.WaitFor(() => StandInValue("SELECT tags FROM rv_resources WHERE id = ? AND bot_access = 1", item.Id) == "hours,open", 10), "settings not uploaded");
-            // The local store keeps them.
+            Assert.True(client.WaitFor(() => qrd.GetItemById(item.Id).Settings.AllowBotAccess, 10));
+            logon.LogoffBy("statusOfflineMenuItem");
+            Assert.Null(client.Ui(() => qrd.GetItemById(item.Id)));
+
+            // The next logon shows it from the local store: the server sends only what was edited
+            // after the time the store holds the items up to.
+            Assert.True(logon.LogonWithMask(logon.Profile(LogonTests.SharedUri), "client_kb", "kb-pass"));
             Assert.Equal("hours,open", client.Ui(() => qrd.GetItemById(item.Id).Settings.Tags));
+            Assert.NotNull(client.Ui(() => qrd.TreeView.Nodes.Find(item.Id, true).FirstOrDefault()));
             logon.LogoffBy("statusOfflineMenuItem");
         }
 
