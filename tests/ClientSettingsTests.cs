@@ -54,12 +54,12 @@ namespace RennoVo.Tests
 
         /// <summary>
         /// A value the stand-in's database holds (the first column of the first row of a query
-        /// with one parameter).
+        /// with one parameter; {name} is the table of that name).
         /// </summary>
         private static string StandInValue(string _sql, string _parameter)
         {
             string script = Path.Combine(Path.GetTempPath(), "rennovo-query-" + Guid.NewGuid().ToString("N") + ".php");
-            File.WriteAllText(script, "<?php require getcwd() . '/lib.php'; $r = rv_query(rv_db(), $argv[1], array($argv[2])); echo count($r) > 0 ? reset($r[0]) : '';");
+            File.WriteAllText(script, "<?php require getcwd() . '/lib.php'; $r = rv_query(rv_db(), preg_replace_callback('/\\{(\\w+)\\}/', function ($m) { return rv_table($m[1]); }, $argv[1]), array($argv[2])); echo count($r) > 0 ? reset($r[0]) : '';");
             try
             {
                 return Php("\"" + script + "\" \"" + _sql + "\" \"" + _parameter + "\"");
@@ -265,7 +265,7 @@ namespace RennoVo.Tests
                 Field<Button>(settings, "btOk").PerformClick();
             });
             Assert.True(client.WaitFor(() => !settings.Visible, 10));
-            Assert.True(client.WaitFor(() => StandInValue("SELECT tags FROM rv_resources WHERE id = ? AND bot_access = 1", item.Id) == "hours,open", 10), "settings not uploaded");
+            Assert.True(client.WaitFor(() => StandInValue("SELECT tags FROM {resources} WHERE id = ? AND bot_access = 1", item.Id) == "hours,open", 10), "settings not uploaded");
             Assert.True(client.WaitFor(() => qrd.GetItemById(item.Id).Settings.AllowBotAccess, 10));
             logon.LogoffBy("statusOfflineMenuItem");
             Assert.Null(client.Ui(() => qrd.GetItemById(item.Id)));
@@ -282,7 +282,9 @@ namespace RennoVo.Tests
         public void BotsTwoAnswersAreEditedAndApplied()
         {
             Php("add_operator.php client_bot bot-pass 0 1 0 ClientBot support");
+            Php("add_operator.php kb_bot kb-bot-pass 0 1 0 KbBot support");
             Assert.True(logon.LogonWithMask(logon.Profile(LogonTests.SharedUri), "client_bot", "bot-pass"));
+            // The bot is one of the server's operators, as the operators list holds them.
             User bot = new User("kb_bot");
             client.Ui(() => { if (!DataBox.RegisteredUsers.ContainsKey("kb_bot")) DataBox.RegisteredUsers.Add("kb_bot", bot); });
 
@@ -308,11 +310,11 @@ namespace RennoVo.Tests
             });
             Assert.True(client.WaitFor(() => !first.Visible, 10));
             client.Ui(() => Field<Button>(answers, "btnApply").PerformClick());
-            Assert.True(client.WaitFor(() => StandInValue("SELECT COUNT(*) FROM rv_bot_feeds WHERE bot_id = ?", "kb_bot") == "2", 10), "answers not applied");
+            Assert.True(client.WaitFor(() => StandInValue("SELECT COUNT(*) FROM {bot_feeds} WHERE bot_id = ?", "kb_bot") == "2", 10), "answers not applied");
             client.Ui(() => Field<Button>(answers, "btnOK").PerformClick());
             Assert.True(client.WaitFor(() => !answers.Visible, 10));
 
-            Assert.Equal("It costs 6 euros.", StandInValue("SELECT answer FROM rv_bot_feeds WHERE tags = ?", "price"));
+            Assert.Equal("It costs 6 euros.", StandInValue("SELECT answer FROM {bot_feeds} WHERE tags = ?", "price"));
             logon.LogoffBy("statusOfflineMenuItem");
         }
 
