@@ -647,6 +647,13 @@ namespace RennoVo
                 return;
             }
             this.ResetPollState();
+            // The poll that carried a new password (ChangePass) was taken: the posts that follow
+            // go with it.
+            if (this.changedPassword != null && _connection.PostValues["passchangerequests"] != null)
+            {
+                GlobalClass.CurrentUser.Password = this.changedPassword;
+                this.changedPassword = null;
+            }
             XmlElement root = response != null && response.Xml != null ? response.Xml.DocumentElement : null;
             if (root != null)
             {
@@ -699,6 +706,9 @@ namespace RennoVo
                     this.bottomControl.Archive.AddVisitorGroup(area);
                 if ((area = root.SelectSingleNode("ratings")) != null)
                     this.bottomControl.Ratings.UpdateControl(response.Xml, area);
+                // The knowledge base's items edited after the time the client holds them up to.
+                if ((area = root.SelectSingleNode("resources")) != null)
+                    this.resourceControl.Qrd.ApplyResources(area);
                 if (root.Attributes["h"] != null)
                     DataBox.Hashcodes.All = MainForm.GetAttribute(root, "h");
                 // The server signs off an operator idle for too long.

@@ -4,8 +4,9 @@
  * (the server's folder), which the operator client and the server administration post to with
  * the fields ServerPostConnection.GetPostValues writes (p_action = the ServerAction's number,
  * p_user, p_pass = MD5 of the password, p_version, the hashcodes p_gl_* / p_int_* / p_ext_*,
- * p_user_status, ...). It answers Logon, Listen (the poll), SetAvailability, SetIdle and
- * ScriptTest from the data it holds in MariaDB; other actions are refused with HTTP 501.
+ * p_user_status, ...). It answers Logon, Listen (the poll), SetAvailability, SetIdle,
+ * SendResources (resources.php) and ScriptTest from the data it holds in MariaDB; other actions
+ * are refused with HTTP 501.
  */
 
 require __DIR__ . '/lib.php';
@@ -58,6 +59,9 @@ switch ($action) {
         break;
     case RV_ACTION_SET_CONFIGURATION:
         rv_set_configuration();
+        break;
+    case RV_ACTION_SEND_RESOURCES:
+        rv_send_resources();
         break;
     default:
         rv_fail(501, 'RennoVo server stand-in: action ' . $action . ' is not answered');
@@ -187,6 +191,7 @@ function rv_listen()
     $status = rv_posted_status();
     rv_query($db, 'UPDATE ' . rv_table('operators') . ' SET last_active = ?, status = ? WHERE id = ?', array($now, $status === null ? $operator['status'] : $status, $operator['id']));
     rv_take_chat_posts($db, $operator);
+    rv_take_client_posts($db, $operator);
 
     rv_records_take($db, $now);
     $areas = rv_areas($db, $now);
@@ -199,6 +204,7 @@ function rv_listen()
             if (rv_post($key) !== md5($areas[$name]))
                 $body .= rv_area($name, $areas[$name]);
         $body .= rv_records_changes($db);
+        $body .= rv_resources_area($db);
     }
     // The visitors' chat messages and the log lines go by time, outside the hashcodes.
     $body .= rv_posts_area($db, $operator) . rv_log_area($db, $operator['id']);
@@ -311,6 +317,7 @@ function rv_areas($_db, $_now)
     }
     $areas['visitors'] = $visitors;
     $areas['records'] = rv_records_digest($_db);
+    $areas['resources'] = rv_resources_stamp($_db);
     return $areas;
 }
 

@@ -15,6 +15,7 @@ define('RV_VERSION', '5.2.0.0');
 require_once __DIR__ . '/chats.php';
 require __DIR__ . '/webcam.php';
 require __DIR__ . '/licence.php';
+require_once __DIR__ . '/resources.php';
 
 // Logon codes (ServerResponseUser / ServerResponse)
 define('RV_SUCCEEDED', 1);
@@ -175,6 +176,7 @@ function rv_create_tables($_db)
     rv_create_chat_tables($_db);
     rv_records_create_tables($_db);
     rv_create_webcam_tables($_db);
+    rv_create_resource_tables($_db);
     $stmt = $_db->prepare('INSERT IGNORE INTO ' . rv_table('settings') . ' (name, value) VALUES (?, ?)');
     $name = 'server_id';
     $value = bin2hex(random_bytes(8));
