@@ -29,6 +29,9 @@ namespace RennoVo.Tests
         public ClientFixture()
         {
             Environment.SetEnvironmentVariable("MONO_IOMAP", "all");
+            // The tests' waits hold pool threads, and Mono's web requests run on the pool: enough
+            // threads from the start, so that a request does not wait for the pool to grow.
+            ThreadPool.SetMinThreads(64, 64);
             ManualResetEvent shown = new ManualResetEvent(false);
             Thread ui = new Thread(delegate ()
             {
