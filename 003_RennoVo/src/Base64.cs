@@ -59,7 +59,23 @@ namespace RennoVo
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string ObjectToBase64(Image _image, System.Drawing.Imaging.ImageFormat _format, long _quality)
         {
-            return "";
+            using (System.IO.MemoryStream stream = new System.IO.MemoryStream())
+            {
+                ImageCodecInfo codec = System.Array.Find(ImageCodecInfo.GetImageEncoders(), c => c.FormatID == _format.Guid);
+                if (codec == null)
+                {
+                    _image.Save(stream, _format);
+                }
+                else
+                {
+                    using (EncoderParameters parameters = new EncoderParameters(1))
+                    {
+                        parameters.Param[0] = new EncoderParameter(Encoder.Quality, _quality);
+                        _image.Save(stream, codec, parameters);
+                    }
+                }
+                return System.Convert.ToBase64String(stream.ToArray());
+            }
         }
     }
 }

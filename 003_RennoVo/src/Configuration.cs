@@ -19,5 +19,22 @@ namespace RennoVo
         {
             get { return m_Faq; }
         }
+
+        /// <summary>
+        /// The page where premium options are bought.
+        /// </summary>
+        public static string PremiumWebsite
+        {
+            get { return "http://www.rennovo.example/premium/"; }
+        }
+
+        /// <summary>
+        /// The licence server's activation interface that premium options are activated and
+        /// checked at (RENNOVO_LICENCE_URL; by default the stand-in on this machine).
+        /// </summary>
+        public static string PremiumWebsiteInterface
+        {
+            get { return (System.Environment.GetEnvironmentVariable("RENNOVO_LICENCE_URL") ?? "http://127.0.0.1:8122/") + "_activation/activate.php"; }
+        }
     }
 }

@@ -10,6 +10,7 @@ namespace RennoVo
 
     public partial class PHPServerConfiguration
     {
+        private ServerType m_ServerType;
         private Dictionary<string, IPremiumOption> m_Licenses = new Dictionary<string, IPremiumOption>();
         private Dictionary<PremiumOptionType, IPremiumOption> m_PremiumOptions = new Dictionary<PremiumOptionType, IPremiumOption>();
 
@@ -50,7 +51,8 @@ namespace RennoVo
 
         public ServerType ServerType
         {
-            get { return Count > 1 ? ServerType.MultiConfig : ServerType.SingleConfig; }
+            get { return Count > 1 ? ServerType.MultiConfig : m_ServerType; }
+            set { m_ServerType = value; }
         }
 
         public Dictionary<string, IPremiumOption> Licenses

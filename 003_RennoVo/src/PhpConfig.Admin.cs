@@ -48,6 +48,7 @@ namespace RennoVo
         public List<EmailOutgoingServer> OutgoingServers
         {
             get { return m_OutgoingServers; }
+            set { m_OutgoingServers = value; }
         }
 
         /// <summary>

@@ -41,6 +41,7 @@ namespace RennoVo
         public Dictionary<int, Input> Inputs
         {
             get { return m_Inputs; }
+            set { m_Inputs = value; }
         }
 
         /// <summary>

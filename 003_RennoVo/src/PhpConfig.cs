@@ -561,16 +561,16 @@ namespace RennoVo
 
         /// <summary>
         /// Applies every XML attribute whose name matches a field by the same rule:
-        /// case-insensitive "m_" plus the attribute name, public instance fields of this class
-        /// only. Attributes that match nothing are skipped, and fields with no attribute keep their
+        /// case-insensitive "m_" plus the attribute name, the instance fields of this class, each
+        /// value converted to its field's type. Attributes that match nothing are skipped, and fields with no attribute keep their
         /// current value.
         /// </summary>
         public void Import(XmlNode _config)
         {
             foreach (XmlAttribute attribute in _config.Attributes)
-                foreach(FieldInfo field in this.GetType().GetFields(BindingFlags.Public | BindingFlags.DeclaredOnly | BindingFlags.Instance))
+                foreach(FieldInfo field in this.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.DeclaredOnly | BindingFlags.Instance))
                     if (field.Name.ToLower() == ("m_" + attribute.Name.ToLower()))
-                        field.SetValue(this, attribute.Value);
+                        field.SetValue(this, field.FieldType == typeof(object) ? attribute.Value : field.FieldType.IsEnum ? Enum.Parse(field.FieldType, attribute.Value) : field.FieldType == typeof(bool) ? (object)(attribute.Value == "1" || attribute.Value.ToLower() == "true") : Convert.ChangeType(attribute.Value, field.FieldType));
         }
 
         public string GetBackLink()

@@ -11,7 +11,26 @@ namespace RennoVo
             ActivationKey = string.Empty;
         }
 
+        /// <summary>
+        /// A licence the licence server gave for the key and domains, with its trial days.
+        /// </summary>
+        public LicenseOPR(string _key, string _domains, Server _server, int _trialDaysRemaining)
+        {
+            ActivationKey = _key;
+            TrialDaysRemaining = _trialDaysRemaining;
+        }
+
         public string ActivationKey { get; private set; }
+
+        /// <summary>
+        /// A trial licence: one with no key bought.
+        /// </summary>
+        public bool Trial
+        {
+            get { return string.IsNullOrEmpty(ActivationKey); }
+        }
+
+        public int TrialDaysRemaining { get; private set; }
 
         public PremiumOptionType Type
         {

@@ -12,6 +12,16 @@ namespace RennoVo
             TrialHash = _trialHash;
         }
 
+        /// <summary>
+        /// The option as the licence server activated it: the value it keeps in the server's
+        /// configuration and its activation hash.
+        /// </summary>
+        public PremiumOptionNGL(string _phpValue, string _activationHash)
+        {
+            ActivationKey = _activationHash;
+            TrialHash = string.Empty;
+        }
+
         public string ActivationKey { get; private set; }
 
         public string TrialHash { get; private set; }

@@ -12,6 +12,15 @@ namespace RennoVo
             TrialHash = _trialHash;
         }
 
+        /// <summary>
+        /// The option as the licence server activated it on the server.
+        /// </summary>
+        public PremiumOptionSTR(string _serverId, PremiumOptionType _type)
+        {
+            ActivationKey = PremiumOption.GetPremiumHash(_serverId, 1, _type, string.Empty);
+            TrialHash = string.Empty;
+        }
+
         public string ActivationKey { get; private set; }
 
         public string TrialHash { get; private set; }

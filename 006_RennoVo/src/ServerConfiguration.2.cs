@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using RennoVo.NativeApi;
 using Native.Loader;
 namespace RennoVo
 {
@@ -47,19 +46,19 @@ namespace RennoVo
                 foreach (CommercialChatTicketType ticketType in TicketListBox.Items) CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ComChatTypes.Add(ticketType);
 				CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ComChatProviders = new List<CommercialChatTicketPaymentProvider>();
                 foreach (CommercialChatTicketPaymentProvider paymentProvider in PaymentProviderListBox.Items) CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ComChatProviders.Add(paymentProvider);
-                // The PayPal provider is added only when a URL is entered and SecondOptionRadio is
-                // selected. It is appended after the providers from the list box.
+                // The site's own payment page (a provider entry of type None) is added only when a
+                // URL is entered and SecondOptionRadio is selected, after the list box's providers.
                 if (!string.IsNullOrEmpty(paypalUrlTxtB.Text) && SecondOptionRadio.Checked)
                 {
                     provider = new CommercialChatTicketPaymentProvider();
-                    provider.Provider = PaymentProvider.Paypal;
+                    provider.Provider = PaymentProvider.None;
                     provider.URL = new Uri(paypalUrlTxtB.Text);
                     CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ComChatProviders.Add(provider);
                 }
                 // The multiplier is applied to the timeout already calculated above. If
                 // CalculateTimeout ran again after this line, the extended setting would be
                 // silently lost.
-                if (ExtendedTimeoutRadioButton.Checked) CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].TimeoutClients *= (int)PHPSiteConfiguration.TimeoutMultiplier;
+                if (ExtendedTimeoutRadioButton.Checked) CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].TimeoutClients *= (int)PhpConfig.TimeoutMultiplier;
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].RatingDropDownTime = (int)RatingDropDownTimeUpDown.Value;
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].SellChatTicketsThroughRennoVo = FirstOptionRadio.Checked;
                 // Index 0 of the domain mode selector means the domains below are a blacklist. Any
@@ -102,11 +101,11 @@ namespace RennoVo
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteRatingsTime = Convert.ToInt32(ThirdLimitNumeric.Value) * 86400;
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteTickets = SecondLimitCheckBox.Checked;
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteTicketMessagesTime = Convert.ToInt32(SecondLimitNumeric.Value) * 86400;
-                CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CallDistribution = checkBoxExpertMode.Checked ? CallDistribution.Highest : CallDistribution.Lowest;
+                CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CallDistribution = checkBoxExpertMode.Checked ? CallDistribution.All : CallDistribution.LoadBalancedRandom;
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].SaveLastOperator = cbxLA.Checked;
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].OpenOfflineMessagesAsPopup = CustomOptionCheckBox.Checked;
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].OfflineMessageTarget = CustomValueTextBox.Text;
-                CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].OfflineMessageHandler = EnableCustomRadioButton.Checked ? TicketMessageHandler.OnlyOperators : TicketMessageHandler.Automatic;
+                CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].OfflineMessageHandler = EnableCustomRadioButton.Checked ? OfflineMessageHandler.HTTP : OfflineMessageHandler.Internal;
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].OfflineChatMessagesGroups = OfflineChatGroupsCheckBox.Checked;
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].RespectDNT = RespectDntCheckBox.Checked;
                 // The selected index is parsed as the enum's numeric value. The order of items in
@@ -178,9 +177,6 @@ namespace RennoVo
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ShowQueueInfo = LimitCheckBox3.Checked;
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].AutoDataClearanceType = (AutoDataClearance)Enum.Parse(typeof(AutoDataClearance), DataClearanceComboBox.SelectedIndex.ToString());
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].SPAMFilterActive = spamFilterCheck.Checked;
-                // This flag is set before the server call below. It is therefore already true when
-                // SetServerConfig returns false.
-                _configurationSaved = true;
 				CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].OutgoingServers = new List<EmailOutgoingServer>();
                 foreach(EmailOutgoingServer server in OutgoingServerListBox.Items) CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].OutgoingServers.Add(server);
                 // SetDefault runs on the completed list, after every server from the list box has
@@ -190,8 +186,9 @@ namespace RennoVo
                 foreach (EmailIncomingServer server in IncomingServerListBox.Items) CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].IncomingServers.Add(server);
 				// The fourth argument is true only when the site is not marked deactivated, the
 				// same state stored in Deactivated above.
-				if (Protocol.SetServerConfig(ServerLoginName, ServerLoginPassword, CurrentServer, !cbxDeactivated.Checked, this, null))
+				if (Protocol.SetServerConfig(ServerLoginName, ServerLoginPassword, CurrentServer, !cbxDeactivated.Checked, this, CurrentServer.LastSiteSelected))
                 {
+                    _configurationSaved = true;
                     // A successful save disables Apply until the next change. A failed send
                     // enables it again so the user can retry.
                     ApplyButton.Enabled = false;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Net;
-using RennoVo.Common;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Drawing.Imaging;
@@ -23,7 +22,7 @@ namespace RennoVo
             try
             {
                 //Check if the database test succeeded, else warn and change tab
-                if (!ConfigServer.DatabaseProperties.Validated)
+                if (!sqlControl.DatabaseProperties.Validated)
                 {
                     strWarningInformation = GlobalResources.Language.GetString("t_warning_mysql_test");
                     SettingsTabControl.SelectedTab = SettingsTabControl.TabPages["tab_server_database"];
@@ -37,7 +36,7 @@ namespace RennoVo
                 PHPServerConfiguration serverConfiguration = CurrentServer.PHPServerConfiguration;
                 
                 //Warn when the server is about to be deactivated
-                if (!serverConfiguration.Deactivated && DeactivateCheckBox.Checked)
+                if (!serverConfiguration.Deactivated && cbxDeactivated.Checked)
                 {
                     // Asks only when the server goes from active to deactivated. Choosing Cancel
                     // returns false at once, and no other check gets a chance to set a warning.
@@ -85,16 +84,16 @@ namespace RennoVo
                     SettingsTabControl.SelectedTab = SitesTabPage;
                     strWarningInformation = GlobalResources.Language.GetString("t_warning_no_default").Replace("%LANG%", CurrentServer.PHPSiteConfiguration.DefaultLanguage.ToUpper());
                 }
-                if (SecondOptionRadio.Checked && string.IsNullOrEmpty(UrlTextBox.Text))
+                if (SecondOptionRadio.Checked && string.IsNullOrEmpty(paypalUrlTxtB.Text))
                 {
                     SettingsTabControl.SelectedTab = SitesTabPage;
                     strWarningInformation = GlobalResources.Language.GetString("t_warning_no_url").Replace("%LANG%", CurrentServer.PHPSiteConfiguration.DefaultLanguage.ToUpper());
                 }
                 // The Uri constructor throws on text it cannot parse as an absolute URI. Its own
                 // message becomes the warning and the sites tab is selected.
-                if (!string.IsNullOrEmpty(UrlTextBox.Text))
+                if (!string.IsNullOrEmpty(paypalUrlTxtB.Text))
                 {
-                    try { new Uri(UrlTextBox.Text); }
+                    try { new Uri(paypalUrlTxtB.Text); }
                     catch (Exception ex){ SettingsTabControl.SelectedTab = SitesTabPage; strWarningInformation = ex.Message; }
                 }
             }
@@ -215,7 +214,7 @@ namespace RennoVo
                 {
                     // With no trial days left, custom start pages are dropped and the default
                     // start page is turned back on.
-                    PHPSiteConfiguration selectedSite = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected];
+                    PhpConfig selectedSite = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected];
                     selectedSite.CustomStartpages.Clear();
                     selectedSite.ShowDefaultStartpage = true;
                     CspActivateButton.Text = GlobalResources.Language.GetString("t_premium_csp_activate");

@@ -180,7 +180,7 @@ namespace RennoVo
             if (!IsInitialized)
             {
                 MessageBox.Show(null, GlobalResources.Language.GetString("message.loadmetaservicelimitation"), GlobalResources.Language.GetString("message.caption.noytran"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                qtim33THAd.SelectedTab = PremiumTabPage;
+                SettingsTabControl.SelectedTab = PremiumTabPage;
             }
             else
                 ApplyButton.Enabled = true;
@@ -498,7 +498,7 @@ namespace RennoVo
 				PremiumOptionType o = (PremiumOptionType)e.UserState;
 				string r = Encoding.UTF8.GetString(e.Result);
 				ServerResponseVendor srv = new ServerResponseVendor(r);
-				if (srv.GetPremiumValues(CurrentServer) == ExtractionResult.ActivationOk)
+				if (srv.GetPremiumValues(CurrentServer) == ExtractionResult.Successful)
 				{
 					if (!srv.Active && CurrentServer.PHPServerConfiguration.PremiumOptions.ContainsKey(o))
 					{

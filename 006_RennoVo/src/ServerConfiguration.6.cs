@@ -2,10 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Net;
 using System.Text;
-using RennoVo.Lib;
-using GlobalResources;
-using RennoVo;
-using RennoVo.Lib.RennoVoServer;
 
 namespace RennoVo
 {
@@ -31,19 +27,19 @@ namespace RennoVo
                 // shown in the confirmation, and anything else falls through to the rejection
                 // paths.
                 if (sru.ResponseCode == 1 && int.TryParse(sru.ResponseValue, out id))
-                    MessageBox.Show(Language.GetString("All accountdata of visitor with the id '<id>' could be deleted.").Replace("<id>", id.ToString()), Language.GetString("Data Deletion"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(GlobalResources.Language.GetString("All accountdata of visitor with the id '<id>' could be deleted.").Replace("<id>", id.ToString()), GlobalResources.Language.GetString("Data Deletion"), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 else if (sru.Xml != null)
                 {
                     // Takes the first ERRORMSG element; its text is Base64 encoded and is decoded
                     // before display.
                     var xmlNode = sru.Xml.GetElementsByTagName("ERRORMSG")[0];
-                    MessageBox.Show(Language.GetString("The request was rejected for the following reason:<break /><errormsg />").Replace("<errormsg />", Base64.Decode(xmlNode.InnerText)), Language.GetString("Data Deletion"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(GlobalResources.Language.GetString("The request was rejected for the following reason:<break /><errormsg />").Replace("<errormsg />", Base64.Decode(xmlNode.InnerText)), GlobalResources.Language.GetString("Data Deletion"), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 else
-                    MessageBox.Show(Language.GetString("The request was rejected for the following reason:<break /><errormsg />").Replace("<errormsg />", !string.IsNullOrEmpty(result)?result:"unknown"), Language.GetString("Data Deletion"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(GlobalResources.Language.GetString("The request was rejected for the following reason:<break /><errormsg />").Replace("<errormsg />", !string.IsNullOrEmpty(result)?result:"unknown"), GlobalResources.Language.GetString("Data Deletion"), MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             else
-                MessageBox.Show(v.Error.Message, Language.GetString("Data Deletion"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(v.Error.Message, GlobalResources.Language.GetString("Data Deletion"), MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
         private void OnCustomValueCheckChanged(object sender, EventArgs e)

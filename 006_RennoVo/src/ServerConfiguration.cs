@@ -39,19 +39,19 @@ namespace RennoVo
                 {
                     // Items are appended without clearing the combo box first, so calling this
                     // method twice lists each language twice.
-                    cBDefaultLanguage.Items.Add(language);
+                    LanguageComboBox.Items.Add(language);
                     // Language codes are compared case-insensitively. An unmatched code falls back
                     // to English, and if there is no English entry either, to the first item
                     // (index 0).
                     if (CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DefaultLanguage.ToLowerInvariant() == language.IsoTwoLetter.ToLowerInvariant())
-                        defaultLanguageSelected = cBDefaultLanguage.Items.Count - 1;
+                        defaultLanguageSelected = LanguageComboBox.Items.Count - 1;
                     if (language.IsoTwoLetter.ToLowerInvariant() == "en")
-                        englishLanguageSelected = cBDefaultLanguage.Items.Count - 1;
+                        englishLanguageSelected = LanguageComboBox.Items.Count - 1;
                 }
                 if (defaultLanguageSelected > -1)
-                    cBDefaultLanguage.SelectedIndex = defaultLanguageSelected;
+                    LanguageComboBox.SelectedIndex = defaultLanguageSelected;
                 else
-                    cBDefaultLanguage.SelectedIndex = englishLanguageSelected;
+                    LanguageComboBox.SelectedIndex = englishLanguageSelected;
             }
             catch
             {
@@ -60,17 +60,17 @@ namespace RennoVo
             try
             {
                 // The style list must be set before the saved StyleId is applied below.
-                branding_invitation.SetStyles(new string[] { "redbar.png", "greenbar.png", "yellowbar.png", "loadbardisk.gif", "bluevolume.gif", "loadbar.gif" });
+                InvitationSettings.SetStyles(new string[] { "redbar.png", "greenbar.png", "yellowbar.png", "loadbardisk.gif", "bluevolume.gif", "loadbar.gif" });
                 // The site counts as deactivated when either the site itself or the whole server
                 // is deactivated, so the box can be ticked even when the site flag is false.
-                cBDeactivated.Checked = (CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].Deactivated == true || CurrentServer.PHPServerConfiguration.Deactivated == true);
-                cBWebcamUpload.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].WebcamUploadAllowed;
+                cbxDeactivated.Checked = (CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].Deactivated == true || CurrentServer.PHPServerConfiguration.Deactivated == true);
+                WebcamUploadCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].WebcamUploadAllowed;
                 EnableLimitCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].HideInactive;
                 // The "default timeout" box is ticked only when the stored client timeout equals
                 // the value derived from the client poll frequency times TimeoutMultiplier. Any
                 // other stored timeout counts as custom and leaves the box unticked.
-                cBDHClients.Checked = (CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].TimeoutClients == (CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CalculateTimeout(CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].PollFrequencyClients, false) * PHPSiteConfiguration.TimeoutMultiplier));
-                tCMechanism.SelectedIndex = (int)CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].AutoDataClearanceType;
+                ExtendedTimeoutRadioButton.Checked = (CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].TimeoutClients == (CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CalculateTimeout(CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].PollFrequencyClients, false) * PhpConfig.TimeoutMultiplier));
+                DataClearanceComboBox.SelectedIndex = (int)CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].AutoDataClearanceType;
                 LimitCheckBox2.Checked =  CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ComChatsShowVAT;
                 LimitNumericUpDown.Value = (decimal)CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ComChatsVAT;
 
@@ -83,7 +83,7 @@ namespace RennoVo
                     // A provider entry of type None carries no payment provider; only its URL is
                     // used, as the credential URL. Every other entry is listed as a real provider.
                     if (pay.Provider == PaymentProvider.None)
-                        credentialURL.Text = pay.URL.AbsoluteUri;
+                        paypalUrlTxtB.Text = pay.URL.AbsoluteUri;
                     else
                         PaymentProviderListBox.Items.Add(pay);
                 }
@@ -105,12 +105,12 @@ namespace RennoVo
                 SecondLimitCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteTickets;
                 SecondLimitNumeric.Value = (decimal)(CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteTicketMessagesTime / 86400);
                 MaxCountUpDown.Value = (decimal)CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].InactivityTime;
-                cBStatisticMode.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].StatisticMode;
-                cBVisitorMonitoringActive.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].VisitorMonitoringActive;
+                statisticMode.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].StatisticMode;
+                VisitorMonitoringCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].VisitorMonitoringActive;
                 CustomValueTextBox.Text = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].OfflineMessageTarget;
 
-                EnableCustomRadioButton.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].OfflineMessageHandler == TicketMessageHandler.Copy;
-                cBServerType.SelectedIndex = (int)CurrentServer.PHPServerConfiguration.ServerType;
+                EnableCustomRadioButton.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].OfflineMessageHandler == OfflineMessageHandler.HTTP;
+                ServerTypeComboBox.SelectedIndex = (int)CurrentServer.PHPServerConfiguration.ServerType;
             }
             catch
             {
@@ -140,20 +140,20 @@ namespace RennoVo
             EnableProfileCheckBox.Checked = !string.IsNullOrEmpty(CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CopyOfflineMessage);
             HostTextBox.Text = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CopyChatTranscript;
             ProfileTextBox.Text = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CopyOfflineMessage;
-            cBCopyOfflineMessageToGroup.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CopyOfflineMessageToGroup;
-            cBSendCopyOfflineMessageToCustomer.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CopyOfflineMessageToSender;
+            cbCopyOfflineGroup.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CopyOfflineMessageToGroup;
+            cbCopyOffUser.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CopyOfflineMessageToSender;
             // The enum value maps straight onto a combo box index, so the item order must match
-            // the enum order. The same applies to tCMechanism and cBServerType.
+            // the enum order. The same applies to DataClearanceComboBox and ServerTypeComboBox.
             ProfileComboBox.SelectedIndex = (int)CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].TicketEmailForwarding;
-            chUserEmailAsSender.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].UserEmailAsSender;
-            chAutoFilter.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].AutoFilter;
-            chCallDistribution.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CallDistribution == CallDistribution.Volume;
-            chSaveLast.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].SaveLastOperator;
+            cbxUseUserMailAsSender.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].UserEmailAsSender;
+            AutoFilterCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].AutoFilter;
+            checkBoxExpertMode.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CallDistribution == CallDistribution.All;
+            cbxLA.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].SaveLastOperator;
             SecondThresholdUpDown.Text = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].PollFrequencyTracking.ToString();
-            tBPollFrequencyClients.Text = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].PollFrequencyClients.ToString();
-            tBServerID.Text = CurrentServer.PHPServerConfiguration.ServerID;
-            cBOfflineMessageMode.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].OfflineChatMessagesGroups;
-            nudAutoAccept.Value = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].MaxQueueWaitingTime;
+            ClientPollFrequencyUpDown.Text = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].PollFrequencyClients.ToString();
+            ServerIdTextBox.Text = CurrentServer.PHPServerConfiguration.ServerID;
+            OfflineChatGroupsCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].OfflineChatMessagesGroups;
+            MaxQueueWaitingTimeUpDown.Value = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].MaxQueueWaitingTime;
 
 
             // A stored value of zero or less leaves the control at its designer default instead of
@@ -162,10 +162,10 @@ namespace RennoVo
                 LimitNumeric.Value = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].SimultaneousChats;
 
             // Index 0 means the domain list is a blacklist and index 1 means it is a whitelist.
-            cBDomainHandlePos.SelectedIndex = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].BlacklistDomains ? 0 : 1;
-            tBDomains.Text = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].Domains;
+            DomainModeComboBox.SelectedIndex = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].BlacklistDomains ? 0 : 1;
+            txbDomains.Text = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].Domains;
 
-            mainURLTB.Text = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].Host.ToLowerInvariant();
+            HostNameTextBox.Text = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].Host.ToLowerInvariant();
 
 
             // A key of one character or less counts as no key at all, so the box is unticked and
@@ -175,22 +175,22 @@ namespace RennoVo
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].TranslationAPIKey : string.Empty;
 
 
-            useDNTCB.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].RespectDNT;
+            RespectDntCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].RespectDNT;
 
-            StandardEmailCB.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].UserCanRefuseEditEmailInChat;
+            RefuseEmailEditCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].UserCanRefuseEditEmailInChat;
 
             SkipWarningCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].MaskIP;
-            forceHTTPSCB.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].RequireHTTPS;
+            RequireHttpsCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].RequireHTTPS;
 
             // Picks the first time zone entry that starts with the stored zone, and otherwise
             // keeps the first entry. An empty stored zone matches the first item.
             int c = 0;
-            serverTimeZone.SelectedIndex = 0;
-            foreach (string timecode in serverTimeZone.Items)
+            TimezoneComboBox.SelectedIndex = 0;
+            foreach (string timecode in TimezoneComboBox.Items)
             {
                 if (timecode.StartsWith(CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].Timezone))
                 {
-                    serverTimeZone.SelectedIndex = c;
+                    TimezoneComboBox.SelectedIndex = c;
                     break;
                 }
                 c++;
@@ -211,25 +211,25 @@ namespace RennoVo
 
             try
             {
-                cBCloseTicketOnReply.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CloseTicketsOnReply;
+                CloseTicketsOnReplyCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CloseTicketsOnReply;
 
                 SecondOptionRadio.Checked = !CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].SellChatTicketsThroughRennoVo;
 
-                cBTicketDeactivated.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeactivateTicketsForBotChats;
+                DeactivateBotTicketsCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeactivateTicketsForBotChats;
 
-                cBTranscriptToGroup.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ChatTranscriptToGroup;
-                cBSendTranscriptToOperator.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ChatTranscriptToOperator;
-                cBTranscriptBots.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ChatTranscriptBOTS;
+                cbChatTransToGroup.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ChatTranscriptToGroup;
+                cbChatTransToOperator.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ChatTranscriptToOperator;
+                BotTranscriptCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ChatTranscriptBOTS;
 
                 LimitCheckBox3.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ShowQueueInfo;
 
-                cbDefLangT.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].UseOnlyDefaultLanguage;
+                OnlyDefaultLanguageCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].UseOnlyDefaultLanguage;
                 CustomOptionCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].OpenOfflineMessagesAsPopup;
-                tBPHPServerIPParamName.Text = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].PHPIPServerParam;
+                pHPIpServerParameterBox.Text = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].PHPIPServerParam;
 
-                ActivateJSCB.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].HideVisitorsWithJavascriptDeactivated;
+                HideNoJavascriptCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].HideVisitorsWithJavascriptDeactivated;
 
-                nUDLifetime.Value = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CookieLifetime;
+                numCookieLifetime.Value = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CookieLifetime;
 
                 // An empty CronJobAccessId gets a fresh 10-character uppercase hex id in the Tag,
                 // so the link below always shows a usable secret. The stored value stays empty
@@ -240,28 +240,28 @@ namespace RennoVo
                 // it directly.
                 customValueBox.Text = CurrentServer.GetServerResponseURI().AbsoluteUri + "cron/cron.php?secret=" + customValueBox.Tag.ToString();
                 customValueCheck.Checked = !string.IsNullOrEmpty(CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CronJobAccessId);
-                rBLocalClock.Checked = (CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CronJobSystem);
+                CronJobSystemCheckBox.Checked = (CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CronJobSystem);
                 spamFilterCheck.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].SPAMFilterActive;
 
                 // Header and background paths are assigned crosswise: the logo goes to
                 // HeaderImagePath and the header goes to BackgroundImagePath.
-                nUDRatingDropDownTime.Value = (decimal)CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].RatingDropDownTime;
+                RatingDropDownTimeUpDown.Value = (decimal)CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].RatingDropDownTime;
                 HeaderImagePath = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CarrierLogo;
                 BackgroundImagePath = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CarrierHeader;
 
-                branding_invitation.SelectedOverlayEffect = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].Invitation.Effect;
-                branding_invitation.SlideSpeed = Convert.ToInt32(CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].Invitation.SlideSpeed);
-                branding_invitation.Style = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].Invitation.StyleId;
-                branding_invitation.OverlayMargin = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].Invitation.Margin;
-                branding_invitation.CloseOnClick.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].Invitation.CloseOnClick;
-                branding_invitation.ShadowColor = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].Invitation.ShadowColor;
-                branding_invitation.Shadow = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].Invitation.Shadow;
-                branding_invitation.ShadowPosition = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].Invitation.ShadowPosition;
-                branding_invitation.ShadowBlur = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].Invitation.ShadowBlur;
-                branding_invitation.Position = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].Invitation.DisplayPosition;
-                branding_invitation.Background = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].Invitation.Background;
-                branding_invitation.BackgroundColor = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].Invitation.BackgroundColor;
-                branding_invitation.BackgroundOpacity.Value = (decimal)(double)CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].Invitation.BackgroundOpacity;
+                InvitationSettings.SelectedOverlayEffect = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].Invitation.Effect;
+                InvitationSettings.SlideSpeed = Convert.ToInt32(CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].Invitation.SlideSpeed);
+                InvitationSettings.Style = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].Invitation.StyleId;
+                InvitationSettings.OverlayMargin = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].Invitation.Margin;
+                InvitationSettings.CloseOnClick.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].Invitation.CloseOnClick;
+                InvitationSettings.ShadowColor = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].Invitation.ShadowColor;
+                InvitationSettings.Shadow = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].Invitation.Shadow;
+                InvitationSettings.ShadowPosition = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].Invitation.ShadowPosition;
+                InvitationSettings.ShadowBlur = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].Invitation.ShadowBlur;
+                InvitationSettings.Position = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].Invitation.DisplayPosition;
+                InvitationSettings.Background = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].Invitation.Background;
+                InvitationSettings.BackgroundColor = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].Invitation.BackgroundColor;
+                InvitationSettings.BackgroundOpacity.Value = (decimal)(double)CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].Invitation.BackgroundOpacity;
             }
             catch
             {
@@ -339,15 +339,15 @@ namespace RennoVo
             RequestPremiumVerification();
 
             // All connection fields, including the Validated flag, are copied before RefreshData,
-            // so the repository reloads using this site's database and not the previous one.
-            repository.DatabaseProperties.Host = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DatabaseHost;
-            repository.DatabaseProperties.Compression = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DatabaseCompression;
-            repository.DatabaseProperties.User = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DatabaseUser;
-            repository.DatabaseProperties.Password = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DatabasePassword;
-            repository.DatabaseProperties.Prefix = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DatabasePrefix;
-            repository.DatabaseProperties.DatabaseName = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DatabaseName;
-            repository.DatabaseProperties.Validated = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DatabaseValidated;
-            repository.RefreshData();
+            // so the sqlControl reloads using this site's database and not the previous one.
+            sqlControl.DatabaseProperties.Host = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DatabaseHost;
+            sqlControl.DatabaseProperties.Compression = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DatabaseCompression;
+            sqlControl.DatabaseProperties.User = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DatabaseUser;
+            sqlControl.DatabaseProperties.Password = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DatabasePassword;
+            sqlControl.DatabaseProperties.Prefix = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DatabasePrefix;
+            sqlControl.DatabaseProperties.DatabaseName = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DatabaseName;
+            sqlControl.DatabaseProperties.Validated = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DatabaseValidated;
+            sqlControl.RefreshData();
         }
     }
 }

@@ -17,7 +17,7 @@ namespace RennoVo
                     PremiumOptionType optionType = (PremiumOptionType)e.UserState;
                     string response = Encoding.UTF8.GetString(e.Result);
                     ServerResponseVendor vendor = new ServerResponseVendor(response);
-                    if (vendor.GetPremiumValues(CurrentServer) == ExtractionResult.ValuesSet)
+                    if (vendor.GetPremiumValues(CurrentServer) == ExtractionResult.Successful)
                     {
                         ApplyButton.Enabled = true;
                         if (vendor.Trial)
