@@ -15,7 +15,7 @@ namespace RennoVo
 
 	    public UserGroup(string _id)
 		{
-			
+			m_Id = _id;
 		}
 
 		/// <summary>

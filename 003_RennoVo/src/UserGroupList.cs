@@ -11,7 +11,9 @@ namespace RennoVo
 
 	    public UserGroupList(XmlNode _groupNode, LanguageList _languages, string _isoDefaultLanguage)
 		{
-			
+			Import(_groupNode, _languages, _isoDefaultLanguage);
+			foreach (XmlNode node in _groupNode.SelectNodes("group[@name]"))
+				this[Base64.Decode(node.Attributes["id"].InnerText)].Name = Base64.Decode(node.Attributes["name"].InnerText);
 		}
 
 		/// <summary>
@@ -30,8 +32,30 @@ namespace RennoVo
 			return "";
 		}
 
+		/// <summary>
+		/// Takes the groups of the server's operatorgroups area (group nodes, values Base64
+		/// encoded: id, email, websites as a comma-separated list of server ids); groups the area
+		/// no longer lists are dropped.
+		/// </summary>
 		public void Import(XmlNode _groupNode, LanguageList _languages, string _isoDefaultLanguage)
 		{
+			List<object> listed = new List<object>();
+			foreach (XmlNode node in _groupNode.SelectNodes("group"))
+			{
+				UserGroup group = new UserGroup(Base64.Decode(node.Attributes["id"].InnerText));
+				if (node.Attributes["email"] != null)
+					group.Email = Base64.Decode(node.Attributes["email"].InnerText);
+				if (node.Attributes["websites"] != null)
+					group.WebsiteGroups = new List<string>(Base64.Decode(node.Attributes["websites"].InnerText).Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries));
+				this[group.Id] = group;
+				listed.Add(group.Id);
+			}
+			List<object> gone = new List<object>();
+			foreach (object id in this.Keys)
+				if (!listed.Contains(id))
+					gone.Add(id);
+			foreach (object id in gone)
+				this.Remove(id);
 		}
 
 		public void SetStandard(UserGroup _group)

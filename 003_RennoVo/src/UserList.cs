@@ -42,9 +42,42 @@ namespace RennoVo
             return "";
         }
 
+        /// <summary>
+        /// Takes the operators of the server's operators area (its operator nodes, values Base64
+        /// encoded): each becomes or updates an internal user under its id; internal users the
+        /// area no longer lists are dropped.
+        /// </summary>
         public void Import(System.Xml.XmlNode _userNode, bool _doUpdateConversion)
         {
+            List<string> listed = new List<string>();
+            foreach (XmlNode node in _userNode.SelectNodes("operator"))
+            {
+                string id = Base64.Decode(node.Attributes["id"].InnerText);
+                listed.Add(id);
+                User user;
+                if (!this.TryGetValue(id, out user))
+                    this[id] = user = new User(id, UserType.Internal);
+                user.Username = id;
+                user.Fullname = ReadAttribute(node, "fullname");
+                user.Email = ReadAttribute(node, "email");
+                user.Groups = new List<string>(ReadAttribute(node, "groups").Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries));
+                int number;
+                if (int.TryParse(ReadAttribute(node, "status"), out number))
+                    user.UserStatusServer = (UserStatus)number;
+                if (int.TryParse(ReadAttribute(node, "level"), out number))
+                    user.Level = (UserLevel)number;
+            }
+            List<string> gone = new List<string>();
+            foreach (User user in this.Values)
+                if (user.Type == UserType.Internal && !listed.Contains(user.SystemId))
+                    gone.Add(user.SystemId);
+            foreach (string id in gone)
+                this.Remove(id);
+        }
 
+        private static string ReadAttribute(XmlNode _node, string _name)
+        {
+            return _node.Attributes[_name] != null ? Base64.Decode(_node.Attributes[_name].InnerText) ?? "" : "";
         }
 
         /// <summary>
@@ -79,7 +112,11 @@ namespace RennoVo
 
         public double GetInternalOnlineUserAmount()
         {
-            return 0;
+            double amount = 0;
+            foreach (User user in this.Values)
+                if (user.Type == UserType.Internal && user.UserStatusServer != UserStatus.Offline)
+                    amount++;
+            return amount;
         }
 
         public double GetExternalOpenUserAmount()
@@ -113,12 +150,13 @@ namespace RennoVo
 
         public User GetInternalUserById(string _id)
         {
-            return null;
+            User user;
+            return TryGetValue(_id, out user) && user.Type == UserType.Internal ? user : null;
         }
 
         public UserList(XmlNode _groupNode, bool _doUpdateConversion)
         {
-
+            Import(_groupNode, _doUpdateConversion);
         }
     }
 }

@@ -287,7 +287,7 @@ namespace RennoVo
             uploadClient.UploadValuesCompleted += new UploadValuesCompletedEventHandler(HandleUploadCompleted);
             // The result arrives in HandleUploadCompleted, so this method returns before the
             // server has answered.
-            uploadClient.UploadValuesAsync(SelectedServer.GetServerResponseURI(), string.Empty, postParameters.GetPostValues());
+            uploadClient.UploadValuesAsync(SelectedServer.GetServerResponseURI(), GlobalResources.HttpRequestType, postParameters.GetPostValues());
         }
 
         /// <summary>

@@ -32,6 +32,7 @@ namespace RennoVo {
 			Dictionary<object,UserGroup>.ValueCollection.Enumerator groupEnumerator;
 
 			try {
+				serverResponse.GetResponseCode();
 				serverResponse.GetServerVersion();
 				if (serverResponse.Result == ExtractionResult.Successful) {
 					if (serverResponse.Xml.GetElementsByTagName("newversion")[0] != null) {

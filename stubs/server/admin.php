@@ -91,8 +91,13 @@ function rv_set_configuration()
     }
     for ($i = 0; isset($_POST['p_operator_' . $i]); $i++) {
         parse_str(rv_post('p_operator_' . $i), $operator);
+        // an operator sent without a password (as the server listed it) keeps the stored one
+        $password = strtolower((string)@$operator['password']);
+        $stored = rv_query($db, 'SELECT password FROM ' . rv_table('operators') . ' WHERE id = ?', array((string)@$operator['id']));
+        if ($password === '' && count($stored) > 0)
+            $password = $stored[0]['password'];
         rv_query($db, 'REPLACE INTO ' . rv_table('operators') . ' (id, password, fullname, email, level, group_ids, active, password_change, status, logged_on) VALUES (?, ?, ?, ?, ?, ?, 1, 0, 2, 0)',
-            array((string)@$operator['id'], strtolower((string)@$operator['password']), (string)@$operator['fullname'], (string)@$operator['email'], (int)@$operator['level'], (string)@$operator['groups']));
+            array((string)@$operator['id'], $password, (string)@$operator['fullname'], (string)@$operator['email'], (int)@$operator['level'], (string)@$operator['groups']));
     }
     rv_answer(RV_SUCCEEDED);
 }

@@ -248,7 +248,11 @@ function rv_areas($_db, $_now)
         . rv_plain_attr('pollfrequencyclients', rv_setting('client_polling_frequency'))
         . rv_plain_attr('timeoutclients', rv_setting('timeout_clients'))
         . rv_plain_attr('timeouttrack', rv_setting('track_timeout'))
-        . rv_plain_attr('maxidletime', rv_setting('max_idle_time')) . '/>';
+        . rv_plain_attr('maxidletime', rv_setting('max_idle_time'))
+        // the server administration's logon also gets the database the configuration names
+        . (rv_post('p_administrate') == '1' ? rv_plain_attr('usedatabase', '1') . rv_plain_attr('databasehost', rv_setting('db_host'))
+            . rv_plain_attr('databaseuser', rv_setting('db_user')) . rv_plain_attr('databasepassword', rv_setting('db_pass'))
+            . rv_plain_attr('databasename', rv_setting('db_name')) . rv_plain_attr('databaseprefix', rv_setting('db_pre')) : '') . '/>';
 
     $operators = '';
     foreach (rv_query($_db, 'SELECT * FROM ' . rv_table('operators') . ' ORDER BY id') as $operator)

@@ -1,0 +1,248 @@
+extern alias admin;
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml;
+using Xunit;
+using AdminWizard = admin::RennoVo.AdminWizard;
+using DatabaseSetup = admin::RennoVo.DatabaseSetup;
+using FileTransferType = admin::RennoVo.FileTransferType;
+using FTPServerUpload = admin::RennoVo.FTPServerUpload;
+using Protocol = admin::RennoVo.Protocol;
+using ServerConfiguration = admin::RennoVo.ServerConfiguration;
+using WizardPage = admin::RennoVo.WizardPage;
+
+namespace RennoVo.Tests
+{
+    /// <summary>
+    /// A server of its own for the administration's tests, set up as the wizard does (web
+    /// application extracted, uploaded to the local FTP server whose folder is served, database
+    /// tables made, its administrator sent), so that changing its configuration leaves the
+    /// shared stand-in alone.
+    /// </summary>
+    public class AdminServerFixture
+    {
+        public readonly Server Server;
+        public readonly string Administrator;
+        public const string Password = "Secret#2026x";
+
+        private static string Setting(string _name, string _default)
+        {
+            string value = Environment.GetEnvironmentVariable(_name);
+            return string.IsNullOrEmpty(value) ? _default : value;
+        }
+
+        public AdminServerFixture()
+        {
+            string folder = "sa" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Administrator = "admin_" + folder;
+            DirectoryInfo local = new DirectoryInfo(Path.Combine(Path.GetTempPath(), folder));
+            Server = new Server();
+            Server.Id = folder;
+            Server.FTPHost = Setting("RENNOVO_FTP_HOST", "127.0.0.1");
+            Server.FTPPort = int.Parse(Setting("RENNOVO_FTP_PORT", "2121"));
+            Server.FTPUser = Setting("RENNOVO_FTP_USER", "rennovo");
+            Server.FTPPassive = true;
+            Server.LocalDirectory = local;
+            Server.Location = ServerLocation.FTPRemote;
+            Server.HTTPUri = new Uri(new Uri(Setting("RENNOVO_FTP_WEB_URL", "http://127.0.0.1:8090/")), folder + "/");
+            Server.PHPSiteConfiguration = Server.PHPServerConfiguration.GetSiteConfiguration();
+            Server.PHPServerConfiguration.Add(Server.HTTPUri.Host, Server.PHPSiteConfiguration);
+            ApplicationBaseClass.CurrentServer = Server;
+
+            new WebApplication().Extract(local, false);
+            PhpConfig site = Server.PHPSiteConfiguration;
+            SystemFunctions.CreateFile(Base64.Encode(Server.PHPServerConfiguration.GetPHP(false, site, null)), Path.Combine(local.FullName, "config.inc.php"), Encoding.Default);
+            FTPServerUpload upload = new FTPServerUpload("/" + folder + "/", Server.FTPUser, Setting("RENNOVO_FTP_PASS", "rennovo"), Server, admin::RennoVo.WizardRoute.CreateNewServer, null, FileTransferType.FTP);
+            ManualResetEvent uploaded = new ManualResetEvent(false);
+            upload.onEnd += delegate { uploaded.Set(); };
+            upload.onError += delegate { uploaded.Set(); };
+            upload.StartTransmitAsync();
+            Assert.True(uploaded.WaitOne(60000), "upload not done");
+
+            DatabaseSetup database = new DatabaseSetup();
+            database.Server = Server;
+            database.DatabaseProperties.Host = Setting("RENNOVO_DB_HOST", "127.0.0.1");
+            database.DatabaseProperties.User = Setting("RENNOVO_DB_USER", "rennovo");
+            database.DatabaseProperties.Password = Setting("RENNOVO_DB_PASS", "rennovo");
+            database.DatabaseProperties.DatabaseName = Setting("RENNOVO_DB_NAME", "rennovo");
+            database.DatabaseProperties.Prefix = folder + "_";
+            Assert.True(database.CreateTables());
+            site = Server.PHPSiteConfiguration;
+            site.DatabaseHost = database.DatabaseProperties.Host;
+            site.DatabaseUser = database.DatabaseProperties.User;
+            site.DatabasePassword = database.DatabaseProperties.Password;
+            site.DatabaseName = database.DatabaseProperties.DatabaseName;
+            site.DatabasePrefix = database.DatabaseProperties.Prefix;
+            Server.RegisteredUsers = new UserList();
+            Server.RegisteredGroups = new UserGroupList();
+            Server.RegisteredGroups.Add("support", new UserGroup(UserGroupType.Group, "support", "Support", new Timestamp(), "Support", true, true, true, new LanguageList()));
+            Server.RegisteredUsers.Add(Administrator, new User(Administrator, Administrator, "Administrator", new System.Collections.Generic.List<string> { "support" }, MD5Functions.MD5Encode(Password), UserLevel.Administrator));
+            Assert.True(Protocol.SetServerConfig(Administrator, Password, Server, true, null, null));
+        }
+
+        /// <summary>The site configuration the server hands a logon of its administration.</summary>
+        public XmlNode SiteAtServer()
+        {
+            ServerResponseUser response = LogonTests.Post(Server.GetServerResponseURI(), new ServerPostConnection(Administrator, Password, "5.2.0.0", true, false, ServerAction.Logon));
+            Assert.Equal(ServerResponseUser.LogonResponseSucceeded, response.ResponseCode);
+            return response.Xml.SelectSingleNode("/response/configuration/site");
+        }
+    }
+
+    /// <summary>
+    /// The server administration started as Program.Main starts it, on the route a job takes, on a
+    /// thread of its own; the test acts through Invoke.
+    /// </summary>
+    internal sealed class AdminProgram : IDisposable
+    {
+        public readonly AdminWizard Wizard;
+        private readonly string m_ServerId;
+        private readonly object m_PostControl;
+        private static readonly FieldInfo InvokeControl = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic);
+
+        public AdminProgram(admin::RennoVo.WizardRoute _route, Server _server, string _user, string _password)
+        {
+            m_ServerId = _server.Id;
+            Thread ui = new Thread(delegate () { admin::RennoVo.Program.Main(new[] { _route.ToString() }); });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            Wizard = WaitFor(() => Application.OpenForms.OfType<AdminWizard>().FirstOrDefault(w => w.IsHandleCreated && w.Visible), "wizard not shown");
+            Ui(() =>
+            {
+                // The server's profile, which the wizard's first page offers.
+                ApplicationBaseClass.Servers.Remove(_server.Id);
+                ApplicationBaseClass.Servers.Add(_server.Id, _server);
+                ApplicationBaseClass.Servers.FillComboBox(_server, Field<ComboBox>("ServerComboBox"), new Button[0]);
+                return 0;
+            });
+            // Server selection, then the administrator's logon page with the account typed, then
+            // the connection to the server.
+            Wizard.EndInvoke(Start("AdvancePage"));
+            // Mono's WinForms context posts through one control, made by the first thread that made
+            // a control in this process (another test's): while the program runs, its wizard.
+            m_PostControl = InvokeControl.GetValue(null);
+            InvokeControl.SetValue(null, Wizard);
+            Ui(() => Field<TextBox>("LoginNameBox").Text = _user);
+            Ui(() => Field<TextBox>("LoginPasswordBox").Text = _password);
+            Wizard.EndInvoke(Start("AdvancePage"));
+        }
+
+        public static T WaitFor<T>(Func<T> _find, string _message) where T : class
+        {
+            DateTime end = DateTime.Now.AddSeconds(60);
+            T found;
+            while ((found = _find()) == null)
+            {
+                Assert.True(DateTime.Now < end, _message + ": " + _find.Target + " " + string.Join(",", _find.Target == null ? new string[0] : _find.Target.GetType().GetFields().Select(f => f.Name + "=" + f.GetValue(_find.Target))) + " " + string.Join(" | ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " " + (f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic) != null ? f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f) : f.Text))));
+                Thread.Sleep(100);
+            }
+            return found;
+        }
+
+        public T Ui<T>(Func<T> _function)
+        {
+            return (T)Wizard.Invoke(_function);
+        }
+
+        public T Field<T>(string _name)
+        {
+            return (T)typeof(AdminWizard).GetField(_name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Wizard);
+        }
+
+        public IAsyncResult Start(string _method)
+        {
+            MethodInfo method = typeof(AdminWizard).GetMethod(_method, BindingFlags.Instance | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+            return Wizard.BeginInvoke(new Func<object>(() => method.Invoke(Wizard, null)));
+        }
+
+        public WizardPage Page
+        {
+            get { return Ui(() => Field<admin::RennoVo.WizardNavigation>("wizardNavigation").CurrentPage); }
+        }
+
+        /// <summary>A dialog of the given type that the program shows.</summary>
+        public T Dialog<T>() where T : Form
+        {
+            return WaitFor(() => Ui(() => Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible)), typeof(T).Name + " not shown");
+        }
+
+        public static TControl Control<TControl>(Form _form, string _name)
+        {
+            return (TControl)_form.GetType().GetField(_name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(_form);
+        }
+
+        public void Dispose()
+        {
+            ApplicationBaseClass.Servers.Remove(m_ServerId);
+            InvokeControl.SetValue(null, m_PostControl);
+            try
+            {
+                Ui(() => { foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != Wizard).ToList()) form.Close(); Wizard.Close(); return 0; });
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+            catch (InvalidOperationException)
+            {
+            }
+        }
+    }
+
+    [Collection("Client UI")]
+    public class ServerAdministrationTests : IClassFixture<AdminServerFixture>
+    {
+        private readonly AdminServerFixture server;
+
+        public ServerAdministrationTests(AdminServerFixture _fixture)
+        {
+            server = _fixture;
+        }
+
+        /// <summary>
+        /// The wizard's server configuration route: the site settings from the server; a host
+        /// list with HTML refused by ValidateSettings, nothing sent; a changed poll frequency saved,
+        /// read back by the next logon and the client timeout the server derives from it in force.
+        /// </summary>
+        [Fact]
+        public void ConfigurationChangedIsSavedAndReadBackAndAnInvalidOneRefused()
+        {
+            using (AdminProgram program = new AdminProgram(admin::RennoVo.WizardRoute.EditServerConfiguration, server.Server, server.Administrator, AdminServerFixture.Password))
+            {
+                WizardPage page = WizardPage.SelectServerProfile;
+                AdminProgram.WaitFor(() => (page = program.Page) == WizardPage.WebSiteSelection ? "" : null, "site selection not reached");
+                program.Wizard.BeginInvoke(new Action(() => program.Field<Button>("actionButton").PerformClick()));
+                ServerConfiguration dialog = program.Dialog<ServerConfiguration>();
+                int frequency = int.Parse(server.SiteAtServer().Attributes["pollfrequencyclients"].Value) + 2;
+                MessageBoxAnswerer answerer = program.Ui(() =>
+                {
+                    Assert.Equal(server.Server.PHPSiteConfiguration.DatabasePrefix, AdminProgram.Control<DatabaseSetup>(dialog, "sqlControl").DatabaseProperties.Prefix);
+                    Assert.True(AdminProgram.Control<DatabaseSetup>(dialog, "sqlControl").CreateTables());
+                    AdminProgram.Control<NumericUpDown>(dialog, "ClientPollFrequencyUpDown").Value = frequency;
+                    AdminProgram.Control<RadioButton>(dialog, "FirstOptionRadio").Checked = true;
+                    AdminProgram.Control<RadioButton>(dialog, "StandardTimeoutRadioButton").Checked = true;
+                    AdminProgram.Control<CheckBox>(dialog, "UseCustomHostCheckBox").Checked = true;
+                    AdminProgram.Control<TextBox>(dialog, "HostTextBox").Text = "<b>host</b>";
+                    return new MessageBoxAnswerer(DialogResult.OK);
+                });
+                program.Ui(() => { AdminProgram.Control<Button>(dialog, "SaveButton").PerformClick(); return 0; });
+                program.Ui(() => { answerer.Dispose(); return 0; });
+                Assert.Equal("T no html codes", answerer.Texts.Single().Trim());
+                Assert.True(program.Ui(() => dialog.Visible));
+                Assert.Equal(frequency - 2, int.Parse(server.SiteAtServer().Attributes["pollfrequencyclients"].Value));
+
+                program.Ui(() => { AdminProgram.Control<TextBox>(dialog, "HostTextBox").Text = "host.example"; return 0; });
+                program.Ui(() => { AdminProgram.Control<Button>(dialog, "SaveButton").PerformClick(); return 0; });
+                Assert.Equal(DialogResult.OK, program.Ui(() => dialog.DialogResult));
+                XmlNode site = server.SiteAtServer();
+                Assert.Equal(frequency, int.Parse(site.Attributes["pollfrequencyclients"].Value));
+                Assert.Equal(PhpConfig.CalculateTimeout(frequency), int.Parse(site.Attributes["timeoutclients"].Value));
+            }
+        }
+    }
+}
