@@ -14,6 +14,8 @@ using FileTransferType = admin::RennoVo.FileTransferType;
 using FTPServerUpload = admin::RennoVo.FTPServerUpload;
 using Protocol = admin::RennoVo.Protocol;
 using ServerConfiguration = admin::RennoVo.ServerConfiguration;
+using EditUser = admin::RennoVo.EditUser;
+using UserManagement = admin::RennoVo.UserManagement;
 using WizardPage = admin::RennoVo.WizardPage;
 
 namespace RennoVo.Tests
@@ -243,6 +245,54 @@ namespace RennoVo.Tests
                 Assert.Equal(frequency, int.Parse(site.Attributes["pollfrequencyclients"].Value));
                 Assert.Equal(PhpConfig.CalculateTimeout(frequency), int.Parse(site.Attributes["timeoutclients"].Value));
             }
+        }
+        /// <summary>
+        /// The wizard's user management route: an operator added (EditUser) and sent logs on with
+        /// the client's logon; removed and sent again, the logon refuses it.
+        /// </summary>
+        [Fact]
+        public void OperatorAddedLogsOnAndRemovedIsRefused()
+        {
+            string id = "op_" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            using (AdminProgram program = new AdminProgram(admin::RennoVo.WizardRoute.UserManagement, server.Server, server.Administrator, AdminServerFixture.Password))
+            {
+                UserManagement management = program.Dialog<UserManagement>();
+                program.Wizard.BeginInvoke(new Action(() => AdminProgram.Control<Button>(management, "m_AddOperator").PerformClick()));
+                EditUser editor = program.Dialog<EditUser>();
+                program.Ui(() =>
+                {
+                    AdminProgram.Control<TextBox>(editor, "TextBoxUserId").Text = id;
+                    AdminProgram.Control<TextBox>(editor, "TextBoxName").Text = "New Operator";
+                    TextBox password = AdminProgram.Control<TextBox>(editor, "TextBoxAuthPW");
+                    typeof(EditUser).GetMethod("AuthPasswordKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor, new object[] { password, new KeyPressEventArgs('n') });
+                    password.Text = "NewPass#1";
+                    DataGridView groups = AdminProgram.Control<DataGridView>(editor, "DataGridViewGroups");
+                    groups.Rows[0].Cells[1].Value = true;
+                    AdminProgram.Control<Button>(editor, "ButtonOk").PerformClick();
+                    return 0;
+                });
+                program.Ui(() => { AdminProgram.Control<Button>(management, "m_Ok").PerformClick(); return 0; });
+                Assert.Equal(DialogResult.OK, program.Ui(() => management.DialogResult));
+            }
+            Assert.Equal(ServerResponseUser.LogonResponseSucceeded, LogonTests.Logon(server.Server.GetServerResponseURI(), id, "NewPass#1"));
+            XmlNode added = server.SiteAtServer().OwnerDocument.SelectSingleNode("/response/operators/operator[@id='" + Base64.Encode(id) + "']");
+            Assert.Equal("support", Base64.Decode(added.Attributes["groups"].Value));
+
+            using (AdminProgram program = new AdminProgram(admin::RennoVo.WizardRoute.UserManagement, server.Server, server.Administrator, AdminServerFixture.Password))
+            {
+                UserManagement management = program.Dialog<UserManagement>();
+                program.Ui(() =>
+                {
+                    ListBox operators = AdminProgram.Control<ListBox>(management, "m_Operators");
+                    operators.SelectedItem = operators.Items.Cast<User>().Single(u => u.SystemId == id);
+                    AdminProgram.Control<Button>(management, "m_RemoveOperator").PerformClick();
+                    AdminProgram.Control<Button>(management, "m_Ok").PerformClick();
+                    return 0;
+                });
+                Assert.Equal(DialogResult.OK, program.Ui(() => management.DialogResult));
+            }
+            Assert.Equal(ServerResponseUser.LogonResponseInvalidAccount, LogonTests.Logon(server.Server.GetServerResponseURI(), id, "NewPass#1"));
+            Assert.Equal(ServerResponseUser.LogonResponseSucceeded, LogonTests.Logon(server.Server.GetServerResponseURI(), server.Administrator, AdminServerFixture.Password));
         }
     }
 }
