@@ -16,6 +16,8 @@ using Protocol = admin::RennoVo.Protocol;
 using ServerConfiguration = admin::RennoVo.ServerConfiguration;
 using EditUser = admin::RennoVo.EditUser;
 using UserManagement = admin::RennoVo.UserManagement;
+using LinkCenter = admin::RennoVo.LinkCenter;
+using PreviewBrowser = admin::RennoVo.PreviewBrowser;
 using WizardPage = admin::RennoVo.WizardPage;
 
 namespace RennoVo.Tests
@@ -293,6 +295,28 @@ namespace RennoVo.Tests
             }
             Assert.Equal(ServerResponseUser.LogonResponseInvalidAccount, LogonTests.Logon(server.Server.GetServerResponseURI(), id, "NewPass#1"));
             Assert.Equal(ServerResponseUser.LogonResponseSucceeded, LogonTests.Logon(server.Server.GetServerResponseURI(), server.Administrator, AdminServerFixture.Password));
+        }
+        /// <summary>
+        /// The link generator as the wizard opens it after the administrator's logon: the code of
+        /// the chat link for a group of the server, and its preview.
+        /// </summary>
+        [Fact]
+        public void LinkGeneratorShowsTheCodeForAGroupAndItsPreview()
+        {
+            using (AdminProgram program = new AdminProgram(admin::RennoVo.WizardRoute.EditServerConfiguration, server.Server, server.Administrator, AdminServerFixture.Password))
+            {
+                AdminProgram.WaitFor(() => program.Page == WizardPage.WebSiteSelection ? "" : null, "site selection not reached");
+                program.Start("OpenLinkCenter");
+                LinkCenter links = program.Dialog<LinkCenter>();
+                string code = program.Ui(() => AdminProgram.Control<TextBox>(links, "m_Code").Text);
+                Assert.Contains("chat.php?intgroup=" + Uri.EscapeDataString(Base64.Encode("support")), code);
+                Assert.Contains(server.Server.GetServerResponseURI().AbsoluteUri, code);
+                Assert.Contains(">Support</a>", code);
+
+                program.Ui(() => { AdminProgram.Control<Button>(links, "m_Preview").PerformClick(); return 0; });
+                PreviewBrowser preview = program.Dialog<PreviewBrowser>();
+                Assert.Equal(code, program.Ui(() => AdminProgram.Control<string>(preview, "m_Script")));
+            }
         }
     }
 }

@@ -7,6 +7,17 @@ namespace RennoVo
 {
 	public static class IOFunctions
 	{
+        /// <summary>
+        /// Renames the file to the extension (without its dot); the file as renamed.
+        /// </summary>
+        public static FileInfo ChangeExtension(FileInfo _file, string _extension)
+        {
+            string path = Path.ChangeExtension(_file.FullName, _extension);
+            if (_file.Exists)
+                _file.MoveTo(path);
+            return new FileInfo(path);
+        }
+
 		/// <summary>
 		/// Reads a stream and writes it's bytes in other stream
 		/// </summary>

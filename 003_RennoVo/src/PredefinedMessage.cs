@@ -10,6 +10,12 @@ namespace RennoVo
 	/// </summary>
 	public class PredefinedMessage
 	{
+        /// <summary>
+        /// The seconds a visitor waits in the queue before the waiting message shows, unless the
+        /// server sets another.
+        /// </summary>
+        public const int m_DefaultQueueWaitingMessageTime = 60;
+
 		private const string m_DefaultGuide_DE = "Ein Betreuer dieser Webseite (%name%) möchte Sie auf einen anderen Bereich weiterleiten:\r\n\r\n%url%";
 		private const string m_DefaultRequest_DE = "Guten Tag, meine Name ist %name%. Benötigen Sie Hilfe? Gerne berate ich Sie in einem Live-Chat.";
 		private const string m_DefaultWelcome_DE = "Guten Tag %external_name%, mein Name ist %name% wie kann ich Ihnen helfen?";

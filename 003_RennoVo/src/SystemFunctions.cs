@@ -13,6 +13,15 @@ namespace RennoVo
     public static class SystemFunctions
     {
         /// <summary>
+        /// Opens the mail program with a new mail to the address, its subject and body (_encode:
+        /// URL-encoded as a mailto link needs them).
+        /// </summary>
+        public static void PrepareEmail(string _email, string _subject, string _body, bool _encode)
+        {
+            OpenWebsite("mailto:" + _email + "?subject=" + (_encode ? Uri.EscapeDataString(_subject ?? string.Empty) : _subject) + "&body=" + (_encode ? Uri.EscapeDataString(_body ?? string.Empty) : _body));
+        }
+
+        /// <summary>
         /// Opens a web address in the system's browser; an address without scheme gets http://.
         /// </summary>
         public static void OpenWebsite(string _url)

@@ -1,6 +1,5 @@
 namespace RennoVo
 {
-    using RennoVo.Global;
     using System;
     using System.IO;
     using System.Drawing;
