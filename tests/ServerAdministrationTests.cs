@@ -16,6 +16,8 @@ using Protocol = admin::RennoVo.Protocol;
 using ServerConfiguration = admin::RennoVo.ServerConfiguration;
 using EditUser = admin::RennoVo.EditUser;
 using UserManagement = admin::RennoVo.UserManagement;
+using System.Net;
+using System.Net.Sockets;
 using LinkCenter = admin::RennoVo.LinkCenter;
 using PreviewBrowser = admin::RennoVo.PreviewBrowser;
 using WizardPage = admin::RennoVo.WizardPage;
@@ -261,6 +263,7 @@ namespace RennoVo.Tests
                 UserManagement management = program.Dialog<UserManagement>();
                 program.Wizard.BeginInvoke(new Action(() => AdminProgram.Control<Button>(management, "m_AddOperator").PerformClick()));
                 EditUser editor = program.Dialog<EditUser>();
+                AdminProgram.WaitFor(() => program.Ui(() => AdminProgram.Control<TextBox>(editor, "TextBoxAuthPW").UseSystemPasswordChar) ? "" : null, "editor not loaded");
                 program.Ui(() =>
                 {
                     AdminProgram.Control<TextBox>(editor, "TextBoxUserId").Text = id;
@@ -273,6 +276,7 @@ namespace RennoVo.Tests
                     AdminProgram.Control<Button>(editor, "ButtonOk").PerformClick();
                     return 0;
                 });
+                AdminProgram.WaitFor(() => program.Ui(() => AdminProgram.Control<ListBox>(management, "m_Operators").Items.Cast<User>().Any(u => u.SystemId == id)) ? "" : null, "operator not added");
                 program.Ui(() => { AdminProgram.Control<Button>(management, "m_Ok").PerformClick(); return 0; });
                 Assert.Equal(DialogResult.OK, program.Ui(() => management.DialogResult));
             }
@@ -316,6 +320,65 @@ namespace RennoVo.Tests
                 program.Ui(() => { AdminProgram.Control<Button>(links, "m_Preview").PerformClick(); return 0; });
                 PreviewBrowser preview = program.Dialog<PreviewBrowser>();
                 Assert.Equal(code, program.Ui(() => AdminProgram.Control<string>(preview, "m_Script")));
+            }
+        }
+        /// <summary>
+        /// The e-mail account test of the server configuration: an outgoing account applied, then
+        /// tested by the server against the mail server it names (a listener of the test speaking
+        /// SMTP's greeting and EHLO); an account whose host does not answer is reported.
+        /// </summary>
+        [Fact]
+        public void EmailAccountIsTestedByTheServer()
+        {
+            TcpListener smtp = new TcpListener(IPAddress.Loopback, 0);
+            smtp.Start();
+            Thread mailServer = new Thread(delegate ()
+            {
+                using (TcpClient client = smtp.AcceptTcpClient())
+                using (StreamReader reader = new StreamReader(client.GetStream()))
+                using (StreamWriter writer = new StreamWriter(client.GetStream()) { AutoFlush = true, NewLine = "\r\n" })
+                {
+                    writer.WriteLine("220 test ESMTP");
+                    string line;
+                    while ((line = reader.ReadLine()) != null && !line.StartsWith("QUIT"))
+                        writer.WriteLine(line.StartsWith("EHLO") ? "250 test" : "500 unknown");
+                }
+            });
+            mailServer.IsBackground = true;
+            mailServer.Start();
+            int port = ((IPEndPoint)smtp.LocalEndpoint).Port;
+            try
+            {
+                using (AdminProgram program = new AdminProgram(admin::RennoVo.WizardRoute.EditServerConfiguration, server.Server, server.Administrator, AdminServerFixture.Password))
+                {
+                    AdminProgram.WaitFor(() => program.Page == WizardPage.WebSiteSelection ? "" : null, "site selection not reached");
+                    program.Wizard.BeginInvoke(new Action(() => program.Field<Button>("actionButton").PerformClick()));
+                    ServerConfiguration dialog = program.Dialog<ServerConfiguration>();
+                    MessageBoxAnswerer answerer = program.Ui(() =>
+                    {
+                        Assert.True(AdminProgram.Control<DatabaseSetup>(dialog, "sqlControl").CreateTables());
+                        AdminProgram.Control<RadioButton>(dialog, "FirstOptionRadio").Checked = true;
+                        ListBox accounts = AdminProgram.Control<ListBox>(dialog, "OutgoingServerListBox");
+                        accounts.Items.Add(new EmailOutgoingServer { Email = "support@example.test", Host = "127.0.0.1", Port = port });
+                        accounts.Items.Add(new EmailOutgoingServer { Email = "nobody@example.test", Host = "127.0.0.1", Port = 1 });
+                        AdminProgram.Control<Button>(dialog, "ApplyButton").PerformClick();
+                        Assert.False(AdminProgram.Control<Button>(dialog, "ApplyButton").Enabled);
+                        AdminProgram.Control<TabControl>(dialog, "SettingsTabControl").SelectedTab = AdminProgram.Control<TabPage>(dialog, "EmailTabPage");
+                        accounts.SelectedIndex = 0;
+                        return new MessageBoxAnswerer(DialogResult.OK);
+                    });
+                    program.Ui(() => { AdminProgram.Control<Button>(dialog, "OutgoingVerifyButton").PerformClick(); return 0; });
+                    AdminProgram.WaitFor(() => program.Ui(() => answerer.Texts.Count > 0 ? "" : null), "no test result");
+                    program.Ui(() => { AdminProgram.Control<ListBox>(dialog, "OutgoingServerListBox").SelectedIndex = 1; AdminProgram.Control<Button>(dialog, "OutgoingVerifyButton").PerformClick(); return 0; });
+                    AdminProgram.WaitFor(() => program.Ui(() => answerer.Texts.Count > 1 ? "" : null), "no second test result");
+                    program.Ui(() => { answerer.Dispose(); return 0; });
+                    Assert.Equal(GlobalResources.Language.GetString("EmailsTestInConnectionSuccess").Replace("%1%", "support@example.test"), answerer.Texts[0]);
+                    Assert.StartsWith(GlobalResources.Language.GetString("EmailsTestError").Replace("%1%", "127.0.0.1:1: "), answerer.Texts[1]);
+                }
+            }
+            finally
+            {
+                smtp.Stop();
             }
         }
     }

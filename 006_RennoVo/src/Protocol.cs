@@ -40,6 +40,14 @@ namespace RennoVo
             foreach (UserGroup group in _server.RegisteredGroups.Values)
                 post.PostValues.Add("p_group_" + index++, "id=" + HttpUtility.UrlEncode(group.Id) + "&name=" + HttpUtility.UrlEncode(group.Name)
                     + "&email=" + HttpUtility.UrlEncode(group.Email));
+            // the site's mail accounts, which the server tests by their id (TestEmailAccount)
+            index = 0;
+            foreach (EmailOutgoingServer mail in site.OutgoingServers)
+                post.PostValues.Add("p_email_" + index++, "id=" + HttpUtility.UrlEncode(mail.Id) + "&kind=out&email=" + HttpUtility.UrlEncode(mail.Email) + "&host=" + HttpUtility.UrlEncode(mail.Host)
+                    + "&port=" + mail.Port + "&user=" + HttpUtility.UrlEncode(mail.User) + "&password=" + HttpUtility.UrlEncode(mail.Password));
+            foreach (EmailIncomingServer mail in site.IncomingServers)
+                post.PostValues.Add("p_email_" + index++, "id=" + HttpUtility.UrlEncode(mail.Id) + "&kind=in&email=" + HttpUtility.UrlEncode(mail.Email) + "&host=" + HttpUtility.UrlEncode(mail.Host)
+                    + "&port=" + mail.Port + "&user=" + HttpUtility.UrlEncode(mail.User) + "&password=" + HttpUtility.UrlEncode(mail.Password));
             return Post(_server, post, _owner);
         }
 

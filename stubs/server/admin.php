@@ -99,5 +99,6 @@ function rv_set_configuration()
         rv_query($db, 'REPLACE INTO ' . rv_table('operators') . ' (id, password, fullname, email, level, group_ids, active, password_change, status, logged_on) VALUES (?, ?, ?, ?, ?, ?, 1, 0, 2, 0)',
             array((string)@$operator['id'], $password, (string)@$operator['fullname'], (string)@$operator['email'], (int)@$operator['level'], (string)@$operator['groups']));
     }
+    rv_store_mail_accounts($db);
     rv_answer(RV_SUCCEEDED);
 }

@@ -11,6 +11,7 @@
 require __DIR__ . '/lib.php';
 require __DIR__ . '/admin.php';
 require __DIR__ . '/management.php';
+require __DIR__ . '/mail.php';
 
 // ServerAction (003 Enum.cs), by number
 define('RV_ACTION_LISTEN', 0);
@@ -18,6 +19,7 @@ define('RV_ACTION_LOGON', 1);
 define('RV_ACTION_SET_AVAILABILITY', 5);
 define('RV_ACTION_SET_CONFIGURATION', 6);
 define('RV_ACTION_SET_MANAGEMENT', 7);
+define('RV_ACTION_TEST_EMAIL_ACCOUNT', 13);
 define('RV_ACTION_SCRIPT_TEST', 8);
 define('RV_ACTION_SET_IDLE', 9);
 define('RV_ACTION_DATABASE_TEST', 10);
@@ -61,6 +63,9 @@ switch ($action) {
         break;
     case RV_ACTION_SET_MANAGEMENT:
         rv_set_management();
+        break;
+    case RV_ACTION_TEST_EMAIL_ACCOUNT:
+        rv_test_email_account();
         break;
     default:
         rv_fail(501, 'RennoVo server stand-in: action ' . $action . ' is not answered');
