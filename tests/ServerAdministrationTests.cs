@@ -212,19 +212,21 @@ namespace RennoVo.Tests
 
         /// <summary>
         /// The wizard's server configuration route: the site settings from the server; a host
-        /// list with HTML refused by ValidateSettings, nothing sent; a changed poll frequency saved,
-        /// read back by the next logon and the client timeout the server derives from it in force.
+        /// list with HTML refused by ValidateSettings, nothing sent; a changed poll frequency, call
+        /// distribution and offline message handling saved, read back by the next logon (with the
+        /// client timeout the server derives) and shown so by the dialog opened again.
         /// </summary>
         [Fact]
         public void ConfigurationChangedIsSavedAndReadBackAndAnInvalidOneRefused()
         {
+            int frequency;
             using (AdminProgram program = new AdminProgram(admin::RennoVo.WizardRoute.EditServerConfiguration, server.Server, server.Administrator, AdminServerFixture.Password))
             {
                 WizardPage page = WizardPage.SelectServerProfile;
                 AdminProgram.WaitFor(() => (page = program.Page) == WizardPage.WebSiteSelection ? "" : null, "site selection not reached");
                 program.Wizard.BeginInvoke(new Action(() => program.Field<Button>("actionButton").PerformClick()));
                 ServerConfiguration dialog = program.Dialog<ServerConfiguration>();
-                int frequency = int.Parse(server.SiteAtServer().Attributes["pollfrequencyclients"].Value) + 2;
+                frequency = int.Parse(server.SiteAtServer().Attributes["pollfrequencyclients"].Value) + 2;
                 MessageBoxAnswerer answerer = program.Ui(() =>
                 {
                     Assert.Equal(server.Server.PHPSiteConfiguration.DatabasePrefix, AdminProgram.Control<DatabaseSetup>(dialog, "sqlControl").DatabaseProperties.Prefix);
@@ -242,12 +244,33 @@ namespace RennoVo.Tests
                 Assert.True(program.Ui(() => dialog.Visible));
                 Assert.Equal(frequency - 2, int.Parse(server.SiteAtServer().Attributes["pollfrequencyclients"].Value));
 
-                program.Ui(() => { AdminProgram.Control<TextBox>(dialog, "HostTextBox").Text = "host.example"; return 0; });
+                program.Ui(() =>
+                {
+                    AdminProgram.Control<TextBox>(dialog, "HostTextBox").Text = "host.example";
+                    AdminProgram.Control<CheckBox>(dialog, "checkBoxExpertMode").Checked = true;
+                    AdminProgram.Control<RadioButton>(dialog, "EnableCustomRadioButton").Checked = true;
+                    AdminProgram.Control<TextBox>(dialog, "CustomValueTextBox").Text = "http://www.example.test/contact";
+                    return 0;
+                });
                 program.Ui(() => { AdminProgram.Control<Button>(dialog, "SaveButton").PerformClick(); return 0; });
                 Assert.Equal(DialogResult.OK, program.Ui(() => dialog.DialogResult));
                 XmlNode site = server.SiteAtServer();
                 Assert.Equal(frequency, int.Parse(site.Attributes["pollfrequencyclients"].Value));
                 Assert.Equal(PhpConfig.CalculateTimeout(frequency), int.Parse(site.Attributes["timeoutclients"].Value));
+                Assert.Equal(((int)CallDistribution.All).ToString(), site.Attributes["calldistribution"].Value);
+                Assert.Equal(((int)OfflineMessageHandler.HTTP).ToString(), site.Attributes["offlinemessagehandler"].Value);
+            }
+
+            // The dialog opened again shows what was saved.
+            using (AdminProgram program = new AdminProgram(admin::RennoVo.WizardRoute.EditServerConfiguration, server.Server, server.Administrator, AdminServerFixture.Password))
+            {
+                AdminProgram.WaitFor(() => program.Page == WizardPage.WebSiteSelection ? "" : null, "site selection not reached");
+                program.Wizard.BeginInvoke(new Action(() => program.Field<Button>("actionButton").PerformClick()));
+                ServerConfiguration dialog = program.Dialog<ServerConfiguration>();
+                Assert.Equal(frequency, program.Ui(() => (int)AdminProgram.Control<NumericUpDown>(dialog, "ClientPollFrequencyUpDown").Value));
+                Assert.True(program.Ui(() => AdminProgram.Control<CheckBox>(dialog, "checkBoxExpertMode").Checked));
+                Assert.True(program.Ui(() => AdminProgram.Control<RadioButton>(dialog, "EnableCustomRadioButton").Checked));
+                Assert.Equal("http://www.example.test/contact", program.Ui(() => AdminProgram.Control<TextBox>(dialog, "CustomValueTextBox").Text));
             }
         }
         /// <summary>
@@ -380,6 +403,24 @@ namespace RennoVo.Tests
             {
                 smtp.Stop();
             }
+        }
+        /// <summary>
+        /// A site's settings as the server lists them (plain attributes) become the configuration's
+        /// values, each in its own type; attributes that name no setting are passed over.
+        /// </summary>
+        [Fact]
+        public void SiteSettingsFromTheServerTakeTheirTypes()
+        {
+            XmlDocument document = new XmlDocument();
+            document.LoadXml("<site serverid=\"s1\" sitename=\"Shop\" pollfrequencyclients=\"7\" usedatabase=\"1\" autofilter=\"true\" calldistribution=\"1\" offlinemessagehandler=\"2\" maxidletime=\"1800\"/>");
+            PhpConfig site = new PhpConfig(document.DocumentElement);
+            Assert.Equal("s1", site.ServerID);
+            Assert.Equal("Shop", site.SiteName);
+            Assert.Equal(7, site.PollFrequencyClients);
+            Assert.True(site.UseDatabase);
+            Assert.True(site.AutoFilter);
+            Assert.Equal(CallDistribution.All, site.CallDistribution);
+            Assert.Equal(OfflineMessageHandler.GroupEmail, site.OfflineMessageHandler);
         }
     }
 }

@@ -168,7 +168,7 @@ namespace RennoVo
                         values.Add("type", (hashesToDetect[hash]).ToString());
                         // The option type is passed as the user state, so OnPremiumValuesUploaded
                         // can tell which add-on the reply belongs to.
-                        wc.UploadValuesAsync(new Uri(Configuration.PremiumWebsiteInterface), "/_activation/check.php", values, hashesToDetect[hash]);
+                        wc.UploadValuesAsync(new Uri(new Uri(Configuration.PremiumWebsiteInterface), "/_activation/check.php"), Conf.PostMethods.POST.ToString(), values, hashesToDetect[hash]);
                         break;
                     }
                     i++;
@@ -443,7 +443,7 @@ namespace RennoVo
             values.Add("serverid", CurrentServer.PHPServerConfiguration.ServerID);
             values.Add("option",PremiumOption.GetPremiumOptionId(option).ToString());
             values.Add("type", option.ToString());
-            wcPHP.UploadValuesAsync(new Uri(Configuration.PremiumWebsiteInterface), "/_activation/activate.php", values, option);
+            wcPHP.UploadValuesAsync(new Uri(new Uri(Configuration.PremiumWebsiteInterface), "/_activation/activate.php"), Conf.PostMethods.POST.ToString(), values, option);
         }
     }
 }

@@ -262,7 +262,9 @@ function rv_areas($_db, $_now)
         // the server administration's logon also gets the database the configuration names
         . (rv_post('p_administrate') == '1' ? rv_plain_attr('usedatabase', '1') . rv_plain_attr('databasehost', rv_setting('db_host'))
             . rv_plain_attr('databaseuser', rv_setting('db_user')) . rv_plain_attr('databasepassword', rv_setting('db_pass'))
-            . rv_plain_attr('databasename', rv_setting('db_name')) . rv_plain_attr('databaseprefix', rv_setting('db_pre')) : '') . '/>';
+            . rv_plain_attr('databasename', rv_setting('db_name')) . rv_plain_attr('databaseprefix', rv_setting('db_pre'))
+            . (rv_setting('call_distribution') === '' ? '' : rv_plain_attr('calldistribution', rv_setting('call_distribution'))
+                . rv_plain_attr('offlinemessagehandler', rv_setting('offline_message_handler')) . rv_plain_attr('offlinemessagetarget', rv_setting('offline_message_target'))) : '') . '/>';
 
     $operators = '';
     foreach (rv_query($_db, 'SELECT * FROM ' . rv_table('operators') . ' ORDER BY id') as $operator)
