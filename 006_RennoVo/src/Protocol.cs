@@ -21,15 +21,16 @@ namespace RennoVo
         }
 
         /// <summary>
-        /// Sends the server its configuration file (as the wizard writes it) with the operators
-        /// and groups of the profile; a new server (_install) takes them as its first ones. False,
-        /// after telling the user, when the server does not take them.
+        /// Sends the server its configuration file (as the wizard writes it, its logos Base64
+        /// encoded) with the operators, groups and mail accounts of the profile; a new server
+        /// (_install) takes them as its first ones. False, after telling the user, when the server
+        /// does not take them.
         /// </summary>
         public static bool SetServerConfig(string _user, string _password, Server _server, bool _install, IWin32Window _owner, string _siteId)
         {
             ServerPostConnection post = new ServerPostConnection(_user, _password, true, ServerAction.SetConfiguration);
             PhpConfig site = _siteId == null ? _server.PHPSiteConfiguration : _server.PHPServerConfiguration[_siteId];
-            post.PostValues.Add("p_configuration", Base64.Encode(_server.PHPServerConfiguration.GetPHP(false, site, null)));
+            post.PostValues.Add("p_configuration", Base64.Encode(_server.PHPServerConfiguration.GetPHP(true, site, null)));
             post.PostValues.Add("p_install", _install ? "1" : "0");
             int index = 0;
             foreach (User user in _server.RegisteredUsers.Values)
