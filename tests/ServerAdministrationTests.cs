@@ -19,6 +19,7 @@ using UserManagement = admin::RennoVo.UserManagement;
 using System.Net;
 using System.Net.Sockets;
 using LinkCenter = admin::RennoVo.LinkCenter;
+using PremiumActivate = admin::RennoVo.PremiumActivate;
 using PreviewBrowser = admin::RennoVo.PreviewBrowser;
 using WizardPage = admin::RennoVo.WizardPage;
 
@@ -421,6 +422,59 @@ namespace RennoVo.Tests
             Assert.True(site.AutoFilter);
             Assert.Equal(CallDistribution.All, site.CallDistribution);
             Assert.Equal(OfflineMessageHandler.GroupEmail, site.OfflineMessageHandler);
+        }
+        /// <summary>
+        /// A premium option's activation from the server configuration asks the licence server
+        /// (RENNOVO_LICENCE_URL; here a listener of the test that refuses as the stand-in does):
+        /// the refusal is shown and the option stays off.
+        /// </summary>
+        [Fact]
+        public void PremiumOptionActivationIsRefusedByTheLicenceServer()
+        {
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            HttpListener licence = new HttpListener();
+            licence.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            licence.Start();
+            string asked = null;
+            Thread licenceServer = new Thread(delegate ()
+            {
+                HttpListenerContext request = licence.GetContext();
+                asked = request.Request.Url.AbsolutePath + "?" + new StreamReader(request.Request.InputStream).ReadToEnd();
+                request.Response.StatusCode = 403;
+                request.Response.Close();
+            });
+            licenceServer.IsBackground = true;
+            licenceServer.Start();
+            string before = Environment.GetEnvironmentVariable("RENNOVO_LICENCE_URL");
+            Environment.SetEnvironmentVariable("RENNOVO_LICENCE_URL", "http://127.0.0.1:" + port + "/");
+            try
+            {
+                using (AdminProgram program = new AdminProgram(admin::RennoVo.WizardRoute.EditServerConfiguration, server.Server, server.Administrator, AdminServerFixture.Password))
+                {
+                    AdminProgram.WaitFor(() => program.Page == WizardPage.WebSiteSelection ? "" : null, "site selection not reached");
+                    program.Wizard.BeginInvoke(new Action(() => program.Field<Button>("actionButton").PerformClick()));
+                    ServerConfiguration dialog = program.Dialog<ServerConfiguration>();
+                    MessageBoxAnswerer answerer = program.Ui(() => new MessageBoxAnswerer(DialogResult.Yes));
+                    program.Wizard.BeginInvoke(new Action(() => typeof(ServerConfiguration).GetMethod("OnActivatePremiumOption0", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { null, EventArgs.Empty })));
+                    PremiumActivate activate = program.Dialog<PremiumActivate>();
+                    program.Ui(() => { AdminProgram.Control<TextBox>(activate, "m_Serial").Text = "ABCD-1234"; activate.DialogResult = DialogResult.OK; return 0; });
+                    AdminProgram.WaitFor(() => program.Ui(() => answerer.Texts.Count > 1 ? "" : null), "no refusal shown");
+                    program.Ui(() => { answerer.Dispose(); return 0; });
+                    Assert.Contains("403", answerer.Texts[1]);
+                    Assert.StartsWith("/_activation/activate.php?", asked);
+                    Assert.Contains("type=CSP", asked);
+                    Assert.Contains("key=ABCD-1234", asked);
+                    Assert.False(program.Ui(() => (bool)typeof(ServerConfiguration).GetField("IsInitialized", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)));
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("RENNOVO_LICENCE_URL", before);
+                licence.Close();
+            }
         }
     }
 }
