@@ -325,16 +325,14 @@ namespace RennoVo.Tests
             Assert.Equal(ServerResponseUser.LogonResponseSucceeded, LogonTests.Logon(server.Server.GetServerResponseURI(), server.Administrator, AdminServerFixture.Password));
         }
         /// <summary>
-        /// The link generator as the wizard opens it after the administrator's logon: the code of
-        /// the chat link for a group of the server, and its preview.
+        /// The wizard's link generator route (logon, the server's banner images, the generator): the
+        /// code of the chat link for a group of the server, and its preview.
         /// </summary>
         [Fact]
         public void LinkGeneratorShowsTheCodeForAGroupAndItsPreview()
         {
-            using (AdminProgram program = new AdminProgram(admin::RennoVo.WizardRoute.EditServerConfiguration, server.Server, server.Administrator, AdminServerFixture.Password))
+            using (AdminProgram program = new AdminProgram(admin::RennoVo.WizardRoute.LinkGenerator, server.Server, server.Administrator, AdminServerFixture.Password))
             {
-                AdminProgram.WaitFor(() => program.Page == WizardPage.WebSiteSelection ? "" : null, "site selection not reached");
-                program.Start("OpenLinkCenter");
                 LinkCenter links = program.Dialog<LinkCenter>();
                 string code = program.Ui(() => AdminProgram.Control<TextBox>(links, "m_Code").Text);
                 Assert.Contains("chat.php?intgroup=" + Uri.EscapeDataString(Base64.Encode("support")), code);

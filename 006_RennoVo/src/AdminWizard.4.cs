@@ -19,7 +19,7 @@ namespace RennoVo
             uploadClient = Protocol.CreateConnector();
             uploadClient.UploadProgressChanged += OnUploadProgressChanged;
             uploadClient.UploadValuesCompleted += HandleServerUploadResponse;
-            uploadClient.UploadValuesAsync(SelectedServer.GetServerResponseURI(), HTTPFunctions.INIT_TRASH, spc.GetPostValues());
+            uploadClient.UploadValuesAsync(SelectedServer.GetServerResponseURI(), GlobalResources.HttpRequestType, spc.GetPostValues(), HTTPFunctions.INIT_TRASH);
         }
 
         private void OnUploadProgressChanged(object sender, UploadProgressChangedEventArgs e)

@@ -20,6 +20,7 @@ define('RV_ACTION_SET_AVAILABILITY', 5);
 define('RV_ACTION_SET_CONFIGURATION', 6);
 define('RV_ACTION_SET_MANAGEMENT', 7);
 define('RV_ACTION_TEST_EMAIL_ACCOUNT', 13);
+define('RV_ACTION_LIST_ORGANIZATIONAL_UNITS', 14);
 define('RV_ACTION_SCRIPT_TEST', 8);
 define('RV_ACTION_SET_IDLE', 9);
 define('RV_ACTION_DATABASE_TEST', 10);
@@ -66,6 +67,9 @@ switch ($action) {
         break;
     case RV_ACTION_TEST_EMAIL_ACCOUNT:
         rv_test_email_account();
+        break;
+    case RV_ACTION_LIST_ORGANIZATIONAL_UNITS:
+        rv_list_images();
         break;
     default:
         rv_fail(501, 'RennoVo server stand-in: action ' . $action . ' is not answered');

@@ -5,7 +5,21 @@
  * (p_operator_N, p_group_N, each a query string) replace the server's: operators and groups not
  * sent are removed, an operator sent without a password keeps the stored one, a new one needs one.
  * Only an administrator may post it, and the posting administrator is never removed.
+ * ListOrganizationalUnits: the images of the server's banner folder (name, data; Base64) that the
+ * link generator offers.
  */
+
+function rv_list_images()
+{
+    $db = rv_db();
+    if ($db === null)
+        rv_answer(RV_DB);
+    rv_authenticate($db);
+    $images = '';
+    foreach (glob(__DIR__ . '/banner/*.png') ?: array() as $file)
+        $images .= '<image' . rv_attr('name', basename($file)) . rv_attr('data', base64_encode(file_get_contents($file))) . '/>';
+    rv_answer(RV_SUCCEEDED, '<images>' . $images . '</images>');
+}
 
 function rv_set_management()
 {
