@@ -11,7 +11,9 @@ namespace RennoVo
 
 	    public UserGroupList(XmlNode _groupNode, LanguageList _languages, string _isoDefaultLanguage)
 		{
-			
+			Import(_groupNode, _languages, _isoDefaultLanguage);
+			foreach (XmlNode node in _groupNode.SelectNodes("group[@name]"))
+				this[Base64.Decode(node.Attributes["id"].InnerText)].Name = Base64.Decode(node.Attributes["name"].InnerText);
 		}
 
 		/// <summary>

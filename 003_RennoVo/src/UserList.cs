@@ -150,12 +150,13 @@ namespace RennoVo
 
         public User GetInternalUserById(string _id)
         {
-            return null;
+            User user;
+            return TryGetValue(_id, out user) && user.Type == UserType.Internal ? user : null;
         }
 
         public UserList(XmlNode _groupNode, bool _doUpdateConversion)
         {
-
+            Import(_groupNode, _doUpdateConversion);
         }
     }
 }

@@ -21,15 +21,16 @@ namespace RennoVo
         }
 
         /// <summary>
-        /// Sends the server its configuration file (as the wizard writes it) with the operators
-        /// and groups of the profile; a new server (_install) takes them as its first ones. False,
-        /// after telling the user, when the server does not take them.
+        /// Sends the server its configuration file (as the wizard writes it, its logos Base64
+        /// encoded) with the operators, groups and mail accounts of the profile; a new server
+        /// (_install) takes them as its first ones. False, after telling the user, when the server
+        /// does not take them.
         /// </summary>
         public static bool SetServerConfig(string _user, string _password, Server _server, bool _install, IWin32Window _owner, string _siteId)
         {
             ServerPostConnection post = new ServerPostConnection(_user, _password, true, ServerAction.SetConfiguration);
             PhpConfig site = _siteId == null ? _server.PHPSiteConfiguration : _server.PHPServerConfiguration[_siteId];
-            post.PostValues.Add("p_configuration", Base64.Encode(_server.PHPServerConfiguration.GetPHP(false, site, null)));
+            post.PostValues.Add("p_configuration", Base64.Encode(_server.PHPServerConfiguration.GetPHP(true, site, null)));
             post.PostValues.Add("p_install", _install ? "1" : "0");
             int index = 0;
             foreach (User user in _server.RegisteredUsers.Values)
@@ -40,6 +41,14 @@ namespace RennoVo
             foreach (UserGroup group in _server.RegisteredGroups.Values)
                 post.PostValues.Add("p_group_" + index++, "id=" + HttpUtility.UrlEncode(group.Id) + "&name=" + HttpUtility.UrlEncode(group.Name)
                     + "&email=" + HttpUtility.UrlEncode(group.Email));
+            // the site's mail accounts, which the server tests by their id (TestEmailAccount)
+            index = 0;
+            foreach (EmailOutgoingServer mail in site.OutgoingServers)
+                post.PostValues.Add("p_email_" + index++, "id=" + HttpUtility.UrlEncode(mail.Id) + "&kind=out&email=" + HttpUtility.UrlEncode(mail.Email) + "&host=" + HttpUtility.UrlEncode(mail.Host)
+                    + "&port=" + mail.Port + "&user=" + HttpUtility.UrlEncode(mail.User) + "&password=" + HttpUtility.UrlEncode(mail.Password));
+            foreach (EmailIncomingServer mail in site.IncomingServers)
+                post.PostValues.Add("p_email_" + index++, "id=" + HttpUtility.UrlEncode(mail.Id) + "&kind=in&email=" + HttpUtility.UrlEncode(mail.Email) + "&host=" + HttpUtility.UrlEncode(mail.Host)
+                    + "&port=" + mail.Port + "&user=" + HttpUtility.UrlEncode(mail.User) + "&password=" + HttpUtility.UrlEncode(mail.Password));
             return Post(_server, post, _owner);
         }
 

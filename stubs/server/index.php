@@ -11,12 +11,17 @@
 
 require __DIR__ . '/lib.php';
 require __DIR__ . '/admin.php';
+require __DIR__ . '/management.php';
+require __DIR__ . '/mail.php';
 
 // ServerAction (003 Enum.cs), by number
 define('RV_ACTION_LISTEN', 0);
 define('RV_ACTION_LOGON', 1);
 define('RV_ACTION_SET_AVAILABILITY', 5);
 define('RV_ACTION_SET_CONFIGURATION', 6);
+define('RV_ACTION_SET_MANAGEMENT', 7);
+define('RV_ACTION_TEST_EMAIL_ACCOUNT', 13);
+define('RV_ACTION_LIST_ORGANIZATIONAL_UNITS', 14);
 define('RV_ACTION_SCRIPT_TEST', 8);
 define('RV_ACTION_SET_IDLE', 9);
 define('RV_ACTION_DATABASE_TEST', 10);
@@ -62,6 +67,15 @@ switch ($action) {
         break;
     case RV_ACTION_SEND_RESOURCES:
         rv_send_resources();
+        break;
+    case RV_ACTION_SET_MANAGEMENT:
+        rv_set_management();
+        break;
+    case RV_ACTION_TEST_EMAIL_ACCOUNT:
+        rv_test_email_account();
+        break;
+    case RV_ACTION_LIST_ORGANIZATIONAL_UNITS:
+        rv_list_images();
         break;
     default:
         rv_fail(501, 'RennoVo server stand-in: action ' . $action . ' is not answered');
@@ -267,7 +281,13 @@ function rv_areas($_db, $_now)
         . rv_plain_attr('timeoutclients', rv_setting('timeout_clients'))
         . rv_plain_attr('timeouttrack', rv_setting('track_timeout'))
         . rv_licence_attributes($_db, $_now)
-        . rv_plain_attr('maxidletime', rv_setting('max_idle_time')) . '/>';
+        . rv_plain_attr('maxidletime', rv_setting('max_idle_time'))
+        // the server administration's logon also gets the database the configuration names
+        . (rv_post('p_administrate') == '1' ? rv_plain_attr('usedatabase', '1') . rv_plain_attr('databasehost', rv_setting('db_host'))
+            . rv_plain_attr('databaseuser', rv_setting('db_user')) . rv_plain_attr('databasepassword', rv_setting('db_pass'))
+            . rv_plain_attr('databasename', rv_setting('db_name')) . rv_plain_attr('databaseprefix', rv_setting('db_pre'))
+            . (rv_setting('call_distribution') === '' ? '' : rv_plain_attr('calldistribution', rv_setting('call_distribution'))
+                . rv_plain_attr('offlinemessagehandler', rv_setting('offline_message_handler')) . rv_plain_attr('offlinemessagetarget', rv_setting('offline_message_target'))) : '') . '/>';
 
     $operators = '';
     foreach (rv_query($_db, 'SELECT * FROM ' . rv_table('operators') . ' ORDER BY id') as $operator)

@@ -1,0 +1,478 @@
+extern alias admin;
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml;
+using Xunit;
+using AdminWizard = admin::RennoVo.AdminWizard;
+using DatabaseSetup = admin::RennoVo.DatabaseSetup;
+using FileTransferType = admin::RennoVo.FileTransferType;
+using FTPServerUpload = admin::RennoVo.FTPServerUpload;
+using Protocol = admin::RennoVo.Protocol;
+using ServerConfiguration = admin::RennoVo.ServerConfiguration;
+using EditUser = admin::RennoVo.EditUser;
+using UserManagement = admin::RennoVo.UserManagement;
+using System.Net;
+using System.Net.Sockets;
+using LinkCenter = admin::RennoVo.LinkCenter;
+using PremiumActivate = admin::RennoVo.PremiumActivate;
+using PreviewBrowser = admin::RennoVo.PreviewBrowser;
+using WizardPage = admin::RennoVo.WizardPage;
+
+namespace RennoVo.Tests
+{
+    /// <summary>
+    /// A server of its own for the administration's tests, set up as the wizard does (web
+    /// application extracted, uploaded to the local FTP server whose folder is served, database
+    /// tables made, its administrator sent), so that changing its configuration leaves the
+    /// shared stand-in alone.
+    /// </summary>
+    public class AdminServerFixture
+    {
+        public readonly Server Server;
+        public readonly string Administrator;
+        public const string Password = "Secret#2026x";
+
+        private static string Setting(string _name, string _default)
+        {
+            string value = Environment.GetEnvironmentVariable(_name);
+            return string.IsNullOrEmpty(value) ? _default : value;
+        }
+
+        public AdminServerFixture()
+        {
+            string folder = "sa" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Administrator = "admin_" + folder;
+            DirectoryInfo local = new DirectoryInfo(Path.Combine(Path.GetTempPath(), folder));
+            Server = new Server();
+            Server.Id = folder;
+            Server.FTPHost = Setting("RENNOVO_FTP_HOST", "127.0.0.1");
+            Server.FTPPort = int.Parse(Setting("RENNOVO_FTP_PORT", "2121"));
+            Server.FTPUser = Setting("RENNOVO_FTP_USER", "rennovo");
+            Server.FTPPassive = true;
+            Server.LocalDirectory = local;
+            Server.Location = ServerLocation.FTPRemote;
+            Server.HTTPUri = new Uri(new Uri(Setting("RENNOVO_FTP_WEB_URL", "http://127.0.0.1:8090/")), folder + "/");
+            Server.PHPSiteConfiguration = Server.PHPServerConfiguration.GetSiteConfiguration();
+            Server.PHPServerConfiguration.Add(Server.HTTPUri.Host, Server.PHPSiteConfiguration);
+            ApplicationBaseClass.CurrentServer = Server;
+
+            new WebApplication().Extract(local, false);
+            PhpConfig site = Server.PHPSiteConfiguration;
+            SystemFunctions.CreateFile(Base64.Encode(Server.PHPServerConfiguration.GetPHP(false, site, null)), Path.Combine(local.FullName, "config.inc.php"), Encoding.Default);
+            FTPServerUpload upload = new FTPServerUpload("/" + folder + "/", Server.FTPUser, Setting("RENNOVO_FTP_PASS", "rennovo"), Server, admin::RennoVo.WizardRoute.CreateNewServer, null, FileTransferType.FTP);
+            ManualResetEvent uploaded = new ManualResetEvent(false);
+            upload.onEnd += delegate { uploaded.Set(); };
+            upload.onError += delegate { uploaded.Set(); };
+            upload.StartTransmitAsync();
+            Assert.True(uploaded.WaitOne(60000), "upload not done");
+
+            DatabaseSetup database = new DatabaseSetup();
+            database.Server = Server;
+            database.DatabaseProperties.Host = Setting("RENNOVO_DB_HOST", "127.0.0.1");
+            database.DatabaseProperties.User = Setting("RENNOVO_DB_USER", "rennovo");
+            database.DatabaseProperties.Password = Setting("RENNOVO_DB_PASS", "rennovo");
+            database.DatabaseProperties.DatabaseName = Setting("RENNOVO_DB_NAME", "rennovo");
+            database.DatabaseProperties.Prefix = folder + "_";
+            Assert.True(database.CreateTables());
+            site = Server.PHPSiteConfiguration;
+            site.DatabaseHost = database.DatabaseProperties.Host;
+            site.DatabaseUser = database.DatabaseProperties.User;
+            site.DatabasePassword = database.DatabaseProperties.Password;
+            site.DatabaseName = database.DatabaseProperties.DatabaseName;
+            site.DatabasePrefix = database.DatabaseProperties.Prefix;
+            Server.RegisteredUsers = new UserList();
+            Server.RegisteredGroups = new UserGroupList();
+            Server.RegisteredGroups.Add("support", new UserGroup(UserGroupType.Group, "support", "Support", new Timestamp(), "Support", true, true, true, new LanguageList()));
+            Server.RegisteredUsers.Add(Administrator, new User(Administrator, Administrator, "Administrator", new System.Collections.Generic.List<string> { "support" }, MD5Functions.MD5Encode(Password), UserLevel.Administrator));
+            Assert.True(Protocol.SetServerConfig(Administrator, Password, Server, true, null, null));
+        }
+
+        /// <summary>The site configuration the server hands a logon of its administration.</summary>
+        public XmlNode SiteAtServer()
+        {
+            ServerResponseUser response = LogonTests.Post(Server.GetServerResponseURI(), new ServerPostConnection(Administrator, Password, "5.2.0.0", true, false, ServerAction.Logon));
+            Assert.Equal(ServerResponseUser.LogonResponseSucceeded, response.ResponseCode);
+            return response.Xml.SelectSingleNode("/response/configuration/site");
+        }
+    }
+
+    /// <summary>
+    /// The server administration started as Program.Main starts it, on the route a job takes, on a
+    /// thread of its own; the test acts through Invoke.
+    /// </summary>
+    internal sealed class AdminProgram : IDisposable
+    {
+        public readonly AdminWizard Wizard;
+        private readonly string m_ServerId;
+        private readonly object m_PostControl;
+        private static readonly FieldInfo InvokeControl = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic);
+
+        public AdminProgram(admin::RennoVo.WizardRoute _route, Server _server, string _user, string _password)
+        {
+            m_ServerId = _server.Id;
+            Thread ui = new Thread(delegate () { admin::RennoVo.Program.Main(new[] { _route.ToString() }); });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            Wizard = WaitFor(() => Application.OpenForms.OfType<AdminWizard>().FirstOrDefault(w => w.IsHandleCreated && w.Visible), "wizard not shown");
+            Ui(() =>
+            {
+                // The server's profile, which the wizard's first page offers.
+                ApplicationBaseClass.Servers.Remove(_server.Id);
+                ApplicationBaseClass.Servers.Add(_server.Id, _server);
+                ApplicationBaseClass.Servers.FillComboBox(_server, Field<ComboBox>("ServerComboBox"), new Button[0]);
+                return 0;
+            });
+            // Server selection, then the administrator's logon page with the account typed, then
+            // the connection to the server.
+            Wizard.EndInvoke(Start("AdvancePage"));
+            // Mono's WinForms context posts through one control, made by the first thread that made
+            // a control in this process (another test's): while the program runs, its wizard.
+            m_PostControl = InvokeControl.GetValue(null);
+            InvokeControl.SetValue(null, Wizard);
+            Ui(() => Field<TextBox>("LoginNameBox").Text = _user);
+            Ui(() => Field<TextBox>("LoginPasswordBox").Text = _password);
+            Wizard.EndInvoke(Start("AdvancePage"));
+        }
+
+        public static T WaitFor<T>(Func<T> _find, string _message) where T : class
+        {
+            DateTime end = DateTime.Now.AddSeconds(60);
+            T found;
+            while ((found = _find()) == null)
+            {
+                Assert.True(DateTime.Now < end, _message + ": " + _find.Target + " " + string.Join(",", _find.Target == null ? new string[0] : _find.Target.GetType().GetFields().Select(f => f.Name + "=" + f.GetValue(_find.Target))) + " " + string.Join(" | ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " " + (f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic) != null ? f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f) : f.Text))));
+                Thread.Sleep(100);
+            }
+            return found;
+        }
+
+        public T Ui<T>(Func<T> _function)
+        {
+            return (T)Wizard.Invoke(_function);
+        }
+
+        public T Field<T>(string _name)
+        {
+            return (T)typeof(AdminWizard).GetField(_name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Wizard);
+        }
+
+        public IAsyncResult Start(string _method)
+        {
+            MethodInfo method = typeof(AdminWizard).GetMethod(_method, BindingFlags.Instance | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+            return Wizard.BeginInvoke(new Func<object>(() => method.Invoke(Wizard, null)));
+        }
+
+        public WizardPage Page
+        {
+            get { return Ui(() => Field<admin::RennoVo.WizardNavigation>("wizardNavigation").CurrentPage); }
+        }
+
+        /// <summary>A dialog of the given type that the program shows.</summary>
+        public T Dialog<T>() where T : Form
+        {
+            return WaitFor(() => Ui(() => Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible)), typeof(T).Name + " not shown");
+        }
+
+        public static TControl Control<TControl>(Form _form, string _name)
+        {
+            return (TControl)_form.GetType().GetField(_name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(_form);
+        }
+
+        public void Dispose()
+        {
+            ApplicationBaseClass.Servers.Remove(m_ServerId);
+            InvokeControl.SetValue(null, m_PostControl);
+            try
+            {
+                Ui(() => { foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != Wizard).ToList()) form.Close(); Wizard.Close(); return 0; });
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+            catch (InvalidOperationException)
+            {
+            }
+        }
+    }
+
+    [Collection("Client UI")]
+    public class ServerAdministrationTests : IClassFixture<AdminServerFixture>
+    {
+        private readonly AdminServerFixture server;
+
+        public ServerAdministrationTests(AdminServerFixture _fixture)
+        {
+            server = _fixture;
+        }
+
+        /// <summary>
+        /// The wizard's server configuration route: the site settings from the server; a host
+        /// list with HTML refused by ValidateSettings, nothing sent; a changed poll frequency, call
+        /// distribution and offline message handling saved, read back by the next logon (with the
+        /// client timeout the server derives) and shown so by the dialog opened again.
+        /// </summary>
+        [Fact]
+        public void ConfigurationChangedIsSavedAndReadBackAndAnInvalidOneRefused()
+        {
+            int frequency;
+            using (AdminProgram program = new AdminProgram(admin::RennoVo.WizardRoute.EditServerConfiguration, server.Server, server.Administrator, AdminServerFixture.Password))
+            {
+                WizardPage page = WizardPage.SelectServerProfile;
+                AdminProgram.WaitFor(() => (page = program.Page) == WizardPage.WebSiteSelection ? "" : null, "site selection not reached");
+                program.Wizard.BeginInvoke(new Action(() => program.Field<Button>("actionButton").PerformClick()));
+                ServerConfiguration dialog = program.Dialog<ServerConfiguration>();
+                frequency = int.Parse(server.SiteAtServer().Attributes["pollfrequencyclients"].Value) + 2;
+                MessageBoxAnswerer answerer = program.Ui(() =>
+                {
+                    Assert.Equal(server.Server.PHPSiteConfiguration.DatabasePrefix, AdminProgram.Control<DatabaseSetup>(dialog, "sqlControl").DatabaseProperties.Prefix);
+                    Assert.True(AdminProgram.Control<DatabaseSetup>(dialog, "sqlControl").CreateTables());
+                    AdminProgram.Control<NumericUpDown>(dialog, "ClientPollFrequencyUpDown").Value = frequency;
+                    AdminProgram.Control<RadioButton>(dialog, "FirstOptionRadio").Checked = true;
+                    AdminProgram.Control<RadioButton>(dialog, "StandardTimeoutRadioButton").Checked = true;
+                    AdminProgram.Control<CheckBox>(dialog, "UseCustomHostCheckBox").Checked = true;
+                    AdminProgram.Control<TextBox>(dialog, "HostTextBox").Text = "<b>host</b>";
+                    return new MessageBoxAnswerer(DialogResult.OK);
+                });
+                program.Ui(() => { AdminProgram.Control<Button>(dialog, "SaveButton").PerformClick(); return 0; });
+                program.Ui(() => { answerer.Dispose(); return 0; });
+                Assert.Equal("T no html codes", answerer.Texts.Single().Trim());
+                Assert.True(program.Ui(() => dialog.Visible));
+                Assert.Equal(frequency - 2, int.Parse(server.SiteAtServer().Attributes["pollfrequencyclients"].Value));
+
+                program.Ui(() =>
+                {
+                    AdminProgram.Control<TextBox>(dialog, "HostTextBox").Text = "host.example";
+                    AdminProgram.Control<CheckBox>(dialog, "checkBoxExpertMode").Checked = true;
+                    AdminProgram.Control<RadioButton>(dialog, "EnableCustomRadioButton").Checked = true;
+                    AdminProgram.Control<TextBox>(dialog, "CustomValueTextBox").Text = "http://www.example.test/contact";
+                    return 0;
+                });
+                program.Ui(() => { AdminProgram.Control<Button>(dialog, "SaveButton").PerformClick(); return 0; });
+                Assert.Equal(DialogResult.OK, program.Ui(() => dialog.DialogResult));
+                XmlNode site = server.SiteAtServer();
+                Assert.Equal(frequency, int.Parse(site.Attributes["pollfrequencyclients"].Value));
+                Assert.Equal(PhpConfig.CalculateTimeout(frequency), int.Parse(site.Attributes["timeoutclients"].Value));
+                Assert.Equal(((int)CallDistribution.All).ToString(), site.Attributes["calldistribution"].Value);
+                Assert.Equal(((int)OfflineMessageHandler.HTTP).ToString(), site.Attributes["offlinemessagehandler"].Value);
+            }
+
+            // The dialog opened again shows what was saved.
+            using (AdminProgram program = new AdminProgram(admin::RennoVo.WizardRoute.EditServerConfiguration, server.Server, server.Administrator, AdminServerFixture.Password))
+            {
+                AdminProgram.WaitFor(() => program.Page == WizardPage.WebSiteSelection ? "" : null, "site selection not reached");
+                program.Wizard.BeginInvoke(new Action(() => program.Field<Button>("actionButton").PerformClick()));
+                ServerConfiguration dialog = program.Dialog<ServerConfiguration>();
+                Assert.Equal(frequency, program.Ui(() => (int)AdminProgram.Control<NumericUpDown>(dialog, "ClientPollFrequencyUpDown").Value));
+                Assert.True(program.Ui(() => AdminProgram.Control<CheckBox>(dialog, "checkBoxExpertMode").Checked));
+                Assert.True(program.Ui(() => AdminProgram.Control<RadioButton>(dialog, "EnableCustomRadioButton").Checked));
+                Assert.Equal("http://www.example.test/contact", program.Ui(() => AdminProgram.Control<TextBox>(dialog, "CustomValueTextBox").Text));
+            }
+        }
+        /// <summary>
+        /// The wizard's user management route: an operator added (EditUser) and sent logs on with
+        /// the client's logon; removed and sent again, the logon refuses it.
+        /// </summary>
+        [Fact]
+        public void OperatorAddedLogsOnAndRemovedIsRefused()
+        {
+            string id = "op_" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            using (AdminProgram program = new AdminProgram(admin::RennoVo.WizardRoute.UserManagement, server.Server, server.Administrator, AdminServerFixture.Password))
+            {
+                UserManagement management = program.Dialog<UserManagement>();
+                program.Wizard.BeginInvoke(new Action(() => AdminProgram.Control<Button>(management, "m_AddOperator").PerformClick()));
+                EditUser editor = program.Dialog<EditUser>();
+                AdminProgram.WaitFor(() => program.Ui(() => AdminProgram.Control<TextBox>(editor, "TextBoxAuthPW").UseSystemPasswordChar) ? "" : null, "editor not loaded");
+                program.Ui(() =>
+                {
+                    AdminProgram.Control<TextBox>(editor, "TextBoxUserId").Text = id;
+                    AdminProgram.Control<TextBox>(editor, "TextBoxName").Text = "New Operator";
+                    TextBox password = AdminProgram.Control<TextBox>(editor, "TextBoxAuthPW");
+                    typeof(EditUser).GetMethod("AuthPasswordKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor, new object[] { password, new KeyPressEventArgs('n') });
+                    password.Text = "NewPass#1";
+                    DataGridView groups = AdminProgram.Control<DataGridView>(editor, "DataGridViewGroups");
+                    groups.Rows[0].Cells[1].Value = true;
+                    AdminProgram.Control<Button>(editor, "ButtonOk").PerformClick();
+                    return 0;
+                });
+                AdminProgram.WaitFor(() => program.Ui(() => AdminProgram.Control<ListBox>(management, "m_Operators").Items.Cast<User>().Any(u => u.SystemId == id)) ? "" : null, "operator not added");
+                program.Ui(() => { AdminProgram.Control<Button>(management, "m_Ok").PerformClick(); return 0; });
+                Assert.Equal(DialogResult.OK, program.Ui(() => management.DialogResult));
+            }
+            Assert.Equal(ServerResponseUser.LogonResponseSucceeded, LogonTests.Logon(server.Server.GetServerResponseURI(), id, "NewPass#1"));
+            XmlNode added = server.SiteAtServer().OwnerDocument.SelectSingleNode("/response/operators/operator[@id='" + Base64.Encode(id) + "']");
+            Assert.Equal("support", Base64.Decode(added.Attributes["groups"].Value));
+
+            using (AdminProgram program = new AdminProgram(admin::RennoVo.WizardRoute.UserManagement, server.Server, server.Administrator, AdminServerFixture.Password))
+            {
+                UserManagement management = program.Dialog<UserManagement>();
+                program.Ui(() =>
+                {
+                    ListBox operators = AdminProgram.Control<ListBox>(management, "m_Operators");
+                    operators.SelectedItem = operators.Items.Cast<User>().Single(u => u.SystemId == id);
+                    AdminProgram.Control<Button>(management, "m_RemoveOperator").PerformClick();
+                    AdminProgram.Control<Button>(management, "m_Ok").PerformClick();
+                    return 0;
+                });
+                Assert.Equal(DialogResult.OK, program.Ui(() => management.DialogResult));
+            }
+            Assert.Equal(ServerResponseUser.LogonResponseInvalidAccount, LogonTests.Logon(server.Server.GetServerResponseURI(), id, "NewPass#1"));
+            Assert.Equal(ServerResponseUser.LogonResponseSucceeded, LogonTests.Logon(server.Server.GetServerResponseURI(), server.Administrator, AdminServerFixture.Password));
+        }
+        /// <summary>
+        /// The wizard's link generator route (logon, the server's banner images, the generator): the
+        /// code of the chat link for a group of the server, and its preview.
+        /// </summary>
+        [Fact]
+        public void LinkGeneratorShowsTheCodeForAGroupAndItsPreview()
+        {
+            using (AdminProgram program = new AdminProgram(admin::RennoVo.WizardRoute.LinkGenerator, server.Server, server.Administrator, AdminServerFixture.Password))
+            {
+                LinkCenter links = program.Dialog<LinkCenter>();
+                string code = program.Ui(() => AdminProgram.Control<TextBox>(links, "m_Code").Text);
+                Assert.Contains("chat.php?intgroup=" + Uri.EscapeDataString(Base64.Encode("support")), code);
+                Assert.Contains(server.Server.GetServerResponseURI().AbsoluteUri, code);
+                Assert.Contains(">Support</a>", code);
+
+                program.Ui(() => { AdminProgram.Control<Button>(links, "m_Preview").PerformClick(); return 0; });
+                PreviewBrowser preview = program.Dialog<PreviewBrowser>();
+                Assert.Equal(code, program.Ui(() => AdminProgram.Control<string>(preview, "m_Script")));
+            }
+        }
+        /// <summary>
+        /// The e-mail account test of the server configuration: an outgoing account applied, then
+        /// tested by the server against the mail server it names (a listener of the test speaking
+        /// SMTP's greeting and EHLO); an account whose host does not answer is reported.
+        /// </summary>
+        [Fact]
+        public void EmailAccountIsTestedByTheServer()
+        {
+            TcpListener smtp = new TcpListener(IPAddress.Loopback, 0);
+            smtp.Start();
+            Thread mailServer = new Thread(delegate ()
+            {
+                using (TcpClient client = smtp.AcceptTcpClient())
+                using (StreamReader reader = new StreamReader(client.GetStream()))
+                using (StreamWriter writer = new StreamWriter(client.GetStream()) { AutoFlush = true, NewLine = "\r\n" })
+                {
+                    writer.WriteLine("220 test ESMTP");
+                    string line;
+                    while ((line = reader.ReadLine()) != null && !line.StartsWith("QUIT"))
+                        writer.WriteLine(line.StartsWith("EHLO") ? "250 test" : "500 unknown");
+                }
+            });
+            mailServer.IsBackground = true;
+            mailServer.Start();
+            int port = ((IPEndPoint)smtp.LocalEndpoint).Port;
+            try
+            {
+                using (AdminProgram program = new AdminProgram(admin::RennoVo.WizardRoute.EditServerConfiguration, server.Server, server.Administrator, AdminServerFixture.Password))
+                {
+                    AdminProgram.WaitFor(() => program.Page == WizardPage.WebSiteSelection ? "" : null, "site selection not reached");
+                    program.Wizard.BeginInvoke(new Action(() => program.Field<Button>("actionButton").PerformClick()));
+                    ServerConfiguration dialog = program.Dialog<ServerConfiguration>();
+                    MessageBoxAnswerer answerer = program.Ui(() =>
+                    {
+                        Assert.True(AdminProgram.Control<DatabaseSetup>(dialog, "sqlControl").CreateTables());
+                        AdminProgram.Control<RadioButton>(dialog, "FirstOptionRadio").Checked = true;
+                        ListBox accounts = AdminProgram.Control<ListBox>(dialog, "OutgoingServerListBox");
+                        accounts.Items.Add(new EmailOutgoingServer { Email = "support@example.test", Host = "127.0.0.1", Port = port });
+                        accounts.Items.Add(new EmailOutgoingServer { Email = "nobody@example.test", Host = "127.0.0.1", Port = 1 });
+                        AdminProgram.Control<Button>(dialog, "ApplyButton").PerformClick();
+                        Assert.False(AdminProgram.Control<Button>(dialog, "ApplyButton").Enabled);
+                        AdminProgram.Control<TabControl>(dialog, "SettingsTabControl").SelectedTab = AdminProgram.Control<TabPage>(dialog, "EmailTabPage");
+                        accounts.SelectedIndex = 0;
+                        return new MessageBoxAnswerer(DialogResult.OK);
+                    });
+                    program.Ui(() => { AdminProgram.Control<Button>(dialog, "OutgoingVerifyButton").PerformClick(); return 0; });
+                    AdminProgram.WaitFor(() => program.Ui(() => answerer.Texts.Count > 0 ? "" : null), "no test result");
+                    program.Ui(() => { AdminProgram.Control<ListBox>(dialog, "OutgoingServerListBox").SelectedIndex = 1; AdminProgram.Control<Button>(dialog, "OutgoingVerifyButton").PerformClick(); return 0; });
+                    AdminProgram.WaitFor(() => program.Ui(() => answerer.Texts.Count > 1 ? "" : null), "no second test result");
+                    program.Ui(() => { answerer.Dispose(); return 0; });
+                    Assert.Equal(GlobalResources.Language.GetString("EmailsTestInConnectionSuccess").Replace("%1%", "support@example.test"), answerer.Texts[0]);
+                    Assert.StartsWith(GlobalResources.Language.GetString("EmailsTestError").Replace("%1%", "127.0.0.1:1: "), answerer.Texts[1]);
+                }
+            }
+            finally
+            {
+                smtp.Stop();
+            }
+        }
+        /// <summary>
+        /// A site's settings as the server lists them (plain attributes) become the configuration's
+        /// values, each in its own type; attributes that name no setting are passed over.
+        /// </summary>
+        [Fact]
+        public void SiteSettingsFromTheServerTakeTheirTypes()
+        {
+            XmlDocument document = new XmlDocument();
+            document.LoadXml("<site serverid=\"s1\" sitename=\"Shop\" pollfrequencyclients=\"7\" usedatabase=\"1\" autofilter=\"true\" calldistribution=\"1\" offlinemessagehandler=\"2\" maxidletime=\"1800\"/>");
+            PhpConfig site = new PhpConfig(document.DocumentElement);
+            Assert.Equal("s1", site.ServerID);
+            Assert.Equal("Shop", site.SiteName);
+            Assert.Equal(7, site.PollFrequencyClients);
+            Assert.True(site.UseDatabase);
+            Assert.True(site.AutoFilter);
+            Assert.Equal(CallDistribution.All, site.CallDistribution);
+            Assert.Equal(OfflineMessageHandler.GroupEmail, site.OfflineMessageHandler);
+        }
+        /// <summary>
+        /// A premium option's activation from the server configuration asks the licence server
+        /// (RENNOVO_LICENCE_URL; here a listener of the test that refuses as the stand-in does):
+        /// the refusal is shown and the option stays off.
+        /// </summary>
+        [Fact]
+        public void PremiumOptionActivationIsRefusedByTheLicenceServer()
+        {
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            HttpListener licence = new HttpListener();
+            licence.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            licence.Start();
+            string asked = null;
+            Thread licenceServer = new Thread(delegate ()
+            {
+                HttpListenerContext request = licence.GetContext();
+                asked = request.Request.Url.AbsolutePath + "?" + new StreamReader(request.Request.InputStream).ReadToEnd();
+                request.Response.StatusCode = 403;
+                request.Response.Close();
+            });
+            licenceServer.IsBackground = true;
+            licenceServer.Start();
+            string before = Environment.GetEnvironmentVariable("RENNOVO_LICENCE_URL");
+            Environment.SetEnvironmentVariable("RENNOVO_LICENCE_URL", "http://127.0.0.1:" + port + "/");
+            try
+            {
+                using (AdminProgram program = new AdminProgram(admin::RennoVo.WizardRoute.EditServerConfiguration, server.Server, server.Administrator, AdminServerFixture.Password))
+                {
+                    AdminProgram.WaitFor(() => program.Page == WizardPage.WebSiteSelection ? "" : null, "site selection not reached");
+                    program.Wizard.BeginInvoke(new Action(() => program.Field<Button>("actionButton").PerformClick()));
+                    ServerConfiguration dialog = program.Dialog<ServerConfiguration>();
+                    MessageBoxAnswerer answerer = program.Ui(() => new MessageBoxAnswerer(DialogResult.Yes));
+                    program.Wizard.BeginInvoke(new Action(() => typeof(ServerConfiguration).GetMethod("OnActivatePremiumOption0", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { null, EventArgs.Empty })));
+                    PremiumActivate activate = program.Dialog<PremiumActivate>();
+                    program.Ui(() => { AdminProgram.Control<TextBox>(activate, "m_Serial").Text = "ABCD-1234"; activate.DialogResult = DialogResult.OK; return 0; });
+                    AdminProgram.WaitFor(() => program.Ui(() => answerer.Texts.Count > 1 ? "" : null), "no refusal shown");
+                    program.Ui(() => { answerer.Dispose(); return 0; });
+                    Assert.Contains("403", answerer.Texts[1]);
+                    Assert.StartsWith("/_activation/activate.php?", asked);
+                    Assert.Contains("type=CSP", asked);
+                    Assert.Contains("key=ABCD-1234", asked);
+                    Assert.False(program.Ui(() => (bool)typeof(ServerConfiguration).GetField("IsInitialized", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)));
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("RENNOVO_LICENCE_URL", before);
+                licence.Close();
+            }
+        }
+    }
+}
