@@ -195,7 +195,7 @@ namespace RennoVo.Tests
         /// update server's serves the installers of its own folder, and the client's update
         /// check is pointed at it.
         /// </summary>
-        private sealed class PhpStandIn : IDisposable
+        internal sealed class PhpStandIn : IDisposable
         {
             public readonly string Folder = Path.Combine(Path.GetTempPath(), "rennovo-standin-" + Guid.NewGuid().ToString("N"));
             public readonly Uri Uri;

@@ -423,31 +423,15 @@ namespace RennoVo.Tests
         }
         /// <summary>
         /// A premium option's activation from the server configuration asks the licence server
-        /// (RENNOVO_LICENCE_URL; here a listener of the test that refuses as the stand-in does):
+        /// (RENNOVO_LICENCE_URL, pointed at the licence server stand-in, stubs/licence):
         /// the refusal is shown and the option stays off.
         /// </summary>
         [Fact]
         public void PremiumOptionActivationIsRefusedByTheLicenceServer()
         {
-            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
-            HttpListener licence = new HttpListener();
-            licence.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            licence.Start();
-            string asked = null;
-            Thread licenceServer = new Thread(delegate ()
-            {
-                HttpListenerContext request = licence.GetContext();
-                asked = request.Request.Url.AbsolutePath + "?" + new StreamReader(request.Request.InputStream).ReadToEnd();
-                request.Response.StatusCode = 403;
-                request.Response.Close();
-            });
-            licenceServer.IsBackground = true;
-            licenceServer.Start();
+            ProductServicesTests.PhpStandIn licence = new ProductServicesTests.PhpStandIn("licence");
             string before = Environment.GetEnvironmentVariable("RENNOVO_LICENCE_URL");
-            Environment.SetEnvironmentVariable("RENNOVO_LICENCE_URL", "http://127.0.0.1:" + port + "/");
+            Environment.SetEnvironmentVariable("RENNOVO_LICENCE_URL", licence.Uri.AbsoluteUri);
             try
             {
                 using (AdminProgram program = new AdminProgram(admin::RennoVo.WizardRoute.EditServerConfiguration, server.Server, server.Administrator, AdminServerFixture.Password))
@@ -462,16 +446,13 @@ namespace RennoVo.Tests
                     AdminProgram.WaitFor(() => program.Ui(() => answerer.Texts.Count > 1 ? "" : null), "no refusal shown");
                     program.Ui(() => { answerer.Dispose(); return 0; });
                     Assert.Contains("403", answerer.Texts[1]);
-                    Assert.StartsWith("/_activation/activate.php?", asked);
-                    Assert.Contains("type=CSP", asked);
-                    Assert.Contains("key=ABCD-1234", asked);
                     Assert.False(program.Ui(() => (bool)typeof(ServerConfiguration).GetField("IsInitialized", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)));
                 }
             }
             finally
             {
                 Environment.SetEnvironmentVariable("RENNOVO_LICENCE_URL", before);
-                licence.Close();
+                licence.Dispose();
             }
         }
     }

@@ -73,29 +73,6 @@ namespace RennoVo
         }
 
         /// <summary>
-        /// Opens a new e-mail in the system's mail program (its mailto handler); with _escape the
-        /// subject and text are escaped for the address.
-        /// </summary>
-        public static void PrepareEmail(string _email, string _subject, string _body, bool _escape)
-        {
-            string subject = _subject ?? string.Empty;
-            string body = _body ?? string.Empty;
-            if (_escape)
-            {
-                subject = Uri.EscapeDataString(subject);
-                body = Uri.EscapeDataString(body);
-            }
-            try
-            {
-                Process.Start("mailto:" + _email + "?subject=" + subject + "&body=" + body);
-            }
-            catch (Exception ex)
-            {
-                ErrorHandles.HandleSystemError(ex, true, false, _email);
-            }
-        }
-
-        /// <summary>
         /// A size in bytes as text with its unit (B, KB, MB, GB).
         /// </summary>
         public static string FileSizeFormatted(long _bytes)
