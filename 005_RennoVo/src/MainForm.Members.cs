@@ -384,7 +384,8 @@ namespace RennoVo
             // poll loop.
             if (this.pollTimer != null)
                 this.pollTimer.Dispose();
-            this.idlePosted = false;
+            // An away set automatically in an earlier session (idle, screen saver) is not carried over.
+            this.idlePosted = this.isIdleAway = this.isScreenSaverAway = false;
             MainForm.pollContinueAction = AfterPollAction.Process;
             MainForm.pollFailed = false;
             MainForm.pollFailureCount = MainForm.errorCount = 0;
