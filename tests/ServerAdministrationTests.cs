@@ -190,7 +190,7 @@ namespace RennoVo.Tests
             InvokeControl.SetValue(null, m_PostControl);
             try
             {
-                Ui(() => { foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != Wizard).ToList()) form.Close(); Wizard.Close(); return 0; });
+                Ui(() => { foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != Wizard && !f.InvokeRequired).ToList()) form.Close(); Wizard.Close(); Application.ExitThread(); return 0; });
             }
             catch (ObjectDisposedException)
             {
