@@ -159,11 +159,18 @@ namespace RennoVo.Tests
                 config = Regex.Replace(config, @"\$_CONFIG\['" + setting.Key + @"'\][^\n]*\n", string.Empty) + "$_CONFIG['" + setting.Key + "'] = '" + setting.Value + "';\n";
             m_Config = Path.Combine(Path.GetTempPath(), "rennovo-standin-" + Guid.NewGuid().ToString("N") + ".php");
             File.WriteAllText(m_Config, config + "?>\n");
+            Port = FreePort();
+            Start();
+        }
+
+        /// <summary>A port on 127.0.0.1 that nothing listens on now.</summary>
+        internal static int FreePort()
+        {
             TcpListener free = new TcpListener(IPAddress.Loopback, 0);
             free.Start();
-            Port = ((IPEndPoint)free.LocalEndpoint).Port;
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
             free.Stop();
-            Start();
+            return port;
         }
 
         public Uri Uri

@@ -207,10 +207,7 @@ namespace RennoVo.Tests
                 while (!File.Exists(Path.Combine(dir, "stubs", _stub, "router.php")))
                     dir = Path.GetDirectoryName(dir);
                 Directory.CreateDirectory(Folder);
-                TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-                free.Start();
-                int port = ((IPEndPoint)free.LocalEndpoint).Port;
-                free.Stop();
+                int port = StandInServer.FreePort();
                 Uri = new Uri("http://127.0.0.1:" + port + "/");
                 ProcessStartInfo start = new ProcessStartInfo("php", "-S 127.0.0.1:" + port + " -t \"" + Folder + "\" \"" + Path.Combine(dir, "stubs", _stub, "router.php") + "\"");
                 start.UseShellExecute = false;

@@ -44,11 +44,7 @@ namespace RennoVo.Tests
         /// <summary>A website's tracking call; the id of the record it made.</summary>
         private static string Track(string _query, string _record)
         {
-            using (WebClient web = new WebClient())
-            {
-                string answer = web.DownloadString(new Uri(LogonTests.SharedUri, "track.php?" + _query));
-                return Regex.Match(answer, "\"" + _record + "\":\"?([^\",}]*)").Groups[1].Value;
-            }
+            return Regex.Match(VisitorTests.Track(_query), "\"" + _record + "\":\"?([^\",}]*)").Groups[1].Value;
         }
 
         private void LogOn()

@@ -290,10 +290,7 @@ class ProfilesProbe { [STAThread] static void Main() {
         [Fact]
         public void AnUnreachableServerIsKeptOnlyWhenTheOperatorInsists()
         {
-            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
+            int port = StandInServer.FreePort();
             ServerList servers = new ServerList();
 
             ServerInformations declined = Dialog(servers, null, "Nobody", "HTTP", "127.0.0.1/", port);

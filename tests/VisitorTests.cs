@@ -35,7 +35,7 @@ namespace RennoVo.Tests
         }
 
         /// <summary>A website page's tracking call; its JSON answer.</summary>
-        private static string Track(string _query)
+        internal static string Track(string _query)
         {
             using (WebClient web = new WebClient())
                 return web.DownloadString(new Uri(LogonTests.SharedUri, "track.php?" + _query));
