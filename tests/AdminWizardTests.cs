@@ -18,25 +18,64 @@ using WizardPage = admin::RennoVo.WizardPage;
 namespace RennoVo.Tests
 {
     /// <summary>
-    /// The server administration as its Program.Main starts it (the wizard on the new server
-    /// route, its message loop), on a thread of its own; the test acts through Invoke.
+    /// The server administration as its Program.Main starts it (the wizard on a route, its message
+    /// loop), on a thread of its own; the test acts through Invoke.
     /// </summary>
-    public class AdminFixture : IDisposable
+    public class AdminProgram : IDisposable
     {
-        public AdminWizard Wizard;
+        public readonly AdminWizard Wizard;
+        private readonly Thread m_Ui;
+        // The wizards of ended programs, which the forms of this process still list.
+        private static readonly System.Collections.Generic.HashSet<AdminWizard> Ended = new System.Collections.Generic.HashSet<AdminWizard>();
+        private object m_PostControl;
+        private string m_ServerId;
+        private static readonly FieldInfo InvokeControl = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic);
+        // Mono's quit message of a thread's loop reaches it only while its main form has a window.
+        private static readonly MethodInfo PostQuitMessage = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("PostQuitMessage", BindingFlags.Static | BindingFlags.NonPublic);
 
-        public AdminFixture()
+        public AdminProgram(admin::RennoVo.WizardRoute _route)
         {
-            Thread ui = new Thread(delegate () { admin::RennoVo.Program.Main(new string[0]); });
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.IsBackground = true;
-            ui.Start();
-            DateTime end = DateTime.Now.AddSeconds(60);
-            while ((Wizard = Application.OpenForms.OfType<AdminWizard>().FirstOrDefault()) == null || !Wizard.IsHandleCreated || !Ui(() => Wizard.Visible))
+            m_Ui = new Thread(delegate () { admin::RennoVo.Program.Main(new[] { _route.ToString() }); });
+            m_Ui.SetApartmentState(ApartmentState.STA);
+            m_Ui.IsBackground = true;
+            m_Ui.Start();
+            Wizard = WaitFor(() => Application.OpenForms.OfType<AdminWizard>().FirstOrDefault(w => w.IsHandleCreated && w.Visible && !Ended.Contains(w)), "wizard not shown");
+        }
+
+        /// <summary>
+        /// The server selection (the server's profile, which the wizard's first page offers), then
+        /// the administrator's logon page with the account typed, then the connection to the server.
+        /// </summary>
+        public AdminProgram(admin::RennoVo.WizardRoute _route, Server _server, string _user, string _password) : this(_route)
+        {
+            m_ServerId = _server.Id;
+            Ui(() =>
             {
-                Assert.True(DateTime.Now < end, "wizard not shown");
-                Thread.Sleep(200);
+                ApplicationBaseClass.Servers.Remove(_server.Id);
+                ApplicationBaseClass.Servers.Add(_server.Id, _server);
+                ApplicationBaseClass.Servers.FillComboBox(_server, Field<ComboBox>("ServerComboBox"), new Button[0]);
+                return 0;
+            });
+            Wizard.EndInvoke(Start("AdvancePage"));
+            // Mono's WinForms context posts through one control, made by the first thread that made
+            // a control in this process (another test's): while the program runs, its wizard.
+            m_PostControl = InvokeControl.GetValue(null);
+            InvokeControl.SetValue(null, Wizard);
+            Ui(() => Field<TextBox>("LoginNameBox").Text = _user);
+            Ui(() => Field<TextBox>("LoginPasswordBox").Text = _password);
+            Wizard.EndInvoke(Start("AdvancePage"));
+        }
+
+        public static T WaitFor<T>(Func<T> _find, string _message) where T : class
+        {
+            DateTime end = DateTime.Now.AddSeconds(60);
+            T found;
+            while ((found = _find()) == null)
+            {
+                Assert.True(DateTime.Now < end, _message);
+                Thread.Sleep(100);
             }
+            return found;
         }
 
         public T Ui<T>(Func<T> _function)
@@ -59,6 +98,17 @@ namespace RennoVo.Tests
         public WizardPage Page
         {
             get { return Ui(() => Field<admin::RennoVo.WizardNavigation>("wizardNavigation").CurrentPage); }
+        }
+
+        /// <summary>A dialog of the given type that the program shows.</summary>
+        public T Dialog<T>() where T : Form
+        {
+            return WaitFor(() => Ui(() => Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible)), typeof(T).Name + " not shown");
+        }
+
+        public static TControl Control<TControl>(Form _form, string _name)
+        {
+            return (TControl)_form.GetType().GetField(_name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(_form);
         }
 
         /// <summary>Waits for a dialog the wizard opened, then cancels it; its texts.</summary>
@@ -88,9 +138,49 @@ namespace RennoVo.Tests
             return new[] { _control.Text }.Concat(_control.Controls.Cast<Control>().SelectMany(Texts)).ToArray();
         }
 
+        /// <summary>
+        /// Ends the program's message loop (its dialogs' loops first), so that no loop of it is
+        /// left to take the display's events from the client's.
+        /// </summary>
         public void Dispose()
         {
-            Ui(() => { Wizard.Close(); return 0; });
+            if (m_ServerId != null)
+            {
+                ApplicationBaseClass.Servers.Remove(m_ServerId);
+                InvokeControl.SetValue(null, m_PostControl);
+            }
+            try
+            {
+                Ui(() => { foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != Wizard && !f.InvokeRequired).ToList()) form.Close(); return 0; });
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+            catch (InvalidOperationException)
+            {
+            }
+            // A quit that a closing dialog's loop took is sent again, to the program's own loop.
+            for (int i = 0; i < 10 && m_Ui.IsAlive; i++)
+            {
+                try
+                {
+                    Wizard.BeginInvoke(new Action(() => PostQuitMessage.Invoke(null, new object[] { 0 })));
+                }
+                catch (InvalidOperationException)
+                {
+                }
+                m_Ui.Join(2000);
+            }
+            Ended.Add(Wizard);
+            Assert.False(m_Ui.IsAlive, "the program's loop did not end");
+        }
+    }
+
+    /// <summary>The server administration on the route that sets up a new server.</summary>
+    public class AdminFixture : AdminProgram
+    {
+        public AdminFixture() : base(admin::RennoVo.WizardRoute.CreateNewServer)
+        {
         }
     }
 
