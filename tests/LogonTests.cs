@@ -513,12 +513,15 @@ namespace RennoVo.Tests
             try
             {
                 Assert.True(client.WaitFor(() => DataBox.Hashcodes.All.Length == 32 && DataBox.Hashcodes.InternUsers.Length == 32 && DataBox.Hashcodes.Config.Length == 32, 20));
-                ServerHashcodes held = client.Ui(() => DataBox.Hashcodes);
-                Assert.Matches("^[0-9a-f]{32}$", held.All);
-                // A poll with the hashcodes the client holds gets no area back.
-                ServerPostConnection poll = new ServerPostConnection("client_poll", "poll-pass", ServerAction.Listen);
-                poll.AppendHashcodes(held);
-                Assert.False(Post(SharedUri, poll).Xml.DocumentElement.HasChildNodes);
+                Assert.Matches("^[0-9a-f]{32}$", client.Ui(() => DataBox.Hashcodes).All);
+                // A poll with the hashcodes the client holds gets no area back (once the client's
+                // own poll has caught up with what other tests change at the server).
+                Assert.True(Eventually(() =>
+                {
+                    ServerPostConnection poll = new ServerPostConnection("client_poll", "poll-pass", ServerAction.Listen);
+                    poll.AppendHashcodes(client.Ui(() => DataBox.Hashcodes));
+                    return !Post(SharedUri, poll).Xml.DocumentElement.HasChildNodes;
+                }, 20), "areas sent again");
                 // The poll interval comes from the server's site configuration.
                 Assert.Equal(5, client.Ui(() => ApplicationBaseClass.CurrentServer.PHPSiteConfiguration.PollFrequencyClients));
             }
