@@ -194,7 +194,8 @@ namespace RennoVo.Tests
             admin = _fixture;
         }
 
-        private static string Setting(string _name, string _default)
+        /// <summary>A setting of the test run's environment (the stand-ins' hosts, ports and accounts).</summary>
+        internal static string Setting(string _name, string _default)
         {
             string value = Environment.GetEnvironmentVariable(_name);
             return string.IsNullOrEmpty(value) ? _default : value;

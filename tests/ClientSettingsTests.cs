@@ -34,13 +34,10 @@ namespace RennoVo.Tests
 
         #region Helpers
         /// <summary>Runs a PHP script of the stand-in's folder; its output.</summary>
-        private static string Php(string _arguments)
+        internal static string Php(string _arguments)
         {
-            string dir = Path.GetDirectoryName(new Uri(typeof(ClientSettingsTests).Assembly.CodeBase).LocalPath);
-            while (!File.Exists(Path.Combine(dir, "stubs", "server", "index.php")))
-                dir = Path.GetDirectoryName(dir);
             ProcessStartInfo start = new ProcessStartInfo("php", _arguments);
-            start.WorkingDirectory = Path.Combine(dir, "stubs", "server");
+            start.WorkingDirectory = Path.Combine(StandInServer.Stubs, "server");
             start.UseShellExecute = false;
             start.RedirectStandardOutput = true;
             using (Process php = Process.Start(start))

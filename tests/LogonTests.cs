@@ -147,13 +147,22 @@ namespace RennoVo.Tests
         private Process m_Php;
         private int m_Posts;
 
+        /// <summary>The stand-ins' folder (stubs) of the checkout the tests were built in.</summary>
+        internal static string Stubs
+        {
+            get
+            {
+                string dir = Path.GetDirectoryName(new Uri(typeof(StandInServer).Assembly.CodeBase).LocalPath);
+                while (dir != null && !File.Exists(Path.Combine(dir, "stubs", "server", "index.php")))
+                    dir = Path.GetDirectoryName(dir);
+                Assert.NotNull(dir);
+                return Path.Combine(dir, "stubs");
+            }
+        }
+
         public StandInServer(Dictionary<string, string> _settings)
         {
-            string dir = Path.GetDirectoryName(new Uri(typeof(StandInServer).Assembly.CodeBase).LocalPath);
-            while (dir != null && !File.Exists(Path.Combine(dir, "stubs", "server", "index.php")))
-                dir = Path.GetDirectoryName(dir);
-            Assert.NotNull(dir);
-            m_Folder = Path.Combine(dir, "stubs", "server");
+            m_Folder = Path.Combine(Stubs, "server");
             string config = File.ReadAllText(Path.Combine(m_Folder, "config.inc.php")).Replace("?>", string.Empty);
             foreach (KeyValuePair<string, string> setting in _settings)
                 config = Regex.Replace(config, @"\$_CONFIG\['" + setting.Key + @"'\][^\n]*\n", string.Empty) + "$_CONFIG['" + setting.Key + "'] = '" + setting.Value + "';\n";

@@ -203,13 +203,10 @@ namespace RennoVo.Tests
 
             public PhpStandIn(string _stub)
             {
-                string dir = Path.GetDirectoryName(new Uri(typeof(PhpStandIn).Assembly.CodeBase).LocalPath);
-                while (!File.Exists(Path.Combine(dir, "stubs", _stub, "router.php")))
-                    dir = Path.GetDirectoryName(dir);
                 Directory.CreateDirectory(Folder);
                 int port = StandInServer.FreePort();
                 Uri = new Uri("http://127.0.0.1:" + port + "/");
-                ProcessStartInfo start = new ProcessStartInfo("php", "-S 127.0.0.1:" + port + " -t \"" + Folder + "\" \"" + Path.Combine(dir, "stubs", _stub, "router.php") + "\"");
+                ProcessStartInfo start = new ProcessStartInfo("php", "-S 127.0.0.1:" + port + " -t \"" + Folder + "\" \"" + Path.Combine(StandInServer.Stubs, _stub, "router.php") + "\"");
                 start.UseShellExecute = false;
                 start.RedirectStandardError = start.RedirectStandardOutput = true;
                 m_Php = Process.Start(start);

@@ -88,19 +88,7 @@ namespace RennoVo.Tests
         /// <summary>The number of block filters the stand-in holds for a visitor id (read from its database).</summary>
         private static int BlocksAtServer(string _userId)
         {
-            string dir = System.IO.Path.GetDirectoryName(new Uri(typeof(RecordsTests).Assembly.CodeBase).LocalPath);
-            while (!System.IO.File.Exists(System.IO.Path.Combine(dir, "stubs", "server", "lib.php")))
-                dir = System.IO.Path.GetDirectoryName(dir);
-            System.Diagnostics.ProcessStartInfo start = new System.Diagnostics.ProcessStartInfo("php", "-r \"require 'stubs/server/lib.php'; echo count(rv_query(rv_db(), 'SELECT id FROM ' . rv_table('filters') . ' WHERE user_id = ? AND action = ?', array(\\$argv[1], 'Block')));\" " + _userId);
-            start.WorkingDirectory = dir;
-            start.UseShellExecute = false;
-            start.RedirectStandardOutput = true;
-            using (System.Diagnostics.Process php = System.Diagnostics.Process.Start(start))
-            {
-                string output = php.StandardOutput.ReadToEnd();
-                php.WaitForExit();
-                return int.Parse(output.Trim());
-            }
+            return int.Parse(ClientSettingsTests.Php("-r \"require 'lib.php'; echo count(rv_query(rv_db(), 'SELECT id FROM ' . rv_table('filters') . ' WHERE user_id = ? AND action = ?', array(\\$argv[1], 'Block')));\" " + _userId).Trim());
         }
         #endregion
 

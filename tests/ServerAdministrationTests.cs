@@ -37,12 +37,6 @@ namespace RennoVo.Tests
         public readonly string Administrator;
         public const string Password = "Secret#2026x";
 
-        private static string Setting(string _name, string _default)
-        {
-            string value = Environment.GetEnvironmentVariable(_name);
-            return string.IsNullOrEmpty(value) ? _default : value;
-        }
-
         public AdminServerFixture()
         {
             string folder = "sa" + Guid.NewGuid().ToString("N").Substring(0, 8);
@@ -50,13 +44,13 @@ namespace RennoVo.Tests
             DirectoryInfo local = new DirectoryInfo(Path.Combine(Path.GetTempPath(), folder));
             Server = new Server();
             Server.Id = folder;
-            Server.FTPHost = Setting("RENNOVO_FTP_HOST", "127.0.0.1");
-            Server.FTPPort = int.Parse(Setting("RENNOVO_FTP_PORT", "2121"));
-            Server.FTPUser = Setting("RENNOVO_FTP_USER", "rennovo");
+            Server.FTPHost = AdminWizardTests.Setting("RENNOVO_FTP_HOST", "127.0.0.1");
+            Server.FTPPort = int.Parse(AdminWizardTests.Setting("RENNOVO_FTP_PORT", "2121"));
+            Server.FTPUser = AdminWizardTests.Setting("RENNOVO_FTP_USER", "rennovo");
             Server.FTPPassive = true;
             Server.LocalDirectory = local;
             Server.Location = ServerLocation.FTPRemote;
-            Server.HTTPUri = new Uri(new Uri(Setting("RENNOVO_FTP_WEB_URL", "http://127.0.0.1:8090/")), folder + "/");
+            Server.HTTPUri = new Uri(new Uri(AdminWizardTests.Setting("RENNOVO_FTP_WEB_URL", "http://127.0.0.1:8090/")), folder + "/");
             Server.PHPSiteConfiguration = Server.PHPServerConfiguration.GetSiteConfiguration();
             Server.PHPServerConfiguration.Add(Server.HTTPUri.Host, Server.PHPSiteConfiguration);
             ApplicationBaseClass.CurrentServer = Server;
@@ -64,7 +58,7 @@ namespace RennoVo.Tests
             new WebApplication().Extract(local, false);
             PhpConfig site = Server.PHPSiteConfiguration;
             SystemFunctions.CreateFile(Base64.Encode(Server.PHPServerConfiguration.GetPHP(false, site, null)), Path.Combine(local.FullName, "config.inc.php"), Encoding.Default);
-            FTPServerUpload upload = new FTPServerUpload("/" + folder + "/", Server.FTPUser, Setting("RENNOVO_FTP_PASS", "rennovo"), Server, admin::RennoVo.WizardRoute.CreateNewServer, null, FileTransferType.FTP);
+            FTPServerUpload upload = new FTPServerUpload("/" + folder + "/", Server.FTPUser, AdminWizardTests.Setting("RENNOVO_FTP_PASS", "rennovo"), Server, admin::RennoVo.WizardRoute.CreateNewServer, null, FileTransferType.FTP);
             ManualResetEvent uploaded = new ManualResetEvent(false);
             upload.onEnd += delegate { uploaded.Set(); };
             upload.onError += delegate { uploaded.Set(); };
@@ -73,10 +67,10 @@ namespace RennoVo.Tests
 
             DatabaseSetup database = new DatabaseSetup();
             database.Server = Server;
-            database.DatabaseProperties.Host = Setting("RENNOVO_DB_HOST", "127.0.0.1");
-            database.DatabaseProperties.User = Setting("RENNOVO_DB_USER", "rennovo");
-            database.DatabaseProperties.Password = Setting("RENNOVO_DB_PASS", "rennovo");
-            database.DatabaseProperties.DatabaseName = Setting("RENNOVO_DB_NAME", "rennovo");
+            database.DatabaseProperties.Host = AdminWizardTests.Setting("RENNOVO_DB_HOST", "127.0.0.1");
+            database.DatabaseProperties.User = AdminWizardTests.Setting("RENNOVO_DB_USER", "rennovo");
+            database.DatabaseProperties.Password = AdminWizardTests.Setting("RENNOVO_DB_PASS", "rennovo");
+            database.DatabaseProperties.DatabaseName = AdminWizardTests.Setting("RENNOVO_DB_NAME", "rennovo");
             database.DatabaseProperties.Prefix = folder + "_";
             Assert.True(database.CreateTables());
             site = Server.PHPSiteConfiguration;
