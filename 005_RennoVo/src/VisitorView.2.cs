@@ -143,7 +143,7 @@ namespace RennoVo
             PropertyDescriptor descriptor = TypeDescriptor.GetProperties(typeof(Visitor)).Find(sortedColumn.DataPropertyName, false);
 
  			// Picking a new column always starts in descending order. Picking the column that is
- 			// already sorted flips the direction, based on the grid's current sort glyph.
+ 			// already sorted flips the list's current direction.
  			if(DataBox.RegisteredVisitors.SortProperty != descriptor)
 			{
 				GlobalClass.Config.VisitorViewSortColumn = sortColumnIndex;
@@ -151,7 +151,7 @@ namespace RennoVo
 				DataBox.RegisteredVisitors.ListSortDirection = ListSortDirection.Descending;
 			}
 			else
-				DataBox.RegisteredVisitors.ListSortDirection = (visitorGrid.SortOrder == SortOrder.Descending) ? ListSortDirection.Ascending : ListSortDirection.Descending;
+				DataBox.RegisteredVisitors.ListSortDirection = (DataBox.RegisteredVisitors.ListSortDirection == ListSortDirection.Descending) ? ListSortDirection.Ascending : ListSortDirection.Descending;
 			GlobalClass.Config.VisitorViewSortDirection = DataBox.RegisteredVisitors.ListSortDirection == ListSortDirection.Ascending ? 0 : 1;
 			
 			DoSort(DataBox.RegisteredVisitors.ListSortDirection);

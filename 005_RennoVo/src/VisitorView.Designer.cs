@@ -291,6 +291,9 @@ namespace RennoVo
         this.visitorGrid.CellMouseLeave += new System.Windows.Forms.DataGridViewCellEventHandler(this.OnCellContentClick);
         this.visitorGrid.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.OnGridMouseLeave);
         this.visitorGrid.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.HandleGridCellMouseDown);
+        // Mono raises no cell mouse events for the column headers, only their click.
+        this.visitorGrid.ColumnHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.HandleGridCellMouseDown);
+        this.visitorGrid.ColumnHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.HandleCellDoubleClick);
         this.visitorGrid.CellMouseMove += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.UpdateGridCursor);
         this.visitorGrid.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.OnGridDataError);
         this.visitorGrid.KeyDown += new System.Windows.Forms.KeyEventHandler(this.HandleGridKeyDown);
