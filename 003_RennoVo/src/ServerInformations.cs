@@ -141,8 +141,6 @@ namespace RennoVo
 
         private void btOk_Click(object sender, System.EventArgs e)
         {
-            // btOk carries DialogResult.OK; a failed check below must not close the dialog.
-            DialogResult = DialogResult.None;
             // Trimmed values are written back to the text boxes, so every later read, including
             // direct reads of tbHTTPUsername.Text, sees the trimmed form.
             HTTPUsername = HTTPUsername.Trim();
@@ -433,7 +431,6 @@ namespace RennoVo
             this.btOk.BackColor = System.Drawing.SystemColors.Control;
             this.btOk.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
             this.btOk.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.btOk.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btOk.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btOk.Location = new System.Drawing.Point(162, 291);
             this.btOk.Name = "btOk";
