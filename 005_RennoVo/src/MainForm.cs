@@ -363,6 +363,7 @@ namespace RennoVo
         this.LeaveExternalChats();
         DataBox.ClearExternalData(true);
         DataBox.ClearInternalData();
+        this.leftControl.SwitchUserIcons(new Hashtable(), new Hashtable(), this.iconBlinkState);
       }
       else if (currentStatus == UserStatus.Busy)
       {
