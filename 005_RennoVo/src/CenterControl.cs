@@ -23,6 +23,7 @@ namespace RennoVo
         private bool m_ShowStartpage = true;
         private ToolStrip m_ChatTabs;
         private DynamicCenterControl m_ActiveChat;
+        private ToolStripButton m_CloseChat;
 
         public CenterControl()
         {
@@ -35,6 +36,11 @@ namespace RennoVo
             this.m_ChatTabs.Dock = DockStyle.Top;
             this.m_ChatTabs.GripStyle = ToolStripGripStyle.Hidden;
             this.m_ChatTabs.Visible = false;
+            // Closes the chat shown: a running chat is left, the view of one that ended closes.
+            this.m_CloseChat = new ToolStripButton("X");
+            this.m_CloseChat.Alignment = ToolStripItemAlignment.Right;
+            this.m_CloseChat.Click += delegate { if (this.m_ActiveChat != null) GlobalClass.MainWindow.BottomControl.Chats.LeaveChat(this.m_ActiveChat.SystemId); };
+            this.m_ChatTabs.Items.Add(this.m_CloseChat);
             this.Controls.Add(this.m_Startpage);
             this.Controls.Add(this.m_ChatTabs);
             this.Controls.Add(this.m_Chat);

@@ -135,24 +135,32 @@ namespace RennoVo.Forms
         }
 
         /// <summary>
-        /// Leaves the selected chats: the server is told with the next poll, the chat says so,
-        /// and its view closes.
+        /// Leaves the selected chats.
         /// </summary>
         public void LeaveSelectedChats()
         {
             foreach (DataGridViewRow row in dgvChatList.SelectedRows)
+                LeaveChat((string)row.Tag);
+        }
+
+        /// <summary>
+        /// Leaves the chat: the server is told with the next poll, the chat says so, and its
+        /// view closes; the view of a chat that has ended just closes.
+        /// </summary>
+        public void LeaveChat(string systemId)
+        {
+            if (!DataBox.RegisteredUsers.ContainsKey(systemId) || !DataBox.VisitorChatRooms.ContainsKey(systemId))
             {
-                string systemId = (string)row.Tag;
-                if (!DataBox.RegisteredUsers.ContainsKey(systemId) || !DataBox.VisitorChatRooms.ContainsKey(systemId))
-                    continue;
-                User visitor = DataBox.RegisteredUsers[systemId];
-                ChatRoom room = DataBox.VisitorChatRooms[systemId];
-                DataBox.PostData.ExternClosures.Enqueue(new ExternClosure(visitor, ClosureType.UserClosedChat));
-                DataBox.SetActivity(true);
-                ExternUsers.DisplayLeaveChat(visitor, GlobalClass.CurrentUser, room, room.GetMemberNames(GlobalClass.CurrentUser.SystemId));
                 GlobalClass.MainWindow.Center.CloseChat(systemId);
-                ShowRow(visitor, room);
+                return;
             }
+            User visitor = DataBox.RegisteredUsers[systemId];
+            ChatRoom room = DataBox.VisitorChatRooms[systemId];
+            DataBox.PostData.ExternClosures.Enqueue(new ExternClosure(visitor, ClosureType.UserClosedChat));
+            DataBox.SetActivity(true);
+            ExternUsers.DisplayLeaveChat(visitor, GlobalClass.CurrentUser, room, room.GetMemberNames(GlobalClass.CurrentUser.SystemId));
+            GlobalClass.MainWindow.Center.CloseChat(systemId);
+            ShowRow(visitor, room);
         }
 
         /// <summary>
