@@ -288,6 +288,45 @@ class ProfilesProbe { [STAThread] static void Main() {
         }
 
         [Fact]
+        public void AProfileWithoutANameIsRefusedAndTheDialogStaysOpen()
+        {
+            ServerList servers = new ServerList();
+            ServerInformations dialog = new ServerInformations(servers, null, false);
+            List<string> texts = null;
+            string hostAfterwards = null;
+            int ticks = 0;
+            Timer timer = new Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate
+            {
+                timer.Stop();
+                if (++ticks == 1)
+                {
+                    dialog.HTTPHost = "chat.example.org/";
+                    using (MessageBoxAnswerer answerer = new MessageBoxAnswerer(DialogResult.OK))
+                    {
+                        Field<Button>(dialog, "btOk").PerformClick();
+                        texts = answerer.Texts;
+                    }
+                    timer.Start();
+                }
+                else
+                {
+                    hostAfterwards = dialog.HTTPHost;
+                    dialog.DialogResult = DialogResult.Cancel;
+                }
+            };
+            timer.Start();
+            // The dialog runs modally, as ServerSelect opens it; the refusal leaves it open.
+            Assert.Equal(DialogResult.Cancel, dialog.ShowDialog());
+            timer.Dispose();
+            dialog.Dispose();
+            Assert.Equal(new[] { Text("MessageTextEnterServername") }, texts);
+            Assert.Equal("chat.example.org/", hostAfterwards);
+            Assert.Empty(servers);
+        }
+
+        [Fact]
         public void AnUnreachableServerIsKeptOnlyWhenTheOperatorInsists()
         {
             int port = StandInServer.FreePort();

@@ -98,7 +98,7 @@ namespace RennoVo.Tests
         }
 
         [Fact]
-        public void OperatorLoggedOnShowsInTheOperatorTree()
+        public void OperatorShowsInTheOperatorTreeUntilTheLogoff()
         {
             LogonAsVisitOperator();
             TreeView tree = Member<TreeView>(client.Field<LeftControl>("leftControl"), "m_Users");
@@ -106,31 +106,111 @@ namespace RennoVo.Tests
             Assert.Equal("ClientVisit", client.Ui(() => tree.Nodes["internals"].Nodes["client_visit"].Text));
             // The operator's own entry makes it one who serves the website's visitors.
             Assert.True(client.Ui(() => GlobalClass.CurrentUser.IsExternal(ApplicationBaseClass.CurrentServer.RegisteredGroups)));
+            // The logoff empties the tree.
+            actions.LogoffBy("statusOfflineMenuItem");
+            Assert.Equal(0, client.Ui(() => tree.Nodes["internals"].Nodes.Count + tree.Nodes["externals"].Nodes.Count));
+        }
+
+        /// <summary>A click on a cell (a header with row -1) of the visitor list, as Mono raises it.</summary>
+        private void GridClick(int _column, int _row, MouseButtons _button)
+        {
+            DataGridViewCellMouseEventArgs click = new DataGridViewCellMouseEventArgs(_column, _row, 5, 5, new MouseEventArgs(_button, 1, 0, 0, 0));
+            if (_row == -1)
+                typeof(DataGridView).GetMethod("OnColumnHeaderMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(VisitorGrid, new object[] { click });
+            else
+                typeof(VisitorView).GetMethod("HandleGridCellMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(client.Form.BottomControl.VisitorView, new object[] { VisitorGrid, click });
+        }
+
+        /// <summary>Right-clicks the visitor's row; the row menu that opens.</summary>
+        private ContextMenuStrip RowMenu(string _userId)
+        {
+            return client.Ui(() =>
+            {
+                GridClick(4, VisitorGrid.Rows.Cast<DataGridViewRow>().First(r => ((Visitor)r.DataBoundItem).UserId == _userId).Index, MouseButtons.Right);
+                ContextMenuStrip menu = Member<ContextMenuStrip>(client.Form.BottomControl.VisitorView, "visitorContextMenu");
+                Assert.True(menu.Visible, "row menu not open");
+                return menu;
+            });
+        }
+
+        private void ClickRowMenuItem(string _userId, string _item)
+        {
+            ContextMenuStrip menu = RowMenu(_userId);
+            client.Ui(() =>
+            {
+                ToolStripMenuItem item = Member<ToolStripMenuItem>(client.Form.BottomControl.VisitorView, _item);
+                Assert.True(item.Available && item.Text.Length > 0, _item + " not in the menu");
+                item.PerformClick();
+                menu.Close();
+            });
         }
 
         [Fact]
-        public void InvitationReachesTheStandInAndIsWithdrawn()
+        public void RowMenuOpensAndItsInvitationCancelAndCopyWork()
         {
-            string v = "vi" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string v = "vi" + Guid.NewGuid().ToString("N").Substring(0, 8), page = "vid=" + v + "&bid=" + v + "1&url=http://shop.example/&title=Home";
             LogonAsVisitOperator();
-            Track("vid=" + v + "&bid=" + v + "1&url=http://shop.example/&title=Home");
+            Track(page);
             Assert.True(client.WaitFor(() => Listed(v), 20), "visitor not listed");
-            client.Ui(() =>
-            {
-                VisitorGrid.ClearSelection();
-                VisitorGrid.Rows.Cast<DataGridViewRow>().First(r => ((Visitor)r.DataBoundItem).UserId == v).Selected = true;
-                Member<ToolStripMenuItem>(client.Form.BottomControl.VisitorView, "startChatMenuItem").PerformClick();
-            });
-            DateTime end = DateTime.Now.AddSeconds(20);
-            while (!Track("vid=" + v + "&bid=" + v + "1&url=http://shop.example/&title=Home").Contains("\"operator_id\":\"client_visit\"") && DateTime.Now < end)
-                System.Threading.Thread.Sleep(200);
-            Assert.Contains("\"invitation\"", Track("vid=" + v + "&bid=" + v + "1&url=http://shop.example/&title=Home"));
+            Assert.All(client.Ui(() => RowMenu(v).Items.OfType<ToolStripMenuItem>().Select(i => i.Text).ToList()), t => Assert.False(string.IsNullOrEmpty(t)));
 
-            client.Ui(() => Member<ToolStripMenuItem>(client.Form.BottomControl.VisitorView, "cancelInvitationMenuItem").PerformClick());
-            end = DateTime.Now.AddSeconds(20);
-            while (Track("vid=" + v + "&bid=" + v + "1&url=http://shop.example/&title=Home").Contains("\"invitation\"") && DateTime.Now < end)
+            ClickRowMenuItem(v, "startChatMenuItem");
+            Assert.True(TrackAnswers(page, "\"operator_id\":\"client_visit\""), "invitation did not reach the stand-in");
+            ClickRowMenuItem(v, "cancelInvitationMenuItem");
+            DateTime end = DateTime.Now.AddSeconds(20);
+            while (Track(page).Contains("\"invitation\"") && DateTime.Now < end)
                 System.Threading.Thread.Sleep(200);
-            Assert.DoesNotContain("\"invitation\"", Track("vid=" + v + "&bid=" + v + "1&url=http://shop.example/&title=Home"));
+            Assert.DoesNotContain("\"invitation\"", Track(page));
+
+            ClickRowMenuItem(v, "_copyInformationToolStripMenuItem2");
+            Assert.Contains("http://shop.example/", client.Ui(() => Clipboard.GetText()));
+        }
+
+        [Fact]
+        public void HeaderMenuHidesAColumn()
+        {
+            DataGridViewColumn column = client.Ui(() => VisitorGrid.Columns["MonitoringPageUrl"]);
+            client.Ui(() => GridClick(column.Index, -1, MouseButtons.Right));
+            Assert.True(client.Ui(() => Member<ContextMenuStrip>(client.Form.BottomControl.VisitorView, "contextMenuStripInvitation").Visible), "header menu not open");
+            client.Form.BeginInvoke(new Action(Member<ToolStripMenuItem>(client.Form.BottomControl.VisitorView, "_jumpToPageVisitorsToolStripMenuItem").PerformClick));
+            Form columns = null;
+            Assert.True(client.WaitFor(() => (columns = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Controls.OfType<CheckedListBox>().Any())) != null, 10), "columns dialog not shown");
+            try
+            {
+                client.Ui(() =>
+                {
+                    CheckedListBox list = columns.Controls.OfType<CheckedListBox>().First();
+                    list.SetItemChecked(column.Index, false);
+                    columns.Controls.OfType<Button>().First().PerformClick();
+                });
+                Assert.True(client.WaitFor(() => !columns.Visible, 10));
+                Assert.False(client.Ui(() => column.Visible));
+            }
+            finally
+            {
+                client.Ui(() => { column.Visible = true; client.Form.BottomControl.VisitorView.SetConfigValues(); });
+            }
+        }
+
+        [Fact]
+        public void ASecondClickOnAHeaderReversesTheOrder()
+        {
+            string id = Guid.NewGuid().ToString("N").Substring(0, 8), a = "sa" + id, b = "sb" + id;
+            LogonAsVisitOperator();
+            Track("vid=" + a + "&bid=" + a + "1&url=http://shop.example/sort-a-" + id + "&title=A");
+            Track("vid=" + b + "&bid=" + b + "1&url=http://shop.example/sort-b-" + id + "&title=B");
+            Assert.True(client.WaitFor(() => Listed(a) && Listed(b), 20), "visitors not listed");
+            DataGridViewColumn column = client.Ui(() => VisitorGrid.Columns["MonitoringPageUrl"]);
+            Func<bool> aFirst = () => client.Ui(() => VisitorGrid.Rows.Cast<DataGridViewRow>().First(r => ((Visitor)r.DataBoundItem).UserId == a).Index < VisitorGrid.Rows.Cast<DataGridViewRow>().First(r => ((Visitor)r.DataBoundItem).UserId == b).Index);
+
+            client.Ui(() => GridClick(column.Index, -1, MouseButtons.Left));
+            Assert.True(client.WaitFor(() => column.HeaderCell.SortGlyphDirection != SortOrder.None, 10), "not sorted");
+            SortOrder first = client.Ui(() => column.HeaderCell.SortGlyphDirection);
+            bool firstOrder = aFirst();
+            client.Ui(() => GridClick(column.Index, -1, MouseButtons.Left));
+            Assert.True(client.WaitFor(() => column.HeaderCell.SortGlyphDirection != first, 10), "the direction did not change");
+            Assert.NotEqual(firstOrder, aFirst());
+            Assert.Equal(client.Ui(() => column.HeaderCell.SortGlyphDirection) == SortOrder.Ascending, aFirst());
         }
 
         /// <summary>Polls the visitor's tracking call until its answer holds the text.</summary>
@@ -146,14 +226,21 @@ namespace RennoVo.Tests
             return true;
         }
 
-        [Fact]
-        public void ChatRequestIsAcceptedMessagesGoBothWaysAndTheChatIsLeft()
+        private DataGridView ChatRows
         {
-            string v = "vc" + Guid.NewGuid().ToString("N").Substring(0, 8), page = "vid=" + v + "&bid=" + v + "1&url=http://shop.example/&title=Home";
-            string systemId = v + "~" + v + "1";
+            get { return Member<DataGridView>(client.Form.BottomControl.Chats, "dgvChatList"); }
+        }
+
+        /// <summary>
+        /// The visitor of the page asks for a chat, which the operator accepts in the chat list;
+        /// the chat's system id.
+        /// </summary>
+        private string AcceptedChat(string _v, string _page)
+        {
+            string systemId = _v + "~" + _v + "1";
             LogonAsVisitOperator();
-            Track(page + "&chat=1&name=Carla&question=Hello");
-            DataGridView chats = Member<DataGridView>(client.Form.BottomControl.Chats, "dgvChatList");
+            Track(_page + "&chat=1&name=Carla&question=Hello");
+            DataGridView chats = ChatRows;
             Assert.True(client.WaitFor(() => chats.Rows.Cast<DataGridViewRow>().Any(r => (string)r.Tag == systemId) && DataBox.VisitorChatRooms.GetQueuedAmount() > 0, 20), "chat request not listed");
             Assert.Equal("Carla", client.Ui(() => chats.Rows.Cast<DataGridViewRow>().First(r => (string)r.Tag == systemId).Cells["ColumnName"].Value));
 
@@ -164,7 +251,16 @@ namespace RennoVo.Tests
                 Member<ToolStripMenuItem>(client.Form.BottomControl.Chats, "tsmiJoin").PerformClick();
             });
             Assert.Equal(systemId, client.Ui(() => client.Form.Center.ActiveChat.SystemId));
-            Assert.True(TrackAnswers(page, "\"status\":\"active\""), "accept did not reach the stand-in");
+            Assert.True(TrackAnswers(_page, "\"status\":\"active\""), "accept did not reach the stand-in");
+            return systemId;
+        }
+
+        [Fact]
+        public void ChatRequestIsAcceptedMessagesGoBothWaysAndTheChatIsLeft()
+        {
+            string v = "vc" + Guid.NewGuid().ToString("N").Substring(0, 8), page = "vid=" + v + "&bid=" + v + "1&url=http://shop.example/&title=Home";
+            string systemId = AcceptedChat(v, page);
+            DataGridView chats = ChatRows;
 
             Track(page + "&message=How+much%3F");
             Assert.True(client.WaitFor(() => DataBox.RegisteredChatControls[systemId].HTML.Contains("Hello") && DataBox.RegisteredChatControls[systemId].HTML.Contains("How much?"), 20), "visitor's messages not shown");
@@ -175,6 +271,30 @@ namespace RennoVo.Tests
             Assert.False(client.Ui(() => DataBox.RegisteredChatControls.ContainsKey(systemId)));
             Assert.True(TrackAnswers(page, "{\"vid\":\"" + v + "\",\"bid\":\"" + v + "1\"}"), "the chat did not end at the stand-in");
             Assert.True(client.WaitFor(() => !chats.Rows.Cast<DataGridViewRow>().Any(r => (string)r.Tag == systemId), 20), "ended chat still listed");
+        }
+
+        [Fact]
+        public void TheTabOfAChatTheVisitorLeftCloses()
+        {
+            string v = "vl" + Guid.NewGuid().ToString("N").Substring(0, 8), page = "vid=" + v + "&bid=" + v + "1&url=http://shop.example/&title=Home";
+            string systemId = AcceptedChat(v, page);
+            Track(page + "&leave=1");
+            Assert.True(client.WaitFor(() => !ChatRows.Rows.Cast<DataGridViewRow>().Any(r => (string)r.Tag == systemId), 20), "ended chat still listed");
+            Assert.True(client.Ui(() => DataBox.RegisteredChatControls.ContainsKey(systemId)));
+            client.Ui(() => Member<ToolStripButton>(client.Form.Center, "m_CloseChat").PerformClick());
+            Assert.False(client.Ui(() => DataBox.RegisteredChatControls.ContainsKey(systemId) || client.Form.Center.ActiveChat != null));
+        }
+
+        [Fact]
+        public void PreferencesOpenOverAnOpenChat()
+        {
+            string v = "vp" + Guid.NewGuid().ToString("N").Substring(0, 8), page = "vid=" + v + "&bid=" + v + "1&url=http://shop.example/&title=Home";
+            string systemId = AcceptedChat(v, page);
+            client.Form.BeginInvoke(new Action(client.Field<ToolStripItem>("toolbarPreferencesMenuItem").PerformClick));
+            ConfigForm preferences = null;
+            Assert.True(client.WaitFor(() => (preferences = Application.OpenForms.OfType<ConfigForm>().FirstOrDefault(f => f.Visible)) != null, 10), "preferences not shown");
+            client.Ui(() => preferences.Close());
+            Assert.True(client.WaitFor(() => !preferences.Visible && client.Form.Enabled && client.Form.Center.ActiveChat.SystemId == systemId, 10), "the client did not come back");
         }
 
         [Fact]
