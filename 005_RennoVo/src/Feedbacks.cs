@@ -32,6 +32,9 @@ namespace RennoVo
         {
             InitializeComponent();
             DatabaseControl.DoubleBuffered(dgvFeedbacks, true);
+            // Mono lays a ToolStripTextBox out as wide as its text box's preferred width, none while
+            // it is empty: the search box keeps the width to type in.
+            tstbSearch.TextBox.MinimumSize = new System.Drawing.Size(100, 0);
         }
 
         public void UpdateControl(IXPathNavigable _xml, XmlNode _xmlNode)
