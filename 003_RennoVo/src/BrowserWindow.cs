@@ -12,22 +12,25 @@ namespace RennoVo
         public BrowserWindow(string _content, string _title, ContentType _type)
         {
             m_Content = _content;
-            Text = _title;
             m_Type = _type;
             // SetContent uses wbHistory, which InitializeComponent creates, so this order must
-            // stay.
+            // stay; the title follows it, as InitializeComponent sets its own.
             InitializeComponent();
+            Text = _title;
             SetContent(_content);
         }
 
         private void SetContent(string _content)
         {
             // Url content must parse as an absolute URI, or new Uri throws; that and any
-            // navigation error are swallowed, leaving the window blank. Every other ContentType is
-            // shown as an image source, HTML-encoded so a quote cannot end the src attribute.
+            // navigation error are swallowed, leaving the window blank. Html content is the
+            // document itself. Every other ContentType is shown as an image source, HTML-encoded
+            // so a quote cannot end the src attribute.
             try
             {if (m_Type == ContentType.Url)
                     wbHistory.Navigate(new Uri(_content));
+                else if (m_Type == ContentType.Html)
+                    wbHistory.DocumentText = _content;
                 else
                     wbHistory.DocumentText = "<html><body><img src=\"" + System.Net.WebUtility.HtmlEncode(_content) + "\"/></body></html>";
             }
