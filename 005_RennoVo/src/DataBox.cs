@@ -25,6 +25,12 @@ namespace RennoVo
         public static PostDataHolder PostData = new PostDataHolder(true);
 
         /// <summary>
+        /// The time of the newest visitor's chat post received, in milliseconds as the server
+        /// sends it; the polls send it back (p_ext_p) apart from the offline messages' time.
+        /// </summary>
+        public static long PostsEndTime;
+
+        /// <summary>
         /// The number of items the server sends in one load of a list (archive, tickets); a
         /// batch of this size means more are waiting.
         /// </summary>

@@ -593,6 +593,7 @@ namespace RennoVo
                 connection.AfterPollAction = MainForm.pollContinueAction;
                 connection.LogonId = ApplicationBaseClass.CurrentServer.LoginId;
                 connection.AppendHashcodes(DataBox.Hashcodes);
+                connection.PostValues.Add(ServerPostConnection.PostIndexExternPosts, DataBox.PostsEndTime.ToString());
                 // Every poll carries the operator's status (offline on the poll that logs off).
                 connection.PostValues.Add(ServerPostConnection.PostIndexUserStatus, ((int)MainForm.currentUserStatus).ToString());
                 DataBox.PostData.Append(connection);

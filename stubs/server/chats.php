@@ -66,7 +66,7 @@ function rv_log_area($_db, $_operatorId)
     return '<log>' . $lines . '</log>';
 }
 
-/** Now in milliseconds: the time of a chat post, which the client's poll sends back (p_ext_me). */
+/** Now in milliseconds: the time of a chat post, which the client's poll sends back (p_ext_p). */
 function rv_millis()
 {
     return (int)floor(microtime(true) * 1000);
@@ -183,12 +183,12 @@ function rv_chat_attributes($_db, $_visitorId)
 
 /**
  * The visitors' messages in the chats the operator is in, newer than the time the poll sends
- * back (p_ext_me): the posts area, each post with its chat, sender ("userid~browserid"), time
+ * back (p_ext_p): the posts area, each post with its chat, sender ("userid~browserid"), time
  * and text; empty when there are none.
  */
 function rv_posts_area($_db, $_operator)
 {
-    $since = rv_post('p_ext_me');
+    $since = rv_post('p_ext_p');
     $since = ctype_digit($since) ? $since : '0';
     $rows = rv_query($_db, 'SELECT p.*, c.visitor_id, c.browser_id, c.operators FROM ' . rv_table('chat_posts') . ' p JOIN ' . rv_table('chats') . ' c ON c.id = p.chat_id WHERE p.sender = \'\' AND p.time > ? ORDER BY p.time, p.id', array($since));
     $posts = '';

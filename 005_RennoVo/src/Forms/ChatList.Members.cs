@@ -106,7 +106,7 @@ namespace RennoVo.Forms
                 string name = DataBox.RegisteredUsers.ContainsKey(from) ? DataBox.RegisteredUsers[from].Fullname : from;
                 control.AddMessage("<div class=\"visitor\"><b>" + HttpUtility.HtmlEncode(name) + ":</b> " + HttpUtility.HtmlEncode(Read(node, "text")) + "</div>");
                 control.ReceivedMessages++;
-                DataBox.SetMessageReception(long.Parse(Read(node, "time")));
+                DataBox.PostsEndTime = long.Parse(Read(node, "time"));
                 if (GlobalClass.Config.MessageCenterNewMessage)
                     MainForm.RequestMessageCenter(name, Read(node, "text"), 5, null, MessageCenterType.NewMessage, string.Empty);
             }
