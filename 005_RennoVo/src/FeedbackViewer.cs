@@ -29,6 +29,9 @@ namespace RennoVo
 		{
 			components = null;
 			InitializeComponent();
+            // Mono sizes the grid's autosized rows and key column without their cells' padding
+            // and then draws no text in them: the cells keep no padding.
+            dgvFeedback.RowsDefaultCellStyle.Padding = ColumnKey.DefaultCellStyle.Padding = ColumnValue.DefaultCellStyle.Padding = Padding.Empty;
             HowToFind = StringLookup.Strings.Get(98700);
             m_Images = _images;
             // Enter closes the dialog.
