@@ -29,6 +29,7 @@ namespace RennoVo
             this.m_MainTable = "tickets";
             DatabaseControl.DoubleBuffered(this.dgTable, true);
             this.dgTable.AutoGenerateColumns = false;
+            this.dgTable.ContextMenuStrip = this.contextMenuStrip;
             // Mono lays a ToolStripTextBox out as wide as its text box's preferred width, none while
             // it is empty: the search box keeps the width to type in.
             this.m_TextBoxSearch.TextBox.MinimumSize = new System.Drawing.Size(100, 0);
