@@ -494,6 +494,7 @@ namespace RennoVo
                 string status = MainForm.GetAttribute(user, "status");
                 if (status.Length > 0)
                     GlobalClass.CurrentUser.UserStatusServer = (UserStatus)uint.Parse(status);
+                GlobalClass.CurrentUser.SetPermissionByString(MainForm.GetAttribute(user, "permissions"), false);
                 foreach (XmlNode node in root.SelectNodes("operators/operator"))
                     if (MainForm.GetAttribute(node, "id") == GlobalClass.CurrentUser.Username)
                         GlobalClass.CurrentUser.Fullname = MainForm.GetAttribute(node, "fullname");

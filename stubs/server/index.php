@@ -168,12 +168,14 @@ function rv_logon()
         rv_log($db, $operator['id'], 'Logged on as ' . $operator['id']);
 
     $areas = rv_areas($db, $now);
+    $rules = rv_query($db, 'SELECT rules FROM ' . rv_table('operator_permissions') . ' WHERE operator_id = ?', array($operator['id']));
     $body = '<serverglobalid' . rv_attr('value', rv_stored_setting($db, 'server_id')) . '/>'
         . '<logonid' . rv_attr('value', $administrative ? '' : $operator['logon_id']) . '/>'
         . '<external_ip' . rv_attr('value', $_SERVER['REMOTE_ADDR']) . '/>'
         . '<timestamp' . rv_attr('value', $now) . '/>'
         . '<serverstatus' . rv_attr('value', '0') . '/>'
-        . '<user' . rv_attr('id', $operator['id']) . rv_attr('level', $operator['level']) . rv_attr('status', rv_effective_status($operator, $now)) . '/>'
+        . '<user' . rv_attr('id', $operator['id']) . rv_attr('level', $operator['level']) . rv_attr('status', rv_effective_status($operator, $now))
+            . rv_attr('permissions', $rules ? $rules[0]['rules'] : '') . '/>'
         . rv_area('configuration', $areas['configuration'])
         . rv_area('operators', $areas['operators'])
         . rv_area('operatorgroups', $areas['operatorgroups'])

@@ -139,6 +139,11 @@ function rv_create_tables($_db)
         id VARCHAR(64) NOT NULL PRIMARY KEY,
         name VARCHAR(128) NOT NULL DEFAULT \'\',
         email VARCHAR(128) NOT NULL DEFAULT \'\') DEFAULT CHARSET=utf8mb4');
+    // An operator's permissions in the form User.GetPermissionString writes (chat_rule=2 and
+    // the like, one a line), which the logon sends with the operator's data.
+    $_db->query('CREATE TABLE IF NOT EXISTS ' . rv_table('operator_permissions') . ' (
+        operator_id VARCHAR(64) NOT NULL PRIMARY KEY,
+        rules VARCHAR(255) NOT NULL DEFAULT \'\') DEFAULT CHARSET=utf8mb4');
     $_db->query('CREATE TABLE IF NOT EXISTS ' . rv_table('visitors') . ' (
         id VARCHAR(64) NOT NULL PRIMARY KEY,
         ip VARCHAR(64) NOT NULL DEFAULT \'\',
