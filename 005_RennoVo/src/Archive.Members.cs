@@ -99,6 +99,9 @@ namespace RennoVo
 			InitializeComponent();
 			this.m_MainTable = "Chats";
 			DatabaseControl.DoubleBuffered(this.archiveGrid, true);
+			// The designer's columns show the stored chats; none is added for the table's other fields
+			// (times in Unix seconds, the transcript's HTML and text).
+			this.archiveGrid.AutoGenerateColumns = false;
 			// Mono lays a ToolStripTextBox out as wide as its text box's preferred width, none while
 			// it is empty: the search box keeps the width to type in.
 			this.searchTextBox.TextBox.MinimumSize = new System.Drawing.Size(100, 0);
