@@ -133,30 +133,71 @@ namespace RennoVo.Tests
         }
 
         [Fact]
-        public void FinishedChatIsArchivedListedAndFoundBySearch()
+        public void OfflineMessageLeftAfterAChatReachesTheList()
+        {
+            string v = "oc" + Guid.NewGuid().ToString("N").Substring(0, 8), page = "vid=" + v + "&bid=" + v + "&url=http://shop.example/", systemId = v + "~" + v;
+            LogOn();
+            Track(page + "&chat=1&name=Olga&question=Hello", "id");
+            var chats = client.Ui(() => client.Form.BottomControl.Chats);
+            DataGridView chatGrid = Member<DataGridView>(chats, "dgvChatList");
+            Assert.True(client.WaitFor(() => chatGrid.Rows.Cast<DataGridViewRow>().Any(r => (string)r.Tag == systemId), 20), "chat request not listed");
+            client.Ui(() =>
+            {
+                chatGrid.ClearSelection();
+                chatGrid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Tag == systemId).Selected = true;
+                Member<ToolStripMenuItem>(chats, "tsmiJoin").PerformClick();
+            });
+            Track(page + "&message=Later", "vid");
+            Assert.True(client.WaitFor(() => DataBox.RegisteredChatControls[systemId].HTML.Contains("Later"), 20), "visitor's message not shown");
+            // The post's time (milliseconds) stays the chat's; the offline messages' end time is in seconds.
+            Assert.True(client.Ui(() => DataBox.PostsEndTime > Timestamp.Now() * 1000L - 60000 && (ServerHashcodes.MessagesEndTime.Length == 0 || long.Parse(ServerHashcodes.MessagesEndTime) <= Timestamp.Now())));
+
+            Track(page + "&leave=1", "vid");
+            string message = Track("vid=" + v + "&offline=1&message=After+the+chat&name=Olga", "message");
+            DataGridView messages = Member<DataGridView>(client.Form.BottomControl.Messages, "dgvMessages");
+            Assert.True(client.WaitFor(() => messages.Rows.Cast<DataGridViewRow>().Any(r => r.Tag != null && r.Tag.ToString() == message), 20), "message after the chat not listed");
+        }
+
+        [Fact]
+        public void FinishedChatsAreArchivedListedFoundBySearchAndOpenedAsTheirTranscript()
         {
             string mark = Guid.NewGuid().ToString("N").Substring(0, 8);
-            string visitor = "ar" + mark;
-            string chat = Track("vid=" + visitor + "&bid=" + visitor + "&url=http://shop.example/&chat=1&name=Cara&question=Where+is+parcel" + mark, "id");
-            Track("vid=" + visitor + "&bid=" + visitor + "&url=http://shop.example/&message=Today", "vid");
-            Track("vid=" + visitor + "&bid=" + visitor + "&leave=1", "vid");
+            string[] visitors = { "ar" + mark, "as" + mark };
+            List<string> chats = visitors.Select(v =>
+            {
+                string id = Track("vid=" + v + "&bid=" + v + "&url=http://shop.example/&chat=1&name=Cara&question=Where+is+parcel" + v, "id");
+                Track("vid=" + v + "&bid=" + v + "&leave=1", "vid");
+                return id;
+            }).ToList();
             LogOn();
             Archive archive = client.Ui(() => client.Form.BottomControl.Archive);
             TextBox search = client.Ui(() => Member<ToolStripTextBox>(archive, "searchTextBox").TextBox);
             DataGridView grid = Member<DataGridView>(archive, "archiveGrid");
             Func<List<string>> shown = () => grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(((System.Data.DataRowView)r.DataBoundItem)["ChatId"])).ToList();
-            Assert.True(client.WaitFor(() => { archive.RefreshBuild(); return shown().Contains(chat); }, 20), "chat not archived");
-            Assert.Equal(1, client.Ui(() => archive.GetArchivedChatCount(visitor)));
+            Assert.True(client.WaitFor(() => { archive.RefreshBuild(); return chats.All(shown().Contains); }, 20), "chats not archived");
+            Assert.Equal(1, client.Ui(() => archive.GetArchivedChatCount(visitors[0])));
+            // The designer's columns, the start as a date; no column of the transcript or of Unix times.
+            Assert.Equal(30, client.Ui(() => grid.Columns.Cast<DataGridViewColumn>().Count(c => c.Visible && c.Width > 5 && c.HeaderText.Length > 0)));
+            Assert.True(client.Ui(() => { DateTime date; return DateTime.TryParse(Convert.ToString(grid.Rows[0].Cells[Member<DataGridViewColumn>(archive, "createdColumn").Index].FormattedValue), out date); }));
 
-            // Found by a word of its text; a search that matches nothing shows nothing.
-            client.Ui(() => search.Text = "parcel" + mark);
-            Assert.True(client.WaitFor(() => shown().SequenceEqual(new[] { chat }), 10), "not found by search");
+            // The search boxes of the archive, ratings and tickets are laid out wide enough to type
+            // in; a word of one chat's text finds it alone, one that matches nothing shows nothing.
+            Assert.All(client.Ui(() => new[] { Member<ToolStripTextBox>(archive, "searchTextBox"), Member<ToolStripTextBox>(client.Form.BottomControl.Ratings, "tstbSearch"), Member<ToolStripTextBox>(client.Form.BottomControl.Tickets, "m_TextBoxSearch") }.Select(b => b.GetPreferredSize(System.Drawing.Size.Empty).Width).ToList()), w => Assert.True(w >= 100));
+            client.Ui(() => search.Text = "parcel" + visitors[0]);
+            Assert.True(client.WaitFor(() => shown().SequenceEqual(new[] { chats[0] }), 10), "not found by search");
             client.Ui(() => search.Text = "nothing" + mark);
             Assert.True(client.WaitFor(() => shown().Count == 0, 10), "search not applied");
 
-            // The chats matching a chat id (as a rating's related chats ask).
-            client.Ui(() => archive.ShowMatchingChats(chat));
-            Assert.True(client.WaitFor(() => archive.Visible && shown().SequenceEqual(new[] { chat }), 10), "matching chat not shown");
+            // A double-click opens the chat's transcript, its HTML handed over as the document,
+            // titled with the chat.
+            client.Ui(() => search.Text = chats[1]);
+            Assert.True(client.WaitFor(() => shown().SequenceEqual(new[] { chats[1] }), 10), "chat not found by its id");
+            client.Ui(() => { grid.Rows[0].Selected = true; Call(archive, "ArchiveGrid_CellMouseUp", grid, DoubleClick(0)); });
+            BrowserWindow transcript = client.Ui(() => Application.OpenForms.OfType<BrowserWindow>().First(f => f.Visible));
+            Assert.Equal(chats[1], client.Ui(() => transcript.Text));
+            Assert.Equal(ContentType.Html, Member<ContentType>(transcript, "m_Type"));
+            Assert.Contains("parcel" + visitors[1], Member<string>(transcript, "m_Content"));
+            client.Ui(() => transcript.Close());
         }
 
         [Fact]
@@ -177,6 +218,9 @@ namespace RennoVo.Tests
             client.Ui(() => Call(ratings, "dgvRatings_CellMouseDown", grid, DoubleClick(row().Index)));
             FeedbackViewer viewer = client.Ui(() => Application.OpenForms.OfType<FeedbackViewer>().First(f => f.Visible));
             Assert.Contains("Dan" + mark, client.Ui(() => Member<DataGridView>(viewer, "dgvFeedback").Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[1].Value)).ToList()));
+            // Titled, its buttons side by side inside the window.
+            Button[] buttons = new[] { "btShowRelatedChats", "btShowRelatedTickets", "btCreateTicket", "btClose" }.Select(n => Member<Button>(viewer, n)).ToArray();
+            Assert.True(client.Ui(() => viewer.Text.Length > 0 && buttons.All(b => b.Text.Length > 0 && viewer.ClientRectangle.Contains(b.Bounds) && buttons.All(o => o == b || !o.Bounds.IntersectsWith(b.Bounds)))));
             Archive archive = client.Ui(() => client.Form.BottomControl.Archive);
             Assert.True(client.WaitFor(() => { Member<Button>(viewer, "btShowRelatedChats").PerformClick(); return archive.Visible && Member<DataGridView>(archive, "archiveGrid").Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(((System.Data.DataRowView)r.DataBoundItem)["ChatId"])).SequenceEqual(new[] { chat }); }, 20), "related chat not shown");
 
@@ -187,8 +231,9 @@ namespace RennoVo.Tests
             Assert.True(client.Ui(() => tickets.Visible && ticketGrid.SelectedRows.Count == 1 && ((Ticket)ticketGrid.SelectedRows[0].Tag).ColName == "Dan" + mark));
             client.Ui(() => viewer.Close());
 
-            // Its sender blocked: the filter dialog's OK queues the block, the stand-in keeps it.
-            client.Form.BeginInvoke(new MethodInvoker(() => Member<ToolStripMenuItem>(tickets, "miMarker").PerformClick()));
+            // Its sender blocked from the row's menu: the filter dialog's OK queues the block, the
+            // stand-in keeps it.
+            client.Form.BeginInvoke(new MethodInvoker(() => { ticketGrid.ContextMenuStrip.Show(ticketGrid, 5, 5); ticketGrid.ContextMenuStrip.Items.OfType<ToolStripMenuItem>().First(i => i == Member<ToolStripMenuItem>(tickets, "miMarker") && i.Enabled).PerformClick(); }));
             EditFilter edit = null;
             Assert.True(client.WaitFor(() => (edit = Application.OpenForms.OfType<EditFilter>().FirstOrDefault(f => f.Visible)) != null, 10), "no filter dialog");
             client.Ui(() => edit.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick());
@@ -265,6 +310,19 @@ namespace RennoVo.Tests
             }
             client.Ui(() => range.PerformClick());
             Assert.Equal(1, shown());
+        }
+
+        [Fact]
+        public void ListsShowTheirPositionOnlyForAnOperatorTheServerPermits()
+        {
+            ToolStripLabel messages = Member<ToolStripLabel>(client.Form.BottomControl.Messages, "tslInfo"), ratings = Member<ToolStripLabel>(client.Form.BottomControl.Ratings, "tslInfo");
+            string noMessages = " " + GlobalResources.Language.GetString("TicketsNoPermission"), noRatings = GlobalResources.Language.GetString("DemandUpdate_NoPermission");
+            LogOn();
+            Assert.True(client.WaitFor(() => messages.Text.StartsWith(" Page ") && ratings.Text.StartsWith("Page "), 20), "no page position");
+            logon.LogoffBy("statusOfflineMenuItem");
+            LogonTests.Logoff(LogonTests.SharedUri, "client_watch", "watch-pass");
+            Assert.True(logon.LogonWithMask(logon.Profile(LogonTests.SharedUri), "client_watch", "watch-pass"));
+            Assert.True(client.WaitFor(() => messages.Text == noMessages && ratings.Text == noRatings, 20), "permission not withheld");
         }
 
         [Fact]
