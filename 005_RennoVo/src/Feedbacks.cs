@@ -33,8 +33,11 @@ namespace RennoVo
             InitializeComponent();
             DatabaseControl.DoubleBuffered(dgvFeedbacks, true);
             // Mono lays a ToolStripTextBox out as wide as its text box's preferred width, none while
-            // it is empty: the search box keeps the width to type in.
+            // it is empty: the search box keeps the width to type in. Mono's finalizer of the box
+            // disposes its text box, whose strip then lays out with fonts finalized before (GDI+
+            // InvalidParameter as the process ends): the box is disposed with its strip only.
             tstbSearch.TextBox.MinimumSize = new System.Drawing.Size(100, 0);
+            GC.SuppressFinalize(tstbSearch);
         }
 
         public void UpdateControl(IXPathNavigable _xml, XmlNode _xmlNode)
