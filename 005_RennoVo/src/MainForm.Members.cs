@@ -494,6 +494,7 @@ namespace RennoVo
                 string status = MainForm.GetAttribute(user, "status");
                 if (status.Length > 0)
                     GlobalClass.CurrentUser.UserStatusServer = (UserStatus)uint.Parse(status);
+                GlobalClass.CurrentUser.SetPermissionByString(MainForm.GetAttribute(user, "permissions"), false);
                 foreach (XmlNode node in root.SelectNodes("operators/operator"))
                     if (MainForm.GetAttribute(node, "id") == GlobalClass.CurrentUser.Username)
                         GlobalClass.CurrentUser.Fullname = MainForm.GetAttribute(node, "fullname");
@@ -593,6 +594,7 @@ namespace RennoVo
                 connection.AfterPollAction = MainForm.pollContinueAction;
                 connection.LogonId = ApplicationBaseClass.CurrentServer.LoginId;
                 connection.AppendHashcodes(DataBox.Hashcodes);
+                connection.PostValues.Add(ServerPostConnection.PostIndexExternPosts, DataBox.PostsEndTime.ToString());
                 // Every poll carries the operator's status (offline on the poll that logs off).
                 connection.PostValues.Add(ServerPostConnection.PostIndexUserStatus, ((int)MainForm.currentUserStatus).ToString());
                 DataBox.PostData.Append(connection);

@@ -29,6 +29,13 @@ namespace RennoVo
             this.m_MainTable = "tickets";
             DatabaseControl.DoubleBuffered(this.dgTable, true);
             this.dgTable.AutoGenerateColumns = false;
+            this.dgTable.ContextMenuStrip = this.contextMenuStrip;
+            // Mono lays a ToolStripTextBox out as wide as its text box's preferred width, none while
+            // it is empty: the search box keeps the width to type in. Mono's finalizer of the box
+            // disposes its text box, whose strip then lays out with fonts finalized before (GDI+
+            // InvalidParameter as the process ends): the box is disposed with its strip only.
+            this.m_TextBoxSearch.TextBox.MinimumSize = new System.Drawing.Size(100, 0);
+            GC.SuppressFinalize(this.m_TextBoxSearch);
         }
 
         /// <summary>
