@@ -32,10 +32,8 @@ namespace RennoVo
         {
             InitializeComponent();
             DatabaseControl.DoubleBuffered(dgvFeedbacks, true);
-            // Mono lays a ToolStripTextBox out as wide as its text box's preferred width, none while
-            // it is empty: the search box keeps the width to type in. Mono's finalizer of the box
-            // disposes its text box, whose strip then lays out with fonts finalized before (GDI+
-            // InvalidParameter as the process ends): the box is disposed with its strip only.
+            // The search box keeps a width to type in under Mono and is disposed with its strip
+            // only, as the archive's (Archive.Members.cs).
             tstbSearch.TextBox.MinimumSize = new System.Drawing.Size(100, 0);
             GC.SuppressFinalize(tstbSearch);
         }

@@ -30,10 +30,8 @@ namespace RennoVo
             DatabaseControl.DoubleBuffered(this.dgTable, true);
             this.dgTable.AutoGenerateColumns = false;
             this.dgTable.ContextMenuStrip = this.contextMenuStrip;
-            // Mono lays a ToolStripTextBox out as wide as its text box's preferred width, none while
-            // it is empty: the search box keeps the width to type in. Mono's finalizer of the box
-            // disposes its text box, whose strip then lays out with fonts finalized before (GDI+
-            // InvalidParameter as the process ends): the box is disposed with its strip only.
+            // The search box keeps a width to type in under Mono and is disposed with its strip
+            // only, as the archive's (Archive.Members.cs).
             this.m_TextBoxSearch.TextBox.MinimumSize = new System.Drawing.Size(100, 0);
             GC.SuppressFinalize(this.m_TextBoxSearch);
         }
