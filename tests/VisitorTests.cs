@@ -232,13 +232,12 @@ namespace RennoVo.Tests
         }
 
         /// <summary>
-        /// The visitor of the page asks for a chat, which the operator accepts in the chat list;
-        /// the chat's system id.
+        /// The visitor of the page asks for a chat, which the operator (logged on) accepts in the
+        /// chat list; the chat's system id.
         /// </summary>
         private string AcceptedChat(string _v, string _page)
         {
             string systemId = _v + "~" + _v + "1";
-            LogonAsVisitOperator();
             Track(_page + "&chat=1&name=Carla&question=Hello");
             DataGridView chats = ChatRows;
             Assert.True(client.WaitFor(() => chats.Rows.Cast<DataGridViewRow>().Any(r => (string)r.Tag == systemId) && DataBox.VisitorChatRooms.GetQueuedAmount() > 0, 20), "chat request not listed");
@@ -259,6 +258,7 @@ namespace RennoVo.Tests
         public void ChatRequestIsAcceptedMessagesGoBothWaysAndTheChatIsLeft()
         {
             string v = "vc" + Guid.NewGuid().ToString("N").Substring(0, 8), page = "vid=" + v + "&bid=" + v + "1&url=http://shop.example/&title=Home";
+            LogonAsVisitOperator();
             string systemId = AcceptedChat(v, page);
             DataGridView chats = ChatRows;
 
@@ -277,6 +277,7 @@ namespace RennoVo.Tests
         public void TheTabOfAChatTheVisitorLeftCloses()
         {
             string v = "vl" + Guid.NewGuid().ToString("N").Substring(0, 8), page = "vid=" + v + "&bid=" + v + "1&url=http://shop.example/&title=Home";
+            LogonAsVisitOperator();
             string systemId = AcceptedChat(v, page);
             Track(page + "&leave=1");
             Assert.True(client.WaitFor(() => !ChatRows.Rows.Cast<DataGridViewRow>().Any(r => (string)r.Tag == systemId), 20), "ended chat still listed");
@@ -289,12 +290,23 @@ namespace RennoVo.Tests
         public void PreferencesOpenOverAnOpenChat()
         {
             string v = "vp" + Guid.NewGuid().ToString("N").Substring(0, 8), page = "vid=" + v + "&bid=" + v + "1&url=http://shop.example/&title=Home";
+            string first = "vq" + Guid.NewGuid().ToString("N").Substring(0, 8), firstPage = "vid=" + first + "&bid=" + first + "1&url=http://shop.example/&title=Home";
+            LogonAsVisitOperator();
+            string firstId = AcceptedChat(first, firstPage);
             string systemId = AcceptedChat(v, page);
+            // The first chat is left from the chat list: its view (and its browser) goes.
+            client.Ui(() =>
+            {
+                ChatRows.ClearSelection();
+                ChatRows.Rows.Cast<DataGridViewRow>().First(r => (string)r.Tag == firstId).Selected = true;
+                Member<ToolStripMenuItem>(client.Form.BottomControl.Chats, "tsmiCloseChat").PerformClick();
+            });
             client.Form.BeginInvoke(new Action(client.Field<ToolStripItem>("toolbarPreferencesMenuItem").PerformClick));
             ConfigForm preferences = null;
             Assert.True(client.WaitFor(() => (preferences = Application.OpenForms.OfType<ConfigForm>().FirstOrDefault(f => f.Visible)) != null, 10), "preferences not shown");
             client.Ui(() => preferences.Close());
             Assert.True(client.WaitFor(() => !preferences.Visible && client.Form.Enabled && client.Form.Center.ActiveChat.SystemId == systemId, 10), "the client did not come back");
+            Track(page + "&leave=1");
         }
 
         [Fact]

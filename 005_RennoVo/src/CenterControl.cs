@@ -72,6 +72,11 @@ namespace RennoVo
                 control.BrowserReady = true;
                 control.Click += delegate { this.ShowChat(control); };
                 this.Controls.Add(control.ChatBrowser);
+                // The view starts on a blank page, which binds its browser to the browser engine at
+                // once. Under Mono, disposing any browser (a chat closed) unbinds the engine for the
+                // browsers not bound yet, and such a view threw in the Refresh that disabling the
+                // main window for a dialog calls.
+                control.ChatBrowser.Navigate("about:blank");
                 this.m_ChatTabs.Items.Add(control);
                 DataBox.RegisteredChatControls[_user.SystemId] = control;
             }
