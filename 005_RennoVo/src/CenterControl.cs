@@ -342,6 +342,8 @@ namespace RennoVo
             this.m_Map.Dock = DockStyle.Fill;
             this.m_Map.ScriptErrorsSuppressed = true;
             this.Controls.Add(this.m_Map);
+            // Bound to the browser engine at once, as the chat views are (OpenChat).
+            this.m_Map.Navigate("about:blank");
         }
 
         /// <summary>
