@@ -171,17 +171,22 @@ namespace RennoVo.Tests
             Assert.Equal(ServerResponseUser.LogonResponseSucceeded, Logon("proto_poll", "poll-pass"));
             try
             {
-                ServerHashcodes hashcodes = new ServerHashcodes();
-                ServerResponseUser first = Poll("proto_poll", "poll-pass", hashcodes, "0");
-                Assert.NotNull(Area(first, "operators"));
-                Assert.NotNull(Area(first, "visitors"));
-                hashcodes.All = Attribute(first.Xml.DocumentElement, "h");
-                hashcodes.Config = Attribute(Area(first, "configuration"), "h");
-                hashcodes.InternUsers = Attribute(Area(first, "operators"), "h");
-                hashcodes.InternGroups = Attribute(Area(first, "operatorgroups"), "h");
-                hashcodes.ExternUsers = Attribute(Area(first, "visitors"), "h");
-
-                Assert.False(Poll("proto_poll", "poll-pass", hashcodes, "0").Xml.DocumentElement.HasChildNodes);
+                // Tests running beside this one change the shared stand-in: the hashcodes of a poll
+                // are taken until a poll with them brings nothing new.
+                ServerHashcodes hashcodes = null;
+                Assert.True(LogonTests.Eventually(() =>
+                {
+                    hashcodes = new ServerHashcodes();
+                    ServerResponseUser first = Poll("proto_poll", "poll-pass", hashcodes, "0");
+                    Assert.NotNull(Area(first, "operators"));
+                    Assert.NotNull(Area(first, "visitors"));
+                    hashcodes.All = Attribute(first.Xml.DocumentElement, "h");
+                    hashcodes.Config = Attribute(Area(first, "configuration"), "h");
+                    hashcodes.InternUsers = Attribute(Area(first, "operators"), "h");
+                    hashcodes.InternGroups = Attribute(Area(first, "operatorgroups"), "h");
+                    hashcodes.ExternUsers = Attribute(Area(first, "visitors"), "h");
+                    return !Poll("proto_poll", "poll-pass", hashcodes, "0").Xml.DocumentElement.HasChildNodes;
+                }, 20), "a poll with the hashcodes of the one before brought news");
 
                 // A page view of a new visitor changes the visitors and nothing else.
                 string visitor = "t" + Guid.NewGuid().ToString("N").Substring(0, 12);
