@@ -58,7 +58,13 @@ namespace RennoVo.Tests
 
         private bool Listed(string _userId)
         {
-            return VisitorGrid.Rows.Cast<DataGridViewRow>().Any(r => ((Visitor)r.DataBoundItem).UserId == _userId);
+            return Row(_userId) != null;
+        }
+
+        /// <summary>The visitor's row of the list; null while it is not listed.</summary>
+        private DataGridViewRow Row(string _userId)
+        {
+            return VisitorGrid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => ((Visitor)r.DataBoundItem).UserId == _userId);
         }
 
         [Fact]
@@ -126,7 +132,7 @@ namespace RennoVo.Tests
         {
             return client.Ui(() =>
             {
-                GridClick(4, VisitorGrid.Rows.Cast<DataGridViewRow>().First(r => ((Visitor)r.DataBoundItem).UserId == _userId).Index, MouseButtons.Right);
+                GridClick(4, Row(_userId).Index, MouseButtons.Right);
                 ContextMenuStrip menu = Member<ContextMenuStrip>(client.Form.BottomControl.VisitorView, "visitorContextMenu");
                 Assert.True(menu.Visible, "row menu not open");
                 return menu;
@@ -201,7 +207,7 @@ namespace RennoVo.Tests
             Track("vid=" + b + "&bid=" + b + "1&url=http://shop.example/sort-b-" + id + "&title=B");
             Assert.True(client.WaitFor(() => Listed(a) && Listed(b), 20), "visitors not listed");
             DataGridViewColumn column = client.Ui(() => VisitorGrid.Columns["MonitoringPageUrl"]);
-            Func<bool> aFirst = () => client.Ui(() => VisitorGrid.Rows.Cast<DataGridViewRow>().First(r => ((Visitor)r.DataBoundItem).UserId == a).Index < VisitorGrid.Rows.Cast<DataGridViewRow>().First(r => ((Visitor)r.DataBoundItem).UserId == b).Index);
+            Func<bool> aFirst = () => client.Ui(() => Row(a).Index < Row(b).Index);
 
             client.Ui(() => GridClick(column.Index, -1, MouseButtons.Left));
             Assert.True(client.WaitFor(() => column.HeaderCell.SortGlyphDirection != SortOrder.None, 10), "not sorted");
