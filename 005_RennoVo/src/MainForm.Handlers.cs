@@ -14,6 +14,11 @@ namespace RennoVo
         #region Window
         private void MainForm_Shown(object sender, EventArgs e)
         {
+            // The right panel's width is set once the window shows: under Mono a splitter with a
+            // fixed second panel moved before that goes to the window's edge. A kept width below
+            // the panel's minimum was never the operator's.
+            int rightWidth = GlobalClass.Config.RightControlExpandedWidth;
+            this.rightSplitContainer.SplitterDistance = Math.Max(100, this.rightSplitContainer.Width - (rightWidth > this.rightSplitContainer.Panel2MinSize ? rightWidth : 220));
             this.RefreshLogonState();
             this.UpdateStatusLabels();
             // The start page, the map and an automatic logon are prepared off the window's thread.
@@ -93,7 +98,9 @@ namespace RennoVo
 
         private void RightSplitContainer_SplitterMoved(object sender, SplitterEventArgs e)
         {
-            GlobalClass.Config.RightControlExpandedWidth = this.rightSplitContainer.Width - this.rightSplitContainer.SplitterDistance;
+            // Only a move while the window shows is kept: the start's own layout moves it too.
+            if (this.Visible)
+                GlobalClass.Config.RightControlExpandedWidth = this.rightSplitContainer.Width - this.rightSplitContainer.SplitterDistance;
         }
 
         private void BottomSplitContainer_SplitterMoved(object sender, SplitterEventArgs e)

@@ -60,7 +60,6 @@ namespace RennoVo
             this.PerformLayout();
             this.bottomSplitContainer.SplitterDistance = Math.Max(100, this.bottomSplitContainer.Height * 3 / 5);
             this.leftSplitContainer.SplitterDistance = GlobalClass.Config.LeftControlWidth > 0 ? GlobalClass.Config.LeftControlWidth : 180;
-            this.rightSplitContainer.SplitterDistance = Math.Max(100, this.rightSplitContainer.Width - (GlobalClass.Config.RightControlExpandedWidth > 0 ? GlobalClass.Config.RightControlExpandedWidth : 220));
         }
 
         private static void ShowNamesAsTexts(ToolStripItemCollection _items)

@@ -91,6 +91,17 @@ namespace RennoVo
             DatabaseControl.DoubleBuffered(this.visitorGrid, true);
             this.visitorGrid.AutoGenerateColumns = false;
             this.visitorGrid.DataSource = DataBox.RegisteredVisitors;
+            // The columns and the sort kept in the settings are in force from the start.
+            this.ApplyVisibility();
+            int column = GlobalClass.Config.VisitorViewSortColumn;
+            if (column >= 0 && column < this.visitorGrid.Columns.Count)
+            {
+                DataBox.RegisteredVisitors.SortProperty = TypeDescriptor.GetProperties(typeof(Visitor)).Find(this.visitorGrid.Columns[column].DataPropertyName, false);
+                DataBox.RegisteredVisitors.ListSortDirection = GlobalClass.Config.VisitorViewSortDirection == 0 ? ListSortDirection.Ascending : ListSortDirection.Descending;
+                this.sortColumnIndex = column;
+                this.DoSort(DataBox.RegisteredVisitors.ListSortDirection);
+                this.sortColumnIndex = -1;
+            }
         }
 
         #region Called by the main window
