@@ -125,11 +125,30 @@ namespace RennoVo.Tests
                 Assert.True(client.WaitFor(() => !form.Visible && client.Form.Center.GeoLocator == null, 10));
                 Assert.False(client.Ui(() => Field<DataGridView>(client.Form.BottomControl.VisitorView, "visitorGrid").Columns[1].Visible));
 
-                // The next start reads them (as Program.Main does).
+                // The next start reads them (as Program.Main does), with the right panel's width
+                // as it shows, not the one the start's own layout passed through.
+                SplitContainer right = client.Field<SplitContainer>("rightSplitContainer");
+                int rightWidth = client.Ui(() => right.Width - right.SplitterDistance);
                 ClientConfiguration restarted = new ClientConfiguration(GlobalClass.ConfigFile);
                 Assert.False(restarted.UseGeoTracking);
                 Assert.Equal(7, restarted.AutoAwayTime);
                 Assert.False(restarted.VisitorViewColumnVisible[1]);
+                Assert.True(rightWidth > right.Panel2MinSize);
+                Assert.Equal(rightWidth, restarted.RightControlExpandedWidth);
+
+                // The visitor list built at that start hides the column and takes the kept sort.
+                restarted.VisitorViewSortColumn = 4;
+                restarted.VisitorViewSortDirection = 1;
+                ClientConfiguration running = GlobalClass.Config;
+                DataGridView grid = client.Ui(() =>
+                {
+                    GlobalClass.Config = restarted;
+                    try { return Field<DataGridView>(new VisitorView(), "visitorGrid"); }
+                    finally { GlobalClass.Config = running; }
+                });
+                Assert.False(grid.Columns[1].Visible);
+                Assert.Equal(SortOrder.Descending, grid.Columns[4].HeaderCell.SortGlyphDirection);
+                Assert.Equal(grid.Columns[4].DataPropertyName, DataBox.RegisteredVisitors.SortProperty.Name);
             }
             finally
             {
@@ -141,6 +160,7 @@ namespace RennoVo.Tests
                     GlobalClass.SaveConfig();
                     client.Form.Center.CreateGeoControl();
                     client.Form.BottomControl.VisitorView.ApplyVisibility();
+                    DataBox.RegisteredVisitors.SortProperty = null;
                 });
             }
         }
