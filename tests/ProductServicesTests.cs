@@ -48,10 +48,16 @@ namespace RennoVo.Tests
         {
             client.Ui(() =>
             {
-                _report.FormClosing -= (FormClosingEventHandler)Delegate.CreateDelegate(typeof(FormClosingEventHandler), _report, typeof(ErrorForm).GetMethod("btCloseApplication_Click", BindingFlags.Instance | BindingFlags.NonPublic));
+                KeepProcess(_report);
                 _report.Close();
             });
             Environment.ExitCode = 0;
+        }
+
+        /// <summary>Takes the report's closing handler, which ends the process, away.</summary>
+        private static void KeepProcess(ErrorForm _report)
+        {
+            _report.FormClosing -= (FormClosingEventHandler)Delegate.CreateDelegate(typeof(FormClosingEventHandler), _report, typeof(ErrorForm).GetMethod("btCloseApplication_Click", BindingFlags.Instance | BindingFlags.NonPublic));
         }
 
         private static T Control<T>(ErrorForm _report, string _name)
@@ -83,6 +89,60 @@ namespace RennoVo.Tests
             finally
             {
                 CloseErrorReport(report);
+            }
+        }
+
+        /// <summary>
+        /// Send & Close posts the error's text to the report service (RENNOVO_REPORT_URL, the
+        /// stand-in stubs/report), which keeps it; the reply's first byte 0 is told as sent. The
+        /// program's end that follows (Application.Exit) is held by the first window here.
+        /// </summary>
+        [Fact]
+        public void ErrorReportIsSentAndTheServiceKeepsIt()
+        {
+            using (PhpStandIn service = new PhpStandIn("report"))
+            {
+                Environment.SetEnvironmentVariable("RENNOVO_REPORT_URL", service.Uri.AbsoluteUri);
+                WebException error = Assert.Throws<WebException>(() => new WebClient().UploadValues(LogonTests.SharedUri, new NameValueCollection { { "p_action", "99" } }));
+                client.Form.BeginInvoke(new MethodInvoker(() => ErrorHandles.HandleWebError(error, "SentReportTest", true)));
+                ErrorForm report = WaitForErrorReport();
+                FormClosingEventHandler keep = (sender, e) => e.Cancel |= e.CloseReason == CloseReason.ApplicationExitCall;
+                Form first = client.Ui(() => Application.OpenForms[0]);
+                MessageBoxAnswerer answerer = client.Ui(() => new MessageBoxAnswerer(DialogResult.OK));
+                try
+                {
+                    client.Ui(() => { KeepProcess(report); first.FormClosing += keep; Control<Button>(report, "btSend").PerformClick(); });
+                    Assert.True(LogonTests.Eventually(() => client.Ui(() => answerer.Texts.Count > 0 && !report.Visible), 20));
+                    Assert.Equal(GlobalResources.Language.GetString("ErrorSendInformationSuccessText"), answerer.Texts[0]);
+                    Assert.Contains("SentReportTest", File.ReadAllText(Directory.GetFiles(service.Folder, "report-*.txt").Single()));
+                }
+                finally
+                {
+                    client.Ui(() => { answerer.Dispose(); first.FormClosing -= keep; });
+                    Environment.SetEnvironmentVariable("RENNOVO_REPORT_URL", null);
+                    Environment.ExitCode = 0;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Help's Forms item opens the website's forms page; here, with no program for web
+        /// addresses, it says so and leaves the client running (no error report).
+        /// </summary>
+        [Fact]
+        public void HelpFormsItemLeavesTheClientRunning()
+        {
+            MessageBoxAnswerer answerer = client.Ui(() => new MessageBoxAnswerer(DialogResult.OK));
+            try
+            {
+                client.Form.BeginInvoke(new MethodInvoker(() => client.Field<ToolStripItem>("formsMenuItem").PerformClick()));
+                Assert.True(LogonTests.Eventually(() => client.Ui(() => answerer.Texts.Count > 0 || Application.OpenForms.OfType<ErrorForm>().Any()), 10));
+                Assert.False(client.Ui(() => Application.OpenForms.OfType<ErrorForm>().Any()));
+                Assert.StartsWith("http://www.rennovo.example/forms/", answerer.Texts.Single());
+            }
+            finally
+            {
+                client.Ui(() => answerer.Dispose());
             }
         }
 

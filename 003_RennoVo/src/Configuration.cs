@@ -34,6 +34,19 @@ namespace RennoVo
         }
 
         /// <summary>
+        /// The address of the maker's error report service that the error report is sent to: the
+        /// setting RENNOVO_REPORT_URL (environment), else the report service stand-in on this machine.
+        /// </summary>
+        public static string ErrorReportServer
+        {
+            get
+            {
+                string url = System.Environment.GetEnvironmentVariable("RENNOVO_REPORT_URL");
+                return string.IsNullOrEmpty(url) ? "http://127.0.0.1:8121/" : url;
+            }
+        }
+
+        /// <summary>
         /// The page where premium options are bought.
         /// </summary>
         public static string PremiumWebsite

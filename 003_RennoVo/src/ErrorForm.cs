@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using System;
+using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
@@ -139,6 +140,7 @@ namespace RennoVo
             this.btSend.Size = new Size(130, 22);
             this.btSend.TabIndex = 47;
             this.btSend.Text = "Send & Close";
+            this.btSend.Click += this.btSend_Click;
             this.btClose.Location = new Point(190, 378);
             this.btClose.Name = "btClose";
             this.btClose.Size = new Size(130, 22);
@@ -227,6 +229,11 @@ namespace RennoVo
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void btCloseApplication_Click(object sender, EventArgs e)
         {
+            // Closed by Application.Exit, which this handler and the buttons call: the caller
+            // ends the process once all windows are closed (under Mono a second call here recursed).
+            FormClosingEventArgs closing = e as FormClosingEventArgs;
+            if (closing != null && closing.CloseReason == CloseReason.ApplicationExitCall)
+                return;
             base.DialogResult = DialogResult.Cancel;
             Application.Exit();
             // Environment.Exit runs after Application.Exit so the process stops even if message
@@ -238,6 +245,20 @@ namespace RennoVo
         private void btAddition_Click(object sender, EventArgs e)
         {
             this.BuildError();
+        }
+
+        /// <summary>
+        /// Sends the error's text to the maker's report service; the reply goes to
+        /// webConnection_UploadValuesCompleted.
+        /// </summary>
+        private void btSend_Click(object sender, EventArgs e)
+        {
+            this.btSend.Enabled = false;
+            WebClient webConnection = new WebClient();
+            webConnection.UploadValuesCompleted += this.webConnection_UploadValuesCompleted;
+            NameValueCollection values = new NameValueCollection();
+            values.Add("error", this.tbError.Text);
+            webConnection.UploadValuesAsync(new Uri(Configuration.ErrorReportServer), "POST", values);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

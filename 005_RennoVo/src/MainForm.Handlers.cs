@@ -35,7 +35,10 @@ namespace RennoVo
 
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (MainForm.shutdownStarted)
+            // Application.Exit (the error report's) closes the window and ends the program itself:
+            // an exit from here would run inside its lock of the forms, where Mono's finalizers of
+            // the forms left wait for ever at the exit.
+            if (MainForm.shutdownStarted || e.CloseReason == CloseReason.ApplicationExitCall)
                 return;
             // Closing the window by the user keeps the program in the tray.
             if (e.CloseReason == CloseReason.UserClosing && GlobalClass.Config.CatchClose)
@@ -504,9 +507,8 @@ namespace RennoVo
 
         private void FormsMenuItem_Click(object sender, EventArgs e)
         {
-            // The report form: the operator describes a problem and sends it to the vendor.
-            using (ErrorForm form = new ErrorForm(new Exception(GlobalResources.Language.GetString("ID_850")), GlobalResources.Language, string.Empty))
-                form.ShowDialog(this);
+            // The website's forms page (contact and support requests).
+            this.OpenWebPage(m_WebsiteUrl + "forms/");
         }
 
         private void WebcamStatusLabel_Click(object sender, EventArgs e)
@@ -522,7 +524,9 @@ namespace RennoVo
             }
             catch (Exception ex)
             {
-                ErrorHandles.HandleSystemError(ex, true, GlobalClass.Debug, _url);
+                // No program opens web addresses here: told, as the error report (which ends the
+                // program) is for errors.
+                MessageBox.Show(this, _url + Environment.NewLine + ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
         #endregion
