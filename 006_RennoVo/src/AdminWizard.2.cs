@@ -92,6 +92,8 @@ namespace RennoVo
                 return GlobalResources.Language.GetString(NativeLoader.ReadEncryptedString(105776));
             else if (s == ServerResponseUser.LogonResponseOnlyAdmin)
                 return GlobalResources.Language.GetString(NativeLoader.ReadEncryptedString(105808));
+            else if (s == ServerResponseUser.LogonResponseInvalidAccount)
+                return GlobalResources.Language.GetString("LOGON_RESPONSE_INVALID_ACCOUNT");
             else if (s == ServerResponseUser.LogonResponseHTTPS)
                 return GlobalResources.Language.GetString(NativeLoader.ReadEncryptedString(105842));
             else if (s == ServerResponseUser.LogonResponseDB)

@@ -439,7 +439,7 @@ namespace RennoVo
         {
             SelectedServer.PHPServerConfiguration = currentConfigurations;
             LinkCenter LinkCenterForm = new LinkCenter(downloadedFiles, SelectedServer, new Authentication(LoginNameBox.Text.Trim(), LoginPasswordBox.Text.Trim()));
-            LinkCenterForm.ShowDialog();
+            LinkCenterForm.ShowDialog(this);
         }
 
         // Tests

@@ -35,7 +35,11 @@ namespace RennoVo {
 				serverResponse.GetResponseCode();
 				serverResponse.GetServerVersion();
 				if (serverResponse.Result == ExtractionResult.Successful) {
-					if (serverResponse.Xml.GetElementsByTagName("newversion")[0] != null) {
+					// A refused logon (a wrong user or password) is told by its code alone.
+					if (serverResponse.ResponseCode != ServerResponseUser.LogonResponseSucceeded) {
+						MessageBox.Show(GetLogonResponseMessage(serverResponse.ResponseCode, null), GlobalResources.Language.GetString("admin_wizard"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+						GoToPreviousPage();
+					} else if (serverResponse.Xml.GetElementsByTagName("newversion")[0] != null) {
 						versionStatus = Convert.ToInt32(Base64.Decode(serverResponse.Xml.GetElementsByTagName("newversion")[0].Attributes["status"].InnerText));
 						// The message attribute is read only when an iso attribute exists; a
 						// missing message attribute while iso is present throws and lands in the

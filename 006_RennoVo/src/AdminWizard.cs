@@ -26,6 +26,8 @@ namespace RennoVo
                     ApplicationBaseClass.Servers.SetSelected((Server) this.ServerComboBox.SelectedItem);
                     this.SelectedServer = ApplicationBaseClass.Servers[this.ServerComboBox.SelectedItem.ToString()];
                     this.SelectedServer.PHPServerConfiguration = new PHPServerConfiguration(this.PhpServerPath);
+                    // a profile read from the profiles file holds no site configuration
+                    this.SelectedServer.PHPSiteConfiguration = this.SelectedServer.PHPSiteConfiguration ?? this.SelectedServer.PHPServerConfiguration.GetSiteConfiguration();
                 }
                 if (Sender == this.SitePanel)
                 {
