@@ -101,7 +101,7 @@ namespace RennoVo
         /// Values of the server's custom input fields, keyed by input index.
         /// </summary>
         public Dictionary<int, List<string>> Customs { get; set; }
-        public Dictionary<Language, PredefinedMessage> PredefinedMessages { get; set; }
+        public Dictionary<Language, PredefinedMessage> PredefinedMessages { get; set; } = new Dictionary<Language, PredefinedMessage>();
         /// <summary>
         /// Hosts of the website configurations this operator may administer.
         /// </summary>

@@ -295,6 +295,12 @@ namespace RennoVo
 
         private void ShowServerTestPage()
         {
+            // The profile chosen on the first page: its address is the one tested, on the server
+            // id page, whose test button shows the result.
+            ServerIdBox.Text = SelectedServer.Id;
+            ProtocolComboBox.SelectedIndex = SelectedServer.HTTPUri.Scheme == Uri.UriSchemeHttps ? 1 : 0;
+            ServerAddressBox.Text = SelectedServer.HTTPUri.Authority + SelectedServer.HTTPUri.AbsolutePath;
+            ShowOnlyPanel(ServerIdPanel);
             TestServer();
         }
 
@@ -394,6 +400,8 @@ namespace RennoVo
                 SelectedServer.RegisteredGroups.Clear();
                 navigationLinkLabel.Visible = wizardNavigation.CanGoBack;
                 actionButton.Visible = false;
+                // after the connection page (the update route), which disabled it
+                StartUploadButton.Enabled = true;
                 StartUploadButton.Text = GlobalResources.Language.GetString(NativeLoader.ReadEncryptedString(106342));
                 ShowOnlyPanel(GroupPanel);
             }

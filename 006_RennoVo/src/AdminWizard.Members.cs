@@ -70,7 +70,7 @@ namespace RennoVo
             PasswordBox.UseSystemPasswordChar = ConfirmPasswordBox.UseSystemPasswordChar = LoginPasswordBox.UseSystemPasswordChar = FtpPasswordBox.UseSystemPasswordChar = true;
             // the test's state images (validated, not validated) in place of the resource's
             testServerButton.ImageList = stateImageList;
-            testServerButton.ImageAlign = ContentAlignment.MiddleLeft;
+            testServerButton.TextImageRelation = TextImageRelation.ImageBeforeText;
             stateImageList.Images[0] = StateImage(Color.Green);
             stateImageList.Images[1] = StateImage(Color.Red);
 

@@ -233,6 +233,12 @@ function rv_set_availability()
     $db = rv_db();
     if ($db === null)
         rv_answer(RV_DB);
+    // The administration's post turns the server's service off or on (Protocol.SetServerAvailability):
+    // taken from an administrator; the stand-in keeps no such state.
+    if (isset($_POST['p_server_available'])) {
+        rv_admin_authorize();
+        rv_answer(RV_SUCCEEDED);
+    }
     $operator = rv_session($db);
     $status = rv_posted_status();
     if ($status === null)
