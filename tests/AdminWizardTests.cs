@@ -1,5 +1,6 @@
 extern alias admin;
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -213,6 +214,25 @@ namespace RennoVo.Tests
             Assert.Equal(WizardPage.CreateAdministrationAccount, admin.Page);
             Assert.True(admin.Ui(() => admin.Field<Panel>("UserPanel").Visible));
             Assert.False(admin.Ui(() => admin.Field<Panel>("GroupPanel").Visible));
+            // Laid out: the page fills the window above the navigation, its labels and boxes apart
+            // from each other inside it, with texts; Next inside the window, below the page.
+            admin.Ui(() =>
+            {
+                Panel page = admin.Field<Panel>("UserPanel");
+                Rectangle next = admin.Field<Button>("StartUploadButton").Parent.RectangleToScreen(admin.Field<Button>("StartUploadButton").Bounds);
+                Assert.True(admin.Wizard.ClientSize.Width >= 600 && admin.Wizard.ClientSize.Height >= 400);
+                Assert.True(admin.Wizard.RectangleToScreen(admin.Wizard.ClientRectangle).Contains(next));
+                Assert.True(page.RectangleToScreen(page.ClientRectangle).Bottom <= next.Top);
+                Assert.Equal(page.Width, admin.Wizard.ClientSize.Width);
+                System.Collections.Generic.List<Control> fields = new[] { "userNameLabel", "UserNameBox", "displayNameLabel", "DisplayNameBox", "emailLabel", "EmailBox", "passwordLabel", "PasswordBox", "confirmPasswordLabel", "ConfirmPasswordBox" }.Select(n => admin.Field<Control>(n)).ToList();
+                foreach (Control field in fields)
+                {
+                    Assert.True(page.ClientRectangle.Contains(field.Bounds), field.Name);
+                    Assert.False(fields.Any(other => other != field && other.Bounds.IntersectsWith(field.Bounds)));
+                    Assert.NotEqual("", field is Label ? field.Text : "box");
+                }
+                return 0;
+            });
         }
 
         [Fact]
@@ -226,16 +246,14 @@ namespace RennoVo.Tests
                 admin.Field<TextBox>("PasswordBox").Text = admin.Field<TextBox>("ConfirmPasswordBox").Text = "Ab#12";
                 return 0;
             });
-            MessageBoxAnswerer answerer = admin.Ui(() => new MessageBoxAnswerer(DialogResult.OK));
-            admin.Start("AdvancePage");
-            DateTime end = DateTime.Now.AddSeconds(30);
-            while (admin.Ui(() => answerer.Texts.Count) == 0)
-            {
-                Assert.True(DateTime.Now < end, "no message");
-                Thread.Sleep(100);
-            }
-            admin.Ui(() => { answerer.Dispose(); return 0; });
-            Assert.Contains("(6+)", answerer.Texts.Single());
+            Assert.Contains("(6+)", Refusal());
+            Assert.Equal(WizardPage.CreateAdministrationAccount, admin.Page);
+            // An empty user id and a password not confirmed are refused too.
+            admin.Ui(() => admin.Field<TextBox>("UserNameBox").Text = " ");
+            Assert.Equal(GlobalResources.Language.GetString("user_id_field_may_not_be_left_blank"), Refusal());
+            admin.Ui(() => admin.Field<TextBox>("UserNameBox").Text = "admin_short");
+            admin.Ui(() => admin.Field<TextBox>("PasswordBox").Text = "Secret#2026x");
+            Assert.Equal(GlobalResources.Language.GetString("passwords_config_not_match") + " ", Refusal());
             Assert.Equal(WizardPage.CreateAdministrationAccount, admin.Page);
 
             // A strong password of 6+ characters is taken: on to the group page, then back.
@@ -245,6 +263,21 @@ namespace RennoVo.Tests
             Assert.Equal("Secret#2026x", admin.Ui(() => admin.Field<TextBox>("LoginPasswordBox").Text));
             admin.Wizard.EndInvoke(admin.Start("GoToPreviousPage"));
             Assert.Equal(WizardPage.CreateAdministrationAccount, admin.Page);
+        }
+
+        /// <summary>Next on the first page, whose message box is answered: its text.</summary>
+        private string Refusal()
+        {
+            MessageBoxAnswerer answerer = admin.Ui(() => new MessageBoxAnswerer(DialogResult.OK));
+            admin.Start("AdvancePage");
+            DateTime end = DateTime.Now.AddSeconds(30);
+            while (admin.Ui(() => answerer.Texts.Count) == 0)
+            {
+                Assert.True(DateTime.Now < end, "no message");
+                Thread.Sleep(100);
+            }
+            admin.Ui(() => { answerer.Dispose(); return 0; });
+            return answerer.Texts.Single();
         }
 
         [Fact]

@@ -168,6 +168,89 @@ namespace RennoVo.Tests
                 Assert.Equal("http://www.example.test/contact", program.Ui(() => AdminProgram.Control<TextBox>(dialog, "CustomValueTextBox").Text));
             }
         }
+        /// <summary>A profile as the profiles file gives it back: its id and address, no site configuration.</summary>
+        private Server ProfileFromFile(string _suffix)
+        {
+            Server profile = new Server();
+            profile.Id = server.Server.Id + _suffix;
+            profile.HTTPUri = server.Server.HTTPUri;
+            Assert.Null(profile.PHPSiteConfiguration);
+            return profile;
+        }
+
+        /// <summary>
+        /// The administrator's logon to a profile from the profiles file: a wrong password is refused
+        /// with the invalid-account message and the logon page shown again; the right one reaches the
+        /// server's site list.
+        /// </summary>
+        [Fact]
+        public void ProfileFromTheFileLogsOnAndAWrongPasswordIsRefused()
+        {
+            using (AdminProgram program = new AdminProgram(admin::RennoVo.WizardRoute.EditServerConfiguration, ProfileFromFile("_file"), server.Administrator, "wrong-password"))
+            {
+                MessageBoxAnswerer answerer = program.Ui(() => new MessageBoxAnswerer(DialogResult.OK));
+                AdminProgram.WaitFor(() => program.Ui(() => answerer.Texts.Count > 0 ? "" : null), "no refusal shown");
+                program.Ui(() => { answerer.Dispose(); return 0; });
+                Assert.Equal(GlobalResources.Language.GetString("LOGON_RESPONSE_INVALID_ACCOUNT"), answerer.Texts.Single());
+                Assert.Equal(WizardPage.AdministratorLogin, program.Page);
+
+                program.Ui(() => program.Field<TextBox>("LoginPasswordBox").Text = AdminServerFixture.Password);
+                program.Wizard.EndInvoke(program.Start("AdvancePage"));
+                AdminProgram.WaitFor(() => program.Page == WizardPage.WebSiteSelection ? "" : null, "site selection not reached");
+                Assert.True(program.Ui(() => program.Field<Panel>("FinishPanel").Visible));
+            }
+        }
+
+        /// <summary>
+        /// The update route for a profile from the file: past the administrator's logon (the server's
+        /// service turned off, the operators' messages taken) to the group page, whose Next is enabled.
+        /// </summary>
+        [Fact]
+        public void UpdateGoesPastTheLogon()
+        {
+            // No operator online (another test logs the administrator on as an operator): the update asks nothing.
+            ServerPostConnection logoff = new ServerPostConnection(server.Administrator, AdminServerFixture.Password, ServerAction.Listen);
+            logoff.AfterPollAction = AfterPollAction.LogOff;
+            LogonTests.Post(server.Server.GetServerResponseURI(), logoff);
+            using (AdminProgram program = new AdminProgram(admin::RennoVo.WizardRoute.UpdateExistingServer, ProfileFromFile("_update"), server.Administrator, AdminServerFixture.Password))
+            {
+                AdminProgram.WaitFor(() => program.Page == WizardPage.CreateServiceGroup ? "" : null, "group page not reached");
+                Assert.True(program.Ui(() => program.Field<Panel>("GroupPanel").Visible && program.Field<Button>("StartUploadButton").Enabled));
+            }
+        }
+
+        /// <summary>
+        /// The server test route: the profile chosen on the first page is tested and shown with the
+        /// test's state on the server id page.
+        /// </summary>
+        [Fact]
+        public void ServerTestTestsTheChosenProfile()
+        {
+            Server profile = ProfileFromFile("_test");
+            using (AdminProgram program = new AdminProgram(admin::RennoVo.WizardRoute.ServerTest))
+            {
+                try
+                {
+                    program.Ui(() =>
+                    {
+                        ApplicationBaseClass.Servers.Add(profile.Id, profile);
+                        ApplicationBaseClass.Servers.FillComboBox(profile, program.Field<ComboBox>("ServerComboBox"), new Button[0]);
+                        return 0;
+                    });
+                    program.Wizard.EndInvoke(program.Start("AdvancePage"));
+                    Assert.Equal(WizardPage.ServerTest, program.Page);
+                    Assert.True(program.Ui(() => program.Field<Panel>("ServerIdPanel").Visible));
+                    Assert.Equal(profile.HTTPUri.Authority + profile.HTTPUri.AbsolutePath, program.Ui(() => program.Field<TextBox>("ServerAddressBox").Text));
+                    Assert.True(profile.Validated);
+                    Assert.Equal(0, program.Ui(() => program.Field<Button>("testServerButton").ImageIndex));
+                }
+                finally
+                {
+                    ApplicationBaseClass.Servers.Remove(profile.Id);
+                }
+            }
+        }
+
         /// <summary>
         /// The wizard's user management route: an operator added (EditUser) and sent logs on with
         /// the client's logon; removed and sent again, the logon refuses it.
