@@ -92,6 +92,8 @@ namespace RennoVo
                 return GlobalResources.Language.GetString(NativeLoader.ReadEncryptedString(105776));
             else if (s == ServerResponseUser.LogonResponseOnlyAdmin)
                 return GlobalResources.Language.GetString(NativeLoader.ReadEncryptedString(105808));
+            else if (s == ServerResponseUser.LogonResponseInvalidAccount)
+                return GlobalResources.Language.GetString("LOGON_RESPONSE_INVALID_ACCOUNT");
             else if (s == ServerResponseUser.LogonResponseHTTPS)
                 return GlobalResources.Language.GetString(NativeLoader.ReadEncryptedString(105842));
             else if (s == ServerResponseUser.LogonResponseDB)
@@ -293,6 +295,12 @@ namespace RennoVo
 
         private void ShowServerTestPage()
         {
+            // The profile chosen on the first page: its address is the one tested, on the server
+            // id page, whose test button shows the result.
+            ServerIdBox.Text = SelectedServer.Id;
+            ProtocolComboBox.SelectedIndex = SelectedServer.HTTPUri.Scheme == Uri.UriSchemeHttps ? 1 : 0;
+            ServerAddressBox.Text = SelectedServer.HTTPUri.Authority + SelectedServer.HTTPUri.AbsolutePath;
+            ShowOnlyPanel(ServerIdPanel);
             TestServer();
         }
 
@@ -392,6 +400,8 @@ namespace RennoVo
                 SelectedServer.RegisteredGroups.Clear();
                 navigationLinkLabel.Visible = wizardNavigation.CanGoBack;
                 actionButton.Visible = false;
+                // after the connection page (the update route), which disabled it
+                StartUploadButton.Enabled = true;
                 StartUploadButton.Text = GlobalResources.Language.GetString(NativeLoader.ReadEncryptedString(106342));
                 ShowOnlyPanel(GroupPanel);
             }
