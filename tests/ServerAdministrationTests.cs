@@ -82,7 +82,7 @@ namespace RennoVo.Tests
             Server.RegisteredUsers = new UserList();
             Server.RegisteredGroups = new UserGroupList();
             Server.RegisteredGroups.Add("support", new UserGroup(UserGroupType.Group, "support", "Support", new Timestamp(), "Support", true, true, true, new LanguageList()));
-            Server.RegisteredUsers.Add(Administrator, new User(Administrator, Administrator, "Administrator", new System.Collections.Generic.List<string> { "support" }, MD5Functions.MD5Encode(Password), UserLevel.Administrator));
+            Server.RegisteredUsers.Add(Administrator, new User(Administrator, Administrator, "Administrator", new System.Collections.Generic.List<string> { "support" }, MD5Functions.MD5Encode(Password), UserLevel.Administrator) { Fullname = "Administrator" });
             Assert.True(Protocol.SetServerConfig(Administrator, Password, Server, true, null, null));
         }
 
@@ -107,9 +107,11 @@ namespace RennoVo.Tests
 
         /// <summary>
         /// The wizard's server configuration route: the site settings from the server; a host
-        /// list with HTML refused by ValidateSettings, nothing sent; a changed poll frequency, call
-        /// distribution and offline message handling saved, read back by the next logon (with the
-        /// client timeout the server derives) and shown so by the dialog opened again.
+        /// list with HTML refused by ValidateSettings, nothing sent; a changed poll frequency,
+        /// queue waiting time, tracking frequency, mail account, call distribution and offline
+        /// message handling saved (no payment option chosen), read back by the next logon (with
+        /// the client timeout the server derives) and shown so by the dialog opened again; the
+        /// operators keep their full names.
         /// </summary>
         [Fact]
         public void ConfigurationChangedIsSavedAndReadBackAndAnInvalidOneRefused()
@@ -127,7 +129,9 @@ namespace RennoVo.Tests
                     Assert.Equal(server.Server.PHPSiteConfiguration.DatabasePrefix, AdminProgram.Control<DatabaseSetup>(dialog, "sqlControl").DatabaseProperties.Prefix);
                     Assert.True(AdminProgram.Control<DatabaseSetup>(dialog, "sqlControl").CreateTables());
                     AdminProgram.Control<NumericUpDown>(dialog, "ClientPollFrequencyUpDown").Value = frequency;
-                    AdminProgram.Control<RadioButton>(dialog, "FirstOptionRadio").Checked = true;
+                    AdminProgram.Control<NumericUpDown>(dialog, "MaxQueueWaitingTimeUpDown").Value = 45;
+                    AdminProgram.Control<NumericUpDown>(dialog, "SecondThresholdUpDown").Value = 4;
+                    AdminProgram.Control<ListBox>(dialog, "OutgoingServerListBox").Items.Add(new EmailOutgoingServer { Email = "desk@example.test", Host = "127.0.0.1", Port = 25 });
                     AdminProgram.Control<RadioButton>(dialog, "StandardTimeoutRadioButton").Checked = true;
                     AdminProgram.Control<CheckBox>(dialog, "UseCustomHostCheckBox").Checked = true;
                     AdminProgram.Control<TextBox>(dialog, "HostTextBox").Text = "<b>host</b>";
@@ -154,6 +158,8 @@ namespace RennoVo.Tests
                 Assert.Equal(PhpConfig.CalculateTimeout(frequency), int.Parse(site.Attributes["timeoutclients"].Value));
                 Assert.Equal(((int)CallDistribution.All).ToString(), site.Attributes["calldistribution"].Value);
                 Assert.Equal(((int)OfflineMessageHandler.HTTP).ToString(), site.Attributes["offlinemessagehandler"].Value);
+                XmlNode administrator = site.OwnerDocument.SelectSingleNode("/response/operators/operator[@id='" + Base64.Encode(server.Administrator) + "']");
+                Assert.Equal("Administrator", Base64.Decode(administrator.Attributes["fullname"].Value));
             }
 
             // The dialog opened again shows what was saved.
@@ -166,6 +172,9 @@ namespace RennoVo.Tests
                 Assert.True(program.Ui(() => AdminProgram.Control<CheckBox>(dialog, "checkBoxExpertMode").Checked));
                 Assert.True(program.Ui(() => AdminProgram.Control<RadioButton>(dialog, "EnableCustomRadioButton").Checked));
                 Assert.Equal("http://www.example.test/contact", program.Ui(() => AdminProgram.Control<TextBox>(dialog, "CustomValueTextBox").Text));
+                Assert.Equal(45, program.Ui(() => (int)AdminProgram.Control<NumericUpDown>(dialog, "MaxQueueWaitingTimeUpDown").Value));
+                Assert.Equal(4, program.Ui(() => (int)AdminProgram.Control<NumericUpDown>(dialog, "SecondThresholdUpDown").Value));
+                Assert.Contains("desk@example.test", program.Ui(() => AdminProgram.Control<ListBox>(dialog, "OutgoingServerListBox").Items.Cast<EmailOutgoingServer>().Select(m => m.Email).ToList()));
             }
         }
         /// <summary>

@@ -46,7 +46,8 @@ namespace RennoVo
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static Image Base64ToImage(string _base)
         {
-            return null;
+            // The image reads its stream for as long as it lives, so the stream stays open.
+            return Image.FromStream(new System.IO.MemoryStream(System.Convert.FromBase64String(_base)));
         }
 
         /// <summary>

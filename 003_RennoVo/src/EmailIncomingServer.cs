@@ -7,6 +7,10 @@ namespace RennoVo
     /// </summary>
     public class EmailIncomingServer : EmailServer
     {
+        public EmailIncomingServer() : base(110)
+        {
+        }
+
         public EmailIncomingServer(ListBox _list) : base(_list, 110)
         {
         }

@@ -28,13 +28,15 @@ namespace RennoVo
         }
 
         /// <summary>
-        /// The configuration the server sent: one site configuration a site element, by host.
+        /// The configuration the server sent: one site configuration a site element (with its mail
+        /// accounts), by host.
         /// </summary>
         public PHPServerConfiguration(XmlNode _configuration, Server _server)
         {
             foreach (XmlNode site in _configuration.SelectNodes("site"))
             {
                 PhpConfig config = new PhpConfig(site);
+                config.ImportEmailAccounts(site);
                 config.Root = Count == 0;
                 if (string.IsNullOrEmpty(config.Host))
                     config.Host = _server.HTTPUri != null ? _server.HTTPUri.Host : string.Empty;

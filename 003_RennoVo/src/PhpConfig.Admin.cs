@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Xml;
 
 namespace RennoVo
 {
@@ -49,6 +50,28 @@ namespace RennoVo
         {
             get { return m_OutgoingServers; }
             set { m_OutgoingServers = value; }
+        }
+
+        /// <summary>
+        /// Takes the site's mail accounts as the server lists them in its site node (email nodes:
+        /// id, kind out or in, email, host, port, user, password).
+        /// </summary>
+        public void ImportEmailAccounts(XmlNode _site)
+        {
+            foreach (XmlNode node in _site.SelectNodes("email"))
+            {
+                EmailServer mail = node.Attributes["kind"].Value == "in" ? (EmailServer)new EmailIncomingServer() : new EmailOutgoingServer();
+                mail.Id = node.Attributes["id"].Value;
+                mail.Email = node.Attributes["email"].Value;
+                mail.Host = node.Attributes["host"].Value;
+                mail.Port = int.Parse(node.Attributes["port"].Value);
+                mail.User = node.Attributes["user"].Value;
+                mail.Password = node.Attributes["password"].Value;
+                if (mail is EmailIncomingServer)
+                    IncomingServers.Add((EmailIncomingServer)mail);
+                else
+                    OutgoingServers.Add((EmailOutgoingServer)mail);
+            }
         }
 
         /// <summary>

@@ -23,7 +23,13 @@ namespace RennoVo
         public bool SellChatTicketsThroughRennoVo { get; set; }
         public bool BlacklistDomains { get; set; }
         public string Domains { get; set; } = string.Empty;
-        public int MaxQueueWaitingTime { get; set; }
+        // a field of Import's names, which the server's maxqueuewaitingtime sets
+        private int m_MaxQueueWaitingTime;
+        public int MaxQueueWaitingTime
+        {
+            get { return m_MaxQueueWaitingTime; }
+            set { m_MaxQueueWaitingTime = value; }
+        }
         public bool CopyOfflineMessageToSender { get; set; }
         public bool DeleteChats { get; set; }
         public int DeleteChatsTime { get; set; }

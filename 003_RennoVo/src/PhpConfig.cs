@@ -616,6 +616,7 @@ namespace RennoVo
                 String.Format("$_CONFIG['user_startpage'] = '{0}';", UserStartpage ?? ""),
                 String.Format("$_CONFIG['user_email_as_sender'] = '{0}';", UserEmailAsSender ? "true" : "false"),
                 String.Format("$_CONFIG['track_polling_frequency'] = '{0}';", PollFrequencyTracking),
+                String.Format("$_CONFIG['max_queue_waiting_time'] = '{0}';", MaxQueueWaitingTime),
                 String.Format("$_CONFIG['deactivate_operator_messages_from_startpage'] = '{0}';", DeactivateOMFromStartpage ? "true" : "false"),
                 String.Format("$_CONFIG['chat_files'] = '{0}';", ExternalFileUploads ? "tmp/" : "upload/"),
                 String.Format("$_CONFIG['chat_files_max_size'] = '{0}';", PhpConfig.BytesToString(UploadMaxFileSize)),

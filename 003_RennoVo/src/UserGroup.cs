@@ -319,7 +319,7 @@ namespace RennoVo
 
 		public override string ToString()
 		{
-			return "";
+			return Name;
 		}
 	}
 }

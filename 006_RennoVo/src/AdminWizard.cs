@@ -102,7 +102,7 @@ namespace RennoVo
                         return false;
                     }
                     this.SelectedServer.RegisteredUsers.Clear();
-                    this.SelectedServer.RegisteredUsers.Add(this.UserNameBox.Tag.ToString(), new User(this.UserNameBox.Tag.ToString(), this.UserNameBox.Text.Trim(), this.DisplayNameBox.Text.Trim(), null, MD5Functions.MD5Encode(this.PasswordBox.Text.Trim()), UserLevel.Administrator));
+                    this.SelectedServer.RegisteredUsers.Add(this.UserNameBox.Tag.ToString(), new User(this.UserNameBox.Tag.ToString(), this.UserNameBox.Text.Trim(), this.DisplayNameBox.Text.Trim(), null, MD5Functions.MD5Encode(this.PasswordBox.Text.Trim()), UserLevel.Administrator) { Fullname = this.DisplayNameBox.Text.Trim() });
                     this.SelectedServer.RegisteredUsers[this.UserNameBox.Tag.ToString()].Email = this.EmailBox.Text.Trim();
                     this.SelectedServer.PHPSiteConfiguration.Installer = this.UserNameBox.Tag.ToString();
                     this.SelectedServer.RegisteredGroups.Clear();

@@ -35,7 +35,7 @@ namespace RennoVo
             int index = 0;
             foreach (User user in _server.RegisteredUsers.Values)
                 post.PostValues.Add("p_operator_" + index++, "id=" + HttpUtility.UrlEncode(user.SystemId) + "&password=" + HttpUtility.UrlEncode(user.Password)
-                    + "&fullname=" + HttpUtility.UrlEncode(user.Username) + "&email=" + HttpUtility.UrlEncode(user.Email)
+                    + "&fullname=" + HttpUtility.UrlEncode(user.Fullname) + "&email=" + HttpUtility.UrlEncode(user.Email)
                     + "&level=" + (int)user.Level + "&groups=" + HttpUtility.UrlEncode(user.Groups == null ? string.Empty : string.Join(",", user.Groups)));
             index = 0;
             foreach (UserGroup group in _server.RegisteredGroups.Values)

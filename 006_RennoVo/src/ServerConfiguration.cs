@@ -213,7 +213,9 @@ namespace RennoVo
             {
                 CloseTicketsOnReplyCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CloseTicketsOnReply;
 
-                SecondOptionRadio.Checked = !CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].SellChatTicketsThroughRennoVo;
+                // The site's own payment page is chosen when it has one; a fresh site has chosen neither.
+                FirstOptionRadio.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].SellChatTicketsThroughRennoVo;
+                SecondOptionRadio.Checked = !CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].SellChatTicketsThroughRennoVo && !string.IsNullOrEmpty(paypalUrlTxtB.Text);
 
                 DeactivateBotTicketsCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeactivateTicketsForBotChats;
 

@@ -272,6 +272,12 @@ function rv_effective_status($_operator, $_now)
     return (int)$_operator['status'];
 }
 
+/** A setting as a plain attribute; none while the configuration holds no value for it. */
+function rv_setting_attr($_name, $_key)
+{
+    return rv_setting($_key) === '' ? '' : rv_plain_attr($_name, rv_setting($_key));
+}
+
 /** The contents of each data area; an area's hashcode is the MD5 of its contents. */
 function rv_areas($_db, $_now)
 {
@@ -280,6 +286,7 @@ function rv_areas($_db, $_now)
         . rv_plain_attr('sitename', rv_setting('gl_site_name'))
         . rv_plain_attr('defaultlanguage', rv_setting('gl_language_default'))
         . rv_plain_attr('pollfrequencyclients', rv_setting('client_polling_frequency'))
+        . rv_setting_attr('pollfrequencytracking', 'track_polling_frequency')
         . rv_plain_attr('timeoutclients', rv_setting('timeout_clients'))
         . rv_plain_attr('timeouttrack', rv_setting('track_timeout'))
         . rv_licence_attributes($_db, $_now)
@@ -289,7 +296,11 @@ function rv_areas($_db, $_now)
             . rv_plain_attr('databaseuser', rv_setting('db_user')) . rv_plain_attr('databasepassword', rv_setting('db_pass'))
             . rv_plain_attr('databasename', rv_setting('db_name')) . rv_plain_attr('databaseprefix', rv_setting('db_pre'))
             . (rv_setting('call_distribution') === '' ? '' : rv_plain_attr('calldistribution', rv_setting('call_distribution'))
-                . rv_plain_attr('offlinemessagehandler', rv_setting('offline_message_handler')) . rv_plain_attr('offlinemessagetarget', rv_setting('offline_message_target'))) : '') . '/>';
+                . rv_plain_attr('offlinemessagehandler', rv_setting('offline_message_handler')) . rv_plain_attr('offlinemessagetarget', rv_setting('offline_message_target')))
+            . rv_setting_attr('maxqueuewaitingtime', 'max_queue_waiting_time') . rv_setting_attr('useremailassender', 'user_email_as_sender')
+            . rv_plain_attr('sendchattranscript', rv_setting('mail_chat_transcript') === '' ? '0' : '1') . rv_plain_attr('copychattranscript', rv_setting('mail_chat_transcript'))
+            // and the site's mail accounts
+            . '>' . rv_listed_mail_accounts($_db) . '</site>' : '/>');
 
     $operators = '';
     foreach (rv_query($_db, 'SELECT * FROM ' . rv_table('operators') . ' ORDER BY id') as $operator)

@@ -5,7 +5,8 @@
  * email, host, port, user, password) are kept in MariaDB; the test of an account (p "server" =
  * its id) connects to the host and port it names and speaks SMTP (out: greeting 220, EHLO,
  * AUTH LOGIN when a user is set) or POP3 (in: +OK, USER, PASS), no mail is sent. Code 1 when the
- * account answers so, else code 0 with the reason in emailMessage (Base64).
+ * account answers so, else code 0 with the reason in emailMessage (Base64). The administration's
+ * logon gets them back in its site node.
  */
 
 function rv_mail_table($_db)
@@ -27,6 +28,20 @@ function rv_store_mail_accounts($_db)
             array((string)@$account['id'], @$account['kind'] === 'in' ? 'in' : 'out', (string)@$account['email'], (string)@$account['host'],
                 (int)@$account['port'], (string)@$account['user'], (string)@$account['password']));
     }
+}
+
+/** The mail accounts as the server administration's logon lists them (email nodes, plain attributes). */
+function rv_listed_mail_accounts($_db)
+{
+    rv_mail_table($_db);
+    $nodes = '';
+    foreach (rv_query($_db, 'SELECT * FROM ' . rv_table('mail_accounts') . ' ORDER BY kind DESC, id') as $account) {
+        $nodes .= '<email';
+        foreach (array('id', 'kind', 'email', 'host', 'port', 'user', 'password') as $field)
+            $nodes .= rv_plain_attr($field, $account[$field]);
+        $nodes .= '/>';
+    }
+    return $nodes;
 }
 
 function rv_mail_failed($_message)
