@@ -178,8 +178,9 @@ namespace RennoVo.Tests
             }
         }
         /// <summary>
-        /// The wizard's user management route: an operator added (EditUser) and sent logs on with
-        /// the client's logon; removed and sent again, the logon refuses it.
+        /// The wizard's user management route: the server's groups listed by name (there and in
+        /// EditUser); an operator added (EditUser) and sent logs on with the client's logon; removed and sent again, the
+        /// logon refuses it.
         /// </summary>
         [Fact]
         public void OperatorAddedLogsOnAndRemovedIsRefused()
@@ -188,6 +189,7 @@ namespace RennoVo.Tests
             using (AdminProgram program = new AdminProgram(admin::RennoVo.WizardRoute.UserManagement, server.Server, server.Administrator, AdminServerFixture.Password))
             {
                 UserManagement management = program.Dialog<UserManagement>();
+                Assert.Equal(new[] { "Support" }, program.Ui(() => { ListBox groups = AdminProgram.Control<ListBox>(management, "m_Groups"); return groups.Items.Cast<object>().Select(groups.GetItemText).ToArray(); }));
                 program.Wizard.BeginInvoke(new Action(() => AdminProgram.Control<Button>(management, "m_AddOperator").PerformClick()));
                 EditUser editor = program.Dialog<EditUser>();
                 AdminProgram.WaitFor(() => program.Ui(() => AdminProgram.Control<TextBox>(editor, "TextBoxAuthPW").UseSystemPasswordChar) ? "" : null, "editor not loaded");
@@ -199,6 +201,7 @@ namespace RennoVo.Tests
                     typeof(EditUser).GetMethod("AuthPasswordKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor, new object[] { password, new KeyPressEventArgs('n') });
                     password.Text = "NewPass#1";
                     DataGridView groups = AdminProgram.Control<DataGridView>(editor, "DataGridViewGroups");
+                    Assert.Equal("Support", groups.Rows[0].Cells[0].FormattedValue);
                     groups.Rows[0].Cells[1].Value = true;
                     AdminProgram.Control<Button>(editor, "ButtonOk").PerformClick();
                     return 0;
@@ -229,18 +232,41 @@ namespace RennoVo.Tests
         }
         /// <summary>
         /// The wizard's link generator route (logon, the server's banner images, the generator): the
-        /// code of the chat link for a group of the server, and its preview.
+        /// groups by name, the two banner images placed at the server; the code of the chat link
+        /// for a group of the server, then with a chosen banner and colour, and its preview.
         /// </summary>
         [Fact]
         public void LinkGeneratorShowsTheCodeForAGroupAndItsPreview()
         {
+            foreach (string banner in new[] { null, "chat_a.png", "chat_b.png" })
+            {
+                FtpWebRequest request = (FtpWebRequest)WebRequest.Create("ftp://" + server.Server.FTPHost + ":" + server.Server.FTPPort + "/" + server.Server.Id + "/banner/" + banner);
+                request.Credentials = new NetworkCredential(server.Server.FTPUser, AdminWizardTests.Setting("RENNOVO_FTP_PASS", "rennovo"));
+                request.Method = banner == null ? WebRequestMethods.Ftp.MakeDirectory : WebRequestMethods.Ftp.UploadFile;
+                if (banner != null)
+                    using (System.Drawing.Bitmap image = new System.Drawing.Bitmap(16, 8))
+                    using (Stream upload = request.GetRequestStream())
+                        image.Save(upload, System.Drawing.Imaging.ImageFormat.Png);
+                request.GetResponse().Close();
+            }
             using (AdminProgram program = new AdminProgram(admin::RennoVo.WizardRoute.LinkGenerator, server.Server, server.Administrator, AdminServerFixture.Password))
             {
                 LinkCenter links = program.Dialog<LinkCenter>();
+                ComboBox groups = AdminProgram.Control<ComboBox>(links, "m_Groups");
+                Assert.Equal("Support", program.Ui(() => groups.GetItemText(groups.SelectedItem)));
+                Assert.Equal(new object[] { "", "chat_a.png", "chat_b.png" }, program.Ui(() => AdminProgram.Control<ComboBox>(links, "m_ImageList").Items.Cast<object>().ToArray()));
                 string code = program.Ui(() => AdminProgram.Control<TextBox>(links, "m_Code").Text);
                 Assert.Contains("chat.php?intgroup=" + Uri.EscapeDataString(Base64.Encode("support")), code);
                 Assert.Contains(server.Server.GetServerResponseURI().AbsoluteUri, code);
                 Assert.Contains(">Support</a>", code);
+
+                program.Ui(() => AdminProgram.Control<ComboBox>(links, "m_ImageList").SelectedItem = "chat_b.png");
+                program.Wizard.BeginInvoke(new Action(() => AdminProgram.Control<Button>(links, "m_Color").PerformClick()));
+                admin::RennoVo.ColorSelector colour = program.Dialog<admin::RennoVo.ColorSelector>();
+                program.Ui(() => { AdminProgram.Control<TextBox>(colour, "tbHEX").Text = "FF8000"; AdminProgram.Control<Button>(colour, "btOk").PerformClick(); return 0; });
+                AdminProgram.WaitFor(() => program.Ui(() => AdminProgram.Control<TextBox>(links, "m_Code").Text.Contains("color:#FF8000") ? "" : null), "colour not taken");
+                code = program.Ui(() => AdminProgram.Control<TextBox>(links, "m_Code").Text);
+                Assert.Contains("<img src=\"" + server.Server.GetServerResponseURI().AbsoluteUri + "banner/chat_b.png\" alt=\"Support\"", code);
 
                 program.Ui(() => { AdminProgram.Control<Button>(links, "m_Preview").PerformClick(); return 0; });
                 PreviewBrowser preview = program.Dialog<PreviewBrowser>();

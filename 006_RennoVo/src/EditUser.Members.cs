@@ -220,7 +220,7 @@ namespace RennoVo
             CheckBoxUseAvatar.Checked = m_User.ProfilePicture != null;
             DataGridViewGroups.Rows.Clear();
             foreach (UserGroup group in m_Groups.Values)
-                DataGridViewGroups.Rows.Add(group.Id, m_User.Groups != null && m_User.Groups.Contains(group.Id), false);
+                DataGridViewGroups.Rows.Add(group, m_User.Groups != null && m_User.Groups.Contains(group.Id), false);
         }
 
         private void ButtonOkClick(object sender, EventArgs e)
@@ -246,7 +246,7 @@ namespace RennoVo
             m_User.Groups = new List<string>();
             foreach (DataGridViewRow row in DataGridViewGroups.Rows)
                 if (Convert.ToBoolean(row.Cells[1].Value))
-                    m_User.Groups.Add(row.Cells[0].Value.ToString());
+                    m_User.Groups.Add(((UserGroup)row.Cells[0].Value).Id);
             m_User.ProfilePicture = CheckBoxUseAvatar.Checked ? PictureBoxAvatar.Image : null;
             DialogResult = DialogResult.OK;
         }
