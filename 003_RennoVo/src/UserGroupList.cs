@@ -34,7 +34,7 @@ namespace RennoVo
 
 		/// <summary>
 		/// Takes the groups of the server's operatorgroups area (group nodes, values Base64
-		/// encoded: id, name, email, websites as a comma-separated list of server ids); groups the area
+		/// encoded: id, email, websites as a comma-separated list of server ids); groups the area
 		/// no longer lists are dropped.
 		/// </summary>
 		public void Import(XmlNode _groupNode, LanguageList _languages, string _isoDefaultLanguage)
@@ -43,8 +43,6 @@ namespace RennoVo
 			foreach (XmlNode node in _groupNode.SelectNodes("group"))
 			{
 				UserGroup group = new UserGroup(Base64.Decode(node.Attributes["id"].InnerText));
-				if (node.Attributes["name"] != null)
-					group.Name = Base64.Decode(node.Attributes["name"].InnerText);
 				if (node.Attributes["email"] != null)
 					group.Email = Base64.Decode(node.Attributes["email"].InnerText);
 				if (node.Attributes["websites"] != null)
