@@ -333,7 +333,7 @@ namespace RennoVo.Tests
             server.RegisteredUsers = new UserList();
             server.RegisteredGroups = new UserGroupList();
             server.RegisteredGroups.Add("support", new UserGroup(UserGroupType.Group, "support", "Support", new Timestamp(), "Support", true, true, true, new LanguageList()));
-            server.RegisteredUsers.Add("admin", new User("admin", "admin_" + folder, "Administrator", new System.Collections.Generic.List<string> { "support" }, MD5Functions.MD5Encode("Secret#2026x"), UserLevel.Administrator));
+            server.RegisteredUsers.Add("admin", new User("admin", "admin_" + folder, "Administrator", new System.Collections.Generic.List<string> { "support" }, MD5Functions.MD5Encode("Secret#2026x"), UserLevel.Administrator) { Fullname = "Administrator" });
             Assert.True(Protocol.SetServerConfig("admin_" + folder, "Secret#2026x", server, true, null, null));
 
             ApplicationBaseClass.Servers.Add(server.Id, server);
