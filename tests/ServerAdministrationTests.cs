@@ -82,7 +82,7 @@ namespace RennoVo.Tests
             Server.RegisteredUsers = new UserList();
             Server.RegisteredGroups = new UserGroupList();
             Server.RegisteredGroups.Add("support", new UserGroup(UserGroupType.Group, "support", "Support", new Timestamp(), "Support", true, true, true, new LanguageList()));
-            Server.RegisteredUsers.Add(Administrator, new User(Administrator, Administrator, "Administrator", new System.Collections.Generic.List<string> { "support" }, MD5Functions.MD5Encode(Password), UserLevel.Administrator));
+            Server.RegisteredUsers.Add(Administrator, new User(Administrator, Administrator, "Administrator", new System.Collections.Generic.List<string> { "support" }, MD5Functions.MD5Encode(Password), UserLevel.Administrator) { Fullname = "Administrator" });
             Assert.True(Protocol.SetServerConfig(Administrator, Password, Server, true, null, null));
         }
 
@@ -107,9 +107,11 @@ namespace RennoVo.Tests
 
         /// <summary>
         /// The wizard's server configuration route: the site settings from the server; a host
-        /// list with HTML refused by ValidateSettings, nothing sent; a changed poll frequency, call
-        /// distribution and offline message handling saved, read back by the next logon (with the
-        /// client timeout the server derives) and shown so by the dialog opened again.
+        /// list with HTML refused by ValidateSettings, nothing sent; a changed poll frequency,
+        /// queue waiting time, tracking frequency, mail account, call distribution and offline
+        /// message handling saved (no payment option chosen), read back by the next logon (with
+        /// the client timeout the server derives) and shown so by the dialog opened again; the
+        /// operators keep their full names.
         /// </summary>
         [Fact]
         public void ConfigurationChangedIsSavedAndReadBackAndAnInvalidOneRefused()
@@ -127,7 +129,9 @@ namespace RennoVo.Tests
                     Assert.Equal(server.Server.PHPSiteConfiguration.DatabasePrefix, AdminProgram.Control<DatabaseSetup>(dialog, "sqlControl").DatabaseProperties.Prefix);
                     Assert.True(AdminProgram.Control<DatabaseSetup>(dialog, "sqlControl").CreateTables());
                     AdminProgram.Control<NumericUpDown>(dialog, "ClientPollFrequencyUpDown").Value = frequency;
-                    AdminProgram.Control<RadioButton>(dialog, "FirstOptionRadio").Checked = true;
+                    AdminProgram.Control<NumericUpDown>(dialog, "MaxQueueWaitingTimeUpDown").Value = 45;
+                    AdminProgram.Control<NumericUpDown>(dialog, "SecondThresholdUpDown").Value = 4;
+                    AdminProgram.Control<ListBox>(dialog, "OutgoingServerListBox").Items.Add(new EmailOutgoingServer { Email = "desk@example.test", Host = "127.0.0.1", Port = 25 });
                     AdminProgram.Control<RadioButton>(dialog, "StandardTimeoutRadioButton").Checked = true;
                     AdminProgram.Control<CheckBox>(dialog, "UseCustomHostCheckBox").Checked = true;
                     AdminProgram.Control<TextBox>(dialog, "HostTextBox").Text = "<b>host</b>";
@@ -154,6 +158,8 @@ namespace RennoVo.Tests
                 Assert.Equal(PhpConfig.CalculateTimeout(frequency), int.Parse(site.Attributes["timeoutclients"].Value));
                 Assert.Equal(((int)CallDistribution.All).ToString(), site.Attributes["calldistribution"].Value);
                 Assert.Equal(((int)OfflineMessageHandler.HTTP).ToString(), site.Attributes["offlinemessagehandler"].Value);
+                XmlNode administrator = site.OwnerDocument.SelectSingleNode("/response/operators/operator[@id='" + Base64.Encode(server.Administrator) + "']");
+                Assert.Equal("Administrator", Base64.Decode(administrator.Attributes["fullname"].Value));
             }
 
             // The dialog opened again shows what was saved.
@@ -166,6 +172,9 @@ namespace RennoVo.Tests
                 Assert.True(program.Ui(() => AdminProgram.Control<CheckBox>(dialog, "checkBoxExpertMode").Checked));
                 Assert.True(program.Ui(() => AdminProgram.Control<RadioButton>(dialog, "EnableCustomRadioButton").Checked));
                 Assert.Equal("http://www.example.test/contact", program.Ui(() => AdminProgram.Control<TextBox>(dialog, "CustomValueTextBox").Text));
+                Assert.Equal(45, program.Ui(() => (int)AdminProgram.Control<NumericUpDown>(dialog, "MaxQueueWaitingTimeUpDown").Value));
+                Assert.Equal(4, program.Ui(() => (int)AdminProgram.Control<NumericUpDown>(dialog, "SecondThresholdUpDown").Value));
+                Assert.Contains("desk@example.test", program.Ui(() => AdminProgram.Control<ListBox>(dialog, "OutgoingServerListBox").Items.Cast<EmailOutgoingServer>().Select(m => m.Email).ToList()));
             }
         }
         /// <summary>A profile as the profiles file gives it back: its id and address, no site configuration.</summary>
@@ -252,8 +261,9 @@ namespace RennoVo.Tests
         }
 
         /// <summary>
-        /// The wizard's user management route: an operator added (EditUser) and sent logs on with
-        /// the client's logon; removed and sent again, the logon refuses it.
+        /// The wizard's user management route: the server's groups listed by name (there and in
+        /// EditUser); an operator added (EditUser) and sent logs on with the client's logon; removed and sent again, the
+        /// logon refuses it.
         /// </summary>
         [Fact]
         public void OperatorAddedLogsOnAndRemovedIsRefused()
@@ -262,6 +272,7 @@ namespace RennoVo.Tests
             using (AdminProgram program = new AdminProgram(admin::RennoVo.WizardRoute.UserManagement, server.Server, server.Administrator, AdminServerFixture.Password))
             {
                 UserManagement management = program.Dialog<UserManagement>();
+                Assert.Equal(new[] { "Support" }, program.Ui(() => { ListBox groups = AdminProgram.Control<ListBox>(management, "m_Groups"); return groups.Items.Cast<object>().Select(groups.GetItemText).ToArray(); }));
                 program.Wizard.BeginInvoke(new Action(() => AdminProgram.Control<Button>(management, "m_AddOperator").PerformClick()));
                 EditUser editor = program.Dialog<EditUser>();
                 AdminProgram.WaitFor(() => program.Ui(() => AdminProgram.Control<TextBox>(editor, "TextBoxAuthPW").UseSystemPasswordChar) ? "" : null, "editor not loaded");
@@ -273,6 +284,7 @@ namespace RennoVo.Tests
                     typeof(EditUser).GetMethod("AuthPasswordKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor, new object[] { password, new KeyPressEventArgs('n') });
                     password.Text = "NewPass#1";
                     DataGridView groups = AdminProgram.Control<DataGridView>(editor, "DataGridViewGroups");
+                    Assert.Equal("Support", groups.Rows[0].Cells[0].FormattedValue);
                     groups.Rows[0].Cells[1].Value = true;
                     AdminProgram.Control<Button>(editor, "ButtonOk").PerformClick();
                     return 0;
@@ -303,18 +315,41 @@ namespace RennoVo.Tests
         }
         /// <summary>
         /// The wizard's link generator route (logon, the server's banner images, the generator): the
-        /// code of the chat link for a group of the server, and its preview.
+        /// groups by name, the two banner images placed at the server; the code of the chat link
+        /// for a group of the server, then with a chosen banner and colour, and its preview.
         /// </summary>
         [Fact]
         public void LinkGeneratorShowsTheCodeForAGroupAndItsPreview()
         {
+            foreach (string banner in new[] { null, "chat_a.png", "chat_b.png" })
+            {
+                FtpWebRequest request = (FtpWebRequest)WebRequest.Create("ftp://" + server.Server.FTPHost + ":" + server.Server.FTPPort + "/" + server.Server.Id + "/banner/" + banner);
+                request.Credentials = new NetworkCredential(server.Server.FTPUser, AdminWizardTests.Setting("RENNOVO_FTP_PASS", "rennovo"));
+                request.Method = banner == null ? WebRequestMethods.Ftp.MakeDirectory : WebRequestMethods.Ftp.UploadFile;
+                if (banner != null)
+                    using (System.Drawing.Bitmap image = new System.Drawing.Bitmap(16, 8))
+                    using (Stream upload = request.GetRequestStream())
+                        image.Save(upload, System.Drawing.Imaging.ImageFormat.Png);
+                request.GetResponse().Close();
+            }
             using (AdminProgram program = new AdminProgram(admin::RennoVo.WizardRoute.LinkGenerator, server.Server, server.Administrator, AdminServerFixture.Password))
             {
                 LinkCenter links = program.Dialog<LinkCenter>();
+                ComboBox groups = AdminProgram.Control<ComboBox>(links, "m_Groups");
+                Assert.Equal("Support", program.Ui(() => groups.GetItemText(groups.SelectedItem)));
+                Assert.Equal(new object[] { "", "chat_a.png", "chat_b.png" }, program.Ui(() => AdminProgram.Control<ComboBox>(links, "m_ImageList").Items.Cast<object>().ToArray()));
                 string code = program.Ui(() => AdminProgram.Control<TextBox>(links, "m_Code").Text);
                 Assert.Contains("chat.php?intgroup=" + Uri.EscapeDataString(Base64.Encode("support")), code);
                 Assert.Contains(server.Server.GetServerResponseURI().AbsoluteUri, code);
                 Assert.Contains(">Support</a>", code);
+
+                program.Ui(() => AdminProgram.Control<ComboBox>(links, "m_ImageList").SelectedItem = "chat_b.png");
+                program.Wizard.BeginInvoke(new Action(() => AdminProgram.Control<Button>(links, "m_Color").PerformClick()));
+                admin::RennoVo.ColorSelector colour = program.Dialog<admin::RennoVo.ColorSelector>();
+                program.Ui(() => { AdminProgram.Control<TextBox>(colour, "tbHEX").Text = "FF8000"; AdminProgram.Control<Button>(colour, "btOk").PerformClick(); return 0; });
+                AdminProgram.WaitFor(() => program.Ui(() => AdminProgram.Control<TextBox>(links, "m_Code").Text.Contains("color:#FF8000") ? "" : null), "colour not taken");
+                code = program.Ui(() => AdminProgram.Control<TextBox>(links, "m_Code").Text);
+                Assert.Contains("<img src=\"" + server.Server.GetServerResponseURI().AbsoluteUri + "banner/chat_b.png\" alt=\"Support\"", code);
 
                 program.Ui(() => { AdminProgram.Control<Button>(links, "m_Preview").PerformClick(); return 0; });
                 PreviewBrowser preview = program.Dialog<PreviewBrowser>();
