@@ -60,6 +60,17 @@ namespace RennoVo.Tests
             _report.FormClosing -= (FormClosingEventHandler)Delegate.CreateDelegate(typeof(FormClosingEventHandler), _report, typeof(ErrorForm).GetMethod("btCloseApplication_Click", BindingFlags.Instance | BindingFlags.NonPublic));
         }
 
+        /// <summary>
+        /// The error report of a server error, as the client handles one: the stand-in refuses an
+        /// action it does not answer (HTTP 501); the addition names the test.
+        /// </summary>
+        private ErrorForm OpenServerErrorReport(string _addition)
+        {
+            WebException error = Assert.Throws<WebException>(() => new WebClient().UploadValues(LogonTests.SharedUri, new NameValueCollection { { "p_action", "99" } }));
+            client.Form.BeginInvoke(new MethodInvoker(() => ErrorHandles.HandleWebError(error, _addition, true)));
+            return WaitForErrorReport();
+        }
+
         private static T Control<T>(ErrorForm _report, string _name)
         {
             return (T)typeof(ErrorForm).GetField(_name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(_report);
@@ -68,10 +79,7 @@ namespace RennoVo.Tests
         [Fact]
         public void ServerErrorOpensTheErrorReport()
         {
-            // The stand-in refuses an action it does not answer (HTTP 501).
-            WebException error = Assert.Throws<WebException>(() => new WebClient().UploadValues(LogonTests.SharedUri, new NameValueCollection { { "p_action", "99" } }));
-            client.Form.BeginInvoke(new MethodInvoker(() => ErrorHandles.HandleWebError(error, "ServerErrorTest", true)));
-            ErrorForm report = WaitForErrorReport();
+            ErrorForm report = OpenServerErrorReport("ServerErrorTest");
             try
             {
                 string details = client.Ui(() => Control<RichTextBox>(report, "tbError").Text);
@@ -103,9 +111,7 @@ namespace RennoVo.Tests
             using (PhpStandIn service = new PhpStandIn("report"))
             {
                 Environment.SetEnvironmentVariable("RENNOVO_REPORT_URL", service.Uri.AbsoluteUri);
-                WebException error = Assert.Throws<WebException>(() => new WebClient().UploadValues(LogonTests.SharedUri, new NameValueCollection { { "p_action", "99" } }));
-                client.Form.BeginInvoke(new MethodInvoker(() => ErrorHandles.HandleWebError(error, "SentReportTest", true)));
-                ErrorForm report = WaitForErrorReport();
+                ErrorForm report = OpenServerErrorReport("SentReportTest");
                 FormClosingEventHandler keep = (sender, e) => e.Cancel |= e.CloseReason == CloseReason.ApplicationExitCall;
                 Form first = client.Ui(() => Application.OpenForms[0]);
                 MessageBoxAnswerer answerer = client.Ui(() => new MessageBoxAnswerer(DialogResult.OK));
