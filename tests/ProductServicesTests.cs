@@ -110,7 +110,8 @@ namespace RennoVo.Tests
         {
             using (PhpStandIn service = new PhpStandIn("report"))
             {
-                Environment.SetEnvironmentVariable("RENNOVO_REPORT_URL", service.Uri.AbsoluteUri);
+                // The service is not there yet: the send fails and can be tried again.
+                Environment.SetEnvironmentVariable("RENNOVO_REPORT_URL", new UriBuilder(service.Uri) { Port = 1 }.Uri.AbsoluteUri);
                 ErrorForm report = OpenServerErrorReport("SentReportTest");
                 FormClosingEventHandler keep = (sender, e) => e.Cancel |= e.CloseReason == CloseReason.ApplicationExitCall;
                 Form first = client.Ui(() => Application.OpenForms[0]);
@@ -118,8 +119,13 @@ namespace RennoVo.Tests
                 try
                 {
                     client.Ui(() => { KeepProcess(report); first.FormClosing += keep; Control<Button>(report, "btSend").PerformClick(); });
-                    Assert.True(LogonTests.Eventually(() => client.Ui(() => answerer.Texts.Count > 0 && !report.Visible), 20));
-                    Assert.Equal(GlobalResources.Language.GetString("ErrorSendInformationSuccessText"), answerer.Texts[0]);
+                    Assert.True(LogonTests.Eventually(() => client.Ui(() => answerer.Texts.Count > 0 && Control<Button>(report, "btSend").Enabled), 20));
+                    Assert.Equal(GlobalResources.Language.GetString("ErrorSendInformationText"), answerer.Texts[0]);
+
+                    Environment.SetEnvironmentVariable("RENNOVO_REPORT_URL", service.Uri.AbsoluteUri);
+                    client.Ui(() => Control<Button>(report, "btSend").PerformClick());
+                    Assert.True(LogonTests.Eventually(() => client.Ui(() => answerer.Texts.Count > 1 && !report.Visible), 20));
+                    Assert.Equal(GlobalResources.Language.GetString("ErrorSendInformationSuccessText"), answerer.Texts[1]);
                     Assert.Contains("SentReportTest", File.ReadAllText(Directory.GetFiles(service.Folder, "report-*.txt").Single()));
                 }
                 finally

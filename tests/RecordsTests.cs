@@ -114,6 +114,13 @@ namespace RennoVo.Tests
             client.Ui(() => Member<ToolStripMenuItem>(list, "tsmiContextMarkRead").PerformClick());
             Assert.False(client.Ui(() => ((OfflineMessage)row(first).Tag).New));
 
+            // Reply by mail: with no mail program here the address is told and the client runs on.
+            MessageBoxAnswerer answerer = client.Ui(() => new MessageBoxAnswerer(DialogResult.OK));
+            client.Form.BeginInvoke(new MethodInvoker(() => Member<Button>(viewer, "btEmail").PerformClick()));
+            Assert.True(client.WaitFor(() => answerer.Texts.Count > 0, 10), "reply not told");
+            client.Ui(() => answerer.Dispose());
+            Assert.StartsWith("mailto:ann@example.org?subject=", answerer.Texts[0]);
+
             // Closed in the viewer: the stand-in records it, and the poll brings it to the store.
             client.Ui(() => Member<Button>(viewer, "btAccept").PerformClick());
             XmlNode atServer = null;

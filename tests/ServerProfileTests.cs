@@ -282,9 +282,14 @@ class ProfilesProbe { [STAThread] static void Main() {
             ServerInformations sameAddress = Dialog(servers, null, "Sales", "HTTP", "chat.example.org/rennovo/", 8080);
             Assert.Equal(new[] { Text("MessageTextServerExists") }, Ok(sameAddress, DialogResult.OK));
             Assert.NotEqual(DialogResult.OK, sameAddress.DialogResult);
-            sameAddress.Dispose();
-
             Assert.Equal(new[] { "Support" }, servers.Keys.Cast<string>().ToArray());
+
+            // Corrected in the dialog left open, the profile is saved with the new address.
+            sameAddress.HTTPHost = StandIn.Host + "/";
+            Field<NumericUpDown>(sameAddress, "nudPort").Value = StandIn.Port;
+            Assert.Empty(Ok(sameAddress, DialogResult.No));
+            Assert.Equal(new Uri("http://127.0.0.1:" + StandIn.Port + "/"), servers["Sales"].HTTPUri);
+            sameAddress.Dispose();
         }
 
         [Fact]

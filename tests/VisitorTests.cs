@@ -267,6 +267,7 @@ namespace RennoVo.Tests
             LogonAsVisitOperator();
             string systemId = AcceptedChat(v, page);
             DataGridView chats = ChatRows;
+            Assert.True(client.WaitFor(() => ((Visitor)Row(v).DataBoundItem).ChatRequest.Status != ChatRequestStatus.Active, 20), "the accepted request waits on");
 
             Track(page + "&message=How+much%3F");
             Assert.True(client.WaitFor(() => DataBox.RegisteredChatControls[systemId].HTML.Contains("Hello") && DataBox.RegisteredChatControls[systemId].HTML.Contains("How much?"), 20), "visitor's messages not shown");
@@ -277,6 +278,10 @@ namespace RennoVo.Tests
             Assert.False(client.Ui(() => DataBox.RegisteredChatControls.ContainsKey(systemId)));
             Assert.True(TrackAnswers(page, "{\"vid\":\"" + v + "\",\"bid\":\"" + v + "1\"}"), "the chat did not end at the stand-in");
             Assert.True(client.WaitFor(() => !chats.Rows.Cast<DataGridViewRow>().Any(r => (string)r.Tag == systemId), 20), "ended chat still listed");
+
+            // The chat is over: the visitor is invited again.
+            ClickRowMenuItem(v, "startChatMenuItem");
+            Assert.True(TrackAnswers(page, "\"operator_id\":\"client_visit\""), "invitation did not reach the stand-in");
         }
 
         [Fact]
@@ -290,6 +295,18 @@ namespace RennoVo.Tests
             Assert.True(client.Ui(() => DataBox.RegisteredChatControls.ContainsKey(systemId)));
             client.Ui(() => Member<ToolStripButton>(client.Form.Center, "m_CloseChat").PerformClick());
             Assert.False(client.Ui(() => DataBox.RegisteredChatControls.ContainsKey(systemId) || client.Form.Center.ActiveChat != null));
+        }
+
+        [Fact]
+        public void AVisitorWhoLeftTheQueueCanBeInvited()
+        {
+            string v = "vw" + Guid.NewGuid().ToString("N").Substring(0, 8), page = "vid=" + v + "&bid=" + v + "1&url=http://shop.example/&title=Home";
+            LogonAsVisitOperator();
+            Track(page + "&chat=1&name=Carla&question=Hello");
+            Assert.True(client.WaitFor(() => Listed(v) && ((Visitor)Row(v).DataBoundItem).ChatRequest != null && ((Visitor)Row(v).DataBoundItem).ChatRequest.Status == ChatRequestStatus.Active, 20), "waiting request not shown");
+            Track(page + "&leave=1");
+            Track(page);
+            Assert.True(client.WaitFor(() => Listed(v) && ((Visitor)Row(v).DataBoundItem).ChatRequest != null && ((Visitor)Row(v).DataBoundItem).ChatRequest.Status != ChatRequestStatus.Active, 20), "the request left waits on");
         }
 
         [Fact]

@@ -264,6 +264,8 @@ namespace RennoVo
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void webConnection_UploadValuesCompleted(object sender, UploadValuesCompletedEventArgs e)
         {
+            // The send is over: after a failure it can be tried again.
+            this.btSend.Enabled = true;
             if (e.Cancelled || e.Error != null)
             {
                 MessageBox.Show(this.m_ResMan.GetString("ErrorSendInformationText"), this.m_ResMan.GetString("ErrorSendInformationCaption"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);

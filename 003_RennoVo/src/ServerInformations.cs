@@ -164,9 +164,8 @@ namespace RennoVo
                 MessageBox.Show(GlobalResources.Language.GetString("MessageTextEnterHTTPPassword"), GlobalResources.Language.GetString("MessageHeaderErrorInvalidValue"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
-            //build new Uri
-            if (HTTPProtocol != null && HTTPHost != null && HTTPHost != "" && m_NewUri == null)
-                m_NewUri = HTTPServerResource.BuildHttpUrl(HTTPProtocol + HTTPHost, HTTPPort);
+            //build new Uri from what the fields hold now (a refusal leaves the dialog open for a correction)
+            m_NewUri = HTTPProtocol != null && HTTPHost != null && HTTPHost != "" ? HTTPServerResource.BuildHttpUrl(HTTPProtocol + HTTPHost, HTTPPort) : null;
 
             string _connectionText = GlobalResources.Language.GetString("MessageTextUnableToEstablishConnection");
             string _errorMessage = "";
@@ -329,8 +328,8 @@ namespace RennoVo
 
         private void btProxy_Click(object sender, System.EventArgs e)
         {
-            // The address is rebuilt and stored in m_NewUri even if the user then cancels, so a
-            // later OK on the upper path reuses it instead of rebuilding from the fields.
+            // The address is rebuilt and stored in m_NewUri even if the user then cancels; OK
+            // builds it again from the fields.
             m_NewUri = HTTPServerResource.BuildHttpUrl(cbScheme.Text.ToLower() + "://" + HTTPHost, (int)nudPort.Value);
             if (m_NewUri == null || m_NewUri.Host == "" ||
                 MessageBox.Show(GlobalResources.Language.GetString("MessageTextOpenProxyServer") + "\r\n\r\n" +

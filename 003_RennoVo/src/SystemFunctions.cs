@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net.NetworkInformation;
 using System.Text;
+using System.Windows.Forms;
 
 namespace RennoVo
 {
@@ -37,7 +38,9 @@ namespace RennoVo
             }
             catch (Exception ex)
             {
-                ErrorHandles.HandleSystemError(ex, true, false, url);
+                // No program opens the address here: told, as the error report (which ends the
+                // program) is for errors.
+                MessageBox.Show(url + Environment.NewLine + ex.Message, string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 

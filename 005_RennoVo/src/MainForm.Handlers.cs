@@ -487,12 +487,12 @@ namespace RennoVo
 
         private void HelpContentsMenuItem_Click(object sender, EventArgs e)
         {
-            this.OpenWebPage(Configuration.Faq);
+            SystemFunctions.OpenWebsite(Configuration.Faq);
         }
 
         private void WebsiteMenuItem_Click(object sender, EventArgs e)
         {
-            this.OpenWebPage(m_WebsiteUrl);
+            SystemFunctions.OpenWebsite(m_WebsiteUrl);
         }
 
         private void HelpItemMenuItem1_Click(object sender, EventArgs e)
@@ -508,26 +508,12 @@ namespace RennoVo
         private void FormsMenuItem_Click(object sender, EventArgs e)
         {
             // The website's forms page (contact and support requests).
-            this.OpenWebPage(m_WebsiteUrl + "forms/");
+            SystemFunctions.OpenWebsite(m_WebsiteUrl + "forms/");
         }
 
         private void WebcamStatusLabel_Click(object sender, EventArgs e)
         {
             this.StartWebCamera();
-        }
-
-        private void OpenWebPage(string _url)
-        {
-            try
-            {
-                Process.Start(_url);
-            }
-            catch (Exception ex)
-            {
-                // No program opens web addresses here: told, as the error report (which ends the
-                // program) is for errors.
-                MessageBox.Show(this, _url + Environment.NewLine + ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-            }
         }
         #endregion
 

@@ -320,8 +320,8 @@ namespace RennoVo
                         else if (vo.ChatRequest != null && vo.ChatRequest.BrowserId == bo.BrowserID)
                         {
                             // When the server no longer reports a request for this browser, a
-                            // request that was not waiting is marked as ignored.
-                            if (vo.ChatRequest.Status != ChatRequestStatus.Active)
+                            // request that was waiting is marked as ignored.
+                            if (vo.ChatRequest.Status == ChatRequestStatus.Active)
                                 vo.ChatRequest.Status = ChatRequestStatus.Ignored;
                             vo.ChatRequest = vo.ChatRequest;
                         }
@@ -336,14 +336,15 @@ namespace RennoVo
                 try
                 {
                     // ischatrequest takes precedence over groupid. An empty request is created
-                    // first so the status can be set even when no request id was sent.
-                    if (xmlVisitorNode.Attributes["ischatrequest"] != null || xmlVisitorNode.Attributes["groupid"] != null)
+                    // first so the status can be set even when no request id was sent. A request
+                    // id without ischatrequest is a request no longer waiting (accepted).
+                    if (xmlVisitorNode.Attributes["ischatrequest"] != null || xmlVisitorNode.Attributes["groupid"] != null || xmlVisitorNode.Attributes["chatrequestid"] != null)
                     {
                         if (vo.ChatRequest == null)
                             vo.ChatRequest = new ChatRequest(vo, string.Empty);
                         if (xmlVisitorNode.Attributes["ischatrequest"] != null)
                             vo.ChatRequest.Status = ChatRequestStatus.Active;
-                        else if (xmlVisitorNode.Attributes["groupid"] != null)
+                        else
                             vo.ChatRequest.Status = ChatRequestStatus.Ignored;
                     }
 
