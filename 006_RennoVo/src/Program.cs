@@ -5,7 +5,8 @@ namespace RennoVo
 {
     /// <summary>
     /// The start of the server administration: the wizard on the route the first argument names
-    /// (a WizardRoute), by default the one that sets up a new server.
+    /// (a WizardRoute), by default the one that sets up a new server. The wizard runs as a dialog:
+    /// its close button (DialogResult.Cancel) ends it, as its own Close does.
     /// </summary>
     public static class Program
     {
@@ -15,7 +16,7 @@ namespace RennoVo
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             ApplicationBaseClass.SetConfigFolder();
-            Application.Run(new AdminWizard(args.Length > 0 ? (WizardRoute)Enum.Parse(typeof(WizardRoute), args[0]) : WizardRoute.CreateNewServer));
+            new AdminWizard(args.Length > 0 ? (WizardRoute)Enum.Parse(typeof(WizardRoute), args[0]) : WizardRoute.CreateNewServer).ShowDialog();
         }
     }
 }
