@@ -244,11 +244,16 @@ namespace RennoVo
         }
 
         /// <summary>
-        /// Tests the address on the server id page: the server's script answers its ScriptTest.
+        /// Tests the address on the server id page: the server's script answers its ScriptTest. The
+        /// test button's state image shows the result, the hint below it why a server did not answer.
         /// </summary>
         private void TestServer()
         {
             SelectedServer.Validated = false;
+            // the hint's own text, shown again once a server answers
+            if (serverAddressHintLabel.Tag == null)
+                serverAddressHintLabel.Tag = serverAddressHintLabel.Text;
+            string reason = (string)serverAddressHintLabel.Tag;
             try
             {
                 Uri uri = new Uri(ProtocolComboBox.SelectedItem.ToString() + HTTPFunctions.ValidateHost(ServerAddressBox.Text.Trim(), false));
@@ -261,8 +266,10 @@ namespace RennoVo
             }
             catch (Exception ex)
             {
-                ErrorHandles.HandleWebError(ex, ex.Message, true);
+                // a server that does not answer is the test's result: the reason beside the state
+                reason = ex.Message;
             }
+            serverAddressHintLabel.Text = reason;
             testServerButton.ImageIndex = SelectedServer.Validated ? 0 : 1;
         }
 
