@@ -157,10 +157,14 @@ namespace RennoVo
             InitializeComponent();
             ArrangeControls(this);
             TabControlParent.Dock = DockStyle.Top;
-            TabControlParent.Height = 360;
-            ClientSize = new Size(560, 410);
-            ButtonOk.Location = new Point(370, 374);
-            ButtonCancel.Location = new Point(460, 374);
+            TabControlParent.Height = PageHeight + 40;
+            int width = 560;
+            foreach (TabPage page in TabControlParent.TabPages)
+                foreach (Control control in page.Controls)
+                    width = Math.Max(width, control.Right + 16);
+            ClientSize = new Size(width, PageHeight + 90);
+            ButtonOk.Location = new Point(width - 190, PageHeight + 54);
+            ButtonCancel.Location = new Point(width - 100, PageHeight + 54);
             ButtonOk.Text = "OK";
             ButtonCancel.Text = "Cancel";
             AcceptButton = ButtonOk;
@@ -177,31 +181,44 @@ namespace RennoVo
         }
 
         /// <summary>
+        /// The height a page's boxes take, below its tabs.
+        /// </summary>
+        private const int PageHeight = 480;
+
+        /// <summary>
         /// Lays the children of each page and group box out one below the other (the layout the
-        /// designer keeps under hidden resource names is not in the tree).
+        /// designer keeps under hidden resource names is not in the tree): a group box's children
+        /// first, so that it has its height when it is placed; a box as wide as its children; a
+        /// page's box that would pass the page's bottom starts a column beside the others.
         /// </summary>
         private static void ArrangeControls(Control _parent)
         {
-            int top = _parent is GroupBox ? 18 : 6;
+            foreach (Control control in _parent.Controls)
+                ArrangeControls(control);
+            if (_parent is TabControl || _parent is Form)
+                return;
+            int top = _parent is GroupBox ? 18 : 6, left = 6, right = 0;
             foreach (Control control in _parent.Controls)
             {
-                if (_parent is TabControl || _parent is Form)
-                    continue;
-                control.Location = new Point(6, top);
-                if (control is GroupBox || control is DataGridView || control is UserControl)
+                if (control is DataGridView || control is UserControl)
                     control.Width = 520;
-                else if (!(control is CheckBox) && !(control is RadioButton) && !(control is Label))
+                else if (!(control is CheckBox) && !(control is RadioButton) && !(control is Label) && !(control is GroupBox))
                     control.Width = 240;
-                else
+                else if (!(control is GroupBox))
                     control.AutoSize = true;
                 if (control.Text.Length > 0 && char.IsDigit(control.Text[0]) && (control is CheckBox || control is RadioButton || control is Label))
                     control.Text = control.Name;
+                if (_parent is TabPage && top > 6 && top + control.Height > PageHeight)
+                {
+                    left = right + 6;
+                    top = 6;
+                }
+                control.Location = new Point(left, top);
+                right = Math.Max(right, control.Right);
                 top += control.Height + 4;
             }
-            foreach (Control control in _parent.Controls)
-                ArrangeControls(control);
             if (_parent is GroupBox)
-                _parent.Height = top + 4;
+                _parent.Size = new Size(right + 6, top + 4);
         }
 
         private void EditUserLoad(object sender, EventArgs e)
