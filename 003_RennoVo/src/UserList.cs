@@ -60,6 +60,7 @@ namespace RennoVo
                 user.Username = id;
                 user.Fullname = ReadAttribute(node, "fullname");
                 user.Email = ReadAttribute(node, "email");
+                user.Description = ReadAttribute(node, "description");
                 user.Groups = new List<string>(ReadAttribute(node, "groups").Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries));
                 int number;
                 if (int.TryParse(ReadAttribute(node, "status"), out number))

@@ -137,7 +137,7 @@ namespace RennoVo
             foreach (User user in _server.RegisteredUsers.Values)
                 if (user.Type == UserType.Internal)
                     post.PostValues.Add("p_operator_" + index++, "id=" + HttpUtility.UrlEncode(user.SystemId) + "&password=" + HttpUtility.UrlEncode(user.Password)
-                        + "&fullname=" + HttpUtility.UrlEncode(user.Fullname) + "&email=" + HttpUtility.UrlEncode(user.Email)
+                        + "&fullname=" + HttpUtility.UrlEncode(user.Fullname) + "&email=" + HttpUtility.UrlEncode(user.Email) + "&description=" + HttpUtility.UrlEncode(user.Description)
                         + "&level=" + (int)user.Level + "&groups=" + HttpUtility.UrlEncode(user.Groups == null ? string.Empty : string.Join(",", user.Groups))
                         + "&picture=" + HttpUtility.UrlEncode(user.ProfilePicture == null ? string.Empty : Base64.ObjectToBase64(user.ProfilePicture, System.Drawing.Imaging.ImageFormat.Png, 100)));
             index = 0;

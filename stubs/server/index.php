@@ -311,7 +311,7 @@ function rv_areas($_db, $_now)
     $operators = '';
     foreach (rv_query($_db, 'SELECT * FROM ' . rv_table('operators') . ' ORDER BY id') as $operator)
         $operators .= '<operator' . rv_attr('id', $operator['id']) . rv_attr('fullname', $operator['fullname'])
-            . rv_attr('email', $operator['email']) . rv_attr('level', $operator['level'])
+            . rv_attr('email', $operator['email']) . rv_attr('description', $operator['description']) . rv_attr('level', $operator['level'])
             . rv_attr('groups', $operator['group_ids']) . rv_attr('status', rv_effective_status($operator, $_now))
             . rv_attr('idle', (int)$operator['idle_since'] > 0 ? '1' : '0') . rv_attr('active', $operator['active']) . '/>';
     $areas['operators'] = $operators;

@@ -122,6 +122,7 @@ function rv_create_tables($_db)
         password CHAR(32) NOT NULL,
         fullname VARCHAR(128) NOT NULL DEFAULT \'\',
         email VARCHAR(128) NOT NULL DEFAULT \'\',
+        description VARCHAR(255) NOT NULL DEFAULT \'\',
         level TINYINT NOT NULL DEFAULT 0,
         group_ids VARCHAR(255) NOT NULL DEFAULT \'\',
         active TINYINT NOT NULL DEFAULT 1,
@@ -135,6 +136,8 @@ function rv_create_tables($_db)
         last_active INT NOT NULL DEFAULT 0,
         idle_since INT NOT NULL DEFAULT 0,
         admin_active INT NOT NULL DEFAULT 0) DEFAULT CHARSET=utf8mb4');
+    // the operator's description, in a table made before the user management sent it
+    $_db->query('ALTER TABLE ' . rv_table('operators') . ' ADD COLUMN IF NOT EXISTS description VARCHAR(255) NOT NULL DEFAULT \'\' AFTER email');
     $_db->query('CREATE TABLE IF NOT EXISTS ' . rv_table('operator_groups') . ' (
         id VARCHAR(64) NOT NULL PRIMARY KEY,
         name VARCHAR(128) NOT NULL DEFAULT \'\',

@@ -49,11 +49,11 @@ function rv_set_management()
         if (count($stored) == 0) {
             if (!preg_match('/^[0-9a-f]{32}$/', $password))
                 rv_fail(400, 'RennoVo server: a new operator needs a password');
-            rv_query($db, 'INSERT INTO ' . rv_table('operators') . ' (id, password, fullname, email, level, group_ids, active, password_change, status, logged_on) VALUES (?, ?, ?, ?, ?, ?, 1, 0, 2, 0)',
-                array($id, $password, (string)@$operator['fullname'], (string)@$operator['email'], (int)@$operator['level'], (string)@$operator['groups']));
+            rv_query($db, 'INSERT INTO ' . rv_table('operators') . ' (id, password, fullname, email, description, level, group_ids, active, password_change, status, logged_on) VALUES (?, ?, ?, ?, ?, ?, ?, 1, 0, 2, 0)',
+                array($id, $password, (string)@$operator['fullname'], (string)@$operator['email'], (string)@$operator['description'], (int)@$operator['level'], (string)@$operator['groups']));
         } else {
-            rv_query($db, 'UPDATE ' . rv_table('operators') . ' SET password = ?, fullname = ?, email = ?, level = ?, group_ids = ? WHERE id = ?',
-                array($password === '' ? $stored[0]['password'] : $password, (string)@$operator['fullname'], (string)@$operator['email'],
+            rv_query($db, 'UPDATE ' . rv_table('operators') . ' SET password = ?, fullname = ?, email = ?, description = ?, level = ?, group_ids = ? WHERE id = ?',
+                array($password === '' ? $stored[0]['password'] : $password, (string)@$operator['fullname'], (string)@$operator['email'], (string)@$operator['description'],
                     $id === $admin['id'] ? 1 : (int)@$operator['level'], (string)@$operator['groups'], $id));
         }
         $operators[] = $id;
