@@ -402,6 +402,7 @@ namespace RennoVo
                 login.ServerName = hostname;
                 login.Username = username;
                 login.Password = password;
+                login.SaveLogin = true;
                 if (GlobalClass.Config.ServerLogons.ContainsKey(hostname))
                 {
                     GlobalClass.Config.ServerLogons[hostname] = login;

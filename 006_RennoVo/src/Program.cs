@@ -16,6 +16,8 @@ namespace RennoVo
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             ApplicationBaseClass.SetConfigFolder();
+            // the logons kept with the logon page's check box (serverlogons.csv)
+            GlobalClass.BuildConfig(false, false, true);
             new AdminWizard(args.Length > 0 ? (WizardRoute)Enum.Parse(typeof(WizardRoute), args[0]) : WizardRoute.CreateNewServer).ShowDialog();
         }
     }
