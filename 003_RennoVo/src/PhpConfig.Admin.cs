@@ -28,7 +28,13 @@ namespace RennoVo
 
         public string InstallerPassword { get; set; }
 
-        public bool DatabaseValidated { get; set; }
+        // a field of Import's names, which the server's databasevalidated sets
+        private bool m_DatabaseValidated;
+        public bool DatabaseValidated
+        {
+            get { return m_DatabaseValidated; }
+            set { m_DatabaseValidated = value; }
+        }
 
         /// <summary>
         /// Days the tracking cookie lives; 0 sets none.
