@@ -36,18 +36,19 @@ namespace RennoVo.Tests
 
         public AdminProgram(admin::RennoVo.WizardRoute _route)
         {
+            // the wizards of programs already running (another test's fixture) are not this one's
+            System.Collections.Generic.List<AdminWizard> running = Application.OpenForms.OfType<AdminWizard>().ToList();
             m_Ui = new Thread(delegate () { admin::RennoVo.Program.Main(new[] { _route.ToString() }); });
             m_Ui.SetApartmentState(ApartmentState.STA);
             m_Ui.IsBackground = true;
             m_Ui.Start();
-            Wizard = WaitFor(() => Application.OpenForms.OfType<AdminWizard>().FirstOrDefault(w => w.IsHandleCreated && w.Visible && !Ended.Contains(w)), "wizard not shown");
+            Wizard = WaitFor(() => Application.OpenForms.OfType<AdminWizard>().FirstOrDefault(w => w.IsHandleCreated && w.Visible && !Ended.Contains(w) && !running.Contains(w)), "wizard not shown");
         }
 
         /// <summary>
-        /// The server selection (the server's profile, which the wizard's first page offers), then
-        /// the administrator's logon page with the account typed, then the connection to the server.
+        /// The server selection: the server's profile, which the wizard's first page offers, chosen.
         /// </summary>
-        public AdminProgram(admin::RennoVo.WizardRoute _route, Server _server, string _user, string _password) : this(_route)
+        public AdminProgram(admin::RennoVo.WizardRoute _route, Server _server) : this(_route)
         {
             m_ServerId = _server.Id;
             Ui(() =>
@@ -57,14 +58,40 @@ namespace RennoVo.Tests
                 ApplicationBaseClass.Servers.FillComboBox(_server, Field<ComboBox>("ServerComboBox"), new Button[0]);
                 return 0;
             });
-            Wizard.EndInvoke(Start("AdvancePage"));
+            IAsyncResult selected = Start("AdvancePage");
+            Assert.True(selected.AsyncWaitHandle.WaitOne(60000), "the server's page did not open");
+            Wizard.EndInvoke(selected);
             // Mono's WinForms context posts through one control, made by the first thread that made
             // a control in this process (another test's): while the program runs, its wizard.
             m_PostControl = InvokeControl.GetValue(null);
             InvokeControl.SetValue(null, Wizard);
+        }
+
+        /// <summary>
+        /// The server selection, then the administrator's logon page with the account typed, then
+        /// the connection to the server.
+        /// </summary>
+        public AdminProgram(admin::RennoVo.WizardRoute _route, Server _server, string _user, string _password) : this(_route, _server)
+        {
             Ui(() => Field<TextBox>("LoginNameBox").Text = _user);
             Ui(() => Field<TextBox>("LoginPasswordBox").Text = _password);
             Wizard.EndInvoke(Start("AdvancePage"));
+        }
+
+        /// <summary>Whether the program's loop still runs.</summary>
+        public bool Running
+        {
+            get { return m_Ui.IsAlive; }
+        }
+
+        /// <summary>A port of this machine where nothing answers.</summary>
+        public static int ClosedPort()
+        {
+            System.Net.Sockets.TcpListener listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
         }
 
         public static T WaitFor<T>(Func<T> _find, string _message) where T : class
@@ -263,6 +290,55 @@ namespace RennoVo.Tests
             Assert.Equal("Secret#2026x", admin.Ui(() => admin.Field<TextBox>("LoginPasswordBox").Text));
             admin.Wizard.EndInvoke(admin.Start("GoToPreviousPage"));
             Assert.Equal(WizardPage.CreateAdministrationAccount, admin.Page);
+        }
+
+        /// <summary>
+        /// The wizard's close button ends the program on its first page and on a later one (the
+        /// server test route's server id page).
+        /// </summary>
+        [Fact]
+        public void CloseButtonEndsTheProgramOnTheFirstPageAndALaterOne()
+        {
+            Server profile = new Server();
+            profile.Id = "close_" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            profile.HTTPUri = new Uri("http://127.0.0.1:" + AdminProgram.ClosedPort() + "/");
+            using (AdminProgram program = new AdminProgram(admin::RennoVo.WizardRoute.CreateNewServer))
+                Close(program);
+            using (AdminProgram program = new AdminProgram(admin::RennoVo.WizardRoute.ServerTest, profile))
+            {
+                Assert.Equal(WizardPage.ServerTest, program.Page);
+                Close(program);
+            }
+        }
+
+        private static void Close(AdminProgram _program)
+        {
+            _program.Wizard.BeginInvoke(new Action(() => _program.Field<Button>("closeButton").PerformClick()));
+            AdminProgram.WaitFor(() => _program.Running ? null : "", "the program did not end");
+        }
+
+        /// <summary>
+        /// The operator editor's pages: each page's boxes inside the page and apart from each
+        /// other, and each box's fields inside it and apart.
+        /// </summary>
+        [Fact]
+        public void OperatorEditorLaysEachBoxOutInsideItsPage()
+        {
+            admin.Ui(() =>
+            {
+                using (admin::RennoVo.EditUser editor = new admin::RennoVo.EditUser(new User(), new UserGroupList(), true))
+                {
+                    editor.Show();
+                    foreach (TabPage page in AdminProgram.Control<TabControl>(editor, "TabControlParent").TabPages)
+                        foreach (Control box in new Control[] { page }.Concat(page.Controls.OfType<GroupBox>()))
+                            foreach (Control control in box.Controls)
+                            {
+                                Assert.True(box.ClientRectangle.Contains(control.Bounds), page.Text + " " + control.Bounds);
+                                Assert.False(box.Controls.Cast<Control>().Any(other => other != control && other.Bounds.IntersectsWith(control.Bounds)), control.Bounds.ToString());
+                            }
+                }
+                return 0;
+            });
         }
 
         /// <summary>Next on the first page, whose message box is answered: its text.</summary>

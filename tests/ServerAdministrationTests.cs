@@ -261,8 +261,74 @@ namespace RennoVo.Tests
         }
 
         /// <summary>
+        /// The server test of a profile whose server does not answer: the red state image and the
+        /// reason, the wizard running on; the address of a server that answers then tests green.
+        /// </summary>
+        [Fact]
+        public void ServerThatDoesNotAnswerTestsRedAndTheWizardRunsOn()
+        {
+            Server profile = ProfileFromFile("_down");
+            profile.HTTPUri = new Uri("http://127.0.0.1:" + AdminProgram.ClosedPort() + "/");
+            using (AdminProgram program = new AdminProgram(admin::RennoVo.WizardRoute.ServerTest, profile))
+            {
+                Assert.Equal(1, program.Ui(() => program.Field<Button>("testServerButton").ImageIndex));
+                Assert.Contains("refused", program.Ui(() => program.Field<Label>("serverAddressHintLabel").Text));
+                Assert.True(program.Running && program.Ui(() => program.Wizard.Visible && !Application.OpenForms.OfType<ErrorForm>().Any()));
+
+                program.Ui(() => { program.Field<TextBox>("ServerAddressBox").Text = server.Server.HTTPUri.Authority + server.Server.HTTPUri.AbsolutePath; program.Field<Button>("testServerButton").PerformClick(); return 0; });
+                Assert.Equal(0, program.Ui(() => program.Field<Button>("testServerButton").ImageIndex));
+                Assert.Equal("serverAddressHintLabel", program.Ui(() => program.Field<Label>("serverAddressHintLabel").Text));
+            }
+        }
+
+        /// <summary>
+        /// The server configuration opened again after the site's database was tested: a change is
+        /// applied without a new database test.
+        /// </summary>
+        [Fact]
+        public void ConfigurationOpenedAgainAppliesWithoutANewDatabaseTest()
+        {
+            using (AdminProgram program = new AdminProgram(admin::RennoVo.WizardRoute.EditServerConfiguration, server.Server, server.Administrator, AdminServerFixture.Password))
+            {
+                AdminProgram.WaitFor(() => program.Page == WizardPage.WebSiteSelection ? "" : null, "site selection not reached");
+                program.Wizard.BeginInvoke(new Action(() => program.Field<Button>("actionButton").PerformClick()));
+                ServerConfiguration dialog = program.Dialog<ServerConfiguration>();
+                MessageBoxAnswerer answerer = program.Ui(() =>
+                {
+                    AdminProgram.Control<NumericUpDown>(dialog, "MaxQueueWaitingTimeUpDown").Value = 50;
+                    return new MessageBoxAnswerer(DialogResult.OK);
+                });
+                program.Ui(() => { AdminProgram.Control<Button>(dialog, "ApplyButton").PerformClick(); answerer.Dispose(); return 0; });
+                Assert.Empty(answerer.Texts);
+                Assert.Equal("50", server.SiteAtServer().Attributes["maxqueuewaitingtime"].Value);
+            }
+        }
+
+        /// <summary>
+        /// A logon kept with the logon page's check box is filled in by the next start.
+        /// </summary>
+        [Fact]
+        public void SavedLogonIsFilledInAtTheNextStart()
+        {
+            Server profile = ProfileFromFile("_saved");
+            using (AdminProgram program = new AdminProgram(admin::RennoVo.WizardRoute.EditServerConfiguration, profile, server.Administrator, AdminServerFixture.Password))
+            {
+                AdminProgram.WaitFor(() => program.Page == WizardPage.WebSiteSelection ? "" : null, "site selection not reached");
+                Assert.True(program.Ui(() => program.Field<CheckBox>("saveLogonCheckBox").Checked));
+            }
+            admin::RennoVo.GlobalClass.Config.ServerLogons.Clear();
+            using (AdminProgram program = new AdminProgram(admin::RennoVo.WizardRoute.EditServerConfiguration, profile))
+            {
+                Assert.Equal(WizardPage.AdministratorLogin, program.Page);
+                Assert.Equal(server.Administrator, program.Ui(() => program.Field<TextBox>("LoginNameBox").Text));
+                Assert.Equal(AdminServerFixture.Password, program.Ui(() => program.Field<TextBox>("LoginPasswordBox").Text));
+            }
+        }
+
+        /// <summary>
         /// The wizard's user management route: the server's groups listed by name (there and in
-        /// EditUser); an operator added (EditUser) and sent logs on with the client's logon; removed and sent again, the
+        /// EditUser); an operator added (EditUser: name, e-mail and description in boxes shown on
+        /// its page) and sent logs on with the client's logon and keeps them; removed and sent again, the
         /// logon refuses it.
         /// </summary>
         [Fact]
@@ -278,8 +344,21 @@ namespace RennoVo.Tests
                 AdminProgram.WaitFor(() => program.Ui(() => AdminProgram.Control<TextBox>(editor, "TextBoxAuthPW").UseSystemPasswordChar) ? "" : null, "editor not loaded");
                 program.Ui(() =>
                 {
+                    // the name, e-mail and description boxes inside the account page, each the control a click there reaches
+                    TabPage page = AdminProgram.Control<TabPage>(editor, "TabPageAccount");
+                    foreach (string name in new[] { "TextBoxName", "TextBoxEmail", "TextBoxDescription" })
+                    {
+                        TextBox box = AdminProgram.Control<TextBox>(editor, name);
+                        System.Drawing.Rectangle onPage = page.RectangleToClient(box.RectangleToScreen(box.ClientRectangle));
+                        Assert.True(page.ClientRectangle.Contains(onPage), name);
+                        System.Drawing.Point centre = new System.Drawing.Point(onPage.X + onPage.Width / 2, onPage.Y + onPage.Height / 2);
+                        Assert.Same(box, box.Parent.GetChildAtPoint(box.Parent.PointToClient(page.PointToScreen(centre))));
+                        Assert.Same(box.Parent, page.GetChildAtPoint(centre));
+                    }
                     AdminProgram.Control<TextBox>(editor, "TextBoxUserId").Text = id;
                     AdminProgram.Control<TextBox>(editor, "TextBoxName").Text = "New Operator";
+                    AdminProgram.Control<TextBox>(editor, "TextBoxEmail").Text = "new@example.test";
+                    AdminProgram.Control<TextBox>(editor, "TextBoxDescription").Text = "Night shift";
                     TextBox password = AdminProgram.Control<TextBox>(editor, "TextBoxAuthPW");
                     typeof(EditUser).GetMethod("AuthPasswordKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor, new object[] { password, new KeyPressEventArgs('n') });
                     password.Text = "NewPass#1";
@@ -296,6 +375,9 @@ namespace RennoVo.Tests
             Assert.Equal(ServerResponseUser.LogonResponseSucceeded, LogonTests.Logon(server.Server.GetServerResponseURI(), id, "NewPass#1"));
             XmlNode added = server.SiteAtServer().OwnerDocument.SelectSingleNode("/response/operators/operator[@id='" + Base64.Encode(id) + "']");
             Assert.Equal("support", Base64.Decode(added.Attributes["groups"].Value));
+            Assert.Equal("New Operator", Base64.Decode(added.Attributes["fullname"].Value));
+            Assert.Equal("new@example.test", Base64.Decode(added.Attributes["email"].Value));
+            Assert.Equal("Night shift", Base64.Decode(added.Attributes["description"].Value));
 
             using (AdminProgram program = new AdminProgram(admin::RennoVo.WizardRoute.UserManagement, server.Server, server.Administrator, AdminServerFixture.Password))
             {
