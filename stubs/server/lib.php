@@ -137,7 +137,8 @@ function rv_create_tables($_db)
         idle_since INT NOT NULL DEFAULT 0,
         admin_active INT NOT NULL DEFAULT 0) DEFAULT CHARSET=utf8mb4');
     // the operator's description, in a table made before the user management sent it
-    $_db->query('ALTER TABLE ' . rv_table('operators') . ' ADD COLUMN IF NOT EXISTS description VARCHAR(255) NOT NULL DEFAULT \'\' AFTER email');
+    if ($_db->query('SHOW COLUMNS FROM ' . rv_table('operators') . ' LIKE \'description\'')->num_rows == 0)
+        $_db->query('ALTER TABLE ' . rv_table('operators') . ' ADD COLUMN description VARCHAR(255) NOT NULL DEFAULT \'\' AFTER email');
     $_db->query('CREATE TABLE IF NOT EXISTS ' . rv_table('operator_groups') . ' (
         id VARCHAR(64) NOT NULL PRIMARY KEY,
         name VARCHAR(128) NOT NULL DEFAULT \'\',
