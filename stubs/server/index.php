@@ -298,7 +298,8 @@ function rv_areas($_db, $_now)
         . rv_licence_attributes($_db, $_now)
         . rv_plain_attr('maxidletime', rv_setting('max_idle_time'))
         // the server administration's logon also gets the database the configuration names
-        . (rv_post('p_administrate') == '1' ? rv_plain_attr('usedatabase', '1') . rv_plain_attr('databasehost', rv_setting('db_host'))
+        // (which answers: the server reports it as validated)
+        . (rv_post('p_administrate') == '1' ? rv_plain_attr('usedatabase', '1') . rv_plain_attr('databasevalidated', '1') . rv_plain_attr('databasehost', rv_setting('db_host'))
             . rv_plain_attr('databaseuser', rv_setting('db_user')) . rv_plain_attr('databasepassword', rv_setting('db_pass'))
             . rv_plain_attr('databasename', rv_setting('db_name')) . rv_plain_attr('databaseprefix', rv_setting('db_pre'))
             . (rv_setting('call_distribution') === '' ? '' : rv_plain_attr('calldistribution', rv_setting('call_distribution'))
@@ -311,7 +312,7 @@ function rv_areas($_db, $_now)
     $operators = '';
     foreach (rv_query($_db, 'SELECT * FROM ' . rv_table('operators') . ' ORDER BY id') as $operator)
         $operators .= '<operator' . rv_attr('id', $operator['id']) . rv_attr('fullname', $operator['fullname'])
-            . rv_attr('email', $operator['email']) . rv_attr('level', $operator['level'])
+            . rv_attr('email', $operator['email']) . rv_attr('description', $operator['description']) . rv_attr('level', $operator['level'])
             . rv_attr('groups', $operator['group_ids']) . rv_attr('status', rv_effective_status($operator, $_now))
             . rv_attr('idle', (int)$operator['idle_since'] > 0 ? '1' : '0') . rv_attr('active', $operator['active']) . '/>';
     $areas['operators'] = $operators;
