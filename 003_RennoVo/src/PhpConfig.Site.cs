@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Xml;
 
 namespace RennoVo
 {
@@ -33,6 +35,23 @@ namespace RennoVo
         public Dictionary<string, FeedbackCriteria> FeedbackCriteria
         {
             get { return m_FeedbackCriteria; }
+        }
+
+        /// <summary>
+        /// Takes the site's rating criteria as the server names them in its site node (criteria
+        /// nodes: id, type Rating or Text, title).
+        /// </summary>
+        public void ImportFeedbackCriteria(XmlNode _site)
+        {
+            m_FeedbackCriteria.Clear();
+            foreach (XmlNode node in _site.SelectNodes("criteria"))
+            {
+                FeedbackCriteria criteria = new FeedbackCriteria();
+                criteria.m_Id = criteria.CriteriaName = node.Attributes["id"].Value;
+                criteria.Type = (FeedbackType)Enum.Parse(typeof(FeedbackType), node.Attributes["type"].Value);
+                criteria.CriteriaTitle = node.Attributes["title"].Value;
+                m_FeedbackCriteria[criteria.m_Id] = criteria;
+            }
         }
 
         /// <summary>

@@ -511,7 +511,7 @@ namespace RennoVo
 
         /// <summary>
         /// Takes the site configuration the server sends (at logon and when it changed): the
-        /// poll frequency and the timeouts the poll loop runs by. The site is the server
+        /// poll frequency and the timeouts the poll loop runs by, the rating criteria. The site is the server
         /// configuration's entry under its server id.
         /// </summary>
         private void ApplySiteConfiguration(XmlNode _site)
@@ -532,6 +532,7 @@ namespace RennoVo
             config.PollFrequencyClients = MainForm.GetNumber(_site, "pollfrequencyclients", config.PollFrequencyClients);
             config.TimeoutClients = MainForm.GetNumber(_site, "timeoutclients", config.TimeoutClients);
             config.TimeoutTrack = MainForm.GetNumber(_site, "timeouttrack", config.TimeoutTrack);
+            config.ImportFeedbackCriteria(_site);
             // The server's licence state: the days left of its trial, its licence deactivated.
             server.PHPServerConfiguration.SetTrialDaysRemaining(MainForm.GetNumber(_site, "trialdays", 0));
             server.PHPServerConfiguration.Deactivated = MainForm.GetNumber(_site, "deactivated", 0) == 1;

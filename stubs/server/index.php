@@ -305,8 +305,9 @@ function rv_areas($_db, $_now)
                 . rv_plain_attr('offlinemessagehandler', rv_setting('offline_message_handler')) . rv_plain_attr('offlinemessagetarget', rv_setting('offline_message_target')))
             . rv_setting_attr('maxqueuewaitingtime', 'max_queue_waiting_time') . rv_setting_attr('useremailassender', 'user_email_as_sender')
             . rv_plain_attr('sendchattranscript', rv_setting('mail_chat_transcript') === '' ? '0' : '1') . rv_plain_attr('copychattranscript', rv_setting('mail_chat_transcript'))
-            // and the site's mail accounts
-            . '>' . rv_listed_mail_accounts($_db) . '</site>' : '/>');
+            : '')
+        // the rating criteria each rating carries, and for the administration the site's mail accounts
+        . '>' . rv_records_criteria() . (rv_post('p_administrate') == '1' ? rv_listed_mail_accounts($_db) : '') . '</site>';
 
     $operators = '';
     foreach (rv_query($_db, 'SELECT * FROM ' . rv_table('operators') . ' ORDER BY id') as $operator)

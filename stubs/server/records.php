@@ -168,6 +168,12 @@ function rv_records_changes($_db)
     return $body;
 }
 
+/** The rating criteria of the site configuration (criteria nodes, plain): the rating as stars, the comment as text. */
+function rv_records_criteria()
+{
+    return '<criteria id="rating" type="Rating" title="Rating"/><criteria id="comment" type="Text" title="Comment"/>';
+}
+
 /**
  * The ratings page the client asks for (Feedbacks.AddDemandKeys), whatever the hashcodes.
  */
