@@ -275,12 +275,12 @@ namespace RennoVo
 
 		/// <summary>
 		/// The archived chats that match the filter (visitor, chat, group); empty when the
-		/// archive is closed.
+		/// archive is closed or has stored no chat yet (no table).
 		/// </summary>
 		public DataTable GetArchivedChats(ArchivedChat _filter)
 		{
 			DataTable table = new DataTable();
-			if (!this.IsConnected())
+			if (!this.IsConnected() || !this.HasMainTable())
 				return table;
 			try
 			{

@@ -56,9 +56,40 @@ namespace RennoVo
             this.m_Chats.AllowUserToAddRows = false;
             this.m_Chats.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             this.m_Chats.CellDoubleClick += new DataGridViewCellEventHandler(this.OnChatDoubleClick);
+            this.m_Chats.DataBindingComplete += new DataGridViewBindingCompleteEventHandler(this.OnChatsBound);
+            this.m_Chats.CellFormatting += new DataGridViewCellFormattingEventHandler(this.OnChatFormatting);
             this.Controls.Add(this.m_Chats);
+            // A button that closes the list (and Esc), for a screen without a window's title bar.
+            Button close = new Button();
+            close.Text = "Close";
+            close.Dock = DockStyle.Bottom;
+            close.DialogResult = DialogResult.Cancel;
+            this.Controls.Add(close);
+            this.CancelButton = close;
             if (GlobalClass.MainWindow != null)
                 this.m_Chats.DataSource = GlobalClass.MainWindow.BottomControl.Archive.GetArchivedChats(_filter);
+        }
+
+        /// <summary>
+        /// As the archive list: no column of the transcript's HTML (a double click opens it).
+        /// </summary>
+        private void OnChatsBound(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
+            if (this.m_Chats.Columns.Contains("HTML"))
+                this.m_Chats.Columns["HTML"].Visible = false;
+        }
+
+        /// <summary>
+        /// The start and end (Unix times in the store) show as dates, as the archive list's start.
+        /// </summary>
+        private void OnChatFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            string column = this.m_Chats.Columns[e.ColumnIndex].DataPropertyName;
+            if ((column == "Started" || column == "Ended") && e.Value != null && e.Value != DBNull.Value)
+            {
+                e.Value = new Timestamp(Convert.ToInt32(e.Value)).ToString();
+                e.FormattingApplied = true;
+            }
         }
 
         private void OnChatDoubleClick(object sender, DataGridViewCellEventArgs e)
