@@ -134,11 +134,12 @@ function rv_records_changes($_db)
 {
     $serverId = rv_stored_setting($_db, 'server_id');
     $body = '';
-    // Offline messages created since the client's end time, and the status of those taken or
-    // closed since then (the same second again, as more may have come in it).
+    // Offline messages created after the client's end time (the newest time it was sent: each
+    // message's time is one no time sent before has, rv_records_track), and the status of those
+    // taken or closed since then (the same second again, as more may have come in it).
     $since = rv_records_since('p_ext_me');
     $messages = '';
-    foreach (rv_query($_db, 'SELECT * FROM ' . rv_table('offline_messages') . ' WHERE created >= ? ORDER BY created, id', array($since)) as $m)
+    foreach (rv_query($_db, 'SELECT * FROM ' . rv_table('offline_messages') . ' WHERE created > ? ORDER BY created, id', array($since)) as $m)
         $messages .= '<val' . rv_attr('i', $m['id']) . rv_attr('ct', $m['created']) . rv_attr('uid', $m['visitor_id'])
             . rv_attr('n', $m['fullname']) . rv_attr('e', $m['email']) . rv_attr('c', $m['company']) . rv_attr('g', $m['group_id'])
             . rv_attr('ip', $m['ip']) . rv_attr('sid', $serverId) . rv_attr('ed', $m['editor']) . rv_attr('st', $m['status']) . '>'
@@ -244,8 +245,11 @@ function rv_records_track($_db, $_visitorId, $_now)
     $answer = array('vid' => $_visitorId);
     if (rv_param('offline') == '1' && rv_param('message', 4000) !== '') {
         $answer['message'] = bin2hex(random_bytes(8));
+        // Its time follows every message's and status change's time a poll may have sent (the
+        // end time p_ext_me the client sends back): one in the same second takes the next.
+        $last = rv_query($_db, 'SELECT GREATEST(COALESCE(MAX(created), 0), COALESCE(MAX(changed), 0)) AS t FROM ' . rv_table('offline_messages'))[0]['t'];
         rv_query($_db, 'INSERT INTO ' . rv_table('offline_messages') . ' (id, visitor_id, fullname, email, company, group_id, ip, text, created) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?)',
-            array($answer['message'], $_visitorId, rv_param('name', 128), rv_param('email', 128), rv_param('company', 128), rv_param('group', 64), $ip, rv_param('message', 4000), $_now));
+            array($answer['message'], $_visitorId, rv_param('name', 128), rv_param('email', 128), rv_param('company', 128), rv_param('group', 64), $ip, rv_param('message', 4000), max($_now, $last + 1)));
     } elseif (rv_param('rating', 8) !== '') {
         rv_query($_db, 'INSERT INTO ' . rv_table('ratings') . ' (visitor_id, chat_id, ticket_id, operator_id, group_id, fullname, email, company, phone, rating, comment, created) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)',
             array($_visitorId, rv_param('chatid', 64), rv_param('ticketid', 64), rv_param('operator', 64), rv_param('group', 64), rv_param('name', 128),
