@@ -130,6 +130,10 @@ namespace RennoVo.Tests
             client.Form.BeginInvoke(new MethodInvoker(() => Member<ToolStripMenuItem>(list, "tsmiDelete").PerformClick()));
             AnswerMessageBox();
             Assert.True(client.WaitFor(() => row(second) == null && row(first) != null, 10), "not deleted");
+            // A message that arrives later is listed; the deleted one stays deleted.
+            string third = Track("vid=om" + mark + "&offline=1&message=Third+" + mark + "&name=Cem", "message");
+            Assert.True(client.WaitFor(() => row(third) != null, 20), "later message not listed");
+            Assert.Null(client.Ui(() => row(second)));
         }
 
         [Fact]
@@ -208,16 +212,25 @@ namespace RennoVo.Tests
             string chat = Track("vid=" + visitor + "&bid=" + visitor + "&url=http://shop.example/&chat=1&name=Dan&question=Thanks", "id");
             Track("vid=" + visitor + "&bid=" + visitor + "&leave=1", "vid");
             Track("vid=" + visitor + "&rating=4&comment=Fine&name=Dan" + mark + "&chatid=" + chat, "rating");
+            Track("vid=" + visitor + "&rating=2&comment=Slow&name=Eda" + mark, "rating");
             LogOn();
             Feedbacks ratings = client.Ui(() => client.Form.BottomControl.Ratings);
             DataGridView grid = Member<DataGridView>(ratings, "dgvFeedbacks");
-            Func<DataGridViewRow> row = () => grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => ((Feedback)r.Tag).m_User.Fullname == "Dan" + mark);
-            Assert.True(client.WaitFor(() => row() != null, 20), "rating not listed");
+            Func<string, DataGridViewRow> named = n => grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => ((Feedback)r.Tag).m_User.Fullname == n + mark);
+            Func<DataGridViewRow> row = () => named("Dan");
+            Assert.True(client.WaitFor(() => row() != null && named("Eda") != null, 20), "ratings not listed");
+            // A column for each criterion of the site configuration: the rating's stars, the comment.
+            Assert.Equal("Rating Comment", client.Ui(() => grid.Columns["Columnrating"].HeaderText + " " + grid.Columns["Columncomment"].HeaderText));
+            Assert.Equal("Fine Slow", client.Ui(() => row().Cells["Columncomment"].Value + " " + named("Eda").Cells["Columncomment"].Value));
+            Assert.IsAssignableFrom<System.Drawing.Image>(client.Ui(() => row().Cells["Columnrating"].Value));
 
-            // Opened by a double-click; its related chat shows in the archive.
+            // Opened by a double-click, its criteria under their titles; its related chat shows in the archive.
             client.Ui(() => Call(ratings, "dgvRatings_CellMouseDown", grid, DoubleClick(row().Index)));
             FeedbackViewer viewer = client.Ui(() => Application.OpenForms.OfType<FeedbackViewer>().First(f => f.Visible));
-            Assert.Contains("Dan" + mark, client.Ui(() => Member<DataGridView>(viewer, "dgvFeedback").Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[1].Value)).ToList()));
+            List<string> lines = client.Ui(() => Member<DataGridView>(viewer, "dgvFeedback").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + "=" + (r.Cells[1].Value is System.Drawing.Image ? "stars" : r.Cells[1].Value)).ToList());
+            Assert.Contains("Comment=Fine", lines);
+            Assert.Contains("Rating=stars", lines);
+            Assert.Contains(lines, l => l.EndsWith("=Dan" + mark));
             // Titled, its buttons side by side inside the window.
             Button[] buttons = new[] { "btShowRelatedChats", "btShowRelatedTickets", "btCreateTicket", "btClose" }.Select(n => Member<Button>(viewer, n)).ToArray();
             Assert.True(client.Ui(() => viewer.Text.Length > 0 && buttons.All(b => b.Text.Length > 0 && viewer.ClientRectangle.Contains(b.Bounds) && buttons.All(o => o == b || !o.Bounds.IntersectsWith(b.Bounds)))));

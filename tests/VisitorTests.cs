@@ -172,6 +172,48 @@ namespace RennoVo.Tests
             Assert.Contains("http://shop.example/", client.Ui(() => Clipboard.GetText()));
         }
 
+        /// <summary>Opens the visitor's archived chats from its row menu; the list's grid.</summary>
+        private DataGridView ArchivedChats(string _userId)
+        {
+            ContextMenuStrip menu = RowMenu(_userId);
+            client.Form.BeginInvoke(new Action(() => { menu.Close(); Member<ToolStripMenuItem>(client.Form.BottomControl.VisitorView, "archivedChatsMenuItem").PerformClick(); }));
+            ShowConversations list = null;
+            Assert.True(client.WaitFor(() => (list = Application.OpenForms.OfType<ShowConversations>().FirstOrDefault(f => f.Visible)) != null, 10), "archived chats not shown");
+            return Member<DataGridView>(list, "m_Chats");
+        }
+
+        [Fact]
+        public void ArchivedChatsOfAVisitorOpenEmptyBeforeAnyChatIsArchivedAndThenWithDates()
+        {
+            string v = "vh" + Guid.NewGuid().ToString("N").Substring(0, 8), page = "vid=" + v + "&bid=" + v + "1&url=http://shop.example/&title=Home";
+            LogonAsVisitOperator();
+            Track(page);
+            Assert.True(client.WaitFor(() => Listed(v), 20), "visitor not listed");
+            // A local archive that has stored no chat yet (as on a fresh home) has no table.
+            Archive archive = client.Ui(() => client.Form.BottomControl.Archive);
+            client.Ui(() => archive.DbProvider.NQuery("DROP TABLE IF EXISTS [Chats]"));
+            DataGridView grid = ArchivedChats(v);
+            Assert.Equal(0, client.Ui(() => grid.Rows.Count));
+            client.Ui(() => grid.FindForm().Close());
+
+            Track(page + "&chat=1&name=Hanna&question=Where+is+it");
+            Track(page + "&leave=1");
+            Track(page);
+            Assert.True(client.WaitFor(() => archive.GetArchivedChatCount(v) == 1 && Listed(v), 20), "chat not archived");
+            grid = ArchivedChats(v);
+            try
+            {
+                // Start and end as dates, no cell of the transcript's HTML.
+                DateTime date;
+                Assert.All(client.Ui(() => new[] { "Started", "Ended" }.Select(c => Convert.ToString(grid.Rows[0].Cells[c].FormattedValue)).ToList()), t => Assert.True(DateTime.TryParse(t, out date), t));
+                Assert.DoesNotContain(client.Ui(() => grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => Convert.ToString(grid.Rows[0].Cells[c.Index].FormattedValue)).ToList()), t => t.Contains("<p>"));
+            }
+            finally
+            {
+                client.Ui(() => grid.FindForm().Close());
+            }
+        }
+
         [Fact]
         public void HeaderMenuHidesAColumn()
         {
