@@ -106,9 +106,13 @@ namespace RennoVo.Tests
             return found;
         }
 
+        /// <summary>Runs on the program's thread; fails, rather than waits for ever, once the program has ended.</summary>
         public T Ui<T>(Func<T> _function)
         {
-            return (T)Wizard.Invoke(_function);
+            IAsyncResult call = Wizard.BeginInvoke(_function);
+            while (!call.AsyncWaitHandle.WaitOne(100))
+                Assert.True(m_Ui.IsAlive, "the program has ended");
+            return (T)Wizard.EndInvoke(call);
         }
 
         public T Field<T>(string _name)
@@ -186,6 +190,10 @@ namespace RennoVo.Tests
             }
             catch (InvalidOperationException)
             {
+            }
+            catch (Xunit.Sdk.TrueException)
+            {
+                // the program had ended
             }
             // A quit that a closing dialog's loop took is sent again, to the program's own loop.
             for (int i = 0; i < 10 && m_Ui.IsAlive; i++)

@@ -151,8 +151,8 @@ namespace RennoVo.Tests
                     AdminProgram.Control<TextBox>(dialog, "CustomValueTextBox").Text = "http://www.example.test/contact";
                     return 0;
                 });
-                program.Ui(() => { AdminProgram.Control<Button>(dialog, "SaveButton").PerformClick(); return 0; });
-                Assert.Equal(DialogResult.OK, program.Ui(() => dialog.DialogResult));
+                // read with the click: the route, and with it the program, ends after the dialog
+                Assert.Equal(DialogResult.OK, program.Ui(() => { AdminProgram.Control<Button>(dialog, "SaveButton").PerformClick(); return dialog.DialogResult; }));
                 XmlNode site = server.SiteAtServer();
                 Assert.Equal(frequency, int.Parse(site.Attributes["pollfrequencyclients"].Value));
                 Assert.Equal(PhpConfig.CalculateTimeout(frequency), int.Parse(site.Attributes["timeoutclients"].Value));
@@ -369,8 +369,7 @@ namespace RennoVo.Tests
                     return 0;
                 });
                 AdminProgram.WaitFor(() => program.Ui(() => AdminProgram.Control<ListBox>(management, "m_Operators").Items.Cast<User>().Any(u => u.SystemId == id)) ? "" : null, "operator not added");
-                program.Ui(() => { AdminProgram.Control<Button>(management, "m_Ok").PerformClick(); return 0; });
-                Assert.Equal(DialogResult.OK, program.Ui(() => management.DialogResult));
+                Assert.Equal(DialogResult.OK, program.Ui(() => { AdminProgram.Control<Button>(management, "m_Ok").PerformClick(); return management.DialogResult; }));
             }
             Assert.Equal(ServerResponseUser.LogonResponseSucceeded, LogonTests.Logon(server.Server.GetServerResponseURI(), id, "NewPass#1"));
             XmlNode added = server.SiteAtServer().OwnerDocument.SelectSingleNode("/response/operators/operator[@id='" + Base64.Encode(id) + "']");
@@ -382,15 +381,14 @@ namespace RennoVo.Tests
             using (AdminProgram program = new AdminProgram(admin::RennoVo.WizardRoute.UserManagement, server.Server, server.Administrator, AdminServerFixture.Password))
             {
                 UserManagement management = program.Dialog<UserManagement>();
-                program.Ui(() =>
+                Assert.Equal(DialogResult.OK, program.Ui(() =>
                 {
                     ListBox operators = AdminProgram.Control<ListBox>(management, "m_Operators");
                     operators.SelectedItem = operators.Items.Cast<User>().Single(u => u.SystemId == id);
                     AdminProgram.Control<Button>(management, "m_RemoveOperator").PerformClick();
                     AdminProgram.Control<Button>(management, "m_Ok").PerformClick();
-                    return 0;
-                });
-                Assert.Equal(DialogResult.OK, program.Ui(() => management.DialogResult));
+                    return management.DialogResult;
+                }));
             }
             Assert.Equal(ServerResponseUser.LogonResponseInvalidAccount, LogonTests.Logon(server.Server.GetServerResponseURI(), id, "NewPass#1"));
             Assert.Equal(ServerResponseUser.LogonResponseSucceeded, LogonTests.Logon(server.Server.GetServerResponseURI(), server.Administrator, AdminServerFixture.Password));
