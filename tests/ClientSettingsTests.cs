@@ -331,7 +331,8 @@ namespace RennoVo.Tests
             client.Ui(() => Field<Button>(answers, "btnOK").PerformClick());
             Assert.True(client.WaitFor(() => !answers.Visible, 10));
 
-            Assert.Equal("It costs 6 euros.", StandInValue("SELECT answer FROM {bot_feeds} WHERE tags = ?", "price"));
+            // OK sends the list again: read once that has reached the stand-in
+            Assert.True(client.WaitFor(() => StandInValue("SELECT answer FROM {bot_feeds} WHERE tags = ?", "price") == "It costs 6 euros.", 10), "edited answer not kept");
             logon.LogoffBy("statusOfflineMenuItem");
         }
 
