@@ -160,16 +160,30 @@ namespace RennoVo.Tests
             Assert.True(client.WaitFor(() => Listed(v), 20), "visitor not listed");
             Assert.All(client.Ui(() => RowMenu(v).Items.OfType<ToolStripMenuItem>().Select(i => i.Text).ToList()), t => Assert.False(string.IsNullOrEmpty(t)));
 
+            InviteAndCancel(v, page);
+            // The menu follows the invitation: Invite is offered again once it is withdrawn.
             ClickRowMenuItem(v, "startChatMenuItem");
-            Assert.True(TrackAnswers(page, "\"operator_id\":\"client_visit\""), "invitation did not reach the stand-in");
-            ClickRowMenuItem(v, "cancelInvitationMenuItem");
-            DateTime end = DateTime.Now.AddSeconds(20);
-            while (Track(page).Contains("\"invitation\"") && DateTime.Now < end)
-                System.Threading.Thread.Sleep(200);
-            Assert.DoesNotContain("\"invitation\"", Track(page));
+            Assert.True(TrackAnswers(page, "\"operator_id\":\"client_visit\""), "second invitation did not reach the stand-in");
 
             ClickRowMenuItem(v, "_copyInformationToolStripMenuItem2");
             Assert.Contains("http://shop.example/", client.Ui(() => Clipboard.GetText()));
+        }
+
+        /// <summary>
+        /// Invites the visitor, waits for the server to report the invitation, withdraws it, and
+        /// waits for the list to offer Invite again.
+        /// </summary>
+        private void InviteAndCancel(string _userId, string _page)
+        {
+            ClickRowMenuItem(_userId, "startChatMenuItem");
+            Assert.True(TrackAnswers(_page, "\"operator_id\":\"client_visit\""), "invitation did not reach the stand-in");
+            Assert.True(client.WaitFor(() => ((Visitor)Row(_userId).DataBoundItem).ChatRequest.BrowserId != null, 20), "invitation not reported");
+            ClickRowMenuItem(_userId, "cancelInvitationMenuItem");
+            DateTime end = DateTime.Now.AddSeconds(20);
+            while (Track(_page).Contains("\"invitation\"") && DateTime.Now < end)
+                System.Threading.Thread.Sleep(200);
+            Assert.DoesNotContain("\"invitation\"", Track(_page));
+            Assert.True(client.WaitFor(() => ((Visitor)Row(_userId).DataBoundItem).ChatRequest.Status != ChatRequestStatus.Active, 20), "the withdrawn invitation waits on");
         }
 
         /// <summary>Opens the visitor's archived chats from its row menu; the list's grid.</summary>
@@ -309,7 +323,8 @@ namespace RennoVo.Tests
             LogonAsVisitOperator();
             string systemId = AcceptedChat(v, page);
             DataGridView chats = ChatRows;
-            Assert.True(client.WaitFor(() => ((Visitor)Row(v).DataBoundItem).ChatRequest.Status != ChatRequestStatus.Active, 20), "the accepted request waits on");
+            // An invitation during the chat can be withdrawn.
+            InviteAndCancel(v, page);
 
             Track(page + "&message=How+much%3F");
             Assert.True(client.WaitFor(() => DataBox.RegisteredChatControls[systemId].HTML.Contains("Hello") && DataBox.RegisteredChatControls[systemId].HTML.Contains("How much?"), 20), "visitor's messages not shown");
@@ -340,15 +355,17 @@ namespace RennoVo.Tests
         }
 
         [Fact]
-        public void AVisitorWhoLeftTheQueueCanBeInvited()
+        public void AVisitorWhoClosedTheChatsBrowserCanBeInvited()
         {
             string v = "vw" + Guid.NewGuid().ToString("N").Substring(0, 8), page = "vid=" + v + "&bid=" + v + "1&url=http://shop.example/&title=Home";
             LogonAsVisitOperator();
             Track(page + "&chat=1&name=Carla&question=Hello");
-            Assert.True(client.WaitFor(() => Listed(v) && ((Visitor)Row(v).DataBoundItem).ChatRequest != null && ((Visitor)Row(v).DataBoundItem).ChatRequest.Status == ChatRequestStatus.Active, 20), "waiting request not shown");
+            Assert.True(client.WaitFor(() => Listed(v) && ChatRows.Rows.Cast<DataGridViewRow>().Any(r => (string)r.Tag == v + "~" + v + "1"), 20), "chat request not listed");
             Track(page + "&leave=1");
-            Track(page);
-            Assert.True(client.WaitFor(() => Listed(v) && ((Visitor)Row(v).DataBoundItem).ChatRequest != null && ((Visitor)Row(v).DataBoundItem).ChatRequest.Status != ChatRequestStatus.Active, 20), "the request left waits on");
+            Track("vid=" + v + "&bid=" + v + "2&url=http://shop.example/&title=Home");
+            Assert.True(client.WaitFor(() => !ChatRows.Rows.Cast<DataGridViewRow>().Any(r => (string)r.Tag == v + "~" + v + "1"), 20), "ended chat still listed");
+            ClickRowMenuItem(v, "startChatMenuItem");
+            Assert.True(TrackAnswers(page, "\"operator_id\":\"client_visit\""), "invitation did not reach the stand-in");
         }
 
         [Fact]

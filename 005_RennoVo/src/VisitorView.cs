@@ -336,15 +336,14 @@ namespace RennoVo
                 try
                 {
                     // ischatrequest takes precedence over groupid. An empty request is created
-                    // first so the status can be set even when no request id was sent. A request
-                    // id without ischatrequest is a request no longer waiting (accepted).
-                    if (xmlVisitorNode.Attributes["ischatrequest"] != null || xmlVisitorNode.Attributes["groupid"] != null || xmlVisitorNode.Attributes["chatrequestid"] != null)
+                    // first so the status can be set even when no request id was sent.
+                    if (xmlVisitorNode.Attributes["ischatrequest"] != null || xmlVisitorNode.Attributes["groupid"] != null)
                     {
                         if (vo.ChatRequest == null)
                             vo.ChatRequest = new ChatRequest(vo, string.Empty);
                         if (xmlVisitorNode.Attributes["ischatrequest"] != null)
                             vo.ChatRequest.Status = ChatRequestStatus.Active;
-                        else
+                        else if (xmlVisitorNode.Attributes["groupid"] != null)
                             vo.ChatRequest.Status = ChatRequestStatus.Ignored;
                     }
 

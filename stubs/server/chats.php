@@ -4,9 +4,9 @@
  * and the operators, the operators' invitations, and the server's log of an operator's session.
  * A visitor's page sends its chat request, its messages and its leaving through track.php
  * (rv_track_chat); the operator client posts its invitations, accepted chats, messages and
- * closures with the poll (rv_take_chat_posts) and gets the chats in the visitors area
- * (rv_chat_attributes), the visitors' messages as the posts area (rv_posts_area) and its log
- * lines as the log area (rv_log_area).
+ * closures with the poll (rv_take_chat_posts) and gets the chats and the open invitations in
+ * the visitors area (rv_chat_attributes), the visitors' messages as the posts area
+ * (rv_posts_area) and its log lines as the log area (rv_log_area).
  */
 
 function rv_create_chat_tables($_db)
@@ -166,18 +166,24 @@ function rv_take_chat_posts($_db, $_operator)
 }
 
 /**
- * The attributes of a visitor node for the visitor's chat that has not ended: chatrequestid
- * (the chat's id), chatrequestbrowser, ischatrequest while it waits for an operator, and
+ * The attributes of a visitor node. For the operators' open invitation (the client's chat
+ * request), while it waits for the visitor: chatrequestid, chatrequestbrowser (the open browser
+ * the visitor used last, whose page shows it) and ischatrequest. For the visitor's chat that has
+ * not ended: chatid, chatbrowser, chatwaiting while it waits for an operator, chatname and
  * chatmembers (the operators in it, comma-separated).
  */
 function rv_chat_attributes($_db, $_visitorId)
 {
+    $attributes = '';
+    $rows = rv_query($_db, 'SELECT i.id, b.id AS browser_id FROM ' . rv_table('invitations') . ' i JOIN ' . rv_table('browsers') . ' b ON b.visitor_id = i.visitor_id AND b.closed = 0 WHERE i.visitor_id = ? AND i.status = \'open\' ORDER BY i.id DESC, b.last_active DESC, b.created DESC LIMIT 1', array($_visitorId));
+    if (count($rows) > 0)
+        $attributes = rv_attr('chatrequestid', $rows[0]['id']) . rv_attr('chatrequestbrowser', $rows[0]['browser_id']) . rv_attr('ischatrequest', '1');
     $rows = rv_query($_db, 'SELECT * FROM ' . rv_table('chats') . ' WHERE visitor_id = ? AND status <> \'closed\' ORDER BY created DESC LIMIT 1', array($_visitorId));
     if (count($rows) == 0)
-        return '';
+        return $attributes;
     $chat = $rows[0];
-    return rv_attr('chatrequestid', $chat['id']) . rv_attr('chatrequestbrowser', $chat['browser_id'])
-        . ($chat['status'] == 'waiting' ? rv_attr('ischatrequest', '1') : '')
+    return $attributes . rv_attr('chatid', $chat['id']) . rv_attr('chatbrowser', $chat['browser_id'])
+        . ($chat['status'] == 'waiting' ? rv_attr('chatwaiting', '1') : '')
         . rv_attr('chatname', $chat['name']) . rv_attr('chatmembers', $chat['operators']);
 }
 
@@ -202,8 +208,9 @@ function rv_posts_area($_db, $_operator)
 
 /**
  * A visitor's page (track.php): chat=1 asks for a chat (name, question), message=TEXT writes
- * into its chat, leave=1 ends its chat. Answers what the page shows: the open invitation, the
- * chat's state and the operators' messages newer than since (milliseconds).
+ * into its chat, leave=1 ends its chat, decline=1 declines the open invitation. Answers what the
+ * page shows: the open invitation, the chat's state and the operators' messages newer than since
+ * (milliseconds).
  */
 function rv_track_chat($_db, $_visitorId, $_browserId, $_leave, $_now)
 {
@@ -216,6 +223,9 @@ function rv_track_chat($_db, $_visitorId, $_browserId, $_leave, $_now)
         }
         return array();
     }
+    // The visitor declines the operators' open invitation, or accepts it by asking for a chat.
+    if (rv_param('decline') == '1' || (rv_param('chat') == '1' && $chat === null))
+        rv_query($_db, 'UPDATE ' . rv_table('invitations') . ' SET status = ? WHERE visitor_id = ? AND status = \'open\'', array(rv_param('decline') == '1' ? 'declined' : 'accepted', $_visitorId));
     if (rv_param('chat') == '1' && $chat === null) {
         $id = bin2hex(random_bytes(8));
         rv_query($_db, 'INSERT INTO ' . rv_table('chats') . ' (id, visitor_id, browser_id, name, created) VALUES (?, ?, ?, ?, ?)',

@@ -32,8 +32,8 @@ namespace RennoVo.Forms
 
         /// <summary>
         /// Takes the visitors' chats from the server's visitors area: a visitor node with a
-        /// chatrequestid has a chat (with its browser chatrequestbrowser, waiting for an operator
-        /// while ischatrequest is there, its operators in chatmembers). Each chat is a chat room
+        /// chatid has a chat (with its browser chatbrowser, waiting for an operator while
+        /// chatwaiting is there, its operators in chatmembers). Each chat is a chat room
         /// of DataBox.VisitorChatRooms and an external user of DataBox.RegisteredUsers under the
         /// system id "userid~browserid", and a row of the list; a new waiting chat is announced.
         /// Chats no longer listed have ended: the visitor is offline and the row goes.
@@ -41,9 +41,9 @@ namespace RennoVo.Forms
         public void LoadChats(XmlNode _visitorsArea)
         {
             List<string> listed = new List<string>();
-            foreach (XmlNode node in _visitorsArea.SelectNodes("visitor[@chatrequestid]"))
+            foreach (XmlNode node in _visitorsArea.SelectNodes("visitor[@chatid]"))
             {
-                string browserId = Read(node, "chatrequestbrowser");
+                string browserId = Read(node, "chatbrowser");
                 string systemId = Read(node, "id") + "~" + browserId;
                 listed.Add(systemId);
                 User visitor;
@@ -61,7 +61,7 @@ namespace RennoVo.Forms
                 if (!known)
                     DataBox.VisitorChatRooms[systemId] = room = new ChatRoom();
                 bool wasQueued = known && room.Queued;
-                room.Queued = node.Attributes["ischatrequest"] != null;
+                room.Queued = node.Attributes["chatwaiting"] != null;
                 room.Members.Clear();
                 room.Members[systemId] = visitor.Fullname;
                 foreach (string member in Read(node, "chatmembers").Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
