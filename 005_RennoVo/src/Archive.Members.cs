@@ -102,6 +102,12 @@ namespace RennoVo
 			// The designer's columns show the stored chats; none is added for the table's other fields
 			// (times in Unix seconds, the transcript's HTML and text).
 			this.archiveGrid.AutoGenerateColumns = false;
+			// Mono begins editing a cell clicked again (the current cell) whatever the edit mode:
+			// the cells are read only, so a second right click on a row opens its menu again.
+			this.archiveGrid.ReadOnly = true;
+			// Mono raises CellMouseDown for the cells only; a column header's click comes as
+			// ColumnHeaderMouseClick.
+			this.archiveGrid.ColumnHeaderMouseClick += this.ArchiveGrid_CellMouseDown;
 			// Mono lays a ToolStripTextBox out as wide as its text box's preferred width, none while
 			// it is empty: the search box keeps the width to type in. Mono's finalizer of the box
 			// disposes its text box, whose strip then lays out with fonts finalized before (GDI+
@@ -512,7 +518,15 @@ namespace RennoVo
 				{
 					p.Graphics.DrawString(text, this.Font, System.Drawing.Brushes.Black, p.MarginBounds);
 				};
-				document.Print();
+				try
+				{
+					document.Print();
+				}
+				catch (System.Drawing.Printing.InvalidPrinterException ex)
+				{
+					// No printer here: told, as the error report (which ends the program) is for errors.
+					MessageBox.Show(ex.Message, string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				}
 			}
 		}
 
@@ -562,7 +576,6 @@ namespace RennoVo
 		{
 			foreach (DataGridViewColumn column in this.archiveGrid.Columns)
 			{
-				column.Visible = true;
 				column.DisplayIndex = column.Index;
 				column.AutoSizeMode = DataGridViewAutoSizeColumnMode.NotSet;
 			}
@@ -579,12 +592,17 @@ namespace RennoVo
 
 		private void ArchiveGrid_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
 		{
-			// A right click selects the row under the mouse before the menu opens.
-			if (e.Button == MouseButtons.Right && e.RowIndex >= 0 && !this.archiveGrid.Rows[e.RowIndex].Selected)
+			// A right click selects the row under the mouse before its menu opens; on the header
+			// it opens the header's menu.
+			if (e.Button != MouseButtons.Right)
+				return;
+			if (e.RowIndex >= 0 && !this.archiveGrid.Rows[e.RowIndex].Selected)
 			{
 				this.archiveGrid.ClearSelection();
 				this.archiveGrid.Rows[e.RowIndex].Selected = true;
 			}
+			System.Drawing.Point p = this.archiveGrid.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, true).Location;
+			(e.RowIndex >= 0 ? this.rowContextMenu : this.headerContextMenu).Show(this.archiveGrid, new System.Drawing.Point(p.X + e.X, p.Y + e.Y));
 		}
 
 		private void ArchiveGrid_CellMouseUp(object sender, DataGridViewCellMouseEventArgs e)
