@@ -30,7 +30,7 @@ namespace RennoVo
             if (string.IsNullOrEmpty(_url))
                 return;
             string url = _url.Trim();
-            if (url.IndexOf("://", StringComparison.Ordinal) < 0 && !url.StartsWith("mailto:", StringComparison.OrdinalIgnoreCase))
+            if (url.IndexOf("://", StringComparison.Ordinal) < 0 && !url.StartsWith("mailto:", StringComparison.OrdinalIgnoreCase) && !url.StartsWith("tel:", StringComparison.OrdinalIgnoreCase))
                 url = "http://" + url;
             try
             {

@@ -535,7 +535,7 @@ namespace RennoVo
 			string text = this.GetSelectedValue("Plaintext");
 			if (text.Length == 0)
 				return;
-			GlobalClass.ComposeMail(string.Empty, GlobalResources.Language.GetString("ARCHIVE") + " " + this.GetSelectedValue("ChatId"), text, string.Empty);
+			SystemFunctions.PrepareEmail(string.Empty, GlobalResources.Language.GetString("ARCHIVE") + " " + this.GetSelectedValue("ChatId"), text, GlobalClass.Config.EscapeMailto);
 		}
 
 		private void CallBackMenuItem_Click(object sender, EventArgs e)
@@ -543,14 +543,7 @@ namespace RennoVo
 			string phone = this.GetSelectedValue("c_phone");
 			if (phone.Length == 0)
 				return;
-			try
-			{
-				Process.Start("tel:" + phone);
-			}
-			catch (Exception ex)
-			{
-				ErrorHandles.HandleSystemError(ex, true, GlobalClass.Debug, phone);
-			}
+			SystemFunctions.OpenWebsite("tel:" + phone);
 		}
 
 		private void DeleteMenuItem_Click(object sender, EventArgs e)

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Web;
 
@@ -139,24 +138,6 @@ namespace RennoVo
             catch (Exception ex)
             {
                 ErrorHandles.HandleSystemError(ex, true, m_Debug, "SaveConfig");
-            }
-        }
-
-        /// <summary>
-        /// Opens the system's mail program with a new message.
-        /// </summary>
-        public static void ComposeMail(string _email, string _subject, string _body, string _signature)
-        {
-            try
-            {
-                string body = _body;
-                if (!string.IsNullOrEmpty(_signature))
-                    body += "\r\n\r\n" + _signature;
-                Process.Start("mailto:" + _email + "?subject=" + Uri.EscapeDataString(_subject ?? string.Empty) + "&body=" + Uri.EscapeDataString(body ?? string.Empty));
-            }
-            catch (Exception ex)
-            {
-                ErrorHandles.HandleSystemError(ex, true, m_Debug, "ComposeMail");
             }
         }
     }

@@ -113,7 +113,7 @@ namespace RennoVo
 				foreach(DataGridViewRow row in dgvMessages.SelectedRows)
 				{
 					OfflineMessage ticket = (OfflineMessage)row.Tag;
-					GlobalClass.ComposeMail(ticket.ColumnEmail, GlobalResources.Language.GetString("YourMessage"), "\r\n> " + ticket.MailText, GlobalClass.Config.MailSignature);
+					SystemFunctions.PrepareEmail(ticket.ColumnEmail, GlobalResources.Language.GetString("YourMessage"), "\r\n> " + ticket.MailText + "\r\n\r\n" + GlobalClass.Config.MailSignature, GlobalClass.Config.EscapeMailto);
 				}
 			}
 			else
