@@ -219,8 +219,9 @@ function rv_records_ratings($_db)
 }
 
 /**
- * Archives a chat that has ended (chats.php): its visitor, times and its messages as plain text,
- * the visitor's lines under the chat's name, the operators' under their ids.
+ * Archives a chat that has ended (chats.php): its visitor, the e-mail, company and phone its
+ * browser gave, times and its messages as plain text, the visitor's lines under the chat's name,
+ * the operators' under their ids.
  */
 function rv_records_archive_chat($_db, $_chat, $_now)
 {
@@ -229,8 +230,10 @@ function rv_records_archive_chat($_db, $_chat, $_now)
     foreach (rv_query($_db, 'SELECT sender, text FROM ' . rv_table('chat_posts') . ' WHERE chat_id = ? ORDER BY time, id', array($_chat['id'])) as $post)
         $lines[] = ($post['sender'] === '' ? $_chat['name'] : $post['sender']) . ': ' . $post['text'];
     $ip = count($visitor) > 0 ? $visitor[0]['ip'] : '';
-    rv_query($_db, 'INSERT IGNORE INTO ' . rv_table('archive_chats') . ' (id, visitor_id, fullname, ip, host, language, country, started, ended, plaintext) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?)',
-        array($_chat['id'], $_chat['visitor_id'], $_chat['name'], $ip, count($visitor) > 0 ? $visitor[0]['host'] : $ip, count($visitor) > 0 ? $visitor[0]['language'] : '',
+    $browser = rv_query($_db, 'SELECT email, company, phone FROM ' . rv_table('browsers') . ' WHERE id = ?', array($_chat['browser_id']));
+    $browser = count($browser) > 0 ? $browser[0] : array('email' => '', 'company' => '', 'phone' => '');
+    rv_query($_db, 'INSERT IGNORE INTO ' . rv_table('archive_chats') . ' (id, visitor_id, fullname, email, company, phone, ip, host, language, country, started, ended, plaintext) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)',
+        array($_chat['id'], $_chat['visitor_id'], $_chat['name'], $browser['email'], $browser['company'], $browser['phone'], $ip, count($visitor) > 0 ? $visitor[0]['host'] : $ip, count($visitor) > 0 ? $visitor[0]['language'] : '',
             count($visitor) > 0 ? $visitor[0]['country'] : '', $_chat['created'], $_now, implode("\n", $lines)));
 }
 
