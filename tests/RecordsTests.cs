@@ -68,6 +68,26 @@ namespace RennoVo.Tests
             return new DataGridViewCellMouseEventArgs(2, _row, 5, 5, new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0));
         }
 
+        /// <summary>
+        /// A right click of a grid's cell (row -1: its column header) as Mono hands a click on:
+        /// mouse down, click, up.
+        /// </summary>
+        private static void RightClick(DataGridView _grid, int _column, int _row)
+        {
+            System.Drawing.Rectangle cell = _grid.GetCellDisplayRectangle(_column, _row, false);
+            MouseEventArgs click = new MouseEventArgs(MouseButtons.Right, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+            foreach (string name in new[] { "OnMouseDown", "OnMouseClick", "OnMouseUp" })
+                typeof(DataGridView).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(MouseEventArgs) }, null).Invoke(_grid, new object[] { click });
+        }
+
+        /// <summary>A chat a visitor asked for (with the tracking call's extra fields) and left: the id of the archived chat.</summary>
+        private static string FinishedChat(string _visitor, string _fields)
+        {
+            string id = Track("vid=" + _visitor + "&bid=" + _visitor + "&url=http://shop.example/&chat=1&name=Cara&question=Hello" + _fields, "id");
+            Track("vid=" + _visitor + "&bid=" + _visitor + "&leave=1", "vid");
+            return id;
+        }
+
         /// <summary>Answers the message box the client shows with its first button (OK).</summary>
         private void AnswerMessageBox()
         {
@@ -209,6 +229,87 @@ namespace RennoVo.Tests
             Assert.Equal(ContentType.Html, Member<ContentType>(transcript, "m_Type"));
             Assert.Contains("parcel" + visitors[1], Member<string>(transcript, "m_Content"));
             client.Ui(() => transcript.Close());
+        }
+
+        [Fact]
+        public void ArchiveRowMenuOpensOnEachRightClickAndItsDeleteRemovesTheChatFromListAndStore()
+        {
+            string chat = FinishedChat("rm" + Guid.NewGuid().ToString("N").Substring(0, 8), "");
+            LogOn();
+            Archive archive = client.Ui(() => client.Form.BottomControl.Archive);
+            DataGridView grid = Member<DataGridView>(archive, "archiveGrid");
+            ContextMenuStrip menu = Member<ContextMenuStrip>(archive, "rowContextMenu");
+            Assert.True(client.WaitFor(() => { archive.ShowMatchingChats(chat); return grid.Rows.Count == 1; }, 20), "chat not archived");
+            // Each right click of the row selects it and opens its menu (a cell clicked again is
+            // not edited); the items shown have their texts.
+            for (int i = 0; i < 2; i++)
+            {
+                client.Ui(() => { menu.Close(); RightClick(grid, 3, 0); });
+                Assert.True(client.Ui(() => menu.Visible && grid.Rows[0].Selected && !grid.IsCurrentCellInEditMode), "row menu not opened");
+            }
+            Assert.All(client.Ui(() => menu.Items.OfType<ToolStripMenuItem>().Where(m => m.Available).Select(m => m.Text).ToList()), t => Assert.NotEmpty(t));
+
+            client.Ui(() => Member<ToolStripMenuItem>(archive, "deleteMenuItem").PerformClick());
+            Assert.Equal(0, client.Ui(() => grid.Rows.Count));
+            Assert.Equal(0L, client.Ui(() => { using (DbDataReader r = archive.DbProvider.Query("SELECT COUNT(*) FROM Chats WHERE ChatId='" + chat + "'")) { r.Read(); return r.GetInt64(0); } }));
+        }
+
+        [Fact]
+        public void ArchiveHeaderMenuPutsMovedColumnsBackInTheirOrderAndHiddenOnesStayHidden()
+        {
+            Archive archive = client.Ui(() => client.Form.BottomControl.Archive);
+            DataGridView grid = Member<DataGridView>(archive, "archiveGrid");
+            ContextMenuStrip menu = Member<ContextMenuStrip>(archive, "headerContextMenu");
+            Func<string> shown = () => string.Join(",", grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).Select(c => c.Index));
+            string designed = client.Ui(() => { client.Form.BottomControl.ShowArchive(); return shown(); });
+            // A column moved (as dragging its header does), then the header's menu.
+            client.Ui(() => grid.Columns[1].DisplayIndex = 5);
+            Assert.NotEqual(designed, client.Ui(shown));
+            client.Ui(() => RightClick(grid, 3, -1));
+            Assert.True(client.Ui(() => menu.Visible), "header menu not opened");
+            client.Ui(() => Member<ToolStripMenuItem>(archive, "resetColumnsMenuItem").PerformClick());
+            Assert.Equal(designed, client.Ui(shown));
+        }
+
+        [Fact]
+        public void AddressesAndPrintingNoProgramTakesAreToldAndTheClientRunsOn()
+        {
+            string mark = Guid.NewGuid().ToString("N").Substring(0, 8);
+            string chat = FinishedChat("rt" + mark, "&phone=%2B4930123456");
+            string message = Track("vid=rt" + mark + "&offline=1&message=Call+me&name=Ann&email=ann" + mark + "@example.org", "message");
+            LogOn();
+            Archive archive = client.Ui(() => client.Form.BottomControl.Archive);
+            DataGridView grid = Member<DataGridView>(archive, "archiveGrid");
+            Assert.True(client.WaitFor(() => { archive.ShowMatchingChats(chat); return grid.Rows.Count == 1; }, 20), "chat not archived");
+            OfflineMessages list = client.Ui(() => client.Form.BottomControl.Messages);
+            DataGridView messages = Member<DataGridView>(list, "dgvMessages");
+            Func<DataGridViewRow> row = () => messages.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => r.Tag != null && r.Tag.ToString() == message);
+            Assert.True(client.WaitFor(() => row() != null, 20), "message not listed");
+            client.Ui(() => { RightClick(grid, 3, 0); messages.ClearSelection(); row().Selected = true; GlobalClass.Config.MailSignature = "Regards " + mark; });
+
+            // Call back, forward and print from the archive's row menu, reply from the offline
+            // messages' row menu: each is told in a message box (no printer is installed here).
+            MessageBoxAnswerer answerer = client.Ui(() => new MessageBoxAnswerer(DialogResult.OK));
+            string[] items = { "callBackMenuItem", "forwardMenuItem", "tsmiContextReply", "printMenuItem" };
+            for (int i = 0; i < items.Length; i++)
+            {
+                ToolStripMenuItem item = Member<ToolStripMenuItem>(i == 2 ? (object)list : archive, items[i]);
+                client.Form.BeginInvoke(new MethodInvoker(() => item.PerformClick()));
+                Form print = null;
+                if (i == 3)
+                {
+                    Assert.True(client.WaitFor(() => (print = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm" && f.Visible)) != null, 10), "no print dialog");
+                    client.Ui(() => ((Button)print.AcceptButton).PerformClick());
+                }
+                Assert.True(client.WaitFor(() => answerer.Texts.Count > i, 10), items[i] + " not told");
+            }
+            client.Ui(() => { answerer.Dispose(); GlobalClass.Config.MailSignature = string.Empty; });
+            Assert.StartsWith("tel:+4930123456" + Environment.NewLine, answerer.Texts[0]);
+            Assert.StartsWith("mailto:?subject=", answerer.Texts[1]);
+            Assert.Contains("Hello", answerer.Texts[1]);
+            Assert.StartsWith("mailto:ann" + mark + "@example.org?subject=", answerer.Texts[2]);
+            Assert.Contains("Regards%20" + mark, answerer.Texts[2]);
+            Assert.Contains("printer", answerer.Texts[3]);
         }
 
         [Fact]
