@@ -8,6 +8,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml;
 using Xunit;
+using ZALVATRA.Database.OleDb;
 
 namespace RennoVo.Tests
 {
@@ -124,7 +125,7 @@ namespace RennoVo.Tests
             Func<string, DataGridViewRow> row = id => grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => r.Tag != null && r.Tag.ToString() == id);
             Assert.True(client.WaitFor(() => row(first) != null && row(second) != null, 20), "messages not listed");
             // Stored in the local store, shown as new.
-            Assert.Equal(1L, client.Ui(() => { using (DbDataReader r = list.DbProvider.Query("SELECT COUNT(*) FROM messages WHERE id='" + first + "'")) { r.Read(); return r.GetInt64(0); } }));
+            Assert.Equal(1L, client.Ui(() => { using (DbDataReader r = list.DbProvider.Query("SELECT COUNT(*) FROM messages WHERE id=?", new[] { OleDbProvider.CreateParameter("id", first) })) { r.Read(); return r.GetInt64(0); } }));
             Assert.True(client.Ui(() => ((OfflineMessage)row(first).Tag).New && client.Form.BottomControl.MessageButton.Font.Bold));
 
             // Opened by a double-click, marked read.
@@ -149,7 +150,7 @@ namespace RennoVo.Tests
                 System.Threading.Thread.Sleep(300);
             Assert.Equal("2", Base64.Decode(atServer.Attributes["st"].InnerText));
             Assert.Equal("ClientRecords", Base64.Decode(atServer.Attributes["ed"].InnerText));
-            Assert.True(client.WaitFor(() => { using (DbDataReader r = list.DbProvider.Query("SELECT editor FROM messages WHERE id='" + first + "'")) return r.Read() && r.GetString(0) == "ClientRecords"; }, 20), "not closed in the store");
+            Assert.True(client.WaitFor(() => { using (DbDataReader r = list.DbProvider.Query("SELECT editor FROM messages WHERE id=?", new[] { OleDbProvider.CreateParameter("id", first) })) return r.Read() && r.GetString(0) == "ClientRecords"; }, 20), "not closed in the store");
             client.Ui(() => viewer.Close());
 
             // Deleted after the question.
@@ -251,7 +252,7 @@ namespace RennoVo.Tests
 
             client.Ui(() => Member<ToolStripMenuItem>(archive, "deleteMenuItem").PerformClick());
             Assert.Equal(0, client.Ui(() => grid.Rows.Count));
-            Assert.Equal(0L, client.Ui(() => { using (DbDataReader r = archive.DbProvider.Query("SELECT COUNT(*) FROM Chats WHERE ChatId='" + chat + "'")) { r.Read(); return r.GetInt64(0); } }));
+            Assert.Equal(0L, client.Ui(() => { using (DbDataReader r = archive.DbProvider.Query("SELECT COUNT(*) FROM Chats WHERE ChatId=?", new[] { OleDbProvider.CreateParameter("chatid", chat) })) { r.Read(); return r.GetInt64(0); } }));
         }
 
         [Fact]
