@@ -252,7 +252,12 @@ namespace RennoVo.Tests
 
             client.Ui(() => Member<ToolStripMenuItem>(archive, "deleteMenuItem").PerformClick());
             Assert.Equal(0, client.Ui(() => grid.Rows.Count));
-            Assert.Equal(0L, client.Ui(() => { using (DbDataReader r = archive.DbProvider.Query("SELECT COUNT(*) FROM Chats WHERE ChatId=?", new[] { OleDbProvider.CreateParameter("chatid", chat) })) { r.Read(); return r.GetInt64(0); } }));
+            Func<string, long> stored = _chat => client.Ui(() => { using (DbDataReader r = archive.DbProvider.Query("SELECT COUNT(*) FROM Chats WHERE ChatId=?", new[] { OleDbProvider.CreateParameter("chatid", _chat) })) { r.Read(); return r.GetInt64(0); } });
+            Assert.Equal(0L, stored(chat));
+            // A chat archived later reaches the store, and the deleted one stays away.
+            string later = FinishedChat("rm" + Guid.NewGuid().ToString("N").Substring(0, 8), "");
+            Assert.True(client.WaitFor(() => stored(later) == 1, 20), "later chat not archived");
+            Assert.Equal(0L, stored(chat));
         }
 
         [Fact]

@@ -149,9 +149,10 @@ function rv_records_changes($_db)
     if ($messages !== '')
         $body .= '<offlinemessages>' . $messages . '</offlinemessages>';
 
-    // Chats that ended since the client's archive end time.
+    // Chats that ended after the client's archive end time (each chat's end is one no end sent
+    // before has, rv_records_archive_chat).
     $chats = '';
-    foreach (rv_query($_db, 'SELECT * FROM ' . rv_table('archive_chats') . ' WHERE ended > 0 AND ended >= ? ORDER BY ended, id', array(rv_records_since('p_ext_ce'))) as $c) {
+    foreach (rv_query($_db, 'SELECT * FROM ' . rv_table('archive_chats') . ' WHERE ended > 0 AND ended > ? ORDER BY ended, id', array(rv_records_since('p_ext_ce'))) as $c) {
         $html = '';
         foreach (explode("\n", $c['plaintext']) as $line)
             $html .= '<p>' . htmlspecialchars($line, ENT_QUOTES, 'UTF-8') . '</p>';
@@ -232,9 +233,12 @@ function rv_records_archive_chat($_db, $_chat, $_now)
     $ip = count($visitor) > 0 ? $visitor[0]['ip'] : '';
     $browser = rv_query($_db, 'SELECT email, company, phone FROM ' . rv_table('browsers') . ' WHERE id = ?', array($_chat['browser_id']));
     $browser = count($browser) > 0 ? $browser[0] : array('email' => '', 'company' => '', 'phone' => '');
+    // Its end follows every archived chat's end a poll may have sent (the end time p_ext_ce the
+    // client sends back): one in the same second takes the next.
+    $last = rv_query($_db, 'SELECT COALESCE(MAX(ended), 0) AS e FROM ' . rv_table('archive_chats'))[0]['e'];
     rv_query($_db, 'INSERT IGNORE INTO ' . rv_table('archive_chats') . ' (id, visitor_id, fullname, email, company, phone, ip, host, language, country, started, ended, plaintext) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)',
         array($_chat['id'], $_chat['visitor_id'], $_chat['name'], $browser['email'], $browser['company'], $browser['phone'], $ip, count($visitor) > 0 ? $visitor[0]['host'] : $ip, count($visitor) > 0 ? $visitor[0]['language'] : '',
-            count($visitor) > 0 ? $visitor[0]['country'] : '', $_chat['created'], $_now, implode("\n", $lines)));
+            count($visitor) > 0 ? $visitor[0]['country'] : '', $_chat['created'], max($_now, $last + 1), implode("\n", $lines)));
 }
 
 /**
