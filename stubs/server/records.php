@@ -152,7 +152,7 @@ function rv_records_changes($_db)
     // Chats that ended after the client's archive end time (each chat's end is one no end sent
     // before has, rv_records_archive_chat).
     $chats = '';
-    foreach (rv_query($_db, 'SELECT * FROM ' . rv_table('archive_chats') . ' WHERE ended > 0 AND ended > ? ORDER BY ended, id', array(rv_records_since('p_ext_ce'))) as $c) {
+    foreach (rv_query($_db, 'SELECT * FROM ' . rv_table('archive_chats') . ' WHERE ended > ? ORDER BY ended, id', array(rv_records_since('p_ext_ce'))) as $c) {
         $html = '';
         foreach (explode("\n", $c['plaintext']) as $line)
             $html .= '<p>' . htmlspecialchars($line, ENT_QUOTES, 'UTF-8') . '</p>';
