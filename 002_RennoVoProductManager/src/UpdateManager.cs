@@ -141,6 +141,7 @@ namespace RennoVo.ProductManager
         private void FinishUpdateCheck()
         {
             this.isChecking = false;
+            this.isDownloading = false;
             this.ResetDownloads();
             this.checkPending = false;
         }
