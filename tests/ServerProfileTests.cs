@@ -186,8 +186,13 @@ class ProfilesProbe { [STAThread] static void Main() {
                 Field<CheckBox>(proxy, "cbProxyUsage").Checked = true;
                 Field<TextBox>(proxy, "tbProxyUrl").Text = "proxy.example.org";
                 Field<NumericUpDown>(proxy, "nudFtpPort").Value = 3128;
+                // the bypass for local servers shows above the panel beside it, and is kept
+                CheckBox bypass = Field<CheckBox>(proxy, "cbBypassLocal");
+                Assert.Same(bypass, Field<GroupBox>(proxy, "gbProxy").GetChildAtPoint(new System.Drawing.Point(bypass.Left + bypass.Width / 2, bypass.Top + bypass.Height / 2)));
+                bypass.Checked = true;
                 Handler(proxy, "btOk_Click");
                 proxy.Dispose();
+                Assert.True(edited.HTTPProxyBypassLocal);
                 edit.ServerName = names[2];
                 Assert.Empty(Ok(edit, DialogResult.No));
                 Assert.Equal(DialogResult.OK, edit.DialogResult);

@@ -137,6 +137,7 @@ namespace RennoVo
             // 
             this.gbProxy.Controls.Add(this.pProxy);
             this.gbProxy.Controls.Add(this.cbIESettings);
+            this.gbProxy.Controls.Add(this.cbBypassLocal);
             this.gbProxy.Location = new System.Drawing.Point(8, 8);
             this.gbProxy.Name = "gbProxy";
             this.gbProxy.Size = new System.Drawing.Size(840, 336);
@@ -414,8 +415,9 @@ namespace RennoVo
 			if (m_Type == EditProxyType.HTTPProxy)
 			{
 				gbFTPProxyTypes.Visible = false;
-				// pProxy lies over cbIESettings; with the FTP types hidden its place there is free
+				// pProxy lies over cbIESettings and cbBypassLocal; with the FTP types hidden their place there is free
 				cbIESettings.BringToFront();
+				cbBypassLocal.BringToFront();
 				cbIESettings.Checked = m_Server.HTTPUseStandardProxy;
 				cbProxyUsage.Checked = m_Server.HTTPProxyUsage;
 				cbBypassLocal.Checked = m_Server.HTTPProxyBypassLocal;
