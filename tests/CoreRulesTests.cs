@@ -64,7 +64,9 @@ namespace RennoVo.Tests
             LanguageList browser = new LanguageList();
             browser.Add("en", new Language("en", "English"));
             browser.Add("fr", new Language("fr", "French"));
+            browser.Add("de", new Language("de", "German"));
             Assert.Equal("fr", browser.GetBrowserLanguage("fr,en;q=0.8").IsoTwoLetter);
+            Assert.Equal("de", browser.GetBrowserLanguage("de-CH").IsoTwoLetter);
             Assert.Equal("en", browser.GetBrowserLanguage("es-ES").IsoTwoLetter);
         }
 

@@ -198,13 +198,13 @@ namespace RennoVo
 				{
 					return this[_language];
 				}
-				else if (!_browserLanguage.Contains(_language))
+				else if (_language.Length > 0)
 				{
-					if (_language.StartsWith("de"))
+					if (_language.StartsWith("de") && ContainsKey("de"))
 					{
 						_defaultLanguage = this["de"];
 					}
-					else if (_defaultLanguage == null)
+					else if (_defaultLanguage == null && ContainsKey("en"))
 					{
 						_defaultLanguage = this["en"];
 					}
