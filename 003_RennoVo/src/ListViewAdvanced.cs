@@ -36,9 +36,9 @@ namespace RennoVo
         public ListViewAdvanced()
         {
             base.View = View.List;
-            // OwnerDraw is switched on together with the List default, so the control starts out
-            // drawing its own items.
-            base.OwnerDraw = true;
+            // OwnerDraw is left off together with the List default, so the control starts out
+            // with the standard item drawing.
+            base.OwnerDraw = false;
         }
 
         #endregion
@@ -71,13 +71,14 @@ namespace RennoVo
                     }
                     else
                     {
-                        // ImageIndex is used as is; an item whose index is -1 or beyond the list's
-                        // count makes this lookup throw while painting.
-                        Image img = this.LargeImageList.Images[item.ImageIndex];
+                        // An item whose index is -1 or beyond the list's count gets no icon.
+                        Image img = (item.ImageIndex >= 0 && item.ImageIndex < this.LargeImageList.Images.Count)
+                            ? this.LargeImageList.Images[item.ImageIndex] : null;
                         int ypos = item.Position.Y;
                         // The icon is scaled into a 50x50 box shifted 15 px right, so it sits
                         // centred in the 90 px wide text cell drawn below it.
-                        g.DrawImage(img, item.Position.X + 15, ypos, 50, 50);
+                        if (img != null)
+                            g.DrawImage(img, item.Position.X + 15, ypos, 50, 50);
                         RectangleF textr = new RectangleF(item.Position.X, item.Position.Y + 60, 90, 15);
                         g.DrawString(item.Text, Font, new SolidBrush(ForeColor), textr);
                     }
