@@ -34,6 +34,11 @@ namespace RennoVo
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
             
         }
 
