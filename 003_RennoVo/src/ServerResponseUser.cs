@@ -271,6 +271,9 @@ namespace RennoVo
 					// 9 is the length of "<version>".
 					index += 9;
 					versionResponseString = m_Response.Substring(index);
+					int endIndex = versionResponseString.IndexOf("</version>", StringComparison.OrdinalIgnoreCase);
+					if (endIndex >= 0)
+						versionResponseString = versionResponseString.Substring(0, endIndex);
 				}
 				else
 				{
@@ -290,8 +293,8 @@ namespace RennoVo
 						
 				if (versionResponseString.Length > 0)
 				{
-					// Trailing text such as "</version>" is still in the string and makes Version
-					// throw, which ends up as ErrorNoResponse.
+					// Other trailing text still in the string makes Version throw, which ends up
+					// as ErrorNoResponse.
 					m_ServerVersion = new Version(versionResponseString);
 					extractionResult = ExtractionResult.Successful;
 				}
