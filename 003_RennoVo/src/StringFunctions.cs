@@ -62,7 +62,7 @@ namespace RennoVo
             // Any failure, including null input, returns the input unchanged.
             try
             {
-                return Regex.Replace(_str, "(.(?!</*div|br|p>))*.", "").Replace("</div>", "\n");
+                return Regex.Replace(_str, "<(?!/?(?:div|br|p)\\b)[^>]*>", "").Replace("</div>", "\n");
             }
             catch (Exception) { }
             return _str;
@@ -193,7 +193,7 @@ namespace RennoVo
             string items = "";
             // For the list ["ab"] this builds a:1:{s:2:"ab";}.
             foreach (string item in _items)
-                items += "s:" + item.Length + ":\"" + item + "\";";
+                items += "s:" + Encoding.UTF8.GetByteCount(item) + ":\"" + item + "\";";
             return "a:" + _items.Count + ":{" + items + "}";
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -204,10 +204,10 @@ namespace RennoVo
             Int32 count = Convert.ToInt32(p[1]);
             if (count > 0)
             {
-                for (int i = 3; i < p.Length; i += 2)
+                for (int i = 4; i < p.Length; i += 2)
                 {
-                    returnList.Add(p[i].Substring(1));
-                    if (i == Convert.ToInt32(value: p[1]) * 2 + 1)
+                    returnList.Add(p[i].Substring(1, p[i].LastIndexOf("\";") - 1));
+                    if (i == Convert.ToInt32(value: p[1]) * 2 + 2)
                         break;
                 }
             }
