@@ -304,8 +304,8 @@ namespace RennoVo
             get
             {
                 // Tag holds the resource id. OnBtnOk sets it to an empty string when the text
-                // answer is chosen.
-                return tbResource.Tag.ToString();
+                // answer is chosen. When Tag was never set, the text holds the raw id.
+                return tbResource.Tag != null ? tbResource.Tag.ToString() : tbResource.Text;
             }
 		}
 
