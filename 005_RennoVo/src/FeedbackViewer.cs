@@ -189,13 +189,13 @@ namespace RennoVo
         private void dgvFeedback_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             // Only the chat or ticket row holds a link cell, so any link click lands here. A
-            // ticket id wins over a chat id, which matches the order Build tests them in reverse,
-            // so the button chosen may not match the row shown when both ids are set.
+            // chat id wins over a ticket id, which matches the order Build tests them in,
+            // so the action chosen matches the row shown when both ids are set.
             if (dgvFeedback.Rows[e.RowIndex].Cells[e.ColumnIndex].GetType() == typeof(DataGridViewLinkCell))
             {
                 // Tag is set only by Build, so clicking before Build has run would fail on the
                 // cast result.
-                if (!string.IsNullOrEmpty(((Feedback)Tag).m_TicketId))
+                if (string.IsNullOrEmpty(((Feedback)Tag).m_ChatId))
                     btShowRelatedTickets_Click(null, null);
                 else
                     btShowMatchingChats_Click(null, null);
