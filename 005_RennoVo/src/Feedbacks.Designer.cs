@@ -36,7 +36,7 @@ namespace RennoVo
 		private System.Windows.Forms.DataGridViewTextBoxColumn ColumnCompany;
 		private System.Windows.Forms.DataGridViewTextBoxColumn ColumnPhone;
 		
-		protected void Dispose(bool disposing)
+		protected override void Dispose(bool disposing)
 		{
 			if (disposing && this.components != null)
 				this.components.Dispose();
