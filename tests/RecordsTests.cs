@@ -466,6 +466,12 @@ namespace RennoVo.Tests
             Assert.True(client.WaitFor(() => Member<int>(ratings, "m_FeedbacksFilter") == 21 && matching() == 20 && grid.Rows.Count == 20, 20), "first page not shown");
             client.Ui(() => { client.Form.BottomControl.FeedbackButton.PerformClick(); Member<ToolStripButton>(ratings, "tsbNext").PerformClick(); });
             Assert.True(client.WaitFor(() => matching() == 1 && grid.Rows.Count == 1, 20), "second page not shown");
+
+            // A click on the name column's header: the first page comes sorted by name, the search's order (descending) kept.
+            int name = client.Ui(() => grid.Columns["ColumnFullname"].Index);
+            client.Ui(() => Call(ratings, "dgvRatings_CellMouseDown", grid, new DataGridViewCellMouseEventArgs(name, -1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0))));
+            List<string> byName = Enumerable.Range(0, 21).Select(i => "Page" + mark + "n" + i).OrderByDescending(n => n, StringComparer.Ordinal).Take(20).ToList();
+            Assert.True(client.WaitFor(() => client.Ui(() => grid.Rows.Cast<DataGridViewRow>().Select(r => ((Feedback)r.Tag).m_User.Fullname).SequenceEqual(byName)), 20), "not sorted by name");
         }
     }
 }

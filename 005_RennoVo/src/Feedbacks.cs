@@ -290,25 +290,25 @@ namespace RennoVo
                         _post.Add("sorderby", column);
                     else
                     {
-                        if (column == "Columns_Date")
+                        if (column == "Created")
                             _post.Add("sorderby", "time");
 
-                        if (column == "Columns_Operator")
+                        if (column == "Operator")
                             _post.Add("sorderby", "operator");
 
-                        if (column == "Columns_Group")
+                        if (column == "Group")
                             _post.Add("sorderby", "group");
 
-                        if (column == "Columns_Name")
+                        if (column == "Fullname")
                             _post.Add("sorderby", "name");
 
-                        if (column == "Columns_Email")
+                        if (column == "Email")
                             _post.Add("sorderby", "email");
 
-                        if (column == "Columns_Company")
+                        if (column == "Company")
                             _post.Add("sorderby", "company");
 
-                        if(column == "Columns_Phone")
+                        if(column == "Phone")
                             _post.Add("sorderby", "phone");
                     }
                 }
