@@ -461,11 +461,11 @@ namespace RennoVo
           });
           // A tray tooltip must stay under 64 characters, so a long server id is cut to make room
           // for the counters. Example: a 50-character id with a 20-character counter text gives
-          // 70, so only the first 40 characters of the id are kept. If the counter text alone is
-          // longer than 60 characters, Substring throws and the catch below leaves the tooltip
+          // 70, so only the first 39 characters of the id are kept. If the counter text alone is
+          // longer than 59 characters, Substring throws and the catch below leaves the tooltip
           // unchanged.
           if ((ApplicationBaseClass.CurrentServer.Id + str1).Length >= 64)
-            str1 = ApplicationBaseClass.CurrentServer.Id.Substring(0, 60 - str1.Length) + "<br>" + str1;
+            str1 = ApplicationBaseClass.CurrentServer.Id.Substring(0, 59 - str1.Length) + "<br>" + str1;
           else
             str1 = ApplicationBaseClass.CurrentServer.Id + str1;
         }
@@ -553,7 +553,7 @@ namespace RennoVo
     {
       try
       {
-        this.SetOnlineStatus(UserStatus.Offline, true, false, false, false);
+        this.SetOnlineStatus(UserStatus.Online, true, false, false, false);
       }
       catch (Exception ex)
       {
