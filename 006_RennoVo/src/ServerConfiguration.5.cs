@@ -378,7 +378,7 @@ namespace RennoVo
         {
             if(IncomingServerListBox.SelectedItem != null)
             {
-                var innerEmailServer = new EmailIncomingServer(OutgoingServerListBox, (EmailIncomingServer) IncomingServerListBox.SelectedItem);
+                var innerEmailServer = new EmailIncomingServer(IncomingServerListBox, (EmailIncomingServer) IncomingServerListBox.SelectedItem);
                 if(innerEmailServer.ShowDialog() == DialogResult.OK)
                 {
                     int idx = IncomingServerListBox.SelectedIndex;
