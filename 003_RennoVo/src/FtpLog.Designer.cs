@@ -9,7 +9,11 @@ namespace RennoVo
         
         protected override void Dispose(bool disposing)
         {
-            
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
         }
 
         private void InitializeComponent()
