@@ -315,6 +315,8 @@ namespace RennoVo
             this.dgvFeedbacks.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgvFeedbacks.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dgvFeedbacks_CellFormatting);
             this.dgvFeedbacks.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dgvRatings_CellMouseDown);
+            // Mono raises no cell mouse events for the column headers, only their click.
+            this.dgvFeedbacks.ColumnHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dgvRatings_CellMouseDown);
             this.dgvFeedbacks.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dgvFeedbacks_DataError);
             this.dgvFeedbacks.RowsAdded += new System.Windows.Forms.DataGridViewRowsAddedEventHandler(this.dgvRatings_RowsAdded);
             this.dgvFeedbacks.SelectionChanged += new System.EventHandler(this.dgvRatings_SelectionChanged);
