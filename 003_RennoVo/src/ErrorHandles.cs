@@ -59,14 +59,14 @@ namespace RennoVo
                 }
                 if (_showMessageBox)
                 {
-                    string text2 = "";
+                    string typeSuffix = "";
                     try
                     {
                         // The exception type name is left out for proxy name failures; a failure
                         // while building it only drops the suffix.
                         if (!(_ex is WebException) || ((WebException)_ex).Status != WebExceptionStatus.ProxyNameResolutionFailure)
                         {
-                            text2 = " (" + _ex.GetType().Name + ")";
+                            typeSuffix = " (" + _ex.GetType().Name + ")";
                         }
                     }
                     catch (Exception)
@@ -74,18 +74,18 @@ namespace RennoVo
                     }
                     // With no message box the method still returns "OK", since the result starts
                     // as OK.
-                    dialogResult = MessageBox.Show(Environment.ExitCode.ToString() + " - " + text + text2, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    dialogResult = MessageBox.Show(Environment.ExitCode.ToString() + " - " + text + typeSuffix, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
                 return dialogResult.ToString();
             }
             catch (OutOfMemoryException)
             {
             }
-            catch (Exception ex2)
+            catch (Exception ex)
             {
                 // Errors raised while handling are shown through the general dialog instead of
                 // being thrown to the caller.
-                ErrorHandles.HandleSystemError(ex2, false, false, _addition);
+                ErrorHandles.HandleSystemError(ex, false, false, _addition);
             }
             return null;
         }
@@ -201,13 +201,13 @@ namespace RennoVo
                 }
                 else
                 {
-                    int num = (int)_type;
+                    int errorNumber = (int)_type;
                     // The text is looked up as "Error" plus the numeric type, first in the current
                     // culture and then in the invariant one.
-                    string text = _lang.GetResourceSet(CultureInfo.CurrentCulture, false, false).GetString("Error" + num);
+                    string text = _lang.GetResourceSet(CultureInfo.CurrentCulture, false, false).GetString("Error" + errorNumber);
                     if (text == null)
                     {
-                        text = _lang.GetResourceSet(CultureInfo.InvariantCulture, false, false).GetString("Error" + num);
+                        text = _lang.GetResourceSet(CultureInfo.InvariantCulture, false, false).GetString("Error" + errorNumber);
                     }
                     if (text == null)
                     {
@@ -220,26 +220,20 @@ namespace RennoVo
                         if (_ex != null)
                         {
                             text += "\r\n";
-                            string text2 = text;
-                            string[] array = new string[5];
-                            int num2 = 0;
+                            string[] details = new string[5];
                             object message = _ex.Message;
-                            array[num2] = ((message != null) ? message.ToString() : null);
-                            int num3 = 1;
+                            details[0] = ((message != null) ? message.ToString() : null);
                             object stackTrace = _ex.StackTrace;
-                            array[num3] = ((stackTrace != null) ? stackTrace.ToString() : null);
-                            int num4 = 2;
+                            details[1] = ((stackTrace != null) ? stackTrace.ToString() : null);
                             object message2 = _ex.Message;
-                            array[num4] = ((message2 != null) ? message2.ToString() : null);
-                            int num5 = 3;
+                            details[2] = ((message2 != null) ? message2.ToString() : null);
                             object data = _ex.Data;
-                            array[num5] = ((data != null) ? data.ToString() : null);
-                            int num6 = 4;
+                            details[3] = ((data != null) ? data.ToString() : null);
                             string source = _ex.Source;
-                            array[num6] = ((source != null) ? source.ToString() : null);
+                            details[4] = ((source != null) ? source.ToString() : null);
                             // The message appears twice, once before and once after the stack
                             // trace, with no separators between parts.
-                            text = text2 + string.Concat(array);
+                            text += string.Concat(details);
                         }
                         else if (_addition != null)
                         {
