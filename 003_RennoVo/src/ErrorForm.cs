@@ -22,8 +22,8 @@ namespace RennoVo
         private GroupBox gbError;
         private RichTextBox tbError;
         private LinkLabel llSwitch;
-        private GroupBox groupBox1;
-        private Label label1;
+        private GroupBox gbHeader;
+        private Label lbPoweredBy;
         private RichTextBox tbBackground;
         private ResourceManager m_ResMan;
         private static int FORM_HEIGHT_EXPANDED;
@@ -114,12 +114,12 @@ namespace RennoVo
             this.gbError = new GroupBox();
             this.tbError = new RichTextBox();
             this.llSwitch = new LinkLabel();
-            this.groupBox1 = new GroupBox();
-            this.label1 = new Label();
+            this.gbHeader = new GroupBox();
+            this.lbPoweredBy = new Label();
             this.tbBackground = new RichTextBox();
             ((ISupportInitialize)this.pbLogo).BeginInit();
             this.gbError.SuspendLayout();
-            this.groupBox1.SuspendLayout();
+            this.gbHeader.SuspendLayout();
             base.SuspendLayout();
             this.btRetry.DialogResult = DialogResult.No;
             this.btRetry.Location = new Point(321, 160);
@@ -175,20 +175,20 @@ namespace RennoVo
             this.llSwitch.TabStop = true;
             this.llSwitch.Text = "           ";
             this.llSwitch.LinkClicked += this.llSwitch_LinkClicked;
-            this.groupBox1.BackColor = Color.White;
-            this.groupBox1.Controls.Add(this.label1);
-            this.groupBox1.Controls.Add(this.pbLogo);
-            this.groupBox1.Location = new Point(0, 0);
-            this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new Size(571, 100);
-            this.groupBox1.TabIndex = 61;
-            this.groupBox1.TabStop = false;
-            this.label1.AutoSize = true;
-            this.label1.Location = new Point(3, 88);
-            this.label1.Name = "label1";
-            this.label1.Size = new Size(122, 13);
-            this.label1.TabIndex = 54;
-            this.label1.Text = "Powered by RennoVo.example";
+            this.gbHeader.BackColor = Color.White;
+            this.gbHeader.Controls.Add(this.lbPoweredBy);
+            this.gbHeader.Controls.Add(this.pbLogo);
+            this.gbHeader.Location = new Point(0, 0);
+            this.gbHeader.Name = "gbHeader";
+            this.gbHeader.Size = new Size(571, 100);
+            this.gbHeader.TabIndex = 61;
+            this.gbHeader.TabStop = false;
+            this.lbPoweredBy.AutoSize = true;
+            this.lbPoweredBy.Location = new Point(3, 88);
+            this.lbPoweredBy.Name = "lbPoweredBy";
+            this.lbPoweredBy.Size = new Size(122, 13);
+            this.lbPoweredBy.TabIndex = 54;
+            this.lbPoweredBy.Text = "Powered by RennoVo.example";
             this.tbBackground.Location = new Point(0, 129);
             this.tbBackground.Name = "tbBackground";
             this.tbBackground.ReadOnly = true;
@@ -202,7 +202,7 @@ namespace RennoVo
             base.Controls.Add(this.lbMain);
             base.Controls.Add(this.btClose);
             base.Controls.Add(this.tbBackground);
-            base.Controls.Add(this.groupBox1);
+            base.Controls.Add(this.gbHeader);
             base.Controls.Add(this.llSwitch);
             base.Controls.Add(this.gbError);
             base.FormBorderStyle = FormBorderStyle.FixedDialog;
@@ -214,8 +214,8 @@ namespace RennoVo
             base.FormClosing += this.btCloseApplication_Click;
             ((ISupportInitialize)this.pbLogo).EndInit();
             this.gbError.ResumeLayout(false);
-            this.groupBox1.ResumeLayout(false);
-            this.groupBox1.PerformLayout();
+            this.gbHeader.ResumeLayout(false);
+            this.gbHeader.PerformLayout();
             base.ResumeLayout(false);
             base.PerformLayout();
         }
@@ -274,8 +274,8 @@ namespace RennoVo
             {
                 // Only the first byte of the server reply is read; zero means success, any other
                 // value is treated as a failed send.
-                int num = (int)e.Result[0];
-                if (num == 0)
+                int replyCode = e.Result[0];
+                if (replyCode == 0)
                 {
                     MessageBox.Show(this.m_ResMan.GetString("ErrorSendInformationSuccessText"), this.m_ResMan.GetString("ErrorSendInformationSuccessCaption"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     base.DialogResult = DialogResult.OK;
