@@ -167,8 +167,8 @@ namespace RennoVo
             //build new Uri from what the fields hold now (a refusal leaves the dialog open for a correction)
             m_NewUri = HTTPProtocol != null && HTTPHost != null && HTTPHost != "" ? HTTPServerResource.BuildHttpUrl(HTTPProtocol + HTTPHost, HTTPPort) : null;
 
-            string _connectionText = GlobalResources.Language.GetString("MessageTextUnableToEstablishConnection");
-            string _errorMessage = "";
+            string connectionText = GlobalResources.Language.GetString("MessageTextUnableToEstablishConnection");
+            string connectionError = "";
 
             // Two paths. The upper one runs for ordinary add and edit; the lower one runs only
             // when the automatic-login box is shown and an instance number is set. Because
@@ -186,37 +186,37 @@ namespace RennoVo
                 // rather than HTTPProtocol as typed. When editing, a match on the entry being
                 // edited is allowed, so saving without changing the address does not report a
                 // duplicate.
-                Server _existent = m_Servers.ContainsUri(HTTPServerResource.BuildHttpUrl(HTTPProtocol.ToLower() + HTTPHost, HTTPPort));
-                if ((m_Edit && _existent != null && _existent.Id != m_SelectedServer.Id) || (!m_Edit && _existent != null))
+                Server existing = m_Servers.ContainsUri(HTTPServerResource.BuildHttpUrl(HTTPProtocol.ToLower() + HTTPHost, HTTPPort));
+                if ((m_Edit && existing != null && existing.Id != m_SelectedServer.Id) || (!m_Edit && existing != null))
                 {
                     MessageBox.Show(GlobalResources.Language.GetString("MessageTextServerExists"),
                             GlobalResources.Language.GetString("MessageHeaderInfo"), MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
                 // A false result can mean either that another entry already holds the resolved
-                // address (_existent is set and differs from the edited one) or that the server
+                // address (existing is set and differs from the edited one) or that the server
                 // could not be reached. Only the second case offers to keep the entry anyway.
-                if (!HTTPServerResource.TestConnection(m_NewUri, HTTPUsername, HTTPPassword, out _errorMessage))
+                if (!HTTPServerResource.TestConnection(m_NewUri, HTTPUsername, HTTPPassword, out connectionError))
                 {
-                    if (_existent != null && (!m_Edit || _existent.Id != m_SelectedServer.Id))
+                    if (existing != null && (!m_Edit || existing.Id != m_SelectedServer.Id))
                         MessageBox.Show(GlobalResources.Language.GetString("MessageTextServerExists2") + m_NewUri,
                             GlobalResources.Language.GetString("MessageHeaderInfo"), MessageBoxButtons.OK, MessageBoxIcon.Information);
                     else
                     {
-                        DialogResult dlg;
+                        DialogResult answer;
                         if (!m_Edit)
-                            dlg = MessageBox.Show("\r\n" + _connectionText + _errorMessage,
+                            answer = MessageBox.Show("\r\n" + connectionText + connectionError,
                             GlobalResources.Language.GetString("MessageHeaderError"), MessageBoxButtons.YesNo, MessageBoxIcon.Error);
                         else
-                            dlg = MessageBox.Show("\r\n" + _connectionText + _errorMessage + GlobalResources.Language.GetString("MessageTextForceServerOverwriteQuestion"),
+                            answer = MessageBox.Show("\r\n" + connectionText + connectionError + GlobalResources.Language.GetString("MessageTextForceServerOverwriteQuestion"),
                             GlobalResources.Language.GetString("MessageHeaderError"), MessageBoxButtons.YesNo, MessageBoxIcon.Error);
-                        if (dlg == DialogResult.Yes)
+                        if (answer == DialogResult.Yes)
                         {
                             // When the user forces the save, the entry TestConnection reported is
                             // removed first, so the list never holds two entries for the same
                             // address.
-                            if (_existent != null)
-                                m_Servers.Remove(_existent.Id);
+                            if (existing != null)
+                                m_Servers.Remove(existing.Id);
 
                             //server is not reachable but user wants to force it
                             if (m_Edit)
@@ -266,8 +266,8 @@ namespace RennoVo
                 // unchanged address would otherwise match the entry itself.
                 if (m_Edit && m_SelectedServer.HTTPUri != HTTPServerResource.BuildHttpUrl(cbScheme.Text.ToLower() + "://" + HTTPHost, (int)nudPort.Value))
                 {
-                    Server _existent = m_Servers.ContainsUri(HTTPServerResource.BuildHttpUrl(cbScheme.Text.ToLower() + "://" + HTTPHost, (int)nudPort.Value));
-                    if (_existent != null)
+                    Server existing = m_Servers.ContainsUri(HTTPServerResource.BuildHttpUrl(cbScheme.Text.ToLower() + "://" + HTTPHost, (int)nudPort.Value));
+                    if (existing != null)
                     {
                         MessageBox.Show(GlobalResources.Language.GetString("MessageTextServerExists"), GlobalResources.Language.GetString("MessageHeaderInfo"), MessageBoxButtons.OK, MessageBoxIcon.Information);
                         return;
@@ -276,7 +276,7 @@ namespace RennoVo
 
                 m_NewUri = HTTPServerResource.BuildHttpUrl(cbScheme.Text.ToLower() + "://" + HTTPHost, (int)nudPort.Value);
                 Server server = m_Servers.ContainsUri(m_NewUri);
-                string m_ErrorMessage;
+                string errorMessage;
                 if (server != null && (!m_Edit || (m_Edit && server.Id != m_SelectedServer.Id)))
                 {
                     MessageBox.Show(GlobalResources.Language.GetString("MessageTextServerExists"),
@@ -286,9 +286,9 @@ namespace RennoVo
 
                 // Only a reachable server counts as success here; every other outcome aborts with
                 // the connection error, and nothing is saved.
-                if (!HTTPServerResource.TestConnection(m_NewUri, tbHTTPUsername.Text, tbHTTPPassword.Text, out m_ErrorMessage))
+                if (!HTTPServerResource.TestConnection(m_NewUri, tbHTTPUsername.Text, tbHTTPPassword.Text, out errorMessage))
                 {
-                    MessageBox.Show(GlobalResources.Language.GetString("MessageTextUnableToEstablishConnection") + "\r\n" + m_ErrorMessage,
+                    MessageBox.Show(GlobalResources.Language.GetString("MessageTextUnableToEstablishConnection") + "\r\n" + errorMessage,
                             GlobalResources.Language.GetString("MessageHeaderError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
@@ -359,9 +359,9 @@ namespace RennoVo
 
         private System.Windows.Forms.Panel pContent;
         private System.Windows.Forms.GroupBox gbServer;
-        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label lbHTTPPassword;
         private System.Windows.Forms.TextBox tbServerUrl;
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label lbServerUrl;
         private System.Windows.Forms.TextBox tbServerName;
         private System.Windows.Forms.ComboBox cbScheme;
         private System.Windows.Forms.Button btAdvanced;
@@ -371,12 +371,12 @@ namespace RennoVo
         private System.Windows.Forms.NumericUpDown nudPort;
         private System.Windows.Forms.PictureBox pbPort;
         private System.Windows.Forms.GroupBox gbAutomaticLogon;
-        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.Label lbServerName;
         private System.Windows.Forms.TextBox tbHTTPPassword;
-        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Label lbHTTPUsername;
         private System.Windows.Forms.TextBox tbHTTPUsername;
         private System.Windows.Forms.NumericUpDown nudInstance;
-        private System.Windows.Forms.Label label5;
+        private System.Windows.Forms.Label lbInstance;
         private System.Windows.Forms.CheckBox cbAutoLogin;
         private System.Windows.Forms.LinkLabel llInstanceNumberHelp;
 
@@ -406,15 +406,15 @@ namespace RennoVo
             this.tbServerUrl = new System.Windows.Forms.TextBox();
             this.tbServerName = new System.Windows.Forms.TextBox();
             this.cbScheme = new System.Windows.Forms.ComboBox();
-            this.label4 = new System.Windows.Forms.Label();
-            this.label3 = new System.Windows.Forms.Label();
-            this.label2 = new System.Windows.Forms.Label();
-            this.label1 = new System.Windows.Forms.Label();
+            this.lbServerName = new System.Windows.Forms.Label();
+            this.lbHTTPUsername = new System.Windows.Forms.Label();
+            this.lbHTTPPassword = new System.Windows.Forms.Label();
+            this.lbServerUrl = new System.Windows.Forms.Label();
             this.btCancel = new System.Windows.Forms.Button();
             this.btAdvanced = new System.Windows.Forms.Button();
             this.gbAutomaticLogon = new System.Windows.Forms.GroupBox();
             this.nudInstance = new System.Windows.Forms.NumericUpDown();
-            this.label5 = new System.Windows.Forms.Label();
+            this.lbInstance = new System.Windows.Forms.Label();
             this.cbAutoLogin = new System.Windows.Forms.CheckBox();
             this.llInstanceNumberHelp = new System.Windows.Forms.LinkLabel();
             this.pContent.SuspendLayout();
@@ -475,10 +475,10 @@ namespace RennoVo
             this.gbServer.Controls.Add(this.tbServerUrl);
             this.gbServer.Controls.Add(this.tbServerName);
             this.gbServer.Controls.Add(this.cbScheme);
-            this.gbServer.Controls.Add(this.label4);
-            this.gbServer.Controls.Add(this.label3);
-            this.gbServer.Controls.Add(this.label2);
-            this.gbServer.Controls.Add(this.label1);
+            this.gbServer.Controls.Add(this.lbServerName);
+            this.gbServer.Controls.Add(this.lbHTTPUsername);
+            this.gbServer.Controls.Add(this.lbHTTPPassword);
+            this.gbServer.Controls.Add(this.lbServerUrl);
             this.gbServer.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.gbServer.Location = new System.Drawing.Point(23, 33);
             this.gbServer.Name = "gbServer";
@@ -560,44 +560,44 @@ namespace RennoVo
             this.cbScheme.Size = new System.Drawing.Size(129, 21);
             this.cbScheme.TabIndex = 0;
             // 
-            // label4
+            // lbServerName
             // 
-            this.label4.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.label4.Location = new System.Drawing.Point(162, 33);
-            this.label4.Name = "label4";
-            this.label4.Size = new System.Drawing.Size(183, 15);
-            this.label4.TabIndex = 8;
-            this.label4.Text = "RennoVo Server name";
-            this.label4.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.lbServerName.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.lbServerName.Location = new System.Drawing.Point(162, 33);
+            this.lbServerName.Name = "lbServerName";
+            this.lbServerName.Size = new System.Drawing.Size(183, 15);
+            this.lbServerName.TabIndex = 8;
+            this.lbServerName.Text = "RennoVo Server name";
+            this.lbServerName.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
-            // label3
+            // lbHTTPUsername
             // 
-            this.label3.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.label3.Location = new System.Drawing.Point(162, 73);
-            this.label3.Name = "label3";
-            this.label3.Size = new System.Drawing.Size(196, 15);
-            this.label3.TabIndex = 8;
-            this.label3.Text = "RennoVo Server http username (required)";
-            this.label3.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.lbHTTPUsername.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.lbHTTPUsername.Location = new System.Drawing.Point(162, 73);
+            this.lbHTTPUsername.Name = "lbHTTPUsername";
+            this.lbHTTPUsername.Size = new System.Drawing.Size(196, 15);
+            this.lbHTTPUsername.TabIndex = 8;
+            this.lbHTTPUsername.Text = "RennoVo Server http username (required)";
+            this.lbHTTPUsername.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
-            // label2
+            // lbHTTPPassword
             // 
-            this.label2.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.label2.Location = new System.Drawing.Point(162, 93);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(196, 15);
-            this.label2.TabIndex = 9;
-            this.label2.Text = "RennoVo Server http password (required)";
-            this.label2.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.lbHTTPPassword.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.lbHTTPPassword.Location = new System.Drawing.Point(162, 93);
+            this.lbHTTPPassword.Name = "lbHTTPPassword";
+            this.lbHTTPPassword.Size = new System.Drawing.Size(196, 15);
+            this.lbHTTPPassword.TabIndex = 9;
+            this.lbHTTPPassword.Text = "RennoVo Server http password (required)";
+            this.lbHTTPPassword.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
-            // label1
+            // lbServerUrl
             // 
-            this.label1.Location = new System.Drawing.Point(12, 33);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(142, 15);
-            this.label1.TabIndex = 1;
-            this.label1.Text = "RennoVo Server URL";
-            this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.lbServerUrl.Location = new System.Drawing.Point(12, 33);
+            this.lbServerUrl.Name = "lbServerUrl";
+            this.lbServerUrl.Size = new System.Drawing.Size(142, 15);
+            this.lbServerUrl.TabIndex = 1;
+            this.lbServerUrl.Text = "RennoVo Server URL";
+            this.lbServerUrl.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // btCancel
             // 
@@ -630,7 +630,7 @@ namespace RennoVo
             // 
             this.gbAutomaticLogon.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
             this.gbAutomaticLogon.Controls.Add(this.nudInstance);
-            this.gbAutomaticLogon.Controls.Add(this.label5);
+            this.gbAutomaticLogon.Controls.Add(this.lbInstance);
             this.gbAutomaticLogon.Controls.Add(this.cbAutoLogin);
             this.gbAutomaticLogon.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.gbAutomaticLogon.Location = new System.Drawing.Point(23, 165);
@@ -659,14 +659,14 @@ namespace RennoVo
             0,
             0});
             // 
-            // label5
+            // lbInstance
             // 
-            this.label5.AutoSize = true;
-            this.label5.Location = new System.Drawing.Point(13, 50);
-            this.label5.Name = "label5";
-            this.label5.Size = new System.Drawing.Size(92, 13);
-            this.label5.TabIndex = 7;
-            this.label5.Text = "Server instance:";
+            this.lbInstance.AutoSize = true;
+            this.lbInstance.Location = new System.Drawing.Point(13, 50);
+            this.lbInstance.Name = "lbInstance";
+            this.lbInstance.Size = new System.Drawing.Size(92, 13);
+            this.lbInstance.TabIndex = 7;
+            this.lbInstance.Text = "Server instance:";
             // 
             // cbAutoLogin
             // 
