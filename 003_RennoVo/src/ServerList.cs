@@ -61,16 +61,16 @@ namespace RennoVo
                 this.Export(_xmlFile, true);
                 return;
             }
-            XmlElement xmlElement = (XmlElement)xmlDocument.GetElementsByTagName("configurations")[0];
-            if (xmlElement == null)
+            XmlElement configurationsElement = (XmlElement)xmlDocument.GetElementsByTagName("configurations")[0];
+            if (configurationsElement == null)
             {
                 return;
             }
-            foreach (XmlElement xmlElement2 in xmlElement.GetElementsByTagName(Server.GetXmlElementName()))
+            foreach (XmlElement serverElement in configurationsElement.GetElementsByTagName(Server.GetXmlElementName()))
             {
-                if (xmlElement2.InnerText.StartsWith("+/GDj0juaGRtqDGl3l59kS4TCrknckyiMVx4e2+wMZhFPz03pqOEEnJgSVuUHZFD2yB+JSOW5k8uJiGYxPfI1BQKCNWHJ9RNKzHH/8CArPBKxljaqEGVXlct3Yg4vBmA2YHxvg+u3K4q5v6p7nD4r7ThD2E+3paCdjAThPxxK/ugNSfFGQ1zes+atOTtS/C7akqEP6YWjVq4yRYbOj2IyzhnDvqiDL+OkkzXonPeiqATikoEgxx7WIrnNDoU5OvO/R6isZB8wM6jn/q9bw3tjQ==") || xmlElement2.InnerText.StartsWith("+/GDj0juaGRtqDGl3l59kc5J6wMr5PYRdlzF7+ZlU/tPz4E/0vm326xEIun4ueZ4WqmeVYmjPa++dBHg1vwj7R0Z2LEdL/juR4XSS8U1XxpjCgu9wuDIdC/iPQW+wJFJ0ZYorzD97wMZB12ufFjC8lXWtMHW5XRD2TkbGB9+I2g6WDhzlFTf2yy5CVDZkNhLrnZDX7X/uwFnYHlYCKdMNaHSkeIM4/OYGN5t5vsVcLdFTGAThwLed7Up3cWNSOtrpXzMbrhkR9ghvxg1BCMW6Q=="))
+                if (serverElement.InnerText.StartsWith("+/GDj0juaGRtqDGl3l59kS4TCrknckyiMVx4e2+wMZhFPz03pqOEEnJgSVuUHZFD2yB+JSOW5k8uJiGYxPfI1BQKCNWHJ9RNKzHH/8CArPBKxljaqEGVXlct3Yg4vBmA2YHxvg+u3K4q5v6p7nD4r7ThD2E+3paCdjAThPxxK/ugNSfFGQ1zes+atOTtS/C7akqEP6YWjVq4yRYbOj2IyzhnDvqiDL+OkkzXonPeiqATikoEgxx7WIrnNDoU5OvO/R6isZB8wM6jn/q9bw3tjQ==") || serverElement.InnerText.StartsWith("+/GDj0juaGRtqDGl3l59kc5J6wMr5PYRdlzF7+ZlU/tPz4E/0vm326xEIun4ueZ4WqmeVYmjPa++dBHg1vwj7R0Z2LEdL/juR4XSS8U1XxpjCgu9wuDIdC/iPQW+wJFJ0ZYorzD97wMZB12ufFjC8lXWtMHW5XRD2TkbGB9+I2g6WDhzlFTf2yy5CVDZkNhLrnZDX7X/uwFnYHlYCKdMNaHSkeIM4/OYGN5t5vsVcLdFTGAThwLed7Up3cWNSOtrpXzMbrhkR9ghvxg1BCMW6Q=="))
                 {
-                    Server server = new Server(xmlElement2);
+                    Server server = new Server(serverElement);
                     if (!this.ContainsKey(server.Id))
                     {
                         this.Add(server.Id, server);
@@ -148,10 +148,9 @@ namespace RennoVo
         /// <returns>server configuration entry object</returns>
         public Server GetServerByInstanceNumber(int _number)
         {
-            int number = _number;
             foreach (Server server in this.Values)
             {
-                if (server.AutologinInstanceNumber == number)
+                if (server.AutologinInstanceNumber == _number)
                 {
                     return server;
                 }
