@@ -69,14 +69,14 @@ namespace RennoVo.ProductManager
                     Directory.CreateDirectory(_TargetDir);
                 }
                 // Sum of all item sizes: items of 100 and 250 give 350, and an empty list posts 0.
-                int num = 0;
+                int totalSize = 0;
                 foreach (DownloadItem item in _DownloadItemList)
                 {
-                    num += item.FileSize;
+                    totalSize += item.FileSize;
                 }
                 // Posted rather than called directly, so OnDownloadFileStarted runs on the
                 // captured thread even when DownloadAsync is called from another.
-                this._asyncOperation.Post(this._startedCallback, num);
+                this._asyncOperation.Post(this._startedCallback, totalSize);
             }
         }
 

@@ -37,9 +37,9 @@ namespace RennoVo
         /// </summary>
         public void Import(ResourceSet _resource)
         {
-            foreach (System.Collections.DictionaryEntry obj in _resource)
+            foreach (System.Collections.DictionaryEntry entry in _resource)
             {
-                this.Add(obj.Key.ToString(), new Country(obj.Key.ToString(), obj.Value as String));
+                this.Add(entry.Key.ToString(), new Country(entry.Key.ToString(), entry.Value as String));
             }
         }
 

@@ -120,8 +120,8 @@ namespace RennoVo
         /// </summary>
         private void m_ChatBrowser_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
         {
-            foreach (HtmlElementEventHandler evnt in m_Events)
-                m_ChatBrowser.Document.GetElementById("rennovo").AttachEventHandler("oncontextmenu", (s, a) => evnt(s, null));
+            foreach (HtmlElementEventHandler handler in m_Events)
+                m_ChatBrowser.Document.GetElementById("rennovo").AttachEventHandler("oncontextmenu", (s, a) => handler(s, null));
         }
     }
 }

@@ -172,9 +172,9 @@ namespace RennoVo
 
 		private void btSelectServerDir_Click(object sender, EventArgs e)
 		{
-			var fcfd = new FolderBrowserDialog {Description = GlobalResources.Language.GetString("SelectFolder")};
-			if (fcfd.ShowDialog(this) == DialogResult.OK)
-				tbServerDir.Text = fcfd.SelectedPath;
+			var folderDialog = new FolderBrowserDialog {Description = GlobalResources.Language.GetString("SelectFolder")};
+			if (folderDialog.ShowDialog(this) == DialogResult.OK)
+				tbServerDir.Text = folderDialog.SelectedPath;
 		}
 	}
 }
