@@ -105,10 +105,8 @@ namespace RennoVo
         {
             try
             {
-                Graphics gr = e.Graphics;
-                gr.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-                double dWidthT = (double)((double)pDraw.ClientSize.Width / (double)30);
-                double dWidth = dWidthT - (double)((double)dWidthT * (double)0.22);
+                Graphics graphics = e.Graphics;
+                graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
                 for (int l = 0; l < Lanes.Count; l++)
                 {
                     for (int i = 0; i < Lanes[l].Points.Count; i++)
@@ -119,29 +117,29 @@ namespace RennoVo
                             // Scaled height = panel height / HighPoint * Y; with height 198,
                             // HighPoint 10 and Y 5 that gives 99. The result is written back into
                             // the lane's point.
-                            Lanes[l].Points[i] = new Point(Lanes[l].Points[i].X, (int)((double)((double)pDraw.ClientSize.Height / (double)(m_CurrentScale.Max * 100)) * (double)(Lanes[l].Points[i].Y * 100)));
+                            Lanes[l].Points[i] = new Point(Lanes[l].Points[i].X, (int)((double)pDraw.ClientSize.Height / (m_CurrentScale.Max * 100) * (Lanes[l].Points[i].Y * 100)));
                             // Values above the high point are pinned to the top edge.
                             if (Lanes[l].Points[i].Y > pDraw.ClientSize.Height)
                                 Lanes[l].Points[i] = new Point(Lanes[l].Points[i].X, pDraw.ClientSize.Height);
                             // 6x6 dot drawn with its bottom 2 px below the point's scaled height,
                             // measured up from the panel bottom.
-                            gr.FillEllipse(new SolidBrush(Lanes[l].TopColor), new RectangleF((float)Lanes[l].Points[i].X, (float)(pDraw.ClientSize.Height - Lanes[l].Points[i].Y - 4), 6, 6));
+                            graphics.FillEllipse(new SolidBrush(Lanes[l].TopColor), new RectangleF(Lanes[l].Points[i].X, pDraw.ClientSize.Height - Lanes[l].Points[i].Y - 4, 6, 6));
                         }
                     }
                     int x = 0;
                     for (int c = 0; c < Scales.Count; c++)
                     {
-                        int height = (int)((double)((double)pDraw.ClientSize.Height / (double)(m_CurrentScale.Max * 100)) * (double)(Scales[c].Max * 100));
+                        int height = (int)((double)pDraw.ClientSize.Height / (m_CurrentScale.Max * 100) * (Scales[c].Max * 100));
                         // Each bar is 5/30 of the panel width, e.g. 50 px on a 300 px panel, with
                         // a 1 px gap between bars and a 6 px left offset.
-                        int width = (int)((double)((double)pDraw.ClientSize.Width / (double)30) * (double)5);
+                        int width = (int)((double)pDraw.ClientSize.Width / 30 * 5);
                         if (height > pDraw.ClientSize.Height)
                             height = pDraw.ClientSize.Height;
                         for (int i = 0; i < width; i += 2)
                         {
                             // Alpha 60 keeps the bars faint behind the dots, tinted with the
                             // lane's colour.
-                            gr.FillRectangle(new SolidBrush(Color.FromArgb(60, Lanes[l].TopColor)), new RectangleF(6 + (x * (width + 1)) + i, pDraw.ClientSize.Height - 4 - height, 2, height + 4));
+                            graphics.FillRectangle(new SolidBrush(Color.FromArgb(60, Lanes[l].TopColor)), new RectangleF(6 + (x * (width + 1)) + i, pDraw.ClientSize.Height - 4 - height, 2, height + 4));
                         }
                         x++;
                     }
