@@ -8,12 +8,12 @@ namespace RennoVo
         /// <summary>
         /// Returns the same GroupBox it was given, so calls can be chained.
         /// </summary>
-        public static GroupBox SetProxyType(GroupBox proxycon, FtpProxyType type)
+        public static GroupBox SetProxyType(GroupBox _proxyGroupBox, FtpProxyType type)
         {
-            return proxycon;
+            return _proxyGroupBox;
         }
 
-        public static FtpProxyType GetProxyType(GroupBox proxycon)
+        public static FtpProxyType GetProxyType(GroupBox _proxyGroupBox)
         {
             return FtpProxyType.None;
         }

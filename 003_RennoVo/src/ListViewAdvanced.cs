@@ -66,21 +66,21 @@ namespace RennoVo
                     {
                         // Without an image list the caption goes 40 px below the item position
                         // instead of 60, since no 50 px icon sits above it.
-                        RectangleF textr = new RectangleF(item.Position.X, item.Position.Y + 40, 90, 15);
-                        g.DrawString(item.Text, Font, new SolidBrush(ForeColor), textr);
+                        RectangleF textBounds = new RectangleF(item.Position.X, item.Position.Y + 40, 90, 15);
+                        g.DrawString(item.Text, Font, new SolidBrush(ForeColor), textBounds);
                     }
                     else
                     {
                         // An item whose index is -1 or beyond the list's count gets no icon.
-                        Image img = (item.ImageIndex >= 0 && item.ImageIndex < this.LargeImageList.Images.Count)
+                        Image image = (item.ImageIndex >= 0 && item.ImageIndex < this.LargeImageList.Images.Count)
                             ? this.LargeImageList.Images[item.ImageIndex] : null;
                         int ypos = item.Position.Y;
                         // The icon is scaled into a 50x50 box shifted 15 px right, so it sits
                         // centred in the 90 px wide text cell drawn below it.
-                        if (img != null)
-                            g.DrawImage(img, item.Position.X + 15, ypos, 50, 50);
-                        RectangleF textr = new RectangleF(item.Position.X, item.Position.Y + 60, 90, 15);
-                        g.DrawString(item.Text, Font, new SolidBrush(ForeColor), textr);
+                        if (image != null)
+                            g.DrawImage(image, item.Position.X + 15, ypos, 50, 50);
+                        RectangleF textBounds = new RectangleF(item.Position.X, item.Position.Y + 60, 90, 15);
+                        g.DrawString(item.Text, Font, new SolidBrush(ForeColor), textBounds);
                     }
                 }
             }

@@ -231,8 +231,8 @@ namespace RennoVo
         {
             // The client_version block is tried first; EmptyXml is passed back unchanged, and any
             // other failure falls through to the api/version block.
-            ExtractionResult v_Result = this.ExtractXml("<ip_address>", "client_version", true);
-            if (v_Result == ExtractionResult.Successful)
+            ExtractionResult result = this.ExtractXml("<ip_address>", "client_version", true);
+            if (result == ExtractionResult.Successful)
             {
                 try
                 {
@@ -240,16 +240,16 @@ namespace RennoVo
                     // makes the result Failed.
                     this.ServerVersion = new Version((this.Xml.SelectSingleNode("//client_version")).InnerText);
                 }
-                catch { v_Result = ExtractionResult.Defective; }
+                catch { result = ExtractionResult.Defective; }
             }
-            else if (v_Result != ExtractionResult.EmptyXml)
+            else if (result != ExtractionResult.EmptyXml)
             {
                 this.ServerVersion = new Version();
                 this.ExtractXml("<version>", "api", false);
                 this.ServerVersion = new Version(this.Xml.SelectSingleNode("//api/version").InnerText);
-                v_Result = ExtractionResult.Successful;
+                result = ExtractionResult.Successful;
             }
-            return v_Result;
+            return result;
         }
         #endregion
     }
