@@ -433,25 +433,25 @@ namespace RennoVo
 		{
 			if (m_Forwards != null && m_Forwards.Count > 0)
 			{
-				string supUserPost = "";
+				string usersPost = "";
 				string receiversPost = "";
 				string conversationsPost = "";
 				string additionsPost = "";
 
 				while (m_Forwards != null && m_Forwards.Count > 0)
 				{
-					UserForward uw = m_Forwards.Dequeue();
-					if (uw.ForwardedUser != null && uw.Receiver != null)
+					UserForward forward = m_Forwards.Dequeue();
+					if (forward.ForwardedUser != null && forward.Receiver != null)
 					{
-						supUserPost += (supUserPost == "" ? "" : m_PostPartialSplitter) + uw.ForwardedUser.SystemId;
-						receiversPost += (receiversPost == "" ? "" : m_PostPartialSplitter) + uw.Receiver.BrowserId;
-						conversationsPost += (conversationsPost == "" ? "" : m_PostPartialSplitter) + uw.Conversation;
-						additionsPost += (additionsPost == "" ? "" : m_PostPartialSplitter) + uw.AdditionText;
+						usersPost += (usersPost == "" ? "" : m_PostPartialSplitter) + forward.ForwardedUser.SystemId;
+						receiversPost += (receiversPost == "" ? "" : m_PostPartialSplitter) + forward.Receiver.BrowserId;
+						conversationsPost += (conversationsPost == "" ? "" : m_PostPartialSplitter) + forward.Conversation;
+						additionsPost += (additionsPost == "" ? "" : m_PostPartialSplitter) + forward.AdditionText;
 					}
 				}
-				if (supUserPost != "")
+				if (usersPost != "")
 				{
-					_collection.Add(m_PostIndexForwardsUsers, supUserPost);
+					_collection.Add(m_PostIndexForwardsUsers, usersPost);
 					_collection.Add(m_PostIndexForwardsReceivers, receiversPost);
 					_collection.Add(m_PostIndexForwardsAdditions, additionsPost);
 					_collection.Add(m_PostIndexForwardsConversations, conversationsPost);
@@ -468,9 +468,9 @@ namespace RennoVo
 				{
 					try
 					{
-						VisitorGuide vg = m_VisitorGuides.Dequeue();
-						string guideXml = vg.ToQueueXml();
-						if (vg.VisitorToGuide != null && vg.VisitorToGuide.UserId != null && guideXml != "")
+						VisitorGuide guide = m_VisitorGuides.Dequeue();
+						string guideXml = guide.ToQueueXml();
+						if (guide.VisitorToGuide != null && guide.VisitorToGuide.UserId != null && guideXml != "")
 							guidesPost += (guidesPost == "" ? "" : m_PostPartialSplitter) + guideXml;
 					}
 					catch { }
