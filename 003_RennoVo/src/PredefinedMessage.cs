@@ -64,7 +64,7 @@ namespace RennoVo
 
 			XmlNode nodeWebsitePushText = _message.SelectSingleNode("websitepushtext");
 			XmlNode nodeInvitationText = _message.SelectSingleNode("invitationtext");
-			XmlNode nodeWelcontText = _message.SelectSingleNode("welcomingtext");
+			XmlNode nodeWelcomeText = _message.SelectSingleNode("welcomingtext");
 
 			AutoWelcome = (_message.Attributes.GetNamedItem("autoints") != null)
 						   ? bool.Parse(_message.Attributes.GetNamedItem("autoints").InnerText)
@@ -80,8 +80,8 @@ namespace RennoVo
 				WebsitePushText = nodeWebsitePushText.InnerText.Replace( "%br%", "\r\n" );
 			if( nodeInvitationText != null )
 				InvitationText = nodeInvitationText.InnerText.Replace("%br%", "\r\n");
-			if(nodeWelcontText != null)
-				WelcomeText = nodeWelcontText.InnerText.Replace("%br%", "\r\n");
+			if(nodeWelcomeText != null)
+				WelcomeText = nodeWelcomeText.InnerText.Replace("%br%", "\r\n");
 		}
 
 		public PredefinedMessage(Language _language, LanguageList _languages, PredefinedMessageType _type)

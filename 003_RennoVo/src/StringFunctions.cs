@@ -126,19 +126,19 @@ namespace RennoVo
             using (RNGCryptoServiceProvider rng = new RNGCryptoServiceProvider())
                 rng.GetBytes(letters);
 
-            string sL = StringFunctions.Substring(Convert.ToBase64String(letters), 0, _length);
+            string randomText = StringFunctions.Substring(Convert.ToBase64String(letters), 0, _length);
 
             // For length 8 this is 2: two upper-case characters, two lower-case, two unchanged,
             // then the remaining 2 unchanged.
             int specialCharacters = (int)Math.Ceiling(_length / 4.0);
 
-            StringBuilder b = new StringBuilder();
-            b.Append(StringFunctions.Substring(sL, 0, specialCharacters).ToUpper());
-            b.Append(StringFunctions.Substring(sL, specialCharacters, specialCharacters).ToLower());
-            b.Append(StringFunctions.Substring(sL, specialCharacters * 2, specialCharacters));
-            b.Append(StringFunctions.Substring(sL, specialCharacters * 3, sL.Length - (specialCharacters * 3)));
+            StringBuilder password = new StringBuilder();
+            password.Append(StringFunctions.Substring(randomText, 0, specialCharacters).ToUpper());
+            password.Append(StringFunctions.Substring(randomText, specialCharacters, specialCharacters).ToLower());
+            password.Append(StringFunctions.Substring(randomText, specialCharacters * 2, specialCharacters));
+            password.Append(StringFunctions.Substring(randomText, specialCharacters * 3, randomText.Length - (specialCharacters * 3)));
 
-            return b.ToString();
+            return password.ToString();
         }
         /// <summary>
         /// Encodes a string as Base64 of its UTF-8 bytes.
