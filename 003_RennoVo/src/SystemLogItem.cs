@@ -61,7 +61,7 @@ namespace RennoVo
 
         public LogType Type
         {
-            get { return (LogType)m_Type; }
+            get { return m_Type; }
             set { m_Type = value; }
         }
 

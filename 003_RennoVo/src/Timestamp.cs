@@ -56,7 +56,7 @@ namespace RennoVo
 
         public DateTime BaseTime
         {
-            get { return (DateTime)m_BaseTime; }
+            get { return m_BaseTime; }
             set { m_BaseTime = value; }
         }
 

@@ -41,7 +41,7 @@ namespace RennoVo
 
         public bool IsWebCamPicture
         {
-            get { return (bool)m_IsWebCamPicture; }
+            get { return m_IsWebCamPicture; }
             set { m_IsWebCamPicture = value; }
         }
 
