@@ -89,18 +89,18 @@ namespace RennoVo
             // imageList
             // 
             this.imageList.ColorDepth = System.Windows.Forms.ColorDepth.Depth8Bit;
-            resources.ApplyResources(this.imageList, "y9V9gBOMhT");
+            resources.ApplyResources(this.imageList, "imageList");
             this.imageList.TransparentColor = System.Drawing.Color.Transparent;
             // 
             // headerPanel
             // 
             this.headerPanel.Controls.Add(this.headerStrip);
-            resources.ApplyResources(this.headerPanel, "qF09UbwHNk");
-            this.headerPanel.Name = "qF09UbwHNk";
+            resources.ApplyResources(this.headerPanel, "headerPanel");
+            this.headerPanel.Name = "headerPanel";
             // 
             // headerStrip
             // 
-            resources.ApplyResources(this.headerStrip, "JfK9sm3pLM");
+            resources.ApplyResources(this.headerStrip, "headerStrip");
             this.headerStrip.ForeColor = System.Drawing.Color.Black;
             this.headerStrip.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
             this.headerStrip.HeaderStyle = RennoVo.AreaHeaderStyle.Small;
@@ -118,33 +118,33 @@ namespace RennoVo
             this.nextPageButton,
             this.previousPageButton,
             this.firstPageButton});
-            this.headerStrip.Name = "JfK9sm3pLM";
+            this.headerStrip.Name = "headerStrip";
             this.headerStrip.RenderMode = System.Windows.Forms.ToolStripRenderMode.System;
             // 
             // titleLabel
             // 
-            resources.ApplyResources(this.titleLabel, "fHg9lc7o8q");
+            resources.ApplyResources(this.titleLabel, "titleLabel");
             this.titleLabel.ForeColor = System.Drawing.Color.Black;
             this.titleLabel.Margin = new System.Windows.Forms.Padding(3, 1, 0, 2);
-            this.titleLabel.Name = "fHg9lc7o8q";
+            this.titleLabel.Name = "titleLabel";
             // 
             // helpButton
             // 
             this.helpButton.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
-            resources.ApplyResources(this.helpButton, "fad9oHNmEm");
+            resources.ApplyResources(this.helpButton, "helpButton");
             this.helpButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.helpButton.Margin = new System.Windows.Forms.Padding(0, 1, 5, 2);
-            this.helpButton.Name = "fad9oHNmEm";
+            this.helpButton.Name = "helpButton";
             this.helpButton.Click += new System.EventHandler(this.HelpButton_Click);
             // 
             // closeButton
             // 
             this.closeButton.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
-            resources.ApplyResources(this.closeButton, "xK99cMs0pE");
+            resources.ApplyResources(this.closeButton, "closeButton");
             this.closeButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.closeButton.Image = global::RennoVo.Properties.Resources._16PNG_205_close_g;
             this.closeButton.Margin = new System.Windows.Forms.Padding(0, 1, 5, 2);
-            this.closeButton.Name = "xK99cMs0pE";
+            this.closeButton.Name = "closeButton";
             this.closeButton.Click += new System.EventHandler(this.CloseButton_Click);
             // 
             // filterDropDown
@@ -153,21 +153,21 @@ namespace RennoVo
             this.filterDropDown.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.filterDropDown.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.filterMenuItem});
-            resources.ApplyResources(this.filterDropDown, "MYq9qNeqhC");
-            this.filterDropDown.Name = "MYq9qNeqhC";
+            resources.ApplyResources(this.filterDropDown, "filterDropDown");
+            this.filterDropDown.Name = "filterDropDown";
             // 
             // filterMenuItem
             // 
             this.filterMenuItem.CheckOnClick = true;
-            this.filterMenuItem.Name = "y3u9HvyPJ9";
-            resources.ApplyResources(this.filterMenuItem, "y3u9HvyPJ9");
+            this.filterMenuItem.Name = "filterMenuItem";
+            resources.ApplyResources(this.filterMenuItem, "filterMenuItem");
             this.filterMenuItem.Click += new System.EventHandler(this.FilterMenuItem_Click);
             // 
             // searchTextBox
             // 
             this.searchTextBox.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
-            this.searchTextBox.Name = "oHk9ER2yNk";
-            resources.ApplyResources(this.searchTextBox, "oHk9ER2yNk");
+            this.searchTextBox.Name = "searchTextBox";
+            resources.ApplyResources(this.searchTextBox, "searchTextBox");
             this.searchTextBox.Leave += new System.EventHandler(this.SearchTextBox_Leave);
             this.searchTextBox.Enter += new System.EventHandler(this.SearchTextBox_Enter);
             this.searchTextBox.TextChanged += new System.EventHandler(this.SearchTextBox_TextChanged);
@@ -176,66 +176,66 @@ namespace RennoVo
             // searchLabel
             // 
             this.searchLabel.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
-            resources.ApplyResources(this.searchLabel, "NKa9IZs7qS");
-            this.searchLabel.Name = "NKa9IZs7qS";
+            resources.ApplyResources(this.searchLabel, "searchLabel");
+            this.searchLabel.Name = "searchLabel";
             // 
             // timeRangeButton
             // 
             this.timeRangeButton.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
-            resources.ApplyResources(this.timeRangeButton, "nMa98uOhMU");
+            resources.ApplyResources(this.timeRangeButton, "timeRangeButton");
             this.timeRangeButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.timeRangeButton.Image = global::RennoVo.Properties.Resources._16PNG_031_clock16c;
             this.timeRangeButton.Margin = new System.Windows.Forms.Padding(0, 1, 4, 2);
-            this.timeRangeButton.Name = "nMa98uOhMU";
+            this.timeRangeButton.Name = "timeRangeButton";
             this.timeRangeButton.Click += new System.EventHandler(this.TimeRangeButton_Click);
             // 
             // exportButton
             // 
             this.exportButton.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
-            resources.ApplyResources(this.exportButton, "mF19SPy59C");
+            resources.ApplyResources(this.exportButton, "exportButton");
             this.exportButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.exportButton.Name = "mF19SPy59C";
+            this.exportButton.Name = "exportButton";
             this.exportButton.Click += new System.EventHandler(this.ExportButton_Click);
             // 
             // refreshButton
             // 
             this.refreshButton.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
-            resources.ApplyResources(this.refreshButton, "zJg9FON5nc");
+            resources.ApplyResources(this.refreshButton, "refreshButton");
             this.refreshButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.refreshButton.Name = "zJg9FON5nc";
+            this.refreshButton.Name = "refreshButton";
             this.refreshButton.Click += new System.EventHandler(this.RefreshButton_Click);
             // 
             // lastPageButton
             // 
             this.lastPageButton.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
-            resources.ApplyResources(this.lastPageButton, "u1T9546GqT");
+            resources.ApplyResources(this.lastPageButton, "lastPageButton");
             this.lastPageButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.lastPageButton.Margin = new System.Windows.Forms.Padding(0, 1, 4, 2);
-            this.lastPageButton.Name = "u1T9546GqT";
+            this.lastPageButton.Name = "lastPageButton";
             this.lastPageButton.Click += new System.EventHandler(this.LastPageButton_Click);
             // 
             // nextPageButton
             // 
             this.nextPageButton.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
-            resources.ApplyResources(this.nextPageButton, "h2s9Arby9V");
+            resources.ApplyResources(this.nextPageButton, "nextPageButton");
             this.nextPageButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.nextPageButton.Name = "h2s9Arby9V";
+            this.nextPageButton.Name = "nextPageButton";
             this.nextPageButton.Click += new System.EventHandler(this.NextPageButton_Click);
             // 
             // previousPageButton
             // 
             this.previousPageButton.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
-            resources.ApplyResources(this.previousPageButton, "KbK9VXNW7G");
+            resources.ApplyResources(this.previousPageButton, "previousPageButton");
             this.previousPageButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.previousPageButton.Name = "KbK9VXNW7G";
+            this.previousPageButton.Name = "previousPageButton";
             this.previousPageButton.Click += new System.EventHandler(this.PreviousPageButton_Click);
             // 
             // firstPageButton
             // 
             this.firstPageButton.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
-            resources.ApplyResources(this.firstPageButton, "Qvr9Kq3pGg");
+            resources.ApplyResources(this.firstPageButton, "firstPageButton");
             this.firstPageButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.firstPageButton.Name = "Qvr9Kq3pGg";
+            this.firstPageButton.Name = "firstPageButton";
             this.firstPageButton.Click += new System.EventHandler(this.FirstPageButton_Click);
             // 
             // rowContextMenu
@@ -249,56 +249,56 @@ namespace RennoVo
             this.exportMenuItem,
             this.contextMenuSeparator,
             this.deleteMenuItem});
-            this.rowContextMenu.Name = "Y3m9Gterli";
+            this.rowContextMenu.Name = "rowContextMenu";
             this.rowContextMenu.RenderMode = System.Windows.Forms.ToolStripRenderMode.System;
-            resources.ApplyResources(this.rowContextMenu, "Y3m9Gterli");
+            resources.ApplyResources(this.rowContextMenu, "rowContextMenu");
             this.rowContextMenu.Opening += new System.ComponentModel.CancelEventHandler(this.RowContextMenu_Opening);
             // 
             // callBackMenuItem
             // 
-            resources.ApplyResources(this.callBackMenuItem, "pNd9wMRrew");
+            resources.ApplyResources(this.callBackMenuItem, "callBackMenuItem");
             this.callBackMenuItem.Image = RennoVo.Properties.Resources._16_PNG_662_PHONE_RECEIVER;
-            this.callBackMenuItem.Name = "pNd9wMRrew";
+            this.callBackMenuItem.Name = "callBackMenuItem";
             this.callBackMenuItem.Click += new System.EventHandler(this.CallBackMenuItem_Click);
             // 
             // openMenuItem
             // 
-            resources.ApplyResources(this.openMenuItem, "zIH9ND6cw5");
-            this.openMenuItem.Name = "zIH9ND6cw5";
+            resources.ApplyResources(this.openMenuItem, "openMenuItem");
+            this.openMenuItem.Name = "openMenuItem";
             this.openMenuItem.Click += new System.EventHandler(this.OpenMenuItem_Click);
             // 
             // forwardMenuItem
             // 
-            resources.ApplyResources(this.forwardMenuItem, "MXr9Q1N9Ic");
-            this.forwardMenuItem.Name = "MXr9Q1N9Ic";
+            resources.ApplyResources(this.forwardMenuItem, "forwardMenuItem");
+            this.forwardMenuItem.Name = "forwardMenuItem";
             this.forwardMenuItem.Click += new System.EventHandler(this.ForwardMenuItem_Click);
             // 
             // printMenuItem
             // 
-            resources.ApplyResources(this.printMenuItem, "Bak9v1XCdC");
-            this.printMenuItem.Name = "Bak9v1XCdC";
+            resources.ApplyResources(this.printMenuItem, "printMenuItem");
+            this.printMenuItem.Name = "printMenuItem";
             this.printMenuItem.Click += new System.EventHandler(this.PrintMenuItem_Click);
             // 
             // moreMenuItem
             // 
-            resources.ApplyResources(this.moreMenuItem, "UvO9mopwa9");
-            this.moreMenuItem.Name = "UvO9mopwa9";
+            resources.ApplyResources(this.moreMenuItem, "moreMenuItem");
+            this.moreMenuItem.Name = "moreMenuItem";
             // 
             // exportMenuItem
             // 
-            resources.ApplyResources(this.exportMenuItem, "aNN9TZrScv");
-            this.exportMenuItem.Name = "aNN9TZrScv";
+            resources.ApplyResources(this.exportMenuItem, "exportMenuItem");
+            this.exportMenuItem.Name = "exportMenuItem";
             this.exportMenuItem.Click += new System.EventHandler(this.ExportMenuItem_Click);
             // 
             // contextMenuSeparator
             // 
-            this.contextMenuSeparator.Name = "J6h9tHHtm5";
-            resources.ApplyResources(this.contextMenuSeparator, "J6h9tHHtm5");
+            this.contextMenuSeparator.Name = "contextMenuSeparator";
+            resources.ApplyResources(this.contextMenuSeparator, "contextMenuSeparator");
             // 
             // deleteMenuItem
             // 
-            resources.ApplyResources(this.deleteMenuItem, "sAU9RgFF0L");
-            this.deleteMenuItem.Name = "sAU9RgFF0L";
+            resources.ApplyResources(this.deleteMenuItem, "deleteMenuItem");
+            this.deleteMenuItem.Name = "deleteMenuItem";
             this.deleteMenuItem.Click += new System.EventHandler(this.DeleteMenuItem_Click);
             // 
             // archiveGrid
@@ -322,7 +322,7 @@ namespace RennoVo
             dataGridViewCellStyle2.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
             dataGridViewCellStyle2.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
             this.archiveGrid.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle2;
-            resources.ApplyResources(this.archiveGrid, "IsD9bwq3J4");
+            resources.ApplyResources(this.archiveGrid, "archiveGrid");
             this.archiveGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
             this.archiveGrid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.idColumn,
@@ -372,7 +372,7 @@ namespace RennoVo
             this.archiveGrid.DefaultCellStyle = dataGridViewCellStyle3;
             this.archiveGrid.EditMode = System.Windows.Forms.DataGridViewEditMode.EditProgrammatically;
             this.archiveGrid.GridColor = System.Drawing.Color.WhiteSmoke;
-            this.archiveGrid.Name = "IsD9bwq3J4";
+            this.archiveGrid.Name = "archiveGrid";
             this.archiveGrid.RowHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.Single;
             dataGridViewCellStyle4.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle4.BackColor = System.Drawing.SystemColors.Control;
@@ -401,8 +401,8 @@ namespace RennoVo
             this.idColumn.DataPropertyName = "id";
             this.idColumn.FillWeight = 5F;
             this.idColumn.Frozen = true;
-            resources.ApplyResources(this.idColumn, "QJQ9Dg7TYU");
-            this.idColumn.Name = "QJQ9Dg7TYU";
+            resources.ApplyResources(this.idColumn, "idColumn");
+            this.idColumn.Name = "idColumn";
             this.idColumn.ReadOnly = true;
             this.idColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             // 
@@ -410,286 +410,286 @@ namespace RennoVo
             // 
             this.groupIdColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
             this.groupIdColumn.DataPropertyName = "c_group_id";
-            resources.ApplyResources(this.groupIdColumn, "pIW9fx7lJ0");
-            this.groupIdColumn.Name = "pIW9fx7lJ0";
+            resources.ApplyResources(this.groupIdColumn, "groupIdColumn");
+            this.groupIdColumn.Name = "groupIdColumn";
             this.groupIdColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             // 
             // userIdColumn
             // 
             this.userIdColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
             this.userIdColumn.DataPropertyName = "c_user_id";
-            resources.ApplyResources(this.userIdColumn, "yRf92W2JxN");
-            this.userIdColumn.Name = "yRf92W2JxN";
+            resources.ApplyResources(this.userIdColumn, "userIdColumn");
+            this.userIdColumn.Name = "userIdColumn";
             this.userIdColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             // 
             // operatorColumn
             // 
             this.operatorColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
-            resources.ApplyResources(this.operatorColumn, "ivX9M3kMo4");
-            this.operatorColumn.Name = "ivX9M3kMo4";
+            resources.ApplyResources(this.operatorColumn, "operatorColumn");
+            this.operatorColumn.Name = "operatorColumn";
             this.operatorColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             // 
             // statusColumn
             // 
             this.statusColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
             this.statusColumn.DataPropertyName = "status";
-            resources.ApplyResources(this.statusColumn, "rc09aqSb4A");
-            this.statusColumn.Name = "rc09aqSb4A";
+            resources.ApplyResources(this.statusColumn, "statusColumn");
+            this.statusColumn.Name = "statusColumn";
             this.statusColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             // 
             // typeColumn
             // 
             this.typeColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
             this.typeColumn.DataPropertyName = "type";
-            resources.ApplyResources(this.typeColumn, "xyX9u3GlOq");
-            this.typeColumn.Name = "xyX9u3GlOq";
+            resources.ApplyResources(this.typeColumn, "typeColumn");
+            this.typeColumn.Name = "typeColumn";
             this.typeColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             // 
             // visitorDataColumn
             // 
             this.visitorDataColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
             this.visitorDataColumn.DataPropertyName = "visitor_data";
-            resources.ApplyResources(this.visitorDataColumn, "niX96t5yog");
-            this.visitorDataColumn.Name = "niX96t5yog";
+            resources.ApplyResources(this.visitorDataColumn, "visitorDataColumn");
+            this.visitorDataColumn.Name = "visitorDataColumn";
             this.visitorDataColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             // 
             // referrerColumn
             // 
             this.referrerColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
             this.referrerColumn.DataPropertyName = "referrer";
-            resources.ApplyResources(this.referrerColumn, "JvF9dFu7wU");
-            this.referrerColumn.Name = "JvF9dFu7wU";
+            resources.ApplyResources(this.referrerColumn, "referrerColumn");
+            this.referrerColumn.Name = "referrerColumn";
             this.referrerColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             // 
             // languageColumn
             // 
             this.languageColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
             this.languageColumn.DataPropertyName = "language";
-            resources.ApplyResources(this.languageColumn, "r5n9LsvHbe");
-            this.languageColumn.Name = "r5n9LsvHbe";
+            resources.ApplyResources(this.languageColumn, "languageColumn");
+            this.languageColumn.Name = "languageColumn";
             this.languageColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             // 
             // createdColumn
             // 
             this.createdColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
             this.createdColumn.DataPropertyName = "created";
-            resources.ApplyResources(this.createdColumn, "WXA9xoZeB9");
-            this.createdColumn.Name = "WXA9xoZeB9";
+            resources.ApplyResources(this.createdColumn, "createdColumn");
+            this.createdColumn.Name = "createdColumn";
             this.createdColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             // 
             // countryColumn
             // 
             this.countryColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
-            resources.ApplyResources(this.countryColumn, "qFB9hTU01f");
-            this.countryColumn.Name = "qFB9hTU01f";
+            resources.ApplyResources(this.countryColumn, "countryColumn");
+            this.countryColumn.Name = "countryColumn";
             this.countryColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             // 
             // regionColumn
             // 
             this.regionColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
             this.regionColumn.DataPropertyName = "region";
-            resources.ApplyResources(this.regionColumn, "YWJ9ecG8p0");
-            this.regionColumn.Name = "YWJ9ecG8p0";
+            resources.ApplyResources(this.regionColumn, "regionColumn");
+            this.regionColumn.Name = "regionColumn";
             this.regionColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             // 
             // cityColumn
             // 
             this.cityColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
             this.cityColumn.DataPropertyName = "city";
-            resources.ApplyResources(this.cityColumn, "t2i9yyUEXl");
-            this.cityColumn.Name = "t2i9yyUEXl";
+            resources.ApplyResources(this.cityColumn, "cityColumn");
+            this.cityColumn.Name = "cityColumn";
             this.cityColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             // 
             // countryCodeColumn
             // 
             this.countryCodeColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
             this.countryCodeColumn.DataPropertyName = "country_code";
-            resources.ApplyResources(this.countryCodeColumn, "Tmn9WvZWGT");
-            this.countryCodeColumn.Name = "Tmn9WvZWGT";
+            resources.ApplyResources(this.countryCodeColumn, "countryCodeColumn");
+            this.countryCodeColumn.Name = "countryCodeColumn";
             this.countryCodeColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             // 
             // ipColumn
             // 
             this.ipColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
             this.ipColumn.DataPropertyName = "ip";
-            resources.ApplyResources(this.ipColumn, "AId9kXCXFo");
-            this.ipColumn.Name = "AId9kXCXFo";
+            resources.ApplyResources(this.ipColumn, "ipColumn");
+            this.ipColumn.Name = "ipColumn";
             this.ipColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             // 
             // hostColumn
             // 
             this.hostColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
             this.hostColumn.DataPropertyName = "host";
-            resources.ApplyResources(this.hostColumn, "g5G99qJTko");
-            this.hostColumn.Name = "g5G99qJTko";
+            resources.ApplyResources(this.hostColumn, "hostColumn");
+            this.hostColumn.Name = "hostColumn";
             this.hostColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             // 
             // customerGroupColumn
             // 
             this.customerGroupColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
             this.customerGroupColumn.DataPropertyName = "c_group";
-            resources.ApplyResources(this.customerGroupColumn, "wFW9XHIFkc");
-            this.customerGroupColumn.Name = "wFW9XHIFkc";
+            resources.ApplyResources(this.customerGroupColumn, "customerGroupColumn");
+            this.customerGroupColumn.Name = "customerGroupColumn";
             this.customerGroupColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             // 
             // customerNameColumn
             // 
             this.customerNameColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
             this.customerNameColumn.DataPropertyName = "c_name";
-            resources.ApplyResources(this.customerNameColumn, "W4s9JwAei7");
-            this.customerNameColumn.Name = "W4s9JwAei7";
+            resources.ApplyResources(this.customerNameColumn, "customerNameColumn");
+            this.customerNameColumn.Name = "customerNameColumn";
             this.customerNameColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             // 
             // customerEmailColumn
             // 
             this.customerEmailColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
             this.customerEmailColumn.DataPropertyName = "c_email";
-            resources.ApplyResources(this.customerEmailColumn, "iTR9Ztr0du");
-            this.customerEmailColumn.Name = "iTR9Ztr0du";
+            resources.ApplyResources(this.customerEmailColumn, "customerEmailColumn");
+            this.customerEmailColumn.Name = "customerEmailColumn";
             this.customerEmailColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             // 
             // customerCompanyColumn
             // 
             this.customerCompanyColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
             this.customerCompanyColumn.DataPropertyName = "c_company";
-            resources.ApplyResources(this.customerCompanyColumn, "plx9z7tkmo");
-            this.customerCompanyColumn.Name = "plx9z7tkmo";
+            resources.ApplyResources(this.customerCompanyColumn, "customerCompanyColumn");
+            this.customerCompanyColumn.Name = "customerCompanyColumn";
             this.customerCompanyColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             // 
             // customerPhoneColumn
             // 
             this.customerPhoneColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
             this.customerPhoneColumn.DataPropertyName = "c_phone";
-            resources.ApplyResources(this.customerPhoneColumn, "ILmX1gwvWd");
-            this.customerPhoneColumn.Name = "ILmX1gwvWd";
+            resources.ApplyResources(this.customerPhoneColumn, "customerPhoneColumn");
+            this.customerPhoneColumn.Name = "customerPhoneColumn";
             this.customerPhoneColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             // 
             // invitationCodeColumn
             // 
             this.invitationCodeColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
             this.invitationCodeColumn.DataPropertyName = "invitation_code";
-            resources.ApplyResources(this.invitationCodeColumn, "w6dX0VqTpX");
-            this.invitationCodeColumn.Name = "w6dX0VqTpX";
+            resources.ApplyResources(this.invitationCodeColumn, "invitationCodeColumn");
+            this.invitationCodeColumn.Name = "invitationCodeColumn";
             this.invitationCodeColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             // 
             // customerNotesColumn
             // 
             this.customerNotesColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
             this.customerNotesColumn.DataPropertyName = "c_notes";
-            resources.ApplyResources(this.customerNotesColumn, "Pm4XOFbd9W");
-            this.customerNotesColumn.Name = "Pm4XOFbd9W";
+            resources.ApplyResources(this.customerNotesColumn, "customerNotesColumn");
+            this.customerNotesColumn.Name = "customerNotesColumn";
             this.customerNotesColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             // 
             // groupColumn
             // 
             this.groupColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
             this.groupColumn.DataPropertyName = "c_group_id";
-            resources.ApplyResources(this.groupColumn, "Q5aXimtyae");
-            this.groupColumn.Name = "Q5aXimtyae";
+            resources.ApplyResources(this.groupColumn, "groupColumn");
+            this.groupColumn.Name = "groupColumn";
             this.groupColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             // 
             // userColumn
             // 
             this.userColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
             this.userColumn.DataPropertyName = "c_user_id";
-            resources.ApplyResources(this.userColumn, "XpiXPBlRHD");
-            this.userColumn.Name = "XpiXPBlRHD";
+            resources.ApplyResources(this.userColumn, "userColumn");
+            this.userColumn.Name = "userColumn";
             this.userColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             // 
             // customField0Column
             // 
             this.customField0Column.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
-            resources.ApplyResources(this.customField0Column, "eaYXplU4dw");
-            this.customField0Column.Name = "eaYXplU4dw";
+            resources.ApplyResources(this.customField0Column, "customField0Column");
+            this.customField0Column.Name = "customField0Column";
             this.customField0Column.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             // 
             // customField1Column
             // 
             this.customField1Column.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
-            resources.ApplyResources(this.customField1Column, "yyoXnmcW2T");
-            this.customField1Column.Name = "yyoXnmcW2T";
+            resources.ApplyResources(this.customField1Column, "customField1Column");
+            this.customField1Column.Name = "customField1Column";
             this.customField1Column.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             // 
             // customField2Column
             // 
             this.customField2Column.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
-            resources.ApplyResources(this.customField2Column, "uLDX3Em8UU");
-            this.customField2Column.Name = "uLDX3Em8UU";
+            resources.ApplyResources(this.customField2Column, "customField2Column");
+            this.customField2Column.Name = "customField2Column";
             this.customField2Column.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             // 
             // customField3Column
             // 
             this.customField3Column.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
-            resources.ApplyResources(this.customField3Column, "K9DXYu1UBH");
-            this.customField3Column.Name = "K9DXYu1UBH";
+            resources.ApplyResources(this.customField3Column, "customField3Column");
+            this.customField3Column.Name = "customField3Column";
             this.customField3Column.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             // 
             // customField4Column
             // 
             this.customField4Column.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
-            resources.ApplyResources(this.customField4Column, "BXSX4iGC9g");
-            this.customField4Column.Name = "BXSX4iGC9g";
+            resources.ApplyResources(this.customField4Column, "customField4Column");
+            this.customField4Column.Name = "customField4Column";
             this.customField4Column.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             // 
             // customField5Column
             // 
             this.customField5Column.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
-            resources.ApplyResources(this.customField5Column, "xPxXr5nV66");
-            this.customField5Column.Name = "xPxXr5nV66";
+            resources.ApplyResources(this.customField5Column, "customField5Column");
+            this.customField5Column.Name = "customField5Column";
             this.customField5Column.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             // 
             // customField6Column
             // 
             this.customField6Column.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
-            resources.ApplyResources(this.customField6Column, "tgLX7QReEO");
-            this.customField6Column.Name = "tgLX7QReEO";
+            resources.ApplyResources(this.customField6Column, "customField6Column");
+            this.customField6Column.Name = "customField6Column";
             this.customField6Column.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             // 
             // customField7Column
             // 
             this.customField7Column.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
-            resources.ApplyResources(this.customField7Column, "OmCXU8VSUQ");
-            this.customField7Column.Name = "OmCXU8VSUQ";
+            resources.ApplyResources(this.customField7Column, "customField7Column");
+            this.customField7Column.Name = "customField7Column";
             this.customField7Column.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             // 
             // customField8Column
             // 
             this.customField8Column.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
-            resources.ApplyResources(this.customField8Column, "NhLXsmY2t2");
-            this.customField8Column.Name = "NhLXsmY2t2";
+            resources.ApplyResources(this.customField8Column, "customField8Column");
+            this.customField8Column.Name = "customField8Column";
             this.customField8Column.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             // 
             // customField9Column
             // 
             this.customField9Column.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
-            resources.ApplyResources(this.customField9Column, "PDCXltHydd");
-            this.customField9Column.Name = "PDCXltHydd";
+            resources.ApplyResources(this.customField9Column, "customField9Column");
+            this.customField9Column.Name = "customField9Column";
             this.customField9Column.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             // 
             // ipAddressColumn
             // 
             this.ipAddressColumn.DataPropertyName = "IP Address";
-            resources.ApplyResources(this.ipAddressColumn, "OsLX8VI1Kn");
-            this.ipAddressColumn.Name = "OsLX8VI1Kn";
+            resources.ApplyResources(this.ipAddressColumn, "ipAddressColumn");
+            this.ipAddressColumn.Name = "ipAddressColumn";
             // 
             // endTimeColumn
             // 
             this.endTimeColumn.DataPropertyName = "Ending Time";
-            resources.ApplyResources(this.endTimeColumn, "HrbXoN86Ev");
-            this.endTimeColumn.Name = "HrbXoN86Ev";
+            resources.ApplyResources(this.endTimeColumn, "endTimeColumn");
+            this.endTimeColumn.Name = "endTimeColumn";
             // 
             // headerContextMenu
             // 
             this.headerContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.resetColumnsMenuItem});
-            this.headerContextMenu.Name = "mFn9jnk9Cm";
+            this.headerContextMenu.Name = "headerContextMenu";
             this.headerContextMenu.RenderMode = System.Windows.Forms.ToolStripRenderMode.System;
-            resources.ApplyResources(this.headerContextMenu, "mFn9jnk9Cm");
+            resources.ApplyResources(this.headerContextMenu, "headerContextMenu");
             // 
             // resetColumnsMenuItem
             // 
-            resources.ApplyResources(this.resetColumnsMenuItem, "hWM9BWA8y5");
-            this.resetColumnsMenuItem.Name = "hWM9BWA8y5";
+            resources.ApplyResources(this.resetColumnsMenuItem, "resetColumnsMenuItem");
+            this.resetColumnsMenuItem.Name = "resetColumnsMenuItem";
             this.resetColumnsMenuItem.Click += new System.EventHandler(this.ResetColumnsMenuItem_Click);
             // 
             // searchTimer
