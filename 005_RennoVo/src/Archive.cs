@@ -30,23 +30,23 @@ namespace RennoVo
 						{
 							if (node.ChildNodes.Count > 0)
 							{
-								ArchiveEntry ae = new ArchiveEntry();
-								ae.Started = new Timestamp(int.Parse(Base64.Decode(node.Attributes["rt"].InnerText)), ApplicationBaseClass.CurrentServer.TimeDifference, TimeDifferenceOperation.Subtract);
-								ae.Ended = new Timestamp(int.Parse(Base64.Decode(node.Attributes["et"].InnerText)), ApplicationBaseClass.CurrentServer.TimeDifference, TimeDifferenceOperation.Subtract);
-								ae.ChatId = Base64.Decode(node.Attributes["cid"].InnerText);
-								ae.AreaCode = Base64.Decode(node.Attributes["area"].InnerText);
-								ae.VoucherId = Base64.Decode(node.Attributes["vcid"].InnerText);
-								ae.WaitingTime = Convert.ToInt32(Base64.Decode(node.Attributes["wt"].InnerText));
-								ae.StartResult = (ChatStartResult)Enum.Parse(typeof(ChatStartResult), Base64.Decode(node.Attributes["sr"].InnerText));
-								ae.EndResult = (ChatEndResult)Enum.Parse(typeof(ChatEndResult), Base64.Decode(node.Attributes["er"].InnerText));
-								ae.TargetUser = new User(Base64.Decode(node.Attributes["uid"].InnerText), UserType.External);
+								ArchiveEntry entry = new ArchiveEntry();
+								entry.Started = new Timestamp(int.Parse(Base64.Decode(node.Attributes["rt"].InnerText)), ApplicationBaseClass.CurrentServer.TimeDifference, TimeDifferenceOperation.Subtract);
+								entry.Ended = new Timestamp(int.Parse(Base64.Decode(node.Attributes["et"].InnerText)), ApplicationBaseClass.CurrentServer.TimeDifference, TimeDifferenceOperation.Subtract);
+								entry.ChatId = Base64.Decode(node.Attributes["cid"].InnerText);
+								entry.AreaCode = Base64.Decode(node.Attributes["area"].InnerText);
+								entry.VoucherId = Base64.Decode(node.Attributes["vcid"].InnerText);
+								entry.WaitingTime = Convert.ToInt32(Base64.Decode(node.Attributes["wt"].InnerText));
+								entry.StartResult = (ChatStartResult)Enum.Parse(typeof(ChatStartResult), Base64.Decode(node.Attributes["sr"].InnerText));
+								entry.EndResult = (ChatEndResult)Enum.Parse(typeof(ChatEndResult), Base64.Decode(node.Attributes["er"].InnerText));
+								entry.TargetUser = new User(Base64.Decode(node.Attributes["uid"].InnerText), UserType.External);
 								if (ApplicationBaseClass.Languages.ContainsKey(Base64.Decode(node.Attributes["ln"].InnerText)))
 								{
-									ae.TargetUser.Language = ApplicationBaseClass.Languages[Base64.Decode(node.Attributes["ln"].InnerText)];
+									entry.TargetUser.Language = ApplicationBaseClass.Languages[Base64.Decode(node.Attributes["ln"].InnerText)];
 								}
 								if (GlobalClass.Countries.ContainsKey(Base64.Decode(node.Attributes["cc"].InnerText)))
 								{
-									ae.TargetUser.Country = GlobalClass.Countries[Base64.Decode(node.Attributes["cc"].InnerText)];
+									entry.TargetUser.Country = GlobalClass.Countries[Base64.Decode(node.Attributes["cc"].InnerText)];
 								}
 								// With a "style" attribute the node carries full visitor details
 								// and a transcript and is inserted. Without it, only the existing
@@ -57,26 +57,26 @@ namespace RennoVo
 									if(mainNode.ChildNodes.Count >= DataBox.DataItemLoads)
 										m_Loading = true;
 									bool compact = Base64.Decode(node.Attributes["style"].InnerText) == StringLookup.Strings.Get(237424);
-									ae.InternalSystemId = Base64.Decode(node.Attributes["isid"].InnerText);
-									ae.TargetGroup = new UserGroup(Base64.Decode(node.Attributes["group"].InnerText));
-									ae.TargetUser.Fullname = Base64.Decode(node.Attributes["name"].InnerText);
-									ae.TargetUser.Company = Base64.Decode(node.Attributes["company"].InnerText);
-									ae.TargetUser.Phone = Base64.Decode(node.Attributes["phone"].InnerText);
-									ae.TargetUser.Email = Base64.Decode(node.Attributes["email"].InnerText);
-									ae.TargetUser.Ip = Base64.Decode(node.Attributes["ip"].InnerText);
-									ae.TargetUser.Host = Base64.Decode(node.Attributes["host"].InnerText);
-									ae.TargetUser.CallMeBack = int.Parse(Base64.Decode(node.Attributes["cback"].InnerText));
-									ae.TargetUser.Type = UserType.External;
+									entry.InternalSystemId = Base64.Decode(node.Attributes["isid"].InnerText);
+									entry.TargetGroup = new UserGroup(Base64.Decode(node.Attributes["group"].InnerText));
+									entry.TargetUser.Fullname = Base64.Decode(node.Attributes["name"].InnerText);
+									entry.TargetUser.Company = Base64.Decode(node.Attributes["company"].InnerText);
+									entry.TargetUser.Phone = Base64.Decode(node.Attributes["phone"].InnerText);
+									entry.TargetUser.Email = Base64.Decode(node.Attributes["email"].InnerText);
+									entry.TargetUser.Ip = Base64.Decode(node.Attributes["ip"].InnerText);
+									entry.TargetUser.Host = Base64.Decode(node.Attributes["host"].InnerText);
+									entry.TargetUser.CallMeBack = int.Parse(Base64.Decode(node.Attributes["cback"].InnerText));
+									entry.TargetUser.Type = UserType.External;
 									
-									foreach (XmlNode n1 in node.ChildNodes)
+									foreach (XmlNode child in node.ChildNodes)
 									{
-										if (n1.Name == "chat")
+										if (child.Name == "chat")
 										{
-											ae.HTML = Base64.Decode(n1.InnerText);
+											entry.HTML = Base64.Decode(child.InnerText);
 										}
-										else if (n1.Name == "plaintext")
+										else if (child.Name == "plaintext")
 										{
-											ae.Plaintext = Base64.Decode(n1.InnerText);
+											entry.Plaintext = Base64.Decode(child.InnerText);
 										}
 									}
 									// A compact transcript is split on a marker string. Part 0 is
@@ -84,11 +84,11 @@ namespace RennoVo
 									// characters that is passed to the decompressor.
 									if (compact)
 									{
-										string[] output = ae.HTML.Split(new string[] { StringLookup.Strings.Get(237430) }, StringSplitOptions.None);
-										int plainSize = int.Parse(output.GetValue(1).ToString());
-										ae.HTML = Compression.GZIPDecompress(Convert.FromBase64String(output.GetValue(0).ToString()), plainSize);
+										string[] parts = entry.HTML.Split(new string[] { StringLookup.Strings.Get(237430) }, StringSplitOptions.None);
+										int plainSize = int.Parse(parts.GetValue(1).ToString());
+										entry.HTML = Compression.GZIPDecompress(Convert.FromBase64String(parts.GetValue(0).ToString()), plainSize);
 									}
-									ae.TargetUser.Customs = new Dictionary<int, List<string>>();
+									entry.TargetUser.Customs = new Dictionary<int, List<string>>();
 									
 									// Only configured inputs that are active and custom are kept,
 									// keyed by input index. A bad custom node skips that input
@@ -97,27 +97,27 @@ namespace RennoVo
 									{
 										try
 										{
-											foreach (XmlNode n1 in node.ChildNodes)
+											foreach (XmlNode child in node.ChildNodes)
 											{
-												if (n1.Name == "custom" && Base64.Decode(n1.Attributes["id"].InnerText) == ApplicationBaseClass.CurrentServer.PHPSiteConfiguration.Inputs[i].Name.ToString() && ApplicationBaseClass.CurrentServer.PHPSiteConfiguration.Inputs[i].Active && ApplicationBaseClass.CurrentServer.PHPSiteConfiguration.Inputs[i].Custom)
+												if (child.Name == "custom" && Base64.Decode(child.Attributes["id"].InnerText) == ApplicationBaseClass.CurrentServer.PHPSiteConfiguration.Inputs[i].Name.ToString() && ApplicationBaseClass.CurrentServer.PHPSiteConfiguration.Inputs[i].Active && ApplicationBaseClass.CurrentServer.PHPSiteConfiguration.Inputs[i].Custom)
 												{
-													ae.TargetUser.Customs[i] = MainForm.GetLocalizedCustomValue(Base64.Decode(n1.InnerText), i);
+													entry.TargetUser.Customs[i] = MainForm.GetLocalizedCustomValue(Base64.Decode(child.InnerText), i);
 												}
 											}
 										}
 										catch { }
 									}
 
-									InsertEntry(ae, Base64.Decode(node.Attributes["iso"].InnerText), false);
+									InsertEntry(entry, Base64.Decode(node.Attributes["iso"].InnerText), false);
 								}
 								else
 								{
 									// The language and country filters are added only when a known
 									// value was resolved. With an unknown code the column is left
 									// out of the query instead of being matched against null.
-									string c = ae.TargetUser.Language != null ? " AND [Language]='" + ae.TargetUser.Language.IsoTwoLetter + "' " : "";
-									string cou = ae.TargetUser.Country != null ? " AND [Country]='" + ae.TargetUser.Country.IsoTwoLetter + "' " : "";
-									m_DbProvider.NQuery(StringLookup.Strings.Get(237630) + ae.Started.UnixTimestamp + StringLookup.Strings.Get(237694) + ae.Ended.UnixTimestamp + StringLookup.Strings.Get(237720) + EscapeSqlValue(ae.AreaCode) + StringLookup.Strings.Get(237750) + c + cou + StringLookup.Strings.Get(237756) + EscapeSqlValue(ae.ChatId) + "' ");
+									string languageFilter = entry.TargetUser.Language != null ? " AND [Language]='" + entry.TargetUser.Language.IsoTwoLetter + "' " : "";
+									string countryFilter = entry.TargetUser.Country != null ? " AND [Country]='" + entry.TargetUser.Country.IsoTwoLetter + "' " : "";
+									m_DbProvider.NQuery(StringLookup.Strings.Get(237630) + entry.Started.UnixTimestamp + StringLookup.Strings.Get(237694) + entry.Ended.UnixTimestamp + StringLookup.Strings.Get(237720) + EscapeSqlValue(entry.AreaCode) + StringLookup.Strings.Get(237750) + languageFilter + countryFilter + StringLookup.Strings.Get(237756) + EscapeSqlValue(entry.ChatId) + "' ");
 								}
 							}
 							
@@ -144,20 +144,20 @@ namespace RennoVo
 			}
 		}
 		
-		private void InsertEntry(ArchiveEntry e, bool pagefill)
+		private void InsertEntry(ArchiveEntry entry, bool pagefill)
 		{
 			string endSql = string.Empty;
 			// For a page fill, only messages whose stored end time is at or before the new end
 			// time are removed.
 			if (pagefill)
-				endSql = "AND [Ended]<=" + e.Ended.UnixTimestamp + "";
-			DbDataReader dr = m_DbProvider.Query("SELECT [Ended] FROM [Chats] WHERE [ChatId]='" + EscapeSqlValue(e.ChatId) + "' " + endSql + " ");
-			while (dr.Read())
+				endSql = "AND [Ended]<=" + entry.Ended.UnixTimestamp + "";
+			DbDataReader reader = m_DbProvider.Query("SELECT [Ended] FROM [Chats] WHERE [ChatId]='" + EscapeSqlValue(entry.ChatId) + "' " + endSql + " ");
+			while (reader.Read())
 			{
-				m_DbProvider.NQuery("DELETE FROM [Messages] WHERE [ChatId]='" + EscapeSqlValue(e.ChatId) + "' AND [Timestamp]='" + EscapeSqlValue(dr.GetString(dr.GetOrdinal("Ended"))) + "'");
+				m_DbProvider.NQuery("DELETE FROM [Messages] WHERE [ChatId]='" + EscapeSqlValue(entry.ChatId) + "' AND [Timestamp]='" + EscapeSqlValue(reader.GetString(reader.GetOrdinal("Ended"))) + "'");
 			}
-			dr.Close();
-			int i = m_DbProvider.NQuery(StringLookup.Strings.Get(238168));
+			reader.Close();
+			m_DbProvider.NQuery(StringLookup.Strings.Get(238168));
 		}
 		
 		private static string EscapeSqlValue(string value)
