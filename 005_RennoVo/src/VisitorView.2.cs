@@ -19,12 +19,12 @@ namespace RennoVo
                 {
                     if (e.Button == MouseButtons.Right && e.RowIndex != -1)
                     {
-                        Visitor v = (Visitor) visitorGrid.Rows[e.RowIndex].DataBoundItem;
+                        Visitor visitor = (Visitor) visitorGrid.Rows[e.RowIndex].DataBoundItem;
                         // The two menu items are mutually exclusive. Cancel is shown only for a
                         // visitor with a Waiting chat request, and Start Chat is shown in every
                         // other case.
-                        cancelInvitationMenuItem.Visible = v.ChatRequest != null && v.ChatRequest.Status == ChatRequestStatus.Active;
-                        startChatMenuItem.Visible = v.ChatRequest == null || v.ChatRequest.Status != ChatRequestStatus.Active;
+                        cancelInvitationMenuItem.Visible = visitor.ChatRequest != null && visitor.ChatRequest.Status == ChatRequestStatus.Active;
+                        startChatMenuItem.Visible = visitor.ChatRequest == null || visitor.ChatRequest.Status != ChatRequestStatus.Active;
                         var position = visitorGrid.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, true).Location;
 						selectedUserId = ((Visitor) visitorGrid.Rows[e.RowIndex].DataBoundItem).UserId;
 						// The right-clicked row is selected before the menu opens. The menu
@@ -250,10 +250,10 @@ namespace RennoVo
 		{
             if (visitorGrid.SelectedRows.Count == 1)
             {
-				string ret = ((Visitor) visitorGrid.SelectedRows[0].DataBoundItem).GetFirstReferrer();
-				if (!String.IsNullOrEmpty(ret))
+				string referrer = ((Visitor) visitorGrid.SelectedRows[0].DataBoundItem).GetFirstReferrer();
+				if (!String.IsNullOrEmpty(referrer))
 				{
-                    SystemFunctions.OpenWebsite(ret);
+                    SystemFunctions.OpenWebsite(referrer);
 				}
 			}
 		}
@@ -264,12 +264,12 @@ namespace RennoVo
             {
                 if (visitorGrid.SelectedRows.Count == 1)
                 {
-					string ret = ((Visitor) visitorGrid.SelectedRows[0].DataBoundItem).GetFirstReferrer();
-					if (!String.IsNullOrEmpty(ret))
+					string referrer = ((Visitor) visitorGrid.SelectedRows[0].DataBoundItem).GetFirstReferrer();
+					if (!String.IsNullOrEmpty(referrer))
 					{
 						// Clipboard access can fail when another process holds the clipboard. That
 						// failure is reported to the user instead of being ignored.
-						System.Windows.Forms.Clipboard.SetText(ret);
+						System.Windows.Forms.Clipboard.SetText(referrer);
 					}
 				}
 			}
@@ -348,9 +348,9 @@ namespace RennoVo
             {
                 // Every selected row is processed. Only visitors whose request is still Waiting
                 // are queued, and activity is raised for each one queued.
-                foreach (DataGridViewRow r in visitorGrid.SelectedRows)
+                foreach (DataGridViewRow row in visitorGrid.SelectedRows)
                 {
-                    var visitor = (Visitor)r.DataBoundItem;
+                    var visitor = (Visitor)row.DataBoundItem;
                     if (visitor.ChatRequest != null && visitor.ChatRequest.Status == ChatRequestStatus.Active)
                     {
                         DataBox.PostData.CancelInvitations.Enqueue(visitor.UserId);

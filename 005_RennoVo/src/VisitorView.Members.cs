@@ -79,7 +79,7 @@ namespace RennoVo
         /// <summary>
         /// Set once the queue warning has been given in this session.
         /// </summary>
-        private static bool Qbb0nB2seix;
+        private static bool queueWarningGiven;
 
         private bool isMouseHeld;
         private string selectedUserId = string.Empty;
@@ -380,9 +380,9 @@ namespace RennoVo
         /// <summary>
         /// Warns once per session that a visitor waits in the chat queue.
         /// </summary>
-        private static void TriggerGeoFenceAlert()
+        private static void GiveQueueWarning()
         {
-            Qbb0nB2seix = true;
+            queueWarningGiven = true;
             MainForm.RequestMessageCenter(GlobalResources.Language.GetString("QUEUE_WARNING"), GlobalResources.Language.GetString("QUEUE_WARNING_TEXT"), 10, RennoVo.Properties.Resources._32PNG_216_WARNING, MessageCenterType.NewExternChat, string.Empty);
         }
         #endregion

@@ -22,14 +22,14 @@ namespace RennoVo
     {
         #region  Handle Visitors
 
-        private static void UpdateVisitorFromXml(Visitor vo, XmlNode xmlBrowserNode, XmlNode xmlVisitorNode, bool partnerCreated)
+        private static void UpdateVisitorFromXml(Visitor visitor, XmlNode xmlBrowserNode, XmlNode xmlVisitorNode, bool partnerCreated)
         {
             try
             {
-                Uri uriTmp;
+                Uri uri;
                 bool created = false;
 
-                BrowserItem bo = new BrowserItem("");
+                BrowserItem browser = new BrowserItem("");
 
                 try
                 {
@@ -37,18 +37,18 @@ namespace RennoVo
                     // from the one already stored. A visitor whose ip is unchanged keeps its
                     // existing location and host data and goes straight to the browser section,
                     // unless it is not yet registered.
-                    if (xmlVisitorNode.Attributes["ip"] != null && !string.IsNullOrEmpty(xmlVisitorNode.Attributes["ip"].InnerText) && (vo.Ip != Base64.Decode(xmlVisitorNode.Attributes[ConstantAttribute.Ip].InnerText)))
+                    if (xmlVisitorNode.Attributes["ip"] != null && !string.IsNullOrEmpty(xmlVisitorNode.Attributes["ip"].InnerText) && (visitor.Ip != Base64.Decode(xmlVisitorNode.Attributes[ConstantAttribute.Ip].InnerText)))
                     {
                         // A visitor returning under a known user id after being archived gets its
                         // earlier browser history back before the new data is applied, so closed
                         // browsers stay listed.
-                        if (ClosedVisitors.ContainsKey(vo.UserId))
+                        if (ClosedVisitors.ContainsKey(visitor.UserId))
                         {
-                            vo.History = ClosedVisitors[vo.UserId].History;
+                            visitor.History = ClosedVisitors[visitor.UserId].History;
                         }
 
-                        vo.Ip = Base64.Decode(xmlVisitorNode.Attributes[ConstantAttribute.Ip].InnerText);
-                        vo.Host = Base64.Decode(xmlVisitorNode.Attributes[ConstantAttribute.Host].InnerText);
+                        visitor.Ip = Base64.Decode(xmlVisitorNode.Attributes[ConstantAttribute.Ip].InnerText);
+                        visitor.Host = Base64.Decode(xmlVisitorNode.Attributes[ConstantAttribute.Host].InnerText);
 
                         try
                         {
@@ -56,9 +56,9 @@ namespace RennoVo
                             // sends them with a dot decimal separator. Under a comma-decimal
                             // culture, a value such as "52.5" would otherwise fail or be misread.
                             if (xmlVisitorNode.Attributes[ConstantAttribute.Longitude] != null && !string.IsNullOrEmpty(xmlVisitorNode.Attributes[ConstantAttribute.Longitude].InnerText))
-                                vo.Longitude = Convert.ToDouble(Base64.Decode(xmlVisitorNode.Attributes[ConstantAttribute.Longitude].InnerText), CultureInfo.InvariantCulture);
+                                visitor.Longitude = Convert.ToDouble(Base64.Decode(xmlVisitorNode.Attributes[ConstantAttribute.Longitude].InnerText), CultureInfo.InvariantCulture);
                             if (xmlVisitorNode.Attributes[ConstantAttribute.Latitude] != null && !string.IsNullOrEmpty(xmlVisitorNode.Attributes[ConstantAttribute.Latitude].InnerText))
-                                vo.Latitude = Convert.ToDouble(Base64.Decode(xmlVisitorNode.Attributes[ConstantAttribute.Latitude].InnerText), CultureInfo.InvariantCulture);
+                                visitor.Latitude = Convert.ToDouble(Base64.Decode(xmlVisitorNode.Attributes[ConstantAttribute.Latitude].InnerText), CultureInfo.InvariantCulture);
                         }
                         catch
                         {
@@ -70,75 +70,75 @@ namespace RennoVo
 
                         if (xmlVisitorNode.Attributes[ConstantAttribute.Region] != null && !string.IsNullOrEmpty(xmlVisitorNode.Attributes[ConstantAttribute.Region].InnerText))
                         {
-                            vo.Region = Base64.Decode(xmlVisitorNode.Attributes[ConstantAttribute.Region].InnerText);
+                            visitor.Region = Base64.Decode(xmlVisitorNode.Attributes[ConstantAttribute.Region].InnerText);
                         }
                         if (xmlVisitorNode.Attributes[ConstantAttribute.City] != null && !string.IsNullOrEmpty(xmlVisitorNode.Attributes[ConstantAttribute.City].InnerText))
                         {
-                            vo.City = Base64.Decode(xmlVisitorNode.Attributes[ConstantAttribute.City].InnerText);
+                            visitor.City = Base64.Decode(xmlVisitorNode.Attributes[ConstantAttribute.City].InnerText);
                         }
                         if (xmlVisitorNode.Attributes[ConstantAttribute.Isp] != null && !string.IsNullOrEmpty(xmlVisitorNode.Attributes[ConstantAttribute.Isp].InnerText))
                         {
-                            vo.ISP = Base64.Decode(xmlVisitorNode.Attributes[ConstantAttribute.Isp].InnerText);
+                            visitor.ISP = Base64.Decode(xmlVisitorNode.Attributes[ConstantAttribute.Isp].InnerText);
                         }
                         if (xmlVisitorNode.Attributes[ConstantAttribute.Visits] != null && !string.IsNullOrEmpty(xmlVisitorNode.Attributes[ConstantAttribute.Visits].InnerText))
                         {
-                            vo.Visits = Int32.Parse(Base64.Decode(xmlVisitorNode.Attributes[ConstantAttribute.Visits].InnerText));
+                            visitor.Visits = Int32.Parse(Base64.Decode(xmlVisitorNode.Attributes[ConstantAttribute.Visits].InnerText));
                         }
                         if (xmlVisitorNode.Attributes[ConstantAttribute.GeoResult] != null && !string.IsNullOrEmpty(xmlVisitorNode.Attributes[ConstantAttribute.GeoResult].InnerText))
                         {
-                            vo.GeoResult = (GeoResultType)Enum.Parse(typeof(GeoResultType), Base64.Decode(xmlVisitorNode.Attributes[ConstantAttribute.GeoResult].InnerText));
+                            visitor.GeoResult = (GeoResultType)Enum.Parse(typeof(GeoResultType), Base64.Decode(xmlVisitorNode.Attributes[ConstantAttribute.GeoResult].InnerText));
                         }
 
                         // A Blocked geo result is turned into Ok before it is handled, so from
                         // here on a visitor is never treated as geo-blocked.
-                        if (vo.GeoResult == GeoResultType.Blocked)
-                            vo.GeoResult = GeoResultType.Success;
+                        if (visitor.GeoResult == GeoResultType.Blocked)
+                            visitor.GeoResult = GeoResultType.Success;
 
-                        HandleGeoResult(vo);
-                        vo.Resolution = Base64.Decode(xmlVisitorNode.Attributes[ConstantAttribute.Resolution].InnerText);
-                        vo.TimezoneOffset = Base64.Decode(xmlVisitorNode.Attributes[ConstantAttribute.TimezoneOffset].InnerText);
-                        vo.Browser = Base64.Decode(xmlVisitorNode.Attributes[ConstantAttribute.Browser].InnerText);
-                        vo.OperatingSystem = Base64.Decode(xmlVisitorNode.Attributes[ConstantAttribute.OsSystem].InnerText);
-                        vo.Javascript = Base64.Decode(xmlVisitorNode.Attributes[ConstantAttribute.Javascript].InnerText) == ConstantValue.Yes;
+                        HandleGeoResult(visitor);
+                        visitor.Resolution = Base64.Decode(xmlVisitorNode.Attributes[ConstantAttribute.Resolution].InnerText);
+                        visitor.TimezoneOffset = Base64.Decode(xmlVisitorNode.Attributes[ConstantAttribute.TimezoneOffset].InnerText);
+                        visitor.Browser = Base64.Decode(xmlVisitorNode.Attributes[ConstantAttribute.Browser].InnerText);
+                        visitor.OperatingSystem = Base64.Decode(xmlVisitorNode.Attributes[ConstantAttribute.OsSystem].InnerText);
+                        visitor.Javascript = Base64.Decode(xmlVisitorNode.Attributes[ConstantAttribute.Javascript].InnerText) == ConstantValue.Yes;
                         // Exit time arrives as server Unix seconds and is shifted by the server's
                         // time difference into local time. Entry times further down use the same
                         // conversion, so the two can be compared.
-                        vo.VisitLast = new Timestamp(Convert.ToInt32(Base64.Decode(xmlVisitorNode.Attributes[ConstantAttribute.Exittime].InnerText)), ApplicationBaseClass.CurrentServer.TimeDifference, TimeDifferenceOperation.Subtract);
+                        visitor.VisitLast = new Timestamp(Convert.ToInt32(Base64.Decode(xmlVisitorNode.Attributes[ConstantAttribute.Exittime].InnerText)), ApplicationBaseClass.CurrentServer.TimeDifference, TimeDifferenceOperation.Subtract);
 
                         // Country codes are looked up in upper case first, so "de" and "DE"
                         // resolve to the same entry.
                         if (xmlVisitorNode.Attributes[ConstantAttribute.Shortcountryname] != null && !string.IsNullOrEmpty(xmlVisitorNode.Attributes[ConstantAttribute.Shortcountryname].InnerText) && GlobalClass.Countries.ContainsKey(Base64.Decode(xmlVisitorNode.Attributes[ConstantAttribute.Shortcountryname].InnerText).ToUpper()))
                         {
-                            vo.Location = GlobalClass.Countries.GetBrowserCountry(Base64.Decode(xmlVisitorNode.Attributes[ConstantAttribute.Shortcountryname].InnerText).ToUpper());
+                            visitor.Location = GlobalClass.Countries.GetBrowserCountry(Base64.Decode(xmlVisitorNode.Attributes[ConstantAttribute.Shortcountryname].InnerText).ToUpper());
                         }
                         else
                         {
-                            vo.Location = GlobalClass.Countries.GetBrowserCountry(Base64.Decode(xmlVisitorNode.Attributes[ConstantAttribute.Shortcountryname].InnerText));
+                            visitor.Location = GlobalClass.Countries.GetBrowserCountry(Base64.Decode(xmlVisitorNode.Attributes[ConstantAttribute.Shortcountryname].InnerText));
                         }
 
-                        vo.Language = ApplicationBaseClass.Languages.GetBrowserLanguage(Base64.Decode(xmlVisitorNode.Attributes[ConstantAttribute.Language].InnerText));
-                        ManageLocation(vo);
+                        visitor.Language = ApplicationBaseClass.Languages.GetBrowserLanguage(Base64.Decode(xmlVisitorNode.Attributes[ConstantAttribute.Language].InnerText));
+                        ManageLocation(visitor);
                         // Location and host lookup are run after Location and Language are set,
                         // because they work on the updated visitor.
-                        DoLookUp(vo);
+                        DoLookUp(visitor);
 
                         try
                         {
                             // A reverse DNS lookup starts only when IP masking is off and the
                             // server sent no real host (empty, or the same as the ip). The
                             // "pending" text shows until HostCallback completes on a thread-pool
-                            // thread with vo as state.
-                            if (!ApplicationBaseClass.CurrentServer.PHPSiteConfiguration.MaskIP && (String.IsNullOrEmpty(vo.Host) || vo.Ip == vo.Host))
+                            // thread with the visitor as state.
+                            if (!ApplicationBaseClass.CurrentServer.PHPSiteConfiguration.MaskIP && (String.IsNullOrEmpty(visitor.Host) || visitor.Ip == visitor.Host))
                             {
-                                vo.Host = GlobalResources.Language.GetString("pending");
+                                visitor.Host = GlobalResources.Language.GetString("pending");
                                 // IPAddress.Parse throws on a malformed or masked address. The
                                 // empty catch below then leaves Host as "pending" rather than
                                 // aborting the whole update.
-                                Dns.BeginGetHostEntry(IPAddress.Parse(vo.Ip), HostCallback, vo);
+                                Dns.BeginGetHostEntry(IPAddress.Parse(visitor.Ip), HostCallback, visitor);
                             }
-                            else if (String.IsNullOrEmpty(vo.Host) || vo.Host == vo.Ip)
+                            else if (String.IsNullOrEmpty(visitor.Host) || visitor.Host == visitor.Ip)
                             {
-                                vo.Host = GlobalResources.Language.GetString("nohost");
+                                visitor.Host = GlobalResources.Language.GetString("nohost");
                             }
                         }
                         catch
@@ -146,9 +146,9 @@ namespace RennoVo
 
                         }
                     }
-                    else if (!DataBox.RegisteredVisitors.ContainsValue(vo))
+                    else if (!DataBox.RegisteredVisitors.ContainsValue(visitor))
                     {
-                        DataBox.PostData.ExternalReloads.Enqueue(vo.UserId);
+                        DataBox.PostData.ExternalReloads.Enqueue(visitor.UserId);
                         DataBox.ShoutPollNeeded = true;
                         return;
                     }
@@ -159,51 +159,51 @@ namespace RennoVo
                     return;
                 }
 
-                int tmp = 0;
+                int parseStage = 0;
 
                 try
                 {
                     // The browser item is rebuilt from scratch on every update. It replaces the
                     // stored one further down instead of being merged, so any attribute missing
                     // from this node is lost for that browser.
-                    bo = new BrowserItem(Base64.Decode(xmlBrowserNode.Attributes[ConstantAttribute.Id].InnerText));
+                    browser = new BrowserItem(Base64.Decode(xmlBrowserNode.Attributes[ConstantAttribute.Id].InnerText));
 
-                    bo.Referrer = xmlBrowserNode.Attributes[ConstantAttribute.Referrer] != null && !String.IsNullOrEmpty(Base64.Decode(xmlBrowserNode.Attributes[ConstantAttribute.Referrer].InnerText))
-                        && Uri.TryCreate(Base64.Decode(xmlBrowserNode.Attributes[ConstantAttribute.Referrer].InnerText), UriKind.RelativeOrAbsolute, out uriTmp) ? uriTmp : null;
+                    browser.Referrer = xmlBrowserNode.Attributes[ConstantAttribute.Referrer] != null && !String.IsNullOrEmpty(Base64.Decode(xmlBrowserNode.Attributes[ConstantAttribute.Referrer].InnerText))
+                        && Uri.TryCreate(Base64.Decode(xmlBrowserNode.Attributes[ConstantAttribute.Referrer].InnerText), UriKind.RelativeOrAbsolute, out uri) ? uri : null;
 
                     if (xmlBrowserNode.Attributes[ConstantAttribute.SearchString] != null)
                     {
-                        bo.SearchString = Base64.Decode(xmlBrowserNode.Attributes[ConstantAttribute.SearchString].InnerText);
+                        browser.SearchString = Base64.Decode(xmlBrowserNode.Attributes[ConstantAttribute.SearchString].InnerText);
                     }
 
                     if (xmlBrowserNode.Attributes[ConstantAttribute.FullName] != null)
                     {
-                        bo.Fullname = Base64.Decode(xmlBrowserNode.Attributes[ConstantAttribute.FullName].InnerText);
+                        browser.Fullname = Base64.Decode(xmlBrowserNode.Attributes[ConstantAttribute.FullName].InnerText);
                     }
 
                     if (xmlBrowserNode.Attributes[ConstantAttribute.Email] != null)
                     {
-                        bo.Email = Base64.Decode(xmlBrowserNode.Attributes[ConstantAttribute.Email].InnerText);
+                        browser.Email = Base64.Decode(xmlBrowserNode.Attributes[ConstantAttribute.Email].InnerText);
                     }
 
                     if (xmlBrowserNode.Attributes[ConstantAttribute.Company] != null)
                     {
-                        bo.Company = Base64.Decode(xmlBrowserNode.Attributes[ConstantAttribute.Company].InnerText);
+                        browser.Company = Base64.Decode(xmlBrowserNode.Attributes[ConstantAttribute.Company].InnerText);
                     }
 
                     if (xmlBrowserNode.Attributes[ConstantAttribute.Phone] != null)
                     {
-                        bo.Phone = Base64.Decode(xmlBrowserNode.Attributes[ConstantAttribute.Phone].InnerText);
+                        browser.Phone = Base64.Decode(xmlBrowserNode.Attributes[ConstantAttribute.Phone].InnerText);
                     }
 
                     if (xmlBrowserNode.Attributes[ConstantAttribute.OvlContainer] != null)
                     {
-                        bo.OverlayChatContainer = Base64.Decode(xmlBrowserNode.Attributes[ConstantAttribute.OvlContainer].InnerText) == ConstantValue.Yes;
+                        browser.OverlayChatContainer = Base64.Decode(xmlBrowserNode.Attributes[ConstantAttribute.OvlContainer].InnerText) == ConstantValue.Yes;
                     }
 
                     if (xmlBrowserNode.Attributes[ConstantAttribute.OvlChat] != null)
                     {
-                        bo.OverlayChat = Base64.Decode(xmlBrowserNode.Attributes[ConstantAttribute.OvlChat].InnerText) == ConstantValue.Yes;
+                        browser.OverlayChat = Base64.Decode(xmlBrowserNode.Attributes[ConstantAttribute.OvlChat].InnerText) == ConstantValue.Yes;
                     }
 
                     // Custom fields are read from ten numbered attributes (suffix 0 to 9), and
@@ -212,37 +212,37 @@ namespace RennoVo
                     {
                         if (xmlBrowserNode.Attributes[ConstantAttribute.CustomFields + i] != null)
                         {
-                            bo.CustomFields.Add(i, MainForm.GetLocalizedCustomValue(Base64.Decode(xmlBrowserNode.Attributes[ConstantAttribute.CustomFields + i].InnerText),i));
+                            browser.CustomFields.Add(i, MainForm.GetLocalizedCustomValue(Base64.Decode(xmlBrowserNode.Attributes[ConstantAttribute.CustomFields + i].InnerText),i));
                         }
                     }
 
-                    bo.UrlHistory = new List<HistoryUrl>();
-                    // tmp records how far parsing got (1 = attributes done, 5 = inside page
+                    browser.UrlHistory = new List<HistoryUrl>();
+                    // parseStage records how far parsing got (1 = attributes done, 5 = inside page
                     // items), so the error message below shows the failing stage.
-                    tmp = 1;
+                    parseStage = 1;
 
                     // A browser with no page items is accepted only when it is an overlay chat.
                     // Any other browser with an empty history triggers a reload and is not stored.
-                    if (xmlBrowserNode.ChildNodes.Count > 0 || bo.OverlayChat)
+                    if (xmlBrowserNode.ChildNodes.Count > 0 || browser.OverlayChat)
                     {
-                        tmp = 5;
+                        parseStage = 5;
                         foreach (XmlNode childNode in xmlBrowserNode.ChildNodes)
                         {
                             // Items whose url is not a valid URI are skipped completely, including
                             // the first-active and active checks.
-                            if (childNode.Name == "item" && Uri.TryCreate(Base64.Decode(childNode.Attributes["url"].InnerText), UriKind.RelativeOrAbsolute, out uriTmp))
+                            if (childNode.Name == "item" && Uri.TryCreate(Base64.Decode(childNode.Attributes["url"].InnerText), UriKind.RelativeOrAbsolute, out uri))
                             {
-                                Timestamp ftime = new Timestamp(Convert.ToInt32(Base64.Decode(childNode.Attributes["entertime"].InnerText)), ApplicationBaseClass.CurrentServer.TimeDifference, TimeDifferenceOperation.Subtract);
+                                Timestamp enterTime = new Timestamp(Convert.ToInt32(Base64.Decode(childNode.Attributes["entertime"].InnerText)), ApplicationBaseClass.CurrentServer.TimeDifference, TimeDifferenceOperation.Subtract);
                                 // FirstActive only ever moves earlier, to the oldest page entry
                                 // seen. Overlay chat browsers are left out so they do not shift
                                 // the visitor's start time.
-                                if (vo.FirstActive.UnixTimestamp > ftime.UnixTimestamp && !bo.OverlayChat)
+                                if (visitor.FirstActive.UnixTimestamp > enterTime.UnixTimestamp && !browser.OverlayChat)
                                 {
-                                    vo.FirstActive = ftime;
+                                    visitor.FirstActive = enterTime;
                                 }
 
-                                if (!bo.OverlayChat)
-                                    bo.UrlHistory.Add(new HistoryUrl(uriTmp, ftime, Base64.Decode(childNode.Attributes["title"].InnerText), Base64.Decode(childNode.Attributes["hasscreenviewpermission"].InnerText).Equals(ConstantValue.True), Base64.Decode(childNode.Attributes["localleft"].InnerText)));
+                                if (!browser.OverlayChat)
+                                    browser.UrlHistory.Add(new HistoryUrl(uri, enterTime, Base64.Decode(childNode.Attributes["title"].InnerText), Base64.Decode(childNode.Attributes["hasscreenviewpermission"].InnerText).Equals(ConstantValue.True), Base64.Decode(childNode.Attributes["localleft"].InnerText)));
 
                                 if (Base64.Decode(childNode.Attributes["active"].InnerText).Equals(ConstantValue.Yes))
                                 {
@@ -250,9 +250,9 @@ namespace RennoVo
                                     // The queue warning fires only for the page marked active,
                                     // when the browser node carries a chat request id and the
                                     // config enables the warning.
-                                    if (xmlBrowserNode.Attributes["chatrequestid"] != null && GlobalClass.Config.ShowQueueWarning && !Qbb0nB2seix)
+                                    if (xmlBrowserNode.Attributes["chatrequestid"] != null && GlobalClass.Config.ShowQueueWarning && !queueWarningGiven)
                                     {
-                                        TriggerGeoFenceAlert();
+                                        GiveQueueWarning();
                                     }
                                 }
                             }
@@ -260,9 +260,9 @@ namespace RennoVo
                     }
                     else
                     {
-                        if (!DataBox.RegisteredVisitors.ContainsKey(vo.UserId))
+                        if (!DataBox.RegisteredVisitors.ContainsKey(visitor.UserId))
                         {
-                            DataBox.PostData.ExternalReloads.Enqueue(vo.UserId);
+                            DataBox.PostData.ExternalReloads.Enqueue(visitor.UserId);
                             DataBox.ShoutPollNeeded = true;
                         }
                         return;
@@ -271,7 +271,7 @@ namespace RennoVo
                 }
                 catch (Exception exc)
                 {
-                    ErrorHandles.HandleSystemError(exc, true, GlobalClass.Debug, "Error Parsing XML-Visitor-Node. Partner created: " + tmp);
+                    ErrorHandles.HandleSystemError(exc, true, GlobalClass.Debug, "Error Parsing XML-Visitor-Node. Partner created: " + parseStage);
                     return;
                 }
 
@@ -280,50 +280,50 @@ namespace RennoVo
                     // Browsers holds the currently open browsers and History every browser ever
                     // seen. Both are keyed by browser id, so a repeated id overwrites rather than
                     // duplicates.
-                    if (!vo.Browsers.ContainsKey(bo.BrowserID))
+                    if (!visitor.Browsers.ContainsKey(browser.BrowserID))
                     {
-                        vo.Browsers.Add(bo.BrowserID, bo);
+                        visitor.Browsers.Add(browser.BrowserID, browser);
                         // The search string is resolved again only when a new browser is added,
                         // not on updates to a known one.
-                        vo.ResolveSearchString();
+                        visitor.ResolveSearchString();
 
                     }
                     else
                     {
-                        vo.Browsers[bo.BrowserID] = bo;
+                        visitor.Browsers[browser.BrowserID] = browser;
                     }
-                    if (!vo.History.ContainsKey(bo.BrowserID))
+                    if (!visitor.History.ContainsKey(browser.BrowserID))
                     {
-                        vo.History.Add(bo.BrowserID, bo);
+                        visitor.History.Add(browser.BrowserID, browser);
                     }
                     else
                     {
-                        vo.History[bo.BrowserID] = bo;
+                        visitor.History[browser.BrowserID] = browser;
                     }
 
                     // An open details window is refreshed in place so it shows the new data
                     // without being reopened.
-                    if (DataBox.OpenForms.ContainsKey(vo.UserId + OnlineSubFormType.VisitorDetails))
+                    if (DataBox.OpenForms.ContainsKey(visitor.UserId + OnlineSubFormType.VisitorDetails))
                     {
-                        ((VisitorCenter)DataBox.OpenForms[vo.UserId + OnlineSubFormType.VisitorDetails]).BuildValues(vo);
+                        ((VisitorCenter)DataBox.OpenForms[visitor.UserId + OnlineSubFormType.VisitorDetails]).BuildValues(visitor);
                     }
 
                     // Chat requests are tracked only for normal page browsers. Overlay chats and
                     // chat pages are excluded, so a visitor already chatting does not produce a
                     // request entry.
-                    if (!bo.OverlayChat && !bo.GetCurrentPage().IsChatPage)
+                    if (!browser.OverlayChat && !browser.GetCurrentPage().IsChatPage)
                     {
                         if (xmlVisitorNode.Attributes["chatrequestid"] != null)
                         {
-                            vo.ChatRequest = new ChatRequest(vo, Base64.Decode(xmlVisitorNode.Attributes["chatrequestid"].InnerText));
+                            visitor.ChatRequest = new ChatRequest(visitor, Base64.Decode(xmlVisitorNode.Attributes["chatrequestid"].InnerText));
                         }
-                        else if (vo.ChatRequest != null && vo.ChatRequest.BrowserId == bo.BrowserID)
+                        else if (visitor.ChatRequest != null && visitor.ChatRequest.BrowserId == browser.BrowserID)
                         {
                             // When the server no longer reports a request for this browser, a
                             // request that was waiting is marked as ignored.
-                            if (vo.ChatRequest.Status == ChatRequestStatus.Active)
-                                vo.ChatRequest.Status = ChatRequestStatus.Ignored;
-                            vo.ChatRequest = vo.ChatRequest;
+                            if (visitor.ChatRequest.Status == ChatRequestStatus.Active)
+                                visitor.ChatRequest.Status = ChatRequestStatus.Ignored;
+                            visitor.ChatRequest = visitor.ChatRequest;
                         }
                     }
                 }
@@ -339,44 +339,44 @@ namespace RennoVo
                     // first so the status can be set even when no request id was sent.
                     if (xmlVisitorNode.Attributes["ischatrequest"] != null || xmlVisitorNode.Attributes["groupid"] != null)
                     {
-                        if (vo.ChatRequest == null)
-                            vo.ChatRequest = new ChatRequest(vo, string.Empty);
+                        if (visitor.ChatRequest == null)
+                            visitor.ChatRequest = new ChatRequest(visitor, string.Empty);
                         if (xmlVisitorNode.Attributes["ischatrequest"] != null)
-                            vo.ChatRequest.Status = ChatRequestStatus.Active;
+                            visitor.ChatRequest.Status = ChatRequestStatus.Active;
                         else if (xmlVisitorNode.Attributes["groupid"] != null)
-                            vo.ChatRequest.Status = ChatRequestStatus.Ignored;
+                            visitor.ChatRequest.Status = ChatRequestStatus.Ignored;
                     }
 
-                    if (vo.ChatRequest != null && xmlVisitorNode.Attributes["chatrequestbrowser"] != null)
+                    if (visitor.ChatRequest != null && xmlVisitorNode.Attributes["chatrequestbrowser"] != null)
                     {
-                        vo.ChatRequest.BrowserId = Base64.Decode(xmlVisitorNode.Attributes["chatrequestbrowser"].InnerText);
+                        visitor.ChatRequest.BrowserId = Base64.Decode(xmlVisitorNode.Attributes["chatrequestbrowser"].InnerText);
                     }
 
-                    CreateTrafficGraph(vo);
+                    CreateTrafficGraph(visitor);
 
-                    if (!DataBox.RegisteredVisitors.ContainsKey(vo.UserId))
+                    if (!DataBox.RegisteredVisitors.ContainsKey(visitor.UserId))
                     {
                         // Sound and message center alerts fire only on first registration. Later
                         // updates just replace the entry, so each visitor is announced once. The
                         // number shown is the registered count after adding, for example "#3" for
                         // the third visitor.
-                        DataBox.RegisteredVisitors.Add(vo.UserId, vo);
+                        DataBox.RegisteredVisitors.Add(visitor.UserId, visitor);
 
 
-                        if (GlobalClass.CurrentUser.IsExternal(ApplicationBaseClass.CurrentServer.RegisteredGroups) && !vo.IsBlockedByFilter)
+                        if (GlobalClass.CurrentUser.IsExternal(ApplicationBaseClass.CurrentServer.RegisteredGroups) && !visitor.IsBlockedByFilter)
                         {
                             GlobalClass.ActivePlaySoundVisitor = true;
                             if (GlobalClass.Config.MessageCenterNewVisitor)
                             {
                                 // Falls back to the ip when no full name was supplied.
-                                string name = !String.IsNullOrEmpty(bo.Fullname) && bo.Fullname != String.Empty ? bo.Fullname : vo.Ip;
+                                string name = !String.IsNullOrEmpty(browser.Fullname) && browser.Fullname != String.Empty ? browser.Fullname : visitor.Ip;
                                 MainForm.RequestMessageCenter(name, GlobalResources.Language.GetString("label_externals_center_newvisitor") + " #" + DataBox.RegisteredVisitors.Count + ".", 5, Resources._32PNG_FORMS,MessageCenterType.NewVisitor,String.Empty);
                             }
                         }
                     }
                     else
                     {
-                        DataBox.RegisteredVisitors[vo.UserId] = vo;
+                        DataBox.RegisteredVisitors[visitor.UserId] = visitor;
                     }
                 }
                 catch (Exception exc)
@@ -448,16 +448,16 @@ namespace RennoVo
             {
                 // Ids are collected first and archived afterwards, because ArchiveVisitor removes
                 // entries and that would invalidate the running enumeration.
-                List<String> rem = new List<string>();
+                List<String> expiredIds = new List<string>();
 
-                foreach (Visitor vo in DataBox.RegisteredVisitors.Values)
+                foreach (Visitor visitor in DataBox.RegisteredVisitors.Values)
                 {
-                    if (vo != null && vo.Expired)
+                    if (visitor != null && visitor.Expired)
                     {
-                        rem.Add(vo.UserId);
+                        expiredIds.Add(visitor.UserId);
                     }
                 }
-                foreach (string id in rem)
+                foreach (string id in expiredIds)
                 {
                     ArchiveVisitor(id);
                 }
@@ -468,7 +468,7 @@ namespace RennoVo
             }
         }
 
-        private static void HandleGeoResult(Visitor vo)
+        private static void HandleGeoResult(Visitor visitor)
         {
         }
 
