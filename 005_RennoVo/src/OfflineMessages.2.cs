@@ -17,7 +17,7 @@ namespace RennoVo
         {
             m_Loading = false;
             if (_xml != null)
-                vv(_node);
+                ReceiveMessages(_node);
             UpdateStatusDisplay();
         }
 
@@ -129,7 +129,7 @@ namespace RennoVo
                 RemoveFiltered(m_DateTable);
                 UpdateStatusDisplay();
                 dgvMessages.DataSource = m_DateTable;
-                wa();
+                ApplySavedSort();
             }
             catch (Exception exc)
             {
@@ -160,7 +160,7 @@ namespace RennoVo
             {
                 try
                 {
-                    foreach (var ticket in vq)
+                    foreach (var ticket in receivedMessages)
                     {
                         // Each ticket is inserted in its own try, so one failing row is logged and
                         // the rest of the queue is still written.
@@ -225,37 +225,37 @@ namespace RennoVo
                     }
                     // The queue is cleared even when some inserts failed, so failed tickets are
                     // not retried from here.
-                    vq.Clear();
+                    receivedMessages.Clear();
 
                     try
                     {
                         // Editor names are cut to 128 characters before the update; inprogress is
-                        // reset to 0 for entries in vr.
-                        foreach (var id in vr.Keys)
+                        // reset to 0 for entries in closedEditors.
+                        foreach (var id in closedEditors.Keys)
                         {
-                            if (vr[id].Length > 128)
-                                vr[id] = vr[id].Substring(0, 128);
+                            if (closedEditors[id].Length > 128)
+                                closedEditors[id] = closedEditors[id].Substring(0, 128);
                             sql = "UPDATE " + m_MainTable + " SET editor=?,inprogress=0 WHERE id=?;";
                             parameters = new List<DbParameter>();
-                            parameters.Add(OleDbProvider.CreateParameter("editor", vr[id]));
+                            parameters.Add(OleDbProvider.CreateParameter("editor", closedEditors[id]));
                             parameters.Add(OleDbProvider.CreateParameter("id", id));
                             DbProvider.NQuery(sql, parameters);
                         }
-                        vr.Clear();
+                        closedEditors.Clear();
 
-                        // Entries in vs mark the ticket as in progress (inprogress=1); vr is
+                        // These mark the ticket as in progress (inprogress=1); the closed ones are
                         // processed first, so an id present in both ends up in progress.
-                        foreach (var id in vs.Keys)
+                        foreach (var id in inProgressEditors.Keys)
                         {
-                            if (vs[id].Length > 128)
-                                vs[id] = vs[id].Substring(0, 128);
+                            if (inProgressEditors[id].Length > 128)
+                                inProgressEditors[id] = inProgressEditors[id].Substring(0, 128);
                             sql = "UPDATE " + m_MainTable + " SET editor=?,inprogress=1 WHERE id=?;";
                             parameters = new List<DbParameter>();
-                            parameters.Add(OleDbProvider.CreateParameter("editor", vs[id]));
+                            parameters.Add(OleDbProvider.CreateParameter("editor", inProgressEditors[id]));
                             parameters.Add(OleDbProvider.CreateParameter("id", id));
                             DbProvider.NQuery(sql, parameters);
                         }
-                        vs.Clear();
+                        inProgressEditors.Clear();
                     }
                     catch (Exception exc)
                     {
@@ -272,7 +272,7 @@ namespace RennoVo
             {
                 // The reception mark is advanced only after the insert queue is empty and a server
                 // is selected, so the next request does not skip messages that were never written.
-                if (vq.Count == 0 && ApplicationBaseClass.CurrentServer != null)
+                if (receivedMessages.Count == 0 && ApplicationBaseClass.CurrentServer != null)
                     SetLastReception(DataBox.LastReception);
             }
         }

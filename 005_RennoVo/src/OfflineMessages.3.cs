@@ -14,7 +14,7 @@ namespace RennoVo
 		#region RennoVo Methods
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void vv(XmlNode node)
+		private void ReceiveMessages(XmlNode node)
 		{
 			try
 			{
@@ -65,7 +65,7 @@ namespace RennoVo
 										ticket.Image = RennoVo.Properties.Resources._16GIF_023_EMAIL_2_COLOR;
 									else
 										ticket.Image = RennoVo.Properties.Resources._16GIF_024_EMAIL_COLOR;
-									vq.Enqueue(ticket);
+									receivedMessages.Enqueue(ticket);
 								}
 							}
 							catch(Exception ex)
@@ -76,15 +76,15 @@ namespace RennoVo
 						else
 						{
 							string id = (string)Base64.Decode(child.Attributes["id"].Value);
-							// An id already in vr (closed) or vs (in progress) is not added
+							// An id already among the closed or the in-progress editors is not added
 							// again.
-							if(!vr.ContainsKey(id) && Base64.Decode(child.Attributes["st"].Value) == "2")
+							if(!closedEditors.ContainsKey(id) && Base64.Decode(child.Attributes["st"].Value) == "2")
 							{
-								vr.Add(id, (string)Base64.Decode(child.Attributes["ed"].Value));
+								closedEditors.Add(id, (string)Base64.Decode(child.Attributes["ed"].Value));
 							}
-							else if(!vs.ContainsKey(id) && Base64.Decode(child.Attributes["st"].Value) == "1")
+							else if(!inProgressEditors.ContainsKey(id) && Base64.Decode(child.Attributes["st"].Value) == "1")
 							{
-								vs.Add(id, (string)Base64.Decode(child.Attributes["ed"].Value));
+								inProgressEditors.Add(id, (string)Base64.Decode(child.Attributes["ed"].Value));
 							}
 
 							// Status records set the last ticket time only until the first "val"
@@ -106,7 +106,7 @@ namespace RennoVo
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void vw()
+		private void ReplyToSelected()
 		{
 			if(GlobalClass.Status == LogonStatus.LoggedOn)
 			{
@@ -123,7 +123,7 @@ namespace RennoVo
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void vx(bool all)
+		private void MarkAsRead(bool all)
 		{
 			if(all)
 			{
@@ -155,11 +155,11 @@ namespace RennoVo
 					}
 				}
 			}
-			vu();
+			RefreshStatus();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void vy()
+		private void ConfirmDeleteSelected()
 		{
 			if(GlobalClass.Status == LogonStatus.LoggedOn)
 			{
@@ -180,7 +180,7 @@ namespace RennoVo
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private object vz(DataGridViewRow row, int columnIndex)
+		private object GetIconOrCellValue(DataGridViewRow row, int columnIndex)
 		{
 			DataRowView view = (DataRowView)row.DataBoundItem;
 			if(columnIndex == 0)
@@ -215,13 +215,13 @@ namespace RennoVo
 			bool initialSort = m_InitialSort;
 			if(!initialSort)
 			{
-				wb("ColumnCreated", ListSortDirection.Descending);
+				SortByColumn("ColumnCreated", ListSortDirection.Descending);
 				m_InitialSort = true;
 			}
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void wa()
+		private void ApplySavedSort()
 		{
 			// Only the creation column is sorted by the grid; for others, just its header glyph is
 			// set from the saved direction, 1 meaning descending.
@@ -233,7 +233,7 @@ namespace RennoVo
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void wb(string columnName, ListSortDirection direction)
+		private void SortByColumn(string columnName, ListSortDirection direction)
 		{
 			// Any column other than creation is re-sorted by rebuilding the page ordered by
 			// "timestart".

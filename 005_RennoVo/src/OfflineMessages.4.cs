@@ -211,19 +211,19 @@ namespace RennoVo
             {
                 if (e.RowIndex != -1)
                 {
-                    if (vp == null || !vp.Visible)
+                    if (messageViewer == null || !messageViewer.Visible)
                     {
-                        vp = new MessageViewer();
-                        vp.Build((OfflineMessage) dgvMessages.Rows[e.RowIndex].Tag);
-                        vp.Show(this);
+                        messageViewer = new MessageViewer();
+                        messageViewer.Build((OfflineMessage) dgvMessages.Rows[e.RowIndex].Tag);
+                        messageViewer.Show(this);
                     }
                     else
                     {
                         // Setting TopMost on and then off brings the viewer to the front without
                         // keeping it above other windows.
-                        vp.TopMost = true;
-                        vp.TopMost = false;
-                        vp.Build((OfflineMessage) dgvMessages.Rows[e.RowIndex].Tag);
+                        messageViewer.TopMost = true;
+                        messageViewer.TopMost = false;
+                        messageViewer.Build((OfflineMessage) dgvMessages.Rows[e.RowIndex].Tag);
                     }
                     RefreshView(false);
                 }

@@ -16,11 +16,11 @@ namespace RennoVo
     public partial class OfflineMessages : DatabaseControl
     {
         // The open viewer; the messages received and not yet stored; the editors of messages
-        // closed (vr) and taken in progress (vs) at the server, by message id.
-        private MessageViewer vp;
-        private Queue<OfflineMessage> vq = new Queue<OfflineMessage>();
-        private Dictionary<string, string> vr = new Dictionary<string, string>();
-        private Dictionary<string, string> vs = new Dictionary<string, string>();
+        // closed and taken in progress at the server, by message id.
+        private MessageViewer messageViewer;
+        private Queue<OfflineMessage> receivedMessages = new Queue<OfflineMessage>();
+        private Dictionary<string, string> closedEditors = new Dictionary<string, string>();
+        private Dictionary<string, string> inProgressEditors = new Dictionary<string, string>();
         private List<string> m_AddedCustomFields = new List<string>();
         private List<string> m_SelectedIds = new List<string>();
         private bool m_CustomColumnsAdded;
@@ -109,14 +109,14 @@ namespace RennoVo
         #endregion
 
         #region Grid
-        private void vu()
+        private void RefreshStatus()
         {
             this.UpdateStatusDisplay();
         }
 
         private void DeleteSelectedMessages()
         {
-            this.vy();
+            this.ConfirmDeleteSelected();
         }
 
         private static int GetCurrentRow(DataGridView _grid)
@@ -192,7 +192,7 @@ namespace RennoVo
                 return new Timestamp(new DateTime(Convert.ToInt64(view["timestart"]), DateTimeKind.Utc)).ToString();
             if (_columnIndex == this.ColumnStatusText.Index)
                 return view["inprogress"].ToString() == "1" ? TicketStatus.InProgress.ToString() : (view["editor"].ToString().Length > 0 ? TicketStatus.Closed.ToString() : TicketStatus.Open.ToString());
-            return this.vz(_row, _columnIndex);
+            return this.GetIconOrCellValue(_row, _columnIndex);
         }
 
         private List<OfflineMessage> GetSelectedMessages()
@@ -212,7 +212,7 @@ namespace RennoVo
 
         private void tsmiContextReply_Click(object sender, EventArgs e)
         {
-            this.vw();
+            this.ReplyToSelected();
         }
 
         private void tsmiInProgress_Click(object sender, EventArgs e)
@@ -227,12 +227,12 @@ namespace RennoVo
 
         private void tsmiContextMarkRead_Click(object sender, EventArgs e)
         {
-            this.vx(false);
+            this.MarkAsRead(false);
         }
 
         private void tsmiContextMarkAllRead_Click(object sender, EventArgs e)
         {
-            this.vx(true);
+            this.MarkAsRead(true);
         }
 
         private void dgvMessages_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
