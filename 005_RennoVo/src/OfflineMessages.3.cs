@@ -75,16 +75,16 @@ namespace RennoVo
 						}
 						else
 						{
-							string id = (string)Base64.Decode(child.Attributes["id"].Value);
+							string id = Base64.Decode(child.Attributes["id"].Value);
 							// An id already among the closed or the in-progress editors is not added
 							// again.
 							if(!closedEditors.ContainsKey(id) && Base64.Decode(child.Attributes["st"].Value) == "2")
 							{
-								closedEditors.Add(id, (string)Base64.Decode(child.Attributes["ed"].Value));
+								closedEditors.Add(id, Base64.Decode(child.Attributes["ed"].Value));
 							}
 							else if(!inProgressEditors.ContainsKey(id) && Base64.Decode(child.Attributes["st"].Value) == "1")
 							{
-								inProgressEditors.Add(id, (string)Base64.Decode(child.Attributes["ed"].Value));
+								inProgressEditors.Add(id, Base64.Decode(child.Attributes["ed"].Value));
 							}
 
 							// Status records set the last ticket time only until the first "val"
@@ -212,8 +212,7 @@ namespace RennoVo
 		public void ApplySortConfig()
 		{
 			// The default descending sort by creation is applied only once per instance.
-			bool initialSort = m_InitialSort;
-			if(!initialSort)
+			if(!m_InitialSort)
 			{
 				SortByColumn("ColumnCreated", ListSortDirection.Descending);
 				m_InitialSort = true;
@@ -260,7 +259,7 @@ namespace RennoVo
 				if(column.Visible)
 				{
 					widths.Add(column.Width);
-					order.Add(column.DisplayIndex, (string)column.Name);
+					order.Add(column.DisplayIndex, column.Name);
 				}
 			}
 			GlobalClass.Config.OfflineMessagesColumnWidths = widths.ToArray();
