@@ -144,8 +144,8 @@ namespace RennoVo
           {
             // The counter is pre-decremented, so this waits at most 29 seconds for an archive
             // upload before exiting, even if the upload is still running.
-            int num1 = 30;
-            while (this.bottomControl.Archive.IsUploading() && --num1 > 0)
+            int secondsLeft = 30;
+            while (this.bottomControl.Archive.IsUploading() && --secondsLeft > 0)
             {
               Thread.Sleep(1000);
             }
@@ -236,22 +236,21 @@ namespace RennoVo
           if (MainForm.pollFailed || GlobalClass.Debug)
           {
             Exception error = ((WebConnectionArgs) e).Error;
-            string str1 = error.InnerException != null ? error.InnerException.Message : string.Empty;
-            string b;
+            string innerMessage = error.InnerException != null ? error.InnerException.Message : string.Empty;
+            string details;
             if (error.StackTrace == null)
             {
-              b = string.Empty;
+              details = string.Empty;
             }
             else
             {
               string stackTrace = error.StackTrace;
               bool isNetworkAvailable = System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable();
-              b = stackTrace + isNetworkAvailable.ToString();
+              details = stackTrace + isNetworkAvailable.ToString();
             }
-            string str2 = b;
             SystemLog systemLog = this.bottomControl.SystemLog;
-            string[] strArray = new string[5]{ error.Message.Trim(), " ", str2, Environment.NewLine, str1 };
-            systemLog.AnnounceAction(string.Concat(strArray), LogType.Error, false, true, Timestamp.Now(), false);
+            string[] logParts = new string[5]{ error.Message.Trim(), " ", details, Environment.NewLine, innerMessage };
+            systemLog.AnnounceAction(string.Concat(logParts), LogType.Error, false, true, Timestamp.Now(), false);
           }
         }
         catch
@@ -282,10 +281,9 @@ namespace RennoVo
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void HandleIdleResponse(XmlAttribute attribute)
     {
-      string str = Base64.Decode(attribute.InnerText);
-      int num = ServerResponseUser.LogonResponseIdle;
+      string response = Base64.Decode(attribute.InnerText);
       // Only the idle logon code triggers the drop to offline. Any other value is ignored.
-      if (str != num.ToString())
+      if (response != ServerResponseUser.LogonResponseIdle.ToString())
         return;
       // Setting the frequency to 0 makes OnShoutPollCompleted stop scheduling polls.
       ApplicationBaseClass.CurrentServer.PHPSiteConfiguration.PollFrequencyClients = 0;
@@ -312,7 +310,7 @@ namespace RennoVo
       {
         if (DataBox.RegisteredUsers.Count > 0)
         {
-          bool flag = false;
+          bool leaveWritten = false;
           foreach (DynamicCenterControl dynamicCenterControl in DataBox.RegisteredChatControls.Values)
           {
             try
@@ -324,7 +322,7 @@ namespace RennoVo
                 User user = DataBox.RegisteredUsers[dynamicCenterControl.SystemId];
                 if (user.Type == UserType.External && user.UserStatusServer != UserStatus.Offline && DataBox.VisitorChatRooms.ContainsKey(user.SystemId))
                 {
-                  flag = true;
+                  leaveWritten = true;
                   ExternUsers.DisplayLeaveChat(user, GlobalClass.CurrentUser, DataBox.VisitorChatRooms[user.SystemId], DataBox.VisitorChatRooms[user.SystemId].GetMemberNames(GlobalClass.CurrentUser.SystemId));
                 }
               }
@@ -334,7 +332,7 @@ namespace RennoVo
             }
           }
           // The archive is rebuilt only if at least one leave message was written.
-          if (flag)
+          if (leaveWritten)
             this.bottomControl.Archive.RefreshBuild();
         }
       }
@@ -382,21 +380,21 @@ namespace RennoVo
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void UpdateTrayIcon()
     {
-      bool flag = this.IsTrayAnimationNeeded();
+      bool animationNeeded = this.IsTrayAnimationNeeded();
       // The blink timer is reset to 100 ms on every update.
       this.trayBlinkTimer.Interval = 100;
       // When animation stops, one last AnimateTrayIcon call runs before the timer is disabled.
       // With no animation needed it takes the non-animated path and resets the icon.
-      if (this.trayBlinkTimer.Enabled && !flag)
+      if (this.trayBlinkTimer.Enabled && !animationNeeded)
         this.AnimateTrayIcon();
-      this.trayBlinkTimer.Enabled = flag;
-      if (flag)
+      this.trayBlinkTimer.Enabled = animationNeeded;
+      if (animationNeeded)
         return;
       try
       {
-        NotifyStatus local1 = NotifyStatus.Online;
+        NotifyStatus notifyStatus = NotifyStatus.Online;
         MainForm.currentTrayIcon = this.GetTrayIcon(StringLookup.Strings.Get(132190));
-        string str1 = GlobalResources.Language.GetString("ID_307").Replace("%V", System.Windows.Forms.Application.ProductVersion);
+        string toolTip = GlobalResources.Language.GetString("ID_307").Replace("%V", System.Windows.Forms.Application.ProductVersion);
         if (GlobalClass.Status == LogonStatus.LoggedOn)
         {
           if (MainForm.errorCount > 0)
@@ -412,7 +410,7 @@ namespace RennoVo
             }
             else
             {
-              local1 = NotifyStatus.Message;
+              notifyStatus = NotifyStatus.Message;
               if (GlobalClass.Config.IconChatAnnounce && !GlobalClass.Config.IconChatBlink)
                 MainForm.currentTrayIcon = this.GetTrayIcon(StringLookup.Strings.Get(132334));
               else
@@ -427,7 +425,7 @@ namespace RennoVo
             }
             else
             {
-              local1 = NotifyStatus.Queue;
+              notifyStatus = NotifyStatus.Queue;
               MainForm.currentTrayIcon = this.GetStatusIcon();
             }
           }
@@ -439,7 +437,7 @@ namespace RennoVo
             }
             else
             {
-              local1 = NotifyStatus.Message;
+              notifyStatus = NotifyStatus.Message;
               if (GlobalClass.Config.IconTicketAnnounce && !GlobalClass.Config.IconTicketBlink)
                 MainForm.currentTrayIcon = this.GetTrayIcon(StringLookup.Strings.Get(132402));
               else
@@ -448,7 +446,7 @@ namespace RennoVo
           }
           else
             MainForm.currentTrayIcon = this.GetStatusIcon();
-          str1 = string.Concat(new object[8]
+          toolTip = string.Concat(new object[8]
           {
             StringLookup.Strings.Get(132424),
             DataBox.RegisteredUsers.GetExternalOpenUserAmount(),
@@ -464,16 +462,16 @@ namespace RennoVo
           // 70, so only the first 39 characters of the id are kept. If the counter text alone is
           // longer than 59 characters, Substring throws and the catch below leaves the tooltip
           // unchanged.
-          if ((ApplicationBaseClass.CurrentServer.Id + str1).Length >= 64)
-            str1 = ApplicationBaseClass.CurrentServer.Id.Substring(0, 59 - str1.Length) + "<br>" + str1;
+          if ((ApplicationBaseClass.CurrentServer.Id + toolTip).Length >= 64)
+            toolTip = ApplicationBaseClass.CurrentServer.Id.Substring(0, 59 - toolTip.Length) + "<br>" + toolTip;
           else
-            str1 = ApplicationBaseClass.CurrentServer.Id + str1;
+            toolTip = ApplicationBaseClass.CurrentServer.Id + toolTip;
         }
-        if (this.notifyIcon.Text != str1)
-          this.notifyIcon.Text = str1;
-        if (MainForm.currentTrayIcon != null && !flag)
+        if (this.notifyIcon.Text != toolTip)
+          this.notifyIcon.Text = toolTip;
+        if (MainForm.currentTrayIcon != null && !animationNeeded)
           this.notifyIcon.Icon = MainForm.currentTrayIcon;
-        MainForm.lastNotifyStatus = local1;
+        MainForm.lastNotifyStatus = notifyStatus;
       }
       catch
       {
@@ -483,8 +481,8 @@ namespace RennoVo
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void AnimateTrayIcon()
     {
-      bool flag1 = this.IsTrayAnimationNeeded();
-      if (flag1 && MainForm.lastNotifyStatus != NotifyStatus.Message)
+      bool animationNeeded = this.IsTrayAnimationNeeded();
+      if (animationNeeded && MainForm.lastNotifyStatus != NotifyStatus.Message)
       {
         // Animation frames cycle 0 through 7, and the frame number is part of both the icon name
         // and the resource name.
@@ -499,7 +497,7 @@ namespace RennoVo
         this.notifyIcon.Icon = this.GetTrayIcon(StringLookup.Strings.Get(132508) + MainForm.trayAnimationFrame.ToString());
         this.statusSplitButton.Image = (Image) RennoVo.Properties.Resources.ResourceManager.GetObject("Tick" + MainForm.trayAnimationFrame.ToString());
       }
-      else if (flag1)
+      else if (animationNeeded)
       {
         this.notifyIcon.Icon = this.GetTrayIcon(StringLookup.Strings.Get(132586));
       }
