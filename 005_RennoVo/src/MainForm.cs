@@ -185,9 +185,9 @@ namespace RennoVo
               // in seconds, for example 5 → 5000 ms. Each timer fires once (period -1), so every
               // completed poll has to arm the next one.
               if (DataBox.ShoutPollNeeded)
-                this.pollTimer = new System.Threading.Timer(new TimerCallback(this.PollServer), (object) null, 1000, -1);
+                this.pollTimer = new System.Threading.Timer(new TimerCallback(this.PollServer), null, 1000, -1);
               else if (ApplicationBaseClass.CurrentServer != null)
-                this.pollTimer = new System.Threading.Timer(new TimerCallback(this.PollServer), (object) null, ApplicationBaseClass.CurrentServer.PHPSiteConfiguration.PollFrequencyClients * 1000, -1);
+                this.pollTimer = new System.Threading.Timer(new TimerCallback(this.PollServer), null, ApplicationBaseClass.CurrentServer.PHPSiteConfiguration.PollFrequencyClients * 1000, -1);
               GlobalClass.MainWindow.SetStatusImage();
             }
           }
@@ -273,7 +273,7 @@ namespace RennoVo
         // While logged on, or when a special after-poll action is pending, a failed poll is
         // retried after 1 s, not after the usual frequency.
         if (GlobalClass.Status == LogonStatus.LoggedOn || connection.AfterPollAction != MainForm.pollContinueAction)
-          this.pollTimer = new System.Threading.Timer(new TimerCallback(this.PollServer), (object) null, 1000, -1);
+          this.pollTimer = new System.Threading.Timer(new TimerCallback(this.PollServer), null, 1000, -1);
         GlobalClass.MainWindow.SetStatusImage();
       }
     }
@@ -528,7 +528,7 @@ namespace RennoVo
         this.SetStatusImage();
         // The server is cleared before the databases are closed and before a relogin. The Relogin
         // branch restores the status saved before logoff.
-        ApplicationBaseClass.CurrentServer = (Server) null;
+        ApplicationBaseClass.CurrentServer = null;
         this.UpdateMenuItems();
         MainForm.pollFailureCount = 0;
         this.bottomControl.SystemLog.AnnounceAction(GlobalResources.Language.GetString("ID_634"), LogType.Information, true, true, Timestamp.Now(), false);
