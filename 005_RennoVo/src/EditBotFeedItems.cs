@@ -112,21 +112,21 @@ namespace RennoVo
         {
             // The Guid's "N" format gives 32 hex digits with no dashes, and it serves as the
             // entry's key in BotFeedList.
-            BotFeed item = new BotFeed
+            BotFeed feed = new BotFeed
             {
                 Id = Guid.NewGuid().ToString("N")
             };
             // The editor opens blank with exact matching as the default search mode.
-            EditBotFeedItem item2 = new EditBotFeedItem(string.Empty, string.Empty, BotFeedSearchType.Exactly, string.Empty, false, string.Empty);
-            if (item2.ShowDialog(this) == DialogResult.OK)
+            EditBotFeedItem editor = new EditBotFeedItem(string.Empty, string.Empty, BotFeedSearchType.Exactly, string.Empty, false, string.Empty);
+            if (editor.ShowDialog(this) == DialogResult.OK)
             {
-                item.ResourceId = item2.ResourceId;
-                item.AnswerText = item2.AnswerText;
-                item.SearchType = item2.SearchType;
-                item.Tags = item2.Tags;
-                item.Languages = item2.Languages;
-                item.NewWindow = item2.NewWindow;
-                this.items_lbDocuments.Items.Add(item);
+                feed.ResourceId = editor.ResourceId;
+                feed.AnswerText = editor.AnswerText;
+                feed.SearchType = editor.SearchType;
+                feed.Tags = editor.Tags;
+                feed.Languages = editor.Languages;
+                feed.NewWindow = editor.NewWindow;
+                this.items_lbDocuments.Items.Add(feed);
                 this.btnApply.Enabled = true;
             }
         }
@@ -138,19 +138,19 @@ namespace RennoVo
             if (this.items_lbDocuments.SelectedItems.Count == 1)
             {
                 BotFeed selectedItem = (BotFeed)this.items_lbDocuments.SelectedItems[0];
-                EditBotFeedItem item = new EditBotFeedItem(selectedItem.Tags, selectedItem.ResourceId, selectedItem.SearchType, selectedItem.AnswerText, selectedItem.NewWindow, selectedItem.Languages);
-                if (item.ShowDialog(this) == DialogResult.OK)
+                EditBotFeedItem editor = new EditBotFeedItem(selectedItem.Tags, selectedItem.ResourceId, selectedItem.SearchType, selectedItem.AnswerText, selectedItem.NewWindow, selectedItem.Languages);
+                if (editor.ShowDialog(this) == DialogResult.OK)
                 {
                     // Removing and re-adding the entry makes the list box show the edited text,
                     // since it caches each item's display string. The entry moves to the end of
                     // the list.
                     this.items_lbDocuments.Items.Remove(selectedItem);
-                    selectedItem.ResourceId = item.ResourceId;
-                    selectedItem.AnswerText = item.AnswerText;
-                    selectedItem.NewWindow = item.NewWindow;
-                    selectedItem.Tags = item.Tags;
-                    selectedItem.Languages = item.Languages;
-                    selectedItem.SearchType = item.SearchType;
+                    selectedItem.ResourceId = editor.ResourceId;
+                    selectedItem.AnswerText = editor.AnswerText;
+                    selectedItem.NewWindow = editor.NewWindow;
+                    selectedItem.Tags = editor.Tags;
+                    selectedItem.Languages = editor.Languages;
+                    selectedItem.SearchType = editor.SearchType;
                     this.items_lbDocuments.Items.Add(selectedItem);
                     this.btnApply.Enabled = true;
                 }

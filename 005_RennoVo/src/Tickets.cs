@@ -12,7 +12,7 @@ namespace RennoVo
 		/// for the server only when signed on. Nothing happens unless exactly one row is selected
 		/// and the ticket's base message came from a visitor.
 		/// </summary>
-		private void OnCreateFilterClick(object e, EventArgs m)
+		private void OnCreateFilterClick(object sender, EventArgs e)
 		{
 			if (dgTable.SelectedRows.Count == 1)
 			{
@@ -21,8 +21,8 @@ namespace RennoVo
 				if (message != null && message.Type == TicketMessageType.Visitor)
 				{
 					var filter = new Filter {IP = dgTable.SelectedRows[0].Cells["ColIp"].Value.ToString(), UserID = message.SenderId, ActiveFilterIpAddress = true, ActiveFilterUserID = true};
-					var fe = new EditFilter(filter);
-					if (fe.ShowDialog(this) == DialogResult.OK)
+					var filterEditor = new EditFilter(filter);
+					if (filterEditor.ShowDialog(this) == DialogResult.OK)
 					{
 						// Without a signed-on session the edited filter is dropped and the
 						// operator is told instead.
@@ -30,8 +30,8 @@ namespace RennoVo
 						{
 							// Marks the filter as a block before it is queued, so the server
 							// treats it as one.
-							fe.Filter.PostActionType = PostActionType.Block;
-							DataBox.PostData.Filters.Enqueue(fe.Filter);
+							filterEditor.Filter.PostActionType = PostActionType.Block;
+							DataBox.PostData.Filters.Enqueue(filterEditor.Filter);
 							DataBox.SetActivity(true);
 						}
 						else
