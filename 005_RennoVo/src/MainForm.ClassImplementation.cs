@@ -149,9 +149,9 @@ namespace RennoVo
 
         private void ChangePass(bool force)
         {
-            ChangePassword cp = new ChangePassword(force);
-            cp.ShowDialog(this);
-            if (cp.DialogResult == DialogResult.OK)
+            ChangePassword passwordDialog = new ChangePassword(force);
+            passwordDialog.ShowDialog(this);
+            if (passwordDialog.DialogResult == DialogResult.OK)
             {
                 // A password changed while not logged on cannot be sent now, so the user is asked
                 // to log on again.
@@ -163,11 +163,11 @@ namespace RennoVo
                 else
                 {
                     Authentication auth = new
-                        Authentication(GlobalClass.CurrentUser.SystemId, cp.NewPassword, cp.OldPass);
+                        Authentication(GlobalClass.CurrentUser.SystemId, passwordDialog.NewPassword, passwordDialog.OldPass);
                     // The change is queued and activity is flagged so the next server exchange
                     // sends it.
                     DataBox.PostData.Passwords.Enqueue(auth);
-                    this.changedPassword = cp.NewPassword;
+                    this.changedPassword = passwordDialog.NewPassword;
                     DataBox.SetActivity(true);
                 }
             }
@@ -178,8 +178,8 @@ namespace RennoVo
             // The old geo tracking value is kept so the geo control is rebuilt only when the
             // setting changed.
             bool useGeoTracking = GlobalClass.Config.UseGeoTracking;
-            ConfigForm f = new ConfigForm();
-            if (f.ShowDialog(this) == DialogResult.OK)
+            ConfigForm configForm = new ConfigForm();
+            if (configForm.ShowDialog(this) == DialogResult.OK)
             {
                 UpdateStatusLabels();
                
@@ -262,22 +262,21 @@ namespace RennoVo
             catch (Exception exc) { ErrorHandles.HandleSystemError(exc, true, GlobalClass.Debug, Base64.Encode("Operation failed(Debug:On)")); }
         }
         
-        private void SetLeftPanelVisible(bool e)
+        private void SetLeftPanelVisible(bool show)
         {
-            GlobalClass.Config.ShowLeftPanel = e;
-            leftPanelMenuItem.Checked = e;
-            leftSplitContainer.Panel1Collapsed = !e;
+            GlobalClass.Config.ShowLeftPanel = show;
+            leftPanelMenuItem.Checked = show;
+            leftSplitContainer.Panel1Collapsed = !show;
             // A collapsed left panel leaves a 3 pixel left padding on the center control.
             centerControl.Padding = new Padding(leftSplitContainer.Panel1Collapsed ? 3 : 0, centerControl.Padding.Top, centerControl.Padding.Right, centerControl.Padding.Bottom);
         }
 
-        private void SetRightPanelVisible(bool panelIsCollapsed)
+        private void SetRightPanelVisible(bool show)
         {
-            // The parameter is true when the right panel is shown, despite its name.
-            GlobalClass.Config.ShowRightPanel = panelIsCollapsed;
-            rightPanelMenuItem.Checked = panelIsCollapsed;
-            rightPanelButton.Checked = panelIsCollapsed;
-            rightSplitContainer.Panel2Collapsed = !panelIsCollapsed;
+            GlobalClass.Config.ShowRightPanel = show;
+            rightPanelMenuItem.Checked = show;
+            rightPanelButton.Checked = show;
+            rightSplitContainer.Panel2Collapsed = !show;
             // A collapsed right panel leaves a 3 pixel right padding on the center control.
             centerControl.Padding = new Padding(centerControl.Padding.Left, centerControl.Padding.Top, rightSplitContainer.Panel2Collapsed ? 3 : 0, centerControl.Padding.Bottom);
         }

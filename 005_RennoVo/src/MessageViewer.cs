@@ -29,7 +29,7 @@ namespace RennoVo
             btInProgress.Enabled = _message.Status == TicketStatus.Open;
         }
 
-		private void OnBtEmailClick(object e, EventArgs _event)
+		private void OnBtEmailClick(object sender, EventArgs e)
 		{
             string subject;
             // The literal placeholder means no subject was configured, so the localized default is
@@ -43,23 +43,23 @@ namespace RennoVo
             SystemFunctions.PrepareEmail(tbEmail.Text, subject, body, GlobalClass.Config.EscapeMailto);
 		}
 		
-		private void OnBtCloseClick(object e, EventArgs _event)
+		private void OnBtCloseClick(object sender, EventArgs e)
 		{
 			Close();
 		}
 
-		private void OnFormLoad(object e, EventArgs _event)
+		private void OnFormLoad(object sender, EventArgs e)
 		{
 			btClose.Focus();
 		}
-        private void OnBtAcceptClick(object e, EventArgs _event)
+        private void OnBtAcceptClick(object sender, EventArgs e)
         {
             // Both buttons are disabled only when the status change reports success; on failure
             // they stay enabled so the operator can retry.
             btAccept.Enabled = btInProgress.Enabled = !OfflineMessages.ChangeMessageStatus(new System.Collections.Generic.List<OfflineMessage>(new OfflineMessage[] { (OfflineMessage)Tag }), TicketStatus.Closed);
         }
 
-        private void OnBtInProgressClick(object e, EventArgs _event)
+        private void OnBtInProgressClick(object sender, EventArgs e)
         {
             btInProgress.Enabled = !OfflineMessages.ChangeMessageStatus(new System.Collections.Generic.List<OfflineMessage>(new OfflineMessage[] { (OfflineMessage)Tag }), TicketStatus.InProgress);
         }
