@@ -165,7 +165,7 @@ namespace RennoVo.Tests
             ClickRowMenuItem(v, "startChatMenuItem");
             Assert.True(TrackAnswers(page, "\"operator_id\":\"client_visit\""), "second invitation did not reach the stand-in");
 
-            ClickRowMenuItem(v, "_copyInformationToolStripMenuItem2");
+            ClickRowMenuItem(v, "copyDetailsMenuItem");
             Assert.Contains("http://shop.example/", client.Ui(() => Clipboard.GetText()));
         }
 
@@ -233,8 +233,8 @@ namespace RennoVo.Tests
         {
             DataGridViewColumn column = client.Ui(() => VisitorGrid.Columns["MonitoringPageUrl"]);
             client.Ui(() => GridClick(column.Index, -1, MouseButtons.Right));
-            Assert.True(client.Ui(() => Member<ContextMenuStrip>(client.Form.BottomControl.VisitorView, "contextMenuStripInvitation").Visible), "header menu not open");
-            client.Form.BeginInvoke(new Action(Member<ToolStripMenuItem>(client.Form.BottomControl.VisitorView, "_jumpToPageVisitorsToolStripMenuItem").PerformClick));
+            Assert.True(client.Ui(() => Member<ContextMenuStrip>(client.Form.BottomControl.VisitorView, "headerContextMenu").Visible), "header menu not open");
+            client.Form.BeginInvoke(new Action(Member<ToolStripMenuItem>(client.Form.BottomControl.VisitorView, "editColumnsMenuItem").PerformClick));
             Form columns = null;
             Assert.True(client.WaitFor(() => (columns = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Controls.OfType<CheckedListBox>().Any())) != null, 10), "columns dialog not shown");
             try

@@ -26,15 +26,15 @@ namespace RennoVo
         this.overlayChatMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.declineChatToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
-        this._copyInformationToolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
+        this.copyDetailsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this._copyIPPToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
         this._runJavaScriptCodeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
         this.archivedChatsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.toolStripSeparator5 = new System.Windows.Forms.ToolStripSeparator();
-        this.ignoreVisitorFromMonitoringToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-        this._kickVisitorFromServerToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+        this.openReferrerMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+        this.copyReferrerMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.sortDelayTimer = new System.Windows.Forms.Timer(this.components);
         this.hoverTimer = new System.Windows.Forms.Timer(this.components);
         this.mainPanel = new System.Windows.Forms.Panel();
@@ -78,15 +78,15 @@ namespace RennoVo
         this.MonitoringExtraColumn7 = new System.Windows.Forms.DataGridViewTextBoxColumn();
         this.MonitoringExtraColumn8 = new System.Windows.Forms.DataGridViewTextBoxColumn();
         this.MonitoringExtraColumn9 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-        this.contextMenuStripInvitation = new System.Windows.Forms.ContextMenuStrip(this.components);
-        this._jumpToPageVisitorsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+        this.headerContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
+        this.editColumnsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.toolStripSeparator7 = new System.Windows.Forms.ToolStripSeparator();
-        this._acceptInvitationVisitorsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+        this.autoSizeColumnsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.visitorContextMenu.SuspendLayout();
         this.mainPanel.SuspendLayout();
         this.headerStripVisitors.SuspendLayout();
         ((System.ComponentModel.ISupportInitialize)(this.visitorGrid)).BeginInit();
-        this.contextMenuStripInvitation.SuspendLayout();
+        this.headerContextMenu.SuspendLayout();
         this.SuspendLayout();
         // contextMenuStripVisitors
         this.visitorContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
@@ -98,15 +98,15 @@ namespace RennoVo
         this.overlayChatMenuItem,
         this.declineChatToolStripMenuItem,
         this.toolStripSeparator4,
-        this._copyInformationToolStripMenuItem2,
+        this.copyDetailsMenuItem,
         this._copyIPPToolStripMenuItem,
         this.toolStripSeparator3,
         this._runJavaScriptCodeToolStripMenuItem,
         this.toolStripSeparator1,
         this.archivedChatsMenuItem,
         this.toolStripSeparator5,
-        this.ignoreVisitorFromMonitoringToolStripMenuItem,
-        this._kickVisitorFromServerToolStripMenuItem});
+        this.openReferrerMenuItem,
+        this.copyReferrerMenuItem});
         this.visitorContextMenu.Name = "contextMenuStripVisitors";
         this.visitorContextMenu.RenderMode = System.Windows.Forms.ToolStripRenderMode.System;
         resources.ApplyResources(this.visitorContextMenu, "contextMenuStripVisitors");
@@ -133,9 +133,9 @@ namespace RennoVo
         this.sendMessageToolStripMenuItem.Name = "sendMessageToolStripMenuItem";
         this.sendMessageToolStripMenuItem.Click += new System.EventHandler(this.SendMessageToolStripMenuItemClick);
         // bannToolStripMenuItem
-        resources.ApplyResources(this.overlayChatMenuItem, "bannToolStripMenuItem");
+        resources.ApplyResources(this.overlayChatMenuItem, "overlayChatMenuItem");
         this.overlayChatMenuItem.Image = global::RennoVo.Properties.Resources._16PNG_MESSAGE;
-        this.overlayChatMenuItem.Name = "bannToolStripMenuItem";
+        this.overlayChatMenuItem.Name = "overlayChatMenuItem";
         this.overlayChatMenuItem.Click += new System.EventHandler(this.OverlayChatClick);
         // declineChatToolStripMenuItem
         resources.ApplyResources(this.declineChatToolStripMenuItem, "declineChatToolStripMenuItem");
@@ -144,10 +144,10 @@ namespace RennoVo
         // toolStripSeparator4
         this.toolStripSeparator4.Name = "toolStripSeparator4";
         resources.ApplyResources(this.toolStripSeparator4, "toolStripSeparator4");
-        // _copyInformationToolStripMenuItem2
-        resources.ApplyResources(this._copyInformationToolStripMenuItem2, "_copyInformationToolStripMenuItem2");
-        this._copyInformationToolStripMenuItem2.Name = "_copyInformationToolStripMenuItem2";
-        this._copyInformationToolStripMenuItem2.Click += new System.EventHandler(this.CopyInformationToolStripMenuItem2Click);
+        // copyDetailsMenuItem
+        resources.ApplyResources(this.copyDetailsMenuItem, "copyDetailsMenuItem");
+        this.copyDetailsMenuItem.Name = "copyDetailsMenuItem";
+        this.copyDetailsMenuItem.Click += new System.EventHandler(this.CopyDetailsClick);
         // _copyIPPToolStripMenuItem
         resources.ApplyResources(this._copyIPPToolStripMenuItem, "_copyIPPToolStripMenuItem");
         this._copyIPPToolStripMenuItem.Name = "_copyIPPToolStripMenuItem";
@@ -163,21 +163,21 @@ namespace RennoVo
         this.toolStripSeparator1.Name = "toolStripSeparator1";
         resources.ApplyResources(this.toolStripSeparator1, "toolStripSeparator1");
         // watchToolStripMenuItem
-        resources.ApplyResources(this.archivedChatsMenuItem, "watchToolStripMenuItem");
+        resources.ApplyResources(this.archivedChatsMenuItem, "archivedChatsMenuItem");
         this.archivedChatsMenuItem.Image = global::RennoVo.Properties.Resources._16PNG_081_FILE_MANAGER_COLOR;
-        this.archivedChatsMenuItem.Name = "watchToolStripMenuItem";
+        this.archivedChatsMenuItem.Name = "archivedChatsMenuItem";
         this.archivedChatsMenuItem.Click += new System.EventHandler(this.OpenConversationsClick);
         // toolStripSeparator5
         this.toolStripSeparator5.Name = "toolStripSeparator5";
         resources.ApplyResources(this.toolStripSeparator5, "toolStripSeparator5");
-        // ignoreVisitorFromMonitoringToolStripMenuItem
-        resources.ApplyResources(this.ignoreVisitorFromMonitoringToolStripMenuItem, "ignoreVisitorFromMonitoringToolStripMenuItem");
-        this.ignoreVisitorFromMonitoringToolStripMenuItem.Name = "ignoreVisitorFromMonitoringToolStripMenuItem";
-        this.ignoreVisitorFromMonitoringToolStripMenuItem.Click += new System.EventHandler(this.OpenReferrerClick);
-        // _kickVisitorFromServerToolStripMenuItem
-        resources.ApplyResources(this._kickVisitorFromServerToolStripMenuItem, "_kickVisitorFromServerToolStripMenuItem");
-        this._kickVisitorFromServerToolStripMenuItem.Name = "_kickVisitorFromServerToolStripMenuItem";
-        this._kickVisitorFromServerToolStripMenuItem.Click += new System.EventHandler(this.CopyReferrerClick);
+        // openReferrerMenuItem
+        resources.ApplyResources(this.openReferrerMenuItem, "openReferrerMenuItem");
+        this.openReferrerMenuItem.Name = "openReferrerMenuItem";
+        this.openReferrerMenuItem.Click += new System.EventHandler(this.OpenReferrerClick);
+        // copyReferrerMenuItem
+        resources.ApplyResources(this.copyReferrerMenuItem, "copyReferrerMenuItem");
+        this.copyReferrerMenuItem.Name = "copyReferrerMenuItem";
+        this.copyReferrerMenuItem.Click += new System.EventHandler(this.CopyReferrerClick);
         // updateTimer
         this.sortDelayTimer.Interval = 400;
         this.sortDelayTimer.Tick += new System.EventHandler(this.ApplySortTick);
@@ -588,27 +588,27 @@ namespace RennoVo
         this.MonitoringExtraColumn9.Name = "MonitoringExtraColumn9";
         this.MonitoringExtraColumn9.ReadOnly = true;
         this.MonitoringExtraColumn9.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-        // contextMenuStripInvitation
-        this.contextMenuStripInvitation.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-        this._jumpToPageVisitorsToolStripMenuItem,
+        // headerContextMenu
+        this.headerContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+        this.editColumnsMenuItem,
         this.toolStripSeparator7,
-        this._acceptInvitationVisitorsToolStripMenuItem});
-        this.contextMenuStripInvitation.Name = "contextMenuStripVisitors";
-        this.contextMenuStripInvitation.RenderMode = System.Windows.Forms.ToolStripRenderMode.System;
-        resources.ApplyResources(this.contextMenuStripInvitation, "contextMenuStripInvitation");
-        this.contextMenuStripInvitation.Opening += new System.ComponentModel.CancelEventHandler(this.headerContextMenu_Opening);
-        // _jumpToPageVisitorsToolStripMenuItem
-        resources.ApplyResources(this._jumpToPageVisitorsToolStripMenuItem, "_jumpToPageVisitorsToolStripMenuItem");
-        this._jumpToPageVisitorsToolStripMenuItem.Name = "_jumpToPageVisitorsToolStripMenuItem";
-        this._jumpToPageVisitorsToolStripMenuItem.Click += new System.EventHandler(this.EditColumnsClick);
+        this.autoSizeColumnsMenuItem});
+        this.headerContextMenu.Name = "contextMenuStripVisitors";
+        this.headerContextMenu.RenderMode = System.Windows.Forms.ToolStripRenderMode.System;
+        resources.ApplyResources(this.headerContextMenu, "headerContextMenu");
+        this.headerContextMenu.Opening += new System.ComponentModel.CancelEventHandler(this.headerContextMenu_Opening);
+        // editColumnsMenuItem
+        resources.ApplyResources(this.editColumnsMenuItem, "editColumnsMenuItem");
+        this.editColumnsMenuItem.Name = "editColumnsMenuItem";
+        this.editColumnsMenuItem.Click += new System.EventHandler(this.EditColumnsClick);
         // toolStripSeparator7
         this.toolStripSeparator7.Name = "toolStripSeparator7";
         resources.ApplyResources(this.toolStripSeparator7, "toolStripSeparator7");
-        // _acceptInvitationVisitorsToolStripMenuItem
-        this._acceptInvitationVisitorsToolStripMenuItem.CheckOnClick = true;
-        resources.ApplyResources(this._acceptInvitationVisitorsToolStripMenuItem, "_acceptInvitationVisitorsToolStripMenuItem");
-        this._acceptInvitationVisitorsToolStripMenuItem.Name = "_acceptInvitationVisitorsToolStripMenuItem";
-        this._acceptInvitationVisitorsToolStripMenuItem.CheckedChanged += new System.EventHandler(this.AutoSizeColumnsClick);
+        // autoSizeColumnsMenuItem
+        this.autoSizeColumnsMenuItem.CheckOnClick = true;
+        resources.ApplyResources(this.autoSizeColumnsMenuItem, "autoSizeColumnsMenuItem");
+        this.autoSizeColumnsMenuItem.Name = "autoSizeColumnsMenuItem";
+        this.autoSizeColumnsMenuItem.CheckedChanged += new System.EventHandler(this.AutoSizeColumnsClick);
         // VisitorView
         this.BackColor = System.Drawing.SystemColors.Control;
         this.Controls.Add(this.visitorGrid);
@@ -620,7 +620,7 @@ namespace RennoVo
         this.headerStripVisitors.ResumeLayout(false);
         this.headerStripVisitors.PerformLayout();
         ((System.ComponentModel.ISupportInitialize)(this.visitorGrid)).EndInit();
-        this.contextMenuStripInvitation.ResumeLayout(false);
+        this.headerContextMenu.ResumeLayout(false);
         this.ResumeLayout(false);
         }
 

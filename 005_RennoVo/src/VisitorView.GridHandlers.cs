@@ -35,7 +35,7 @@ namespace RennoVo
                     else if (e.Button == MouseButtons.Right)
                     {
                         var position = visitorGrid.GetColumnDisplayRectangle(e.ColumnIndex, true).Location;
-                        contextMenuStripInvitation.Show(visitorGrid, new Point(position.X + e.X, position.Y + e.Y));
+                        headerContextMenu.Show(visitorGrid, new Point(position.X + e.X, position.Y + e.Y));
                     }
                     else if (e.RowIndex == -1)
                     {
@@ -331,12 +331,12 @@ namespace RennoVo
 		
 		private void headerContextMenu_Opening(object sender, CancelEventArgs e)
 		{		
-			_acceptInvitationVisitorsToolStripMenuItem.Checked = GlobalClass.Config.VisitorViewAutoSizeColumns;
+			autoSizeColumnsMenuItem.Checked = GlobalClass.Config.VisitorViewAutoSizeColumns;
 		}
 		
 		private void AutoSizeColumnsClick(object sender, EventArgs e)
 		{
-			GlobalClass.Config.VisitorViewAutoSizeColumns = _acceptInvitationVisitorsToolStripMenuItem.Checked;
+			GlobalClass.Config.VisitorViewAutoSizeColumns = autoSizeColumnsMenuItem.Checked;
 		}
 
 		private void CancelInvitationsClick(object sender, EventArgs e)

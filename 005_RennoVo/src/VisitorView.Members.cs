@@ -12,21 +12,21 @@ namespace RennoVo
     public partial class VisitorView : UserControl
     {
         #region Designer fields
-        private System.Windows.Forms.ToolStripMenuItem _acceptInvitationVisitorsToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem _copyInformationToolStripMenuItem2;
+        private System.Windows.Forms.ToolStripMenuItem autoSizeColumnsMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem copyDetailsMenuItem;
         private System.Windows.Forms.ToolStripMenuItem _copyIPPToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem _jumpToPageVisitorsToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem _kickVisitorFromServerToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem editColumnsMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem copyReferrerMenuItem;
         private System.Windows.Forms.ToolStripMenuItem _mergeVisitorsToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem _runJavaScriptCodeToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem archivedChatsMenuItem;
         private System.Windows.Forms.ToolStripMenuItem cancelInvitationMenuItem;
         private System.ComponentModel.IContainer components;
-        private System.Windows.Forms.ContextMenuStrip contextMenuStripInvitation;
+        private System.Windows.Forms.ContextMenuStrip headerContextMenu;
         private System.Windows.Forms.ToolStripMenuItem declineChatToolStripMenuItem;
         private RennoVo.HeaderStrip headerStripVisitors;
         private System.Windows.Forms.Timer hoverTimer;
-        private System.Windows.Forms.ToolStripMenuItem ignoreVisitorFromMonitoringToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem openReferrerMenuItem;
         private System.Windows.Forms.Panel mainPanel;
         private System.Windows.Forms.DataGridViewTextBoxColumn MonitoringBrowser;
         private System.Windows.Forms.DataGridViewTextBoxColumn MonitoringBrowserImage;
@@ -450,7 +450,7 @@ namespace RennoVo
             }
         }
 
-        private void CopyInformationToolStripMenuItem2Click(object sender, EventArgs e)
+        private void CopyDetailsClick(object sender, EventArgs e)
         {
             Visitor visitor = this.GetSelectedVisitor();
             if (visitor == null)
