@@ -183,7 +183,7 @@ namespace RennoVo
         this.sortDelayTimer.Tick += new System.EventHandler(this.ApplySortTick);
         // doubleClickTimer
         this.hoverTimer.Interval = 200;
-        this.hoverTimer.Tick += new System.EventHandler(this.DoubleClickTimerTick);
+        this.hoverTimer.Tick += new System.EventHandler(this.HoverTimerTick);
         // mainPanel
         this.mainPanel.Controls.Add(this.headerStripVisitors);
         resources.ApplyResources(this.mainPanel, "mainPanel");
@@ -287,13 +287,13 @@ namespace RennoVo
         this.visitorGrid.RowTemplate.Height = 19;
         this.visitorGrid.RowTemplate.Resizable = System.Windows.Forms.DataGridViewTriState.False;
         this.visitorGrid.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-        this.visitorGrid.CellMouseUp += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.HandleCellDoubleClick);
-        this.visitorGrid.CellMouseLeave += new System.Windows.Forms.DataGridViewCellEventHandler(this.OnCellContentClick);
-        this.visitorGrid.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.OnGridMouseLeave);
+        this.visitorGrid.CellMouseUp += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.HandleGridCellMouseUp);
+        this.visitorGrid.CellMouseLeave += new System.Windows.Forms.DataGridViewCellEventHandler(this.OnGridCellMouseLeave);
+        this.visitorGrid.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.OnGridMouseWheel);
         this.visitorGrid.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.HandleGridCellMouseDown);
         // Mono raises no cell mouse events for the column headers, only their click.
         this.visitorGrid.ColumnHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.HandleGridCellMouseDown);
-        this.visitorGrid.ColumnHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.HandleCellDoubleClick);
+        this.visitorGrid.ColumnHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.HandleGridCellMouseUp);
         this.visitorGrid.CellMouseMove += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.UpdateGridCursor);
         this.visitorGrid.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.OnGridDataError);
         this.visitorGrid.KeyDown += new System.Windows.Forms.KeyEventHandler(this.HandleGridKeyDown);

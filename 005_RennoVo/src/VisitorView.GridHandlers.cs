@@ -163,12 +163,12 @@ namespace RennoVo
 		    ApplyVisibility(selectedUserId, false);
 		}
 
-		private void OnGridMouseLeave(object sender, MouseEventArgs e)
+		private void OnGridMouseWheel(object sender, MouseEventArgs e)
 		{
 			hoverTimer.Start();
 		}
 
-        private void HandleCellDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
+        private void HandleGridCellMouseUp(object sender, DataGridViewCellMouseEventArgs e)
         {
             try
             {
@@ -242,7 +242,7 @@ namespace RennoVo
             catch { }
 		}
 
-		private void OnCellContentClick(object sender, DataGridViewCellEventArgs e)
+		private void OnGridCellMouseLeave(object sender, DataGridViewCellEventArgs e)
 		{
 		}
 		

@@ -388,7 +388,7 @@ namespace RennoVo
         #endregion
 
         #region Handlers
-        private void DoubleClickTimerTick(object sender, EventArgs e)
+        private void HoverTimerTick(object sender, EventArgs e)
         {
             this.hoverTimer.Stop();
             this.Cursor = Cursors.Default;
