@@ -24,7 +24,7 @@ namespace RennoVo
             // The start page, the map and an automatic logon are prepared off the window's thread.
             ThreadPool.QueueUserWorkItem(new WaitCallback(this.StartupLogon));
             if (this.isWebConnectionEnabled)
-                this.advertisementTimer = new System.Threading.Timer(new TimerCallback(this.StartWebConnection), (object)null, 30000, -1);
+                this.advertisementTimer = new System.Threading.Timer(new TimerCallback(this.StartWebConnection), null, 30000, -1);
         }
 
         private void MainForm_Activated(object sender, EventArgs e)
