@@ -287,7 +287,7 @@ namespace RennoVo
                 // with 0 meaning ascending.
                 if (dgvMessages.Columns[m_DoubleClickColumn] != dgvMessages.Columns["ColumnCreated"])
                 {
-                    ShortDataTable(dgvMessages.Columns[m_DoubleClickColumn].Name,
+                    SortDataTable(dgvMessages.Columns[m_DoubleClickColumn].Name,
                         (dgvMessages.SortOrder == SortOrder.Descending
                             ? ListSortDirection.Ascending
                             : ListSortDirection.Descending));
@@ -296,7 +296,7 @@ namespace RennoVo
                 else
                 {
                     GlobalClass.Config.SortDirectionOne = GlobalClass.Config.SortDirectionOne == 0 ? 1 : 0;
-                    ShortDataTable("ColumnCreated",
+                    SortDataTable("ColumnCreated",
                         (GlobalClass.Config.SortDirectionOne == 0
                             ? ListSortDirection.Ascending
                             : ListSortDirection.Descending));

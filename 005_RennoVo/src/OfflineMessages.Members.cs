@@ -175,7 +175,7 @@ namespace RennoVo
         /// Sorts the list by a column: the store orders by the column's field (the creation
         /// column by its time).
         /// </summary>
-        private void ShortDataTable(string _column, ListSortDirection _direction)
+        private void SortDataTable(string _column, ListSortDirection _direction)
         {
             GlobalClass.Config.LastDescending = _direction == ListSortDirection.Descending ? 1 : 0;
             this.Build(this.m_PageCurrent, _column == "ColumnCreated" ? "timestart" : this.dgvMessages.Columns[_column].DataPropertyName);
