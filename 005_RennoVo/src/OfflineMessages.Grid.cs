@@ -211,19 +211,19 @@ namespace RennoVo
             {
                 if (e.RowIndex != -1)
                 {
-                    if (vp == null || !vp.Visible)
+                    if (messageViewer == null || !messageViewer.Visible)
                     {
-                        vp = new MessageViewer();
-                        vp.Build((OfflineMessage) dgvMessages.Rows[e.RowIndex].Tag);
-                        vp.Show(this);
+                        messageViewer = new MessageViewer();
+                        messageViewer.Build((OfflineMessage) dgvMessages.Rows[e.RowIndex].Tag);
+                        messageViewer.Show(this);
                     }
                     else
                     {
                         // Setting TopMost on and then off brings the viewer to the front without
                         // keeping it above other windows.
-                        vp.TopMost = true;
-                        vp.TopMost = false;
-                        vp.Build((OfflineMessage) dgvMessages.Rows[e.RowIndex].Tag);
+                        messageViewer.TopMost = true;
+                        messageViewer.TopMost = false;
+                        messageViewer.Build((OfflineMessage) dgvMessages.Rows[e.RowIndex].Tag);
                     }
                     RefreshView(false);
                 }
@@ -287,7 +287,7 @@ namespace RennoVo
                 // with 0 meaning ascending.
                 if (dgvMessages.Columns[m_DoubleClickColumn] != dgvMessages.Columns["ColumnCreated"])
                 {
-                    ShortDataTable(dgvMessages.Columns[m_DoubleClickColumn].Name,
+                    SortDataTable(dgvMessages.Columns[m_DoubleClickColumn].Name,
                         (dgvMessages.SortOrder == SortOrder.Descending
                             ? ListSortDirection.Ascending
                             : ListSortDirection.Descending));
@@ -296,7 +296,7 @@ namespace RennoVo
                 else
                 {
                     GlobalClass.Config.SortDirectionOne = GlobalClass.Config.SortDirectionOne == 0 ? 1 : 0;
-                    ShortDataTable("ColumnCreated",
+                    SortDataTable("ColumnCreated",
                         (GlobalClass.Config.SortDirectionOne == 0
                             ? ListSortDirection.Ascending
                             : ListSortDirection.Descending));
