@@ -22,7 +22,7 @@ namespace RennoVo
         private System.Windows.Forms.NumericUpDown FirstThresholdUpDown;
         private System.Windows.Forms.RadioButton StandardTimeoutRadioButton;
         private System.Windows.Forms.RadioButton ExtendedTimeoutRadioButton;
-        private System.Windows.Forms.NumericUpDown ImCH8ASHPL;
+        private System.Windows.Forms.NumericUpDown LowValueWarningUpDown;
         private System.Windows.Forms.CheckBox EnableLimitCheckBox;
         private System.Windows.Forms.NumericUpDown MaxCountUpDown;
         private System.Windows.Forms.CheckBox statisticMode;
@@ -72,7 +72,7 @@ namespace RennoVo
         private System.Windows.Forms.Button EditPaymentButton;
         private System.Windows.Forms.Button RemovePaymentButton;
         private System.Windows.Forms.RadioButton FirstOptionRadio;
-        private System.Windows.Forms.Panel wUd6OlshZY;
+        private System.Windows.Forms.Panel SellThroughRennoVoPanel;
         private System.Windows.Forms.RadioButton SecondOptionRadio;
         private System.Windows.Forms.GroupBox SecondOptionGroup;
         private System.Windows.Forms.TextBox paypalUrlTxtB;
@@ -111,7 +111,7 @@ namespace RennoVo
         private System.Windows.Forms.Button RemoveIncomingButton;
         private System.Windows.Forms.Button IncomingVerifyButton;
         private System.Windows.Forms.CheckBox EnableOptionCheckBox;
-        private System.Windows.Forms.CheckBox Dot8lPBrxV;
+        private System.Windows.Forms.CheckBox TranscriptSubOptionCheckBox;
         private System.Windows.Forms.CheckBox cbChatTransToGroup;
         private System.Windows.Forms.CheckBox cbChatTransToOperator;
         private System.Windows.Forms.CheckBox BotTranscriptCheckBox;
@@ -172,7 +172,7 @@ namespace RennoVo
             FirstThresholdUpDown = new System.Windows.Forms.NumericUpDown();
             StandardTimeoutRadioButton = new System.Windows.Forms.RadioButton();
             ExtendedTimeoutRadioButton = new System.Windows.Forms.RadioButton();
-            ImCH8ASHPL = new System.Windows.Forms.NumericUpDown();
+            LowValueWarningUpDown = new System.Windows.Forms.NumericUpDown();
             EnableLimitCheckBox = new System.Windows.Forms.CheckBox();
             MaxCountUpDown = new System.Windows.Forms.NumericUpDown();
             statisticMode = new System.Windows.Forms.CheckBox();
@@ -222,7 +222,7 @@ namespace RennoVo
             EditPaymentButton = new System.Windows.Forms.Button();
             RemovePaymentButton = new System.Windows.Forms.Button();
             FirstOptionRadio = new System.Windows.Forms.RadioButton();
-            wUd6OlshZY = new System.Windows.Forms.Panel();
+            SellThroughRennoVoPanel = new System.Windows.Forms.Panel();
             SecondOptionRadio = new System.Windows.Forms.RadioButton();
             SecondOptionGroup = new System.Windows.Forms.GroupBox();
             paypalUrlTxtB = new System.Windows.Forms.TextBox();
@@ -261,7 +261,7 @@ namespace RennoVo
             RemoveIncomingButton = new System.Windows.Forms.Button();
             IncomingVerifyButton = new System.Windows.Forms.Button();
             EnableOptionCheckBox = new System.Windows.Forms.CheckBox();
-            Dot8lPBrxV = new System.Windows.Forms.CheckBox();
+            TranscriptSubOptionCheckBox = new System.Windows.Forms.CheckBox();
             cbChatTransToGroup = new System.Windows.Forms.CheckBox();
             cbChatTransToOperator = new System.Windows.Forms.CheckBox();
             BotTranscriptCheckBox = new System.Windows.Forms.CheckBox();
@@ -356,10 +356,10 @@ namespace RennoVo
             ExtendedTimeoutRadioButton.AutoSize = true;
             ExtendedTimeoutRadioButton.CheckedChanged += new System.EventHandler(OnTimeoutSettingChanged);
             GeneralTabPagePanel.Controls.Add(ExtendedTimeoutRadioButton);
-            ImCH8ASHPL.Name = "ImCH8ASHPL";
-            ImCH8ASHPL.Maximum = 100000;
-            ImCH8ASHPL.ValueChanged += new System.EventHandler(_nudPW_ValueChanged);
-            GeneralTabPagePanel.Controls.Add(ImCH8ASHPL);
+            LowValueWarningUpDown.Name = "LowValueWarningUpDown";
+            LowValueWarningUpDown.Maximum = 100000;
+            LowValueWarningUpDown.ValueChanged += new System.EventHandler(_nudPW_ValueChanged);
+            GeneralTabPagePanel.Controls.Add(LowValueWarningUpDown);
             EnableLimitCheckBox.Name = "EnableLimitCheckBox";
             EnableLimitCheckBox.Text = "EnableLimitCheckBox";
             EnableLimitCheckBox.AutoSize = true;
@@ -575,8 +575,8 @@ namespace RennoVo
             FirstOptionRadio.AutoSize = true;
             FirstOptionRadio.CheckedChanged += new System.EventHandler(OnFirstOptionChanged);
             SitesTabPagePanel.Controls.Add(FirstOptionRadio);
-            wUd6OlshZY.Name = "wUd6OlshZY";
-            SitesTabPagePanel.Controls.Add(wUd6OlshZY);
+            SellThroughRennoVoPanel.Name = "SellThroughRennoVoPanel";
+            SitesTabPagePanel.Controls.Add(SellThroughRennoVoPanel);
             SecondOptionRadio.Name = "SecondOptionRadio";
             SecondOptionRadio.Text = "SecondOptionRadio";
             SecondOptionRadio.AutoSize = true;
@@ -744,11 +744,11 @@ namespace RennoVo
             EnableOptionCheckBox.AutoSize = true;
             EnableOptionCheckBox.CheckedChanged += new System.EventHandler(OnSubOptionChecked);
             EmailTabPagePanel.Controls.Add(EnableOptionCheckBox);
-            Dot8lPBrxV.Name = "Dot8lPBrxV";
-            Dot8lPBrxV.Text = "Dot8lPBrxV";
-            Dot8lPBrxV.AutoSize = true;
-            Dot8lPBrxV.CheckedChanged += new System.EventHandler(OnSettingChanged);
-            EmailTabPagePanel.Controls.Add(Dot8lPBrxV);
+            TranscriptSubOptionCheckBox.Name = "TranscriptSubOptionCheckBox";
+            TranscriptSubOptionCheckBox.Text = "TranscriptSubOptionCheckBox";
+            TranscriptSubOptionCheckBox.AutoSize = true;
+            TranscriptSubOptionCheckBox.CheckedChanged += new System.EventHandler(OnSettingChanged);
+            EmailTabPagePanel.Controls.Add(TranscriptSubOptionCheckBox);
             cbChatTransToGroup.Name = "cbChatTransToGroup";
             cbChatTransToGroup.Text = "cbChatTransToGroup";
             cbChatTransToGroup.AutoSize = true;

@@ -196,7 +196,7 @@ namespace RennoVo
         private void _nudPW_ValueChanged(object sender, EventArgs e)
         {
             ApplyButton.Enabled = true;
-            ImCH8ASHPL.ForeColor = ImCH8ASHPL.Value <= 2 ? Color.Red : Color.Black;
+            LowValueWarningUpDown.ForeColor = LowValueWarningUpDown.Value <= 2 ? Color.Red : Color.Black;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -312,9 +312,9 @@ namespace RennoVo
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnSubOptionChecked(object sender, EventArgs e)
 		{
-			Dot8lPBrxV.Enabled = EnableOptionCheckBox.Checked;
-			if (Dot8lPBrxV.Checked && !EnableOptionCheckBox.Checked)
-				Dot8lPBrxV.Checked = false;
+			TranscriptSubOptionCheckBox.Enabled = EnableOptionCheckBox.Checked;
+			if (TranscriptSubOptionCheckBox.Checked && !EnableOptionCheckBox.Checked)
+				TranscriptSubOptionCheckBox.Checked = false;
 			ApplyButton.Enabled = true;
 		}
 

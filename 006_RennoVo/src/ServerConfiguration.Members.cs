@@ -19,7 +19,7 @@ namespace RennoVo
         private bool ConfirmDisable;
         private System.Drawing.Image HeaderImagePath;
         private string BackgroundImagePath;
-        private readonly List<string> debmIefPDB = new List<string>();
+        private readonly List<string> RemovedEmailServerIds = new List<string>();
         private readonly PremiumSettings CspSettings = new PremiumSettings();
         private readonly PremiumSettings NblSettings = new PremiumSettings();
         private readonly PremiumSettings NglSettings = new PremiumSettings();

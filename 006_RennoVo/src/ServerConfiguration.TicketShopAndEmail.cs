@@ -174,8 +174,8 @@ namespace RennoVo
 
         private void OnFirstOptionChanged(object o, EventArgs v)
         {
-            // wUd6OlshZY is usable only while FirstOptionRadio is checked.
-            wUd6OlshZY.Enabled = FirstOptionRadio.Checked;
+            // SellThroughRennoVoPanel is usable only while FirstOptionRadio is checked.
+            SellThroughRennoVoPanel.Enabled = FirstOptionRadio.Checked;
             ApplyButton.Enabled = true;
         }
 
@@ -268,9 +268,9 @@ namespace RennoVo
         {
             if(OutgoingServerListBox.SelectedItem != null)
             {
-                // The Id of the removed server is added to debmIefPDB before the item leaves the
-                // list, because it cannot be read afterwards.
-                debmIefPDB.Add(((EmailOutgoingServer) OutgoingServerListBox.SelectedItem).Id);
+                // The Id of the removed server is added to RemovedEmailServerIds before the item
+                // leaves the list, because it cannot be read afterwards.
+                RemovedEmailServerIds.Add(((EmailOutgoingServer) OutgoingServerListBox.SelectedItem).Id);
                 OutgoingServerListBox.Items.Remove(OutgoingServerListBox.SelectedItem);
                 OutgoingServerListBox.DisplayMember = null;
                 OutgoingServerListBox.DisplayMember = "Description";
@@ -403,9 +403,9 @@ namespace RennoVo
         {
             if(IncomingServerListBox.SelectedItem != null)
             {
-                // Incoming servers record their removed Ids in the same debmIefPDB as outgoing
-                // servers.
-                debmIefPDB.Add(((EmailIncomingServer) IncomingServerListBox.SelectedItem).Id);
+                // Incoming servers record their removed Ids in the same RemovedEmailServerIds as
+                // outgoing servers.
+                RemovedEmailServerIds.Add(((EmailIncomingServer) IncomingServerListBox.SelectedItem).Id);
                 IncomingServerListBox.Items.Remove(IncomingServerListBox.SelectedItem);
                 ApplyButton.Enabled = true;
             }
