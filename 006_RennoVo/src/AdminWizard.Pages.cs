@@ -64,11 +64,11 @@ namespace RennoVo
             SelectedServer.FTPAnonymous = ftpExtraOptionCheckBox.Checked;
             SelectedServer.FTPSecure = FtpSecurityComboBox.SelectedItem.ToString();
 
-            FtpConnector f = new FtpConnector(SelectedServer, FtpUserBox.Text.Trim(), FtpPasswordBox.Text.Trim(), (FileTransferType)ftpProtocolComboBox.SelectedIndex);
+            FtpConnector connector = new FtpConnector(SelectedServer, FtpUserBox.Text.Trim(), FtpPasswordBox.Text.Trim(), (FileTransferType)ftpProtocolComboBox.SelectedIndex);
             // The helper is replaced only when the dialog returns OK; on cancel a helper from an
             // earlier test stays in place and is the one checked below.
-            if (f.ShowDialog(this) == DialogResult.OK)
-                FTPServerUpload.FTPHelper = f.FtpHelper;
+            if (connector.ShowDialog(this) == DialogResult.OK)
+                FTPServerUpload.FTPHelper = connector.FtpHelper;
             // Plain FTP and FTPS count as connected only once authenticated, while SFTP counts as
             // connected at the Connected state; any other case, including no helper or no
             // connection, returns false.

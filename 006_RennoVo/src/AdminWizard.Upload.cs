@@ -26,19 +26,19 @@ namespace RennoVo
         {
             try
             {
-                int cachedI = 5;
+                int step = 5;
 
                 if (downloadProgressBar.Value > 20)
-                    cachedI = 4;
+                    step = 4;
                 if (downloadProgressBar.Value > 30)
-                    cachedI = 3;
+                    step = 3;
                 if (downloadProgressBar.Value > 40)
-                    cachedI = 2;
+                    step = 2;
                 if (downloadProgressBar.Value > 50)
-                    cachedI = 1;
+                    step = 1;
 
-                if (downloadProgressBar.Value + cachedI < downloadProgressBar.Maximum)
-                    downloadProgressBar.Value += cachedI;
+                if (downloadProgressBar.Value + step < downloadProgressBar.Maximum)
+                    downloadProgressBar.Value += step;
             }
             catch { }
         }
@@ -87,12 +87,12 @@ namespace RennoVo
                             {
                                 try
                                 {
-                                    FileInfo lf = new FileInfo(System.IO.Path.Combine(di.FullName, Base64.Decode(node.Attributes["name"].InnerText)));
-                                    if (!IsInsideDirectory(di, lf))
+                                    FileInfo imageFile = new FileInfo(System.IO.Path.Combine(di.FullName, Base64.Decode(node.Attributes["name"].InnerText)));
+                                    if (!IsInsideDirectory(di, imageFile))
                                         continue;
-                                    Image i = Base64.Base64ToImage(Base64.Decode(node.Attributes["data"].InnerText));
-                                    i.Save(lf.FullName);
-                                    downloadedFiles.Enqueue(lf);
+                                    Image image = Base64.Base64ToImage(Base64.Decode(node.Attributes["data"].InnerText));
+                                    image.Save(imageFile.FullName);
+                                    downloadedFiles.Enqueue(imageFile);
                                 }
                                 catch
                                 {
@@ -115,17 +115,17 @@ namespace RennoVo
                                 fileProgressBar.Maximum = images.Count;
                                 try
                                 {
-                                    foreach (var v in di.GetFiles("*.png"))
+                                    foreach (var file in di.GetFiles("*.png"))
                                     {
-                                        bool delete = false;
+                                        bool downloaded = false;
                                         foreach (var item in downloadedFiles)
-                                            if (item.FullName == v.FullName)
+                                            if (item.FullName == file.FullName)
                                             {
-                                                delete = true;
+                                                downloaded = true;
                                                 break;
                                             }
-                                        if (!delete)
-                                            v.Delete();
+                                        if (!downloaded)
+                                            file.Delete();
                                     }
                                 }
                                 catch { }

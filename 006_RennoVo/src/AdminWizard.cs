@@ -13,7 +13,6 @@ namespace RennoVo
         [MethodImpl(MethodImplOptions.NoInlining)]
         private bool ValidatePage(Panel Sender)
         {
-            bool flag2;
             try
             {
                 if (Sender == this.ServerPanel)
@@ -258,9 +257,8 @@ namespace RennoVo
             catch (Exception exception)
             {
                 ErrorHandles.HandleSystemError(exception, true, GlobalClass.Debug, NativeLoader.ReadEncryptedString(105434));
-                flag2 = false;
+                return false;
             }
-            return flag2;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
