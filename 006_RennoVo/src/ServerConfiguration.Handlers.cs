@@ -396,7 +396,7 @@ namespace RennoVo
         {
             try
             {
-                Uri u = new Uri(ImageUrlTextBox.Text);
+                new Uri(ImageUrlTextBox.Text);
                 PreviewPictureBox.Load(ImageUrlTextBox.Text);
             }
             catch (Exception exc)

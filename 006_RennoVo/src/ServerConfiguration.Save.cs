@@ -19,7 +19,7 @@ namespace RennoVo
                 // Joins the list entries with a separator between them and none after the last. An
                 // empty list gives an empty string.
                 for (i = 0; i < ExtensionList.Items.Count; i++) blockedExtensions += ExtensionList.Items[i].ToString() + (i < ExtensionList.Items.Count - 1 ? NativeLoader.ReadEncryptedString(35490) : string.Empty);
-                // ServerID and ServerType (line 135) belong to the server-wide configuration.
+                // ServerID and ServerType (set further down) belong to the server-wide configuration.
                 // Every other value goes to the site currently selected.
                 CurrentServer.PHPServerConfiguration.ServerID = ServerIdTextBox.Text;
                 // Languages are stored as the lower-case ISO two-letter code.
@@ -31,8 +31,8 @@ namespace RennoVo
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].PollFrequencyTracking = Convert.ToInt32(SecondThresholdUpDown.Text);
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].PollFrequencyClients = Convert.ToInt32(ClientPollFrequencyUpDown.Text);
 				// The client timeout is derived from the poll frequency, so it must come after
-				// PollFrequencyClients is assigned. Line 49 may multiply it afterwards, so it must
-				// not be recalculated after that line.
+				// PollFrequencyClients is assigned. The extended timeout below may multiply it
+				// afterwards, so it must not be recalculated after that.
 				CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].TimeoutClients = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CalculateTimeout(CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].PollFrequencyClients, false);
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].UseOnlyDefaultLanguage = OnlyDefaultLanguageCheckBox.Checked;
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].PHPIPServerParam = pHPIpServerParameterBox.Text;

@@ -184,16 +184,16 @@ namespace RennoVo
 
             // Picks the first time zone entry that starts with the stored zone, and otherwise
             // keeps the first entry. An empty stored zone matches the first item.
-            int c = 0;
+            int index = 0;
             TimezoneComboBox.SelectedIndex = 0;
             foreach (string timecode in TimezoneComboBox.Items)
             {
                 if (timecode.StartsWith(CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].Timezone))
                 {
-                    TimezoneComboBox.SelectedIndex = c;
+                    TimezoneComboBox.SelectedIndex = index;
                     break;
                 }
-                c++;
+                index++;
             }
 
 
