@@ -130,7 +130,7 @@ namespace RennoVo.Tests
                     Assert.True(AdminProgram.Control<DatabaseSetup>(dialog, "sqlControl").CreateTables());
                     AdminProgram.Control<NumericUpDown>(dialog, "ClientPollFrequencyUpDown").Value = frequency;
                     AdminProgram.Control<NumericUpDown>(dialog, "MaxQueueWaitingTimeUpDown").Value = 45;
-                    AdminProgram.Control<NumericUpDown>(dialog, "SecondThresholdUpDown").Value = 4;
+                    AdminProgram.Control<NumericUpDown>(dialog, "TrackingPollFrequencyUpDown").Value = 4;
                     AdminProgram.Control<ListBox>(dialog, "OutgoingServerListBox").Items.Add(new EmailOutgoingServer { Email = "desk@example.test", Host = "127.0.0.1", Port = 25 });
                     AdminProgram.Control<RadioButton>(dialog, "StandardTimeoutRadioButton").Checked = true;
                     AdminProgram.Control<CheckBox>(dialog, "UseCustomHostCheckBox").Checked = true;
@@ -173,7 +173,7 @@ namespace RennoVo.Tests
                 Assert.True(program.Ui(() => AdminProgram.Control<RadioButton>(dialog, "EnableCustomRadioButton").Checked));
                 Assert.Equal("http://www.example.test/contact", program.Ui(() => AdminProgram.Control<TextBox>(dialog, "CustomValueTextBox").Text));
                 Assert.Equal(45, program.Ui(() => (int)AdminProgram.Control<NumericUpDown>(dialog, "MaxQueueWaitingTimeUpDown").Value));
-                Assert.Equal(4, program.Ui(() => (int)AdminProgram.Control<NumericUpDown>(dialog, "SecondThresholdUpDown").Value));
+                Assert.Equal(4, program.Ui(() => (int)AdminProgram.Control<NumericUpDown>(dialog, "TrackingPollFrequencyUpDown").Value));
                 Assert.Contains("desk@example.test", program.Ui(() => AdminProgram.Control<ListBox>(dialog, "OutgoingServerListBox").Items.Cast<EmailOutgoingServer>().Select(m => m.Email).ToList()));
             }
         }

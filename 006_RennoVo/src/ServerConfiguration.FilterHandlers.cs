@@ -42,9 +42,9 @@ namespace RennoVo
                 MessageBox.Show(v.Error.Message, GlobalResources.Language.GetString("Data Deletion"), MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
-        private void OnCustomValueCheckChanged(object sender, EventArgs e)
+        private void OnCronJobAccessCheckChanged(object sender, EventArgs e)
         {
-            customValueBox.Enabled = customValueCheck.Checked;
+            CronJobUrlTextBox.Enabled = CronJobAccessCheckBox.Checked;
             ApplyButton.Enabled = true;
         }
 
@@ -92,9 +92,9 @@ namespace RennoVo
             ApplyButton.Enabled = true;
         }
 
-        private void OnLimitCheckChanged2(object sender, EventArgs e)
+        private void OnDeleteBotChatsCheckChanged(object sender, EventArgs e)
         {
-            limitNumeric.Enabled = limitCheck.Checked;
+            DeleteBotChatsDaysUpDown.Enabled = DeleteBotChatsCheckBox.Checked;
             ApplyButton.Enabled = true;
         }
 

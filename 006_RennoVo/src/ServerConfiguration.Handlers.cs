@@ -200,10 +200,10 @@ namespace RennoVo
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OnSecondThresholdChanged(object sender, EventArgs e)
+        private void OnTrackingPollFrequencyChanged(object sender, EventArgs e)
         {
             ApplyButton.Enabled = true;
-            SecondThresholdUpDown.ForeColor = SecondThresholdUpDown.Value <= 19 ? Color.Red : Color.Black;
+            TrackingPollFrequencyUpDown.ForeColor = TrackingPollFrequencyUpDown.Value <= 19 ? Color.Red : Color.Black;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -284,9 +284,9 @@ namespace RennoVo
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OnLimitChecked(object sender, EventArgs e)
+        private void OnHideInactiveChecked(object sender, EventArgs e)
         {
-            MaxCountUpDown.Enabled = EnableLimitCheckBox.Checked;
+            InactivityTimeUpDown.Enabled = HideInactiveCheckBox.Checked;
             ApplyButton.Enabled = true;
         }
 
@@ -420,9 +420,9 @@ namespace RennoVo
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OnLimitCheckChanged(object sender, EventArgs v)
+        private void OnDeleteChatsCheckChanged(object sender, EventArgs v)
         {
-            LimitUpDown.Enabled = LimitCheckBox.Checked;
+            DeleteChatsDaysUpDown.Enabled = DeleteChatsCheckBox.Checked;
             ApplyButton.Enabled = true;
         }
 
@@ -473,7 +473,7 @@ namespace RennoVo
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OnTokenChanged(object sender, EventArgs e)
+        private void OnTranslationApiKeyChanged(object sender, EventArgs e)
         {
             ApplyButton.Enabled = true;
         }

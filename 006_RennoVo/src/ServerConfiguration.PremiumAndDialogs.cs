@@ -140,10 +140,10 @@ namespace RennoVo
             if (ConfirmDisable && !SkipWarningCheckBox.Checked && MessageBox.Show(null, GlobalResources.Language.GetString("message_archive"), GlobalResources.Language.GetString("message_archive_title"), MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation) == DialogResult.Cancel) { SkipWarningCheckBox.Checked = true; }
             ApplyButton.Enabled = true;
         }
-        private void OnLimitCheckChanged4(object sender, EventArgs e)
+        private void OnShowQueueInfoCheckChanged(object sender, EventArgs e)
         {
             ApplyButton.Enabled = true;
-            LimitLabel.Enabled = LimitNumeric.Enabled = LimitCheckBox3.Checked;
+            SimultaneousChatsLabel.Enabled = SimultaneousChatsUpDown.Enabled = ShowQueueInfoCheckBox.Checked;
         }
         private void OnLoggingSettingChanged(object sender, EventArgs e)
         {
@@ -203,15 +203,15 @@ namespace RennoVo
         {
             ApplyButton.Enabled = true;
         }
-        private void OnThirdLimitCheckChanged(object sender, EventArgs e)
+        private void OnDeleteRatingsCheckChanged(object sender, EventArgs e)
         {
             ApplyButton.Enabled = true;
-            ThirdLimitNumeric.Enabled = ThirdLimitCheckBox.Checked;
+            DeleteRatingsDaysUpDown.Enabled = DeleteRatingsCheckBox.Checked;
         }
-        private void OnSecondLimitCheckChanged(object sender, EventArgs e)
+        private void OnDeleteTicketsCheckChanged(object sender, EventArgs e)
         {
             ApplyButton.Enabled = true;
-            SecondLimitNumeric.Enabled = SecondLimitCheckBox.Checked;
+            DeleteTicketsDaysUpDown.Enabled = DeleteTicketsCheckBox.Checked;
         }
         private void OnPortSettingChanged(object sender, EventArgs e)
         {
@@ -268,10 +268,10 @@ namespace RennoVo
         {
             ApplyButton.Enabled = true;
         }
-        private void OnTokenCheckChanged(object sender, EventArgs e)
+        private void OnTranslationApiKeyCheckChanged(object sender, EventArgs e)
         {
             ApplyButton.Enabled = true;
-            TokenLabel.Enabled = TokenTextBox.Enabled = TokenCheckBox.Checked;
+            TranslationApiKeyLabel.Enabled = TranslationApiKeyTextBox.Enabled = TranslationApiKeyCheckBox.Checked;
         }
         private void OnTemplateSettingChanged(object sender, EventArgs e)
         {
@@ -370,9 +370,9 @@ namespace RennoVo
         {
             ApplyButton.Enabled = true;
         }
-        private void OnRetryCheckChanged(object sender, EventArgs e)
+        private void OnWaitingMessageCheckChanged(object sender, EventArgs e)
         {
-            RetryNumeric.Enabled = RetryCheckBox.Checked;
+            WaitingMessageUpDown.Enabled = WaitingMessageCheckBox.Checked;
             ApplyButton.Enabled = true;
         }
         private void OnThrottleSettingChanged(object sender, EventArgs e)

@@ -25,10 +25,10 @@ namespace RennoVo
                 // Languages are stored as the lower-case ISO two-letter code.
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DefaultLanguage = ((Language)LanguageComboBox.SelectedItem).IsoTwoLetter.ToLowerInvariant();
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].BlockedExtensions = blockedExtensions;
-                CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].HideInactive = EnableLimitCheckBox.Checked;
+                CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].HideInactive = HideInactiveCheckBox.Checked;
                 // Convert.ToInt32 on the control text throws on an empty or non-numeric value,
                 // which ends in the catch block.
-                CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].PollFrequencyTracking = Convert.ToInt32(SecondThresholdUpDown.Text);
+                CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].PollFrequencyTracking = Convert.ToInt32(TrackingPollFrequencyUpDown.Text);
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].PollFrequencyClients = Convert.ToInt32(ClientPollFrequencyUpDown.Text);
 				// The client timeout is derived from the poll frequency, so it must come after
 				// PollFrequencyClients is assigned. The extended timeout below may multiply it
@@ -36,7 +36,7 @@ namespace RennoVo
 				CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].TimeoutClients = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CalculateTimeout(CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].PollFrequencyClients, false);
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].UseOnlyDefaultLanguage = OnlyDefaultLanguageCheckBox.Checked;
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].PHPIPServerParam = pHPIpServerParameterBox.Text;
-                CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].InactivityTime = (int)MaxCountUpDown.Value;
+                CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].InactivityTime = (int)InactivityTimeUpDown.Value;
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].StatisticMode = statisticMode.Checked;
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].VisitorMonitoringActive = VisitorMonitoringCheckBox.Checked;
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CloseTicketsOnReply = CloseTicketsOnReplyCheckBox.Checked;
@@ -89,18 +89,18 @@ namespace RennoVo
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DatabasePassword = sqlControl.DatabaseProperties.Password;
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DatabasePrefix = sqlControl.DatabaseProperties.Prefix;
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DatabaseUser = sqlControl.DatabaseProperties.User;
-                CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteChats = LimitCheckBox.Checked;
+                CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteChats = DeleteChatsCheckBox.Checked;
                 // The control holds days and the configuration holds seconds: 30 days is stored as
                 // 30 * 86400 = 2,592,000. The same conversion applies to the three retention times
                 // below.
-                CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteChatsTime = Convert.ToInt32(LimitUpDown.Value) * 86400;
-                CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteBotChats = limitCheck.Checked;
-                CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteBotChatsTime = Convert.ToInt32(limitNumeric.Value) * 86400;
+                CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteChatsTime = Convert.ToInt32(DeleteChatsDaysUpDown.Value) * 86400;
+                CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteBotChats = DeleteBotChatsCheckBox.Checked;
+                CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteBotChatsTime = Convert.ToInt32(DeleteBotChatsDaysUpDown.Value) * 86400;
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeactivateTicketsForBotChats = DeactivateBotTicketsCheckBox.Checked;
-                CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteRatings = ThirdLimitCheckBox.Checked;
-                CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteRatingsTime = Convert.ToInt32(ThirdLimitNumeric.Value) * 86400;
-                CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteTickets = SecondLimitCheckBox.Checked;
-                CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteTicketMessagesTime = Convert.ToInt32(SecondLimitNumeric.Value) * 86400;
+                CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteRatings = DeleteRatingsCheckBox.Checked;
+                CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteRatingsTime = Convert.ToInt32(DeleteRatingsDaysUpDown.Value) * 86400;
+                CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteTickets = DeleteTicketsCheckBox.Checked;
+                CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteTicketMessagesTime = Convert.ToInt32(DeleteTicketsDaysUpDown.Value) * 86400;
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CallDistribution = checkBoxExpertMode.Checked ? CallDistribution.All : CallDistribution.LoadBalancedRandom;
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].SaveLastOperator = cbxLA.Checked;
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].OpenOfflineMessagesAsPopup = CustomOptionCheckBox.Checked;
@@ -114,13 +114,13 @@ namespace RennoVo
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].TicketEmailForwarding = (TicketEmailForwarding)Enum.Parse(typeof(TicketEmailForwarding), ProfileComboBox.SelectedIndex.ToString());
                 // When enabled, the access id comes from the text box Tag, not its Text. Tag must
                 // hold a value here, or ToString throws.
-                CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CronJobAccessId = customValueCheck.Checked ? customValueBox.Tag.ToString() : string.Empty;
+                CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CronJobAccessId = CronJobAccessCheckBox.Checked ? CronJobUrlTextBox.Tag.ToString() : string.Empty;
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CronJobSystem = CronJobSystemCheckBox.Checked;
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].MaskIP = SkipWarningCheckBox.Checked;
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ChatTranscriptBOTS = BotTranscriptCheckBox.Checked;
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ChatTranscriptToOperator = cbChatTransToOperator.Checked;
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ChatTranscriptToGroup = cbChatTransToGroup.Checked;
-                CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].SimultaneousChats = Convert.ToInt32(LimitNumeric.Value);
+                CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].SimultaneousChats = Convert.ToInt32(SimultaneousChatsUpDown.Value);
                 // Backlinks are stored as index 2 when used and 0 otherwise.
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].BacklinkIndex = _useBacklinks ? 2 : 0;
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].HideVisitorsWithJavascriptDeactivated = HideNoJavascriptCheckBox.Checked;
@@ -134,7 +134,7 @@ namespace RennoVo
 				CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ComChatsVAT = (int)LimitNumericUpDown.Value;
                 // -1 marks the waiting message as disabled. Otherwise the number from the control
                 // is stored.
-                if (RetryCheckBox.Checked) CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ShowWaitingMessage = Convert.ToInt32(RetryNumeric.Value.ToString());
+                if (WaitingMessageCheckBox.Checked) CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ShowWaitingMessage = Convert.ToInt32(WaitingMessageUpDown.Value.ToString());
                 else CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ShowWaitingMessage = -1;
 				while (HostNameTextBox.Text.Length > 0 && HostNameTextBox.Text.StartsWith(NativeLoader.ReadEncryptedString(35516))) HostNameTextBox.Text = HostNameTextBox.Text.Substring(1, HostNameTextBox.Text.Length - 1).Replace(NativeLoader.ReadEncryptedString(35510), "");
                 while (HostNameTextBox.Text.Length > 0 && HostNameTextBox.Text.EndsWith(NativeLoader.ReadEncryptedString(35528))) HostNameTextBox.Text = HostNameTextBox.Text.Substring(0, HostNameTextBox.Text.Length - 1).Replace(NativeLoader.ReadEncryptedString(35522), "");
@@ -171,10 +171,10 @@ namespace RennoVo
                 CurrentServer.PHPServerConfiguration.ServerType = (ServerType)Enum.Parse(typeof(ServerType), ServerTypeComboBox.SelectedIndex.ToString());
                 // The translation key is kept only when enabled and longer than one character.
                 // Otherwise an empty string is stored.
-                CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].TranslationAPIKey = TokenCheckBox.Checked && TokenTextBox.Text.Length > 1 ? TokenTextBox.Text : string.Empty;
+                CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].TranslationAPIKey = TranslationApiKeyCheckBox.Checked && TranslationApiKeyTextBox.Text.Length > 1 ? TranslationApiKeyTextBox.Text : string.Empty;
 
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].UserCanRefuseEditEmailInChat = RefuseEmailEditCheckBox.Checked;
-                CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ShowQueueInfo = LimitCheckBox3.Checked;
+                CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ShowQueueInfo = ShowQueueInfoCheckBox.Checked;
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].AutoDataClearanceType = (AutoDataClearance)Enum.Parse(typeof(AutoDataClearance), DataClearanceComboBox.SelectedIndex.ToString());
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].SPAMFilterActive = spamFilterCheck.Checked;
 				CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].OutgoingServers = new List<EmailOutgoingServer>();

@@ -46,7 +46,7 @@ namespace RennoVo
 
                 // Trimmed so that surrounding spaces in the typed text are not saved with the
                 // value.
-                SecondThresholdUpDown.Text = SecondThresholdUpDown.Text.Trim();
+                TrackingPollFrequencyUpDown.Text = TrackingPollFrequencyUpDown.Text.Trim();
                 FirstThresholdUpDown.Text = FirstThresholdUpDown.Text.Trim();
                 
                 //Check for forbidden chars

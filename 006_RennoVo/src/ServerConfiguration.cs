@@ -65,7 +65,7 @@ namespace RennoVo
                 // is deactivated, so the box can be ticked even when the site flag is false.
                 cbxDeactivated.Checked = (CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].Deactivated == true || CurrentServer.PHPServerConfiguration.Deactivated == true);
                 WebcamUploadCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].WebcamUploadAllowed;
-                EnableLimitCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].HideInactive;
+                HideInactiveCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].HideInactive;
                 // The "default timeout" box is ticked only when the stored client timeout equals
                 // the value derived from the client poll frequency times TimeoutMultiplier. Any
                 // other stored timeout counts as custom and leaves the box unticked.
@@ -94,17 +94,17 @@ namespace RennoVo
 
             try
             {
-                limitCheck.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteBotChats;
-                LimitCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteChats;
+                DeleteBotChatsCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteBotChats;
+                DeleteChatsCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteChats;
                 // Stored cleanup periods are in seconds; dividing by 86400 shows whole days.
                 // Integer division drops the remainder, so 129600 seconds (1.5 days) shows as 1.
-                limitNumeric.Value = (decimal)(CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteBotChatsTime / 86400);
-                LimitUpDown.Value = (decimal)(CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteChatsTime / 86400);
-                ThirdLimitCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteRatings;
-                ThirdLimitNumeric.Value = (decimal)(CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteRatingsTime / 86400);
-                SecondLimitCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteTickets;
-                SecondLimitNumeric.Value = (decimal)(CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteTicketMessagesTime / 86400);
-                MaxCountUpDown.Value = (decimal)CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].InactivityTime;
+                DeleteBotChatsDaysUpDown.Value = (decimal)(CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteBotChatsTime / 86400);
+                DeleteChatsDaysUpDown.Value = (decimal)(CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteChatsTime / 86400);
+                DeleteRatingsCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteRatings;
+                DeleteRatingsDaysUpDown.Value = (decimal)(CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteRatingsTime / 86400);
+                DeleteTicketsCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteTickets;
+                DeleteTicketsDaysUpDown.Value = (decimal)(CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteTicketMessagesTime / 86400);
+                InactivityTimeUpDown.Value = (decimal)CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].InactivityTime;
                 statisticMode.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].StatisticMode;
                 VisitorMonitoringCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].VisitorMonitoringActive;
                 CustomValueTextBox.Text = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].OfflineMessageTarget;
@@ -149,7 +149,7 @@ namespace RennoVo
             AutoFilterCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].AutoFilter;
             checkBoxExpertMode.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CallDistribution == CallDistribution.All;
             cbxLA.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].SaveLastOperator;
-            SecondThresholdUpDown.Text = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].PollFrequencyTracking.ToString();
+            TrackingPollFrequencyUpDown.Text = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].PollFrequencyTracking.ToString();
             ClientPollFrequencyUpDown.Text = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].PollFrequencyClients.ToString();
             ServerIdTextBox.Text = CurrentServer.PHPServerConfiguration.ServerID;
             OfflineChatGroupsCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].OfflineChatMessagesGroups;
@@ -159,7 +159,7 @@ namespace RennoVo
             // A stored value of zero or less leaves the control at its designer default instead of
             // setting it to zero.
             if (CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].SimultaneousChats > 0)
-                LimitNumeric.Value = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].SimultaneousChats;
+                SimultaneousChatsUpDown.Value = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].SimultaneousChats;
 
             // Index 0 means the domain list is a blacklist and index 1 means it is a whitelist.
             DomainModeComboBox.SelectedIndex = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].BlacklistDomains ? 0 : 1;
@@ -170,8 +170,8 @@ namespace RennoVo
 
             // A key of one character or less counts as no key at all, so the box is unticked and
             // the text is cleared. A null key throws here.
-            TokenCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].TranslationAPIKey.Length > 1;
-            TokenTextBox.Text = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].TranslationAPIKey.Length > 1 ?
+            TranslationApiKeyCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].TranslationAPIKey.Length > 1;
+            TranslationApiKeyTextBox.Text = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].TranslationAPIKey.Length > 1 ?
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].TranslationAPIKey : string.Empty;
 
 
@@ -201,8 +201,8 @@ namespace RennoVo
             // and number are left as they are, not reset.
             if (CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ShowWaitingMessage > 0)
             {
-                RetryCheckBox.Checked = true;
-                RetryNumeric.Value = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ShowWaitingMessage;
+                WaitingMessageCheckBox.Checked = true;
+                WaitingMessageUpDown.Value = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ShowWaitingMessage;
             }
             foreach (EmailOutgoingServer t in CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].OutgoingServers)
                 OutgoingServerListBox.Items.Add(t);
@@ -223,7 +223,7 @@ namespace RennoVo
                 cbChatTransToOperator.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ChatTranscriptToOperator;
                 BotTranscriptCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ChatTranscriptBOTS;
 
-                LimitCheckBox3.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ShowQueueInfo;
+                ShowQueueInfoCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ShowQueueInfo;
 
                 OnlyDefaultLanguageCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].UseOnlyDefaultLanguage;
                 CustomOptionCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].OpenOfflineMessagesAsPopup;
@@ -237,11 +237,11 @@ namespace RennoVo
                 // so the link below always shows a usable secret. The stored value stays empty
                 // until saved, which is why the checkbox further down tests the stored id and not
                 // the Tag.
-                customValueBox.Tag = !string.IsNullOrEmpty(CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CronJobAccessId) ? CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CronJobAccessId : Guid.NewGuid().ToString("N").Substring(0, 10).ToUpper();
+                CronJobUrlTextBox.Tag = !string.IsNullOrEmpty(CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CronJobAccessId) ? CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CronJobAccessId : Guid.NewGuid().ToString("N").Substring(0, 10).ToUpper();
                 // GetServerResponseURI is expected to end in a slash; the cron path is appended to
                 // it directly.
-                customValueBox.Text = CurrentServer.GetServerResponseURI().AbsoluteUri + "cron/cron.php?secret=" + customValueBox.Tag.ToString();
-                customValueCheck.Checked = !string.IsNullOrEmpty(CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CronJobAccessId);
+                CronJobUrlTextBox.Text = CurrentServer.GetServerResponseURI().AbsoluteUri + "cron/cron.php?secret=" + CronJobUrlTextBox.Tag.ToString();
+                CronJobAccessCheckBox.Checked = !string.IsNullOrEmpty(CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CronJobAccessId);
                 CronJobSystemCheckBox.Checked = (CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CronJobSystem);
                 spamFilterCheck.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].SPAMFilterActive;
 
