@@ -471,7 +471,7 @@ namespace RennoVo.Tests
                     MessageBoxAnswerer answerer = program.Ui(() =>
                     {
                         Assert.True(AdminProgram.Control<DatabaseSetup>(dialog, "sqlControl").CreateTables());
-                        AdminProgram.Control<RadioButton>(dialog, "FirstOptionRadio").Checked = true;
+                        AdminProgram.Control<RadioButton>(dialog, "SellThroughRennoVoRadio").Checked = true;
                         ListBox accounts = AdminProgram.Control<ListBox>(dialog, "OutgoingServerListBox");
                         accounts.Items.Add(new EmailOutgoingServer { Email = "support@example.test", Host = "127.0.0.1", Port = port });
                         accounts.Items.Add(new EmailOutgoingServer { Email = "nobody@example.test", Host = "127.0.0.1", Port = 1 });

@@ -47,12 +47,12 @@ namespace RennoVo
 				CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ComChatProviders = new List<CommercialChatTicketPaymentProvider>();
                 foreach (CommercialChatTicketPaymentProvider paymentProvider in PaymentProviderListBox.Items) CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ComChatProviders.Add(paymentProvider);
                 // The site's own payment page (a provider entry of type None) is added only when a
-                // URL is entered and SecondOptionRadio is selected, after the list box's providers.
-                if (!string.IsNullOrEmpty(paypalUrlTxtB.Text) && SecondOptionRadio.Checked)
+                // URL is entered and OwnPaymentPageRadio is selected, after the list box's providers.
+                if (!string.IsNullOrEmpty(OwnPaymentPageUrlTextBox.Text) && OwnPaymentPageRadio.Checked)
                 {
                     provider = new CommercialChatTicketPaymentProvider();
                     provider.Provider = PaymentProvider.None;
-                    provider.URL = new Uri(paypalUrlTxtB.Text);
+                    provider.URL = new Uri(OwnPaymentPageUrlTextBox.Text);
                     CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ComChatProviders.Add(provider);
                 }
                 // The multiplier is applied to the timeout already calculated above. If
@@ -60,7 +60,7 @@ namespace RennoVo
                 // silently lost.
                 if (ExtendedTimeoutRadioButton.Checked) CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].TimeoutClients *= (int)PhpConfig.TimeoutMultiplier;
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].RatingDropDownTime = (int)RatingDropDownTimeUpDown.Value;
-                CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].SellChatTicketsThroughRennoVo = FirstOptionRadio.Checked;
+                CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].SellChatTicketsThroughRennoVo = SellThroughRennoVoRadio.Checked;
                 // Index 0 of the domain mode selector means the domains below are a blacklist. Any
                 // other index means they are not.
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].BlacklistDomains = DomainModeComboBox.SelectedIndex == 0;
@@ -130,8 +130,8 @@ namespace RennoVo
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CookieLifetime = (int)numCookieLifetime.Value;
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].RequireHTTPS = RequireHttpsCheckBox.Checked;
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CarrierInvitationLogo = ImageUrlTextBox.Text;
-                CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ComChatsShowVAT = LimitCheckBox2.Checked;
-				CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ComChatsVAT = (int)LimitNumericUpDown.Value;
+                CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ComChatsShowVAT = ShowVatCheckBox.Checked;
+				CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ComChatsVAT = (int)VatUpDown.Value;
                 // -1 marks the waiting message as disabled. Otherwise the number from the control
                 // is stored.
                 if (WaitingMessageCheckBox.Checked) CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ShowWaitingMessage = Convert.ToInt32(WaitingMessageUpDown.Value.ToString());

@@ -172,17 +172,17 @@ namespace RennoVo
             EditPaymentProvider(null, null);
         }
 
-        private void OnFirstOptionChanged(object o, EventArgs v)
+        private void OnSellThroughRennoVoChanged(object o, EventArgs v)
         {
-            // SellThroughRennoVoPanel is usable only while FirstOptionRadio is checked.
-            SellThroughRennoVoPanel.Enabled = FirstOptionRadio.Checked;
+            // SellThroughRennoVoPanel is usable only while SellThroughRennoVoRadio is checked.
+            SellThroughRennoVoPanel.Enabled = SellThroughRennoVoRadio.Checked;
             ApplyButton.Enabled = true;
         }
 
-        private void FMasterInit(object o, EventArgs v)
+        private void OnOwnPaymentPageChanged(object o, EventArgs v)
         {
-            // SecondOptionGroup follows SecondOptionRadio. ApplyButton is enabled on every toggle.
-            SecondOptionGroup.Enabled = SecondOptionRadio.Checked;
+            // OwnPaymentPageGroup follows OwnPaymentPageRadio. ApplyButton is enabled on every toggle.
+            OwnPaymentPageGroup.Enabled = OwnPaymentPageRadio.Checked;
             ApplyButton.Enabled = true;
         }
 
@@ -191,10 +191,10 @@ namespace RennoVo
             ApplyButton.Enabled = true;
         }
 
-        private void OnLimitCheckChanged3(object o, EventArgs v)
+        private void OnShowVatCheckChanged(object o, EventArgs v)
         {
-            // The limit value can be entered only while LimitCheckBox2 is checked.
-            LimitNumericUpDown.Enabled = LimitCheckBox2.Checked;
+            // The VAT rate can be entered only while ShowVatCheckBox is checked.
+            VatUpDown.Enabled = ShowVatCheckBox.Checked;
             ApplyButton.Enabled = true;
         }
 

@@ -84,16 +84,16 @@ namespace RennoVo
                     SettingsTabControl.SelectedTab = SitesTabPage;
                     strWarningInformation = GlobalResources.Language.GetString("t_warning_no_default").Replace("%LANG%", CurrentServer.PHPSiteConfiguration.DefaultLanguage.ToUpper());
                 }
-                if (SecondOptionRadio.Checked && string.IsNullOrEmpty(paypalUrlTxtB.Text))
+                if (OwnPaymentPageRadio.Checked && string.IsNullOrEmpty(OwnPaymentPageUrlTextBox.Text))
                 {
                     SettingsTabControl.SelectedTab = SitesTabPage;
                     strWarningInformation = GlobalResources.Language.GetString("t_warning_no_url").Replace("%LANG%", CurrentServer.PHPSiteConfiguration.DefaultLanguage.ToUpper());
                 }
                 // The Uri constructor throws on text it cannot parse as an absolute URI. Its own
                 // message becomes the warning and the sites tab is selected.
-                if (!string.IsNullOrEmpty(paypalUrlTxtB.Text))
+                if (!string.IsNullOrEmpty(OwnPaymentPageUrlTextBox.Text))
                 {
-                    try { new Uri(paypalUrlTxtB.Text); }
+                    try { new Uri(OwnPaymentPageUrlTextBox.Text); }
                     catch (Exception ex){ SettingsTabControl.SelectedTab = SitesTabPage; strWarningInformation = ex.Message; }
                 }
             }

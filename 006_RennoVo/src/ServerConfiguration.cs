@@ -71,8 +71,8 @@ namespace RennoVo
                 // other stored timeout counts as custom and leaves the box unticked.
                 ExtendedTimeoutRadioButton.Checked = (CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].TimeoutClients == (CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CalculateTimeout(CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].PollFrequencyClients, false) * PhpConfig.TimeoutMultiplier));
                 DataClearanceComboBox.SelectedIndex = (int)CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].AutoDataClearanceType;
-                LimitCheckBox2.Checked =  CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ComChatsShowVAT;
-                LimitNumericUpDown.Value = (decimal)CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ComChatsVAT;
+                ShowVatCheckBox.Checked =  CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ComChatsShowVAT;
+                VatUpDown.Value = (decimal)CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ComChatsVAT;
 
                 foreach (CommercialChatTicketType type in CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ComChatTypes)
                 {
@@ -83,7 +83,7 @@ namespace RennoVo
                     // A provider entry of type None carries no payment provider; only its URL is
                     // used, as the credential URL. Every other entry is listed as a real provider.
                     if (pay.Provider == PaymentProvider.None)
-                        paypalUrlTxtB.Text = pay.URL.AbsoluteUri;
+                        OwnPaymentPageUrlTextBox.Text = pay.URL.AbsoluteUri;
                     else
                         PaymentProviderListBox.Items.Add(pay);
                 }
@@ -214,8 +214,8 @@ namespace RennoVo
                 CloseTicketsOnReplyCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CloseTicketsOnReply;
 
                 // The site's own payment page is chosen when it has one; a fresh site has chosen neither.
-                FirstOptionRadio.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].SellChatTicketsThroughRennoVo;
-                SecondOptionRadio.Checked = !CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].SellChatTicketsThroughRennoVo && !string.IsNullOrEmpty(paypalUrlTxtB.Text);
+                SellThroughRennoVoRadio.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].SellChatTicketsThroughRennoVo;
+                OwnPaymentPageRadio.Checked = !CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].SellChatTicketsThroughRennoVo && !string.IsNullOrEmpty(OwnPaymentPageUrlTextBox.Text);
 
                 DeactivateBotTicketsCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeactivateTicketsForBotChats;
 
