@@ -147,8 +147,8 @@ namespace RennoVo.Tests
                 {
                     AdminProgram.Control<TextBox>(dialog, "HostTextBox").Text = "host.example";
                     AdminProgram.Control<CheckBox>(dialog, "checkBoxExpertMode").Checked = true;
-                    AdminProgram.Control<RadioButton>(dialog, "EnableCustomRadioButton").Checked = true;
-                    AdminProgram.Control<TextBox>(dialog, "CustomValueTextBox").Text = "http://www.example.test/contact";
+                    AdminProgram.Control<RadioButton>(dialog, "HttpOfflineHandlerRadioButton").Checked = true;
+                    AdminProgram.Control<TextBox>(dialog, "OfflineMessageTargetTextBox").Text = "http://www.example.test/contact";
                     return 0;
                 });
                 // read with the click: the route, and with it the program, ends after the dialog
@@ -170,8 +170,8 @@ namespace RennoVo.Tests
                 ServerConfiguration dialog = program.Dialog<ServerConfiguration>();
                 Assert.Equal(frequency, program.Ui(() => (int)AdminProgram.Control<NumericUpDown>(dialog, "ClientPollFrequencyUpDown").Value));
                 Assert.True(program.Ui(() => AdminProgram.Control<CheckBox>(dialog, "checkBoxExpertMode").Checked));
-                Assert.True(program.Ui(() => AdminProgram.Control<RadioButton>(dialog, "EnableCustomRadioButton").Checked));
-                Assert.Equal("http://www.example.test/contact", program.Ui(() => AdminProgram.Control<TextBox>(dialog, "CustomValueTextBox").Text));
+                Assert.True(program.Ui(() => AdminProgram.Control<RadioButton>(dialog, "HttpOfflineHandlerRadioButton").Checked));
+                Assert.Equal("http://www.example.test/contact", program.Ui(() => AdminProgram.Control<TextBox>(dialog, "OfflineMessageTargetTextBox").Text));
                 Assert.Equal(45, program.Ui(() => (int)AdminProgram.Control<NumericUpDown>(dialog, "MaxQueueWaitingTimeUpDown").Value));
                 Assert.Equal(4, program.Ui(() => (int)AdminProgram.Control<NumericUpDown>(dialog, "TrackingPollFrequencyUpDown").Value));
                 Assert.Contains("desk@example.test", program.Ui(() => AdminProgram.Control<ListBox>(dialog, "OutgoingServerListBox").Items.Cast<EmailOutgoingServer>().Select(m => m.Email).ToList()));

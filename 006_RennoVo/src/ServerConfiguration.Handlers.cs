@@ -312,8 +312,8 @@ namespace RennoVo
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnSubOptionChecked(object sender, EventArgs e)
 		{
-			TranscriptSubOptionCheckBox.Enabled = EnableOptionCheckBox.Checked;
-			if (TranscriptSubOptionCheckBox.Checked && !EnableOptionCheckBox.Checked)
+			TranscriptSubOptionCheckBox.Enabled = SendChatTranscriptCheckBox.Checked;
+			if (TranscriptSubOptionCheckBox.Checked && !SendChatTranscriptCheckBox.Checked)
 				TranscriptSubOptionCheckBox.Checked = false;
 			ApplyButton.Enabled = true;
 		}
@@ -445,18 +445,18 @@ namespace RennoVo
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OnCustomRadioChanged(object sender, EventArgs e)
+        private void OnHttpOfflineHandlerChanged(object sender, EventArgs e)
         {
-			CustomValueTextBox.Enabled = EnableCustomRadioButton.Checked;
-			CustomOptionCheckBox.Enabled = EnableCustomRadioButton.Checked;
+			OfflineMessageTargetTextBox.Enabled = HttpOfflineHandlerRadioButton.Checked;
+			OfflineMessagePopupCheckBox.Enabled = HttpOfflineHandlerRadioButton.Checked;
             ApplyButton.Enabled = true;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnCustomRadioAltChanged(object sender, EventArgs e)
         {
-			CustomValueTextBox.Enabled = EnableCustomRadioButton.Checked;
-			CustomOptionCheckBox.Enabled = EnableCustomRadioButton.Checked;
+			OfflineMessageTargetTextBox.Enabled = HttpOfflineHandlerRadioButton.Checked;
+			OfflineMessagePopupCheckBox.Enabled = HttpOfflineHandlerRadioButton.Checked;
             ApplyButton.Enabled = true;
         }
 

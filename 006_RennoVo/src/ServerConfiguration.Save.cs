@@ -76,7 +76,7 @@ namespace RennoVo
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].Deactivated = cbxDeactivated.Checked;
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CopyChatTranscript = UseCustomHostCheckBox.Checked ? HostTextBox.Text.Trim() : string.Empty;
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CopyOfflineMessage = EnableProfileCheckBox.Checked ? ProfileTextBox.Text.Trim() : string.Empty;
-                CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].SendChatTranscript = EnableOptionCheckBox.Checked;
+                CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].SendChatTranscript = SendChatTranscriptCheckBox.Checked;
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CopyOfflineMessageToGroup = cbCopyOfflineGroup.Checked;
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CopyOfflineMessageToSender = cbCopyOffUser.Checked;
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].UserEmailAsSender = cbxUseUserMailAsSender.Checked;
@@ -103,9 +103,9 @@ namespace RennoVo
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteTicketMessagesTime = Convert.ToInt32(DeleteTicketsDaysUpDown.Value) * 86400;
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CallDistribution = checkBoxExpertMode.Checked ? CallDistribution.All : CallDistribution.LoadBalancedRandom;
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].SaveLastOperator = cbxLA.Checked;
-                CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].OpenOfflineMessagesAsPopup = CustomOptionCheckBox.Checked;
-                CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].OfflineMessageTarget = CustomValueTextBox.Text;
-                CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].OfflineMessageHandler = EnableCustomRadioButton.Checked ? OfflineMessageHandler.HTTP : OfflineMessageHandler.Internal;
+                CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].OpenOfflineMessagesAsPopup = OfflineMessagePopupCheckBox.Checked;
+                CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].OfflineMessageTarget = OfflineMessageTargetTextBox.Text;
+                CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].OfflineMessageHandler = HttpOfflineHandlerRadioButton.Checked ? OfflineMessageHandler.HTTP : OfflineMessageHandler.Internal;
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].OfflineChatMessagesGroups = OfflineChatGroupsCheckBox.Checked;
                 CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].RespectDNT = RespectDntCheckBox.Checked;
                 // The selected index is parsed as the enum's numeric value. The order of items in

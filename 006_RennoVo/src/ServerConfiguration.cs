@@ -107,9 +107,9 @@ namespace RennoVo
                 InactivityTimeUpDown.Value = (decimal)CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].InactivityTime;
                 statisticMode.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].StatisticMode;
                 VisitorMonitoringCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].VisitorMonitoringActive;
-                CustomValueTextBox.Text = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].OfflineMessageTarget;
+                OfflineMessageTargetTextBox.Text = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].OfflineMessageTarget;
 
-                EnableCustomRadioButton.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].OfflineMessageHandler == OfflineMessageHandler.HTTP;
+                HttpOfflineHandlerRadioButton.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].OfflineMessageHandler == OfflineMessageHandler.HTTP;
                 ServerTypeComboBox.SelectedIndex = (int)CurrentServer.PHPServerConfiguration.ServerType;
             }
             catch
@@ -133,7 +133,7 @@ namespace RennoVo
 
             // The code from here down to the next try block has no catch, so any exception
             // propagates out of this method and the rest of the form stays unfilled.
-            EnableOptionCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].SendChatTranscript;
+            SendChatTranscriptCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].SendChatTranscript;
             // The copy options are ticked whenever a target address is stored; the text boxes get
             // the raw value, which may be null.
             UseCustomHostCheckBox.Checked = !string.IsNullOrEmpty(CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CopyChatTranscript);
@@ -226,7 +226,7 @@ namespace RennoVo
                 ShowQueueInfoCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ShowQueueInfo;
 
                 OnlyDefaultLanguageCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].UseOnlyDefaultLanguage;
-                CustomOptionCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].OpenOfflineMessagesAsPopup;
+                OfflineMessagePopupCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].OpenOfflineMessagesAsPopup;
                 pHPIpServerParameterBox.Text = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].PHPIPServerParam;
 
                 HideNoJavascriptCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].HideVisitorsWithJavascriptDeactivated;
