@@ -381,11 +381,11 @@ namespace RennoVo
         }
         private void OnHelpLinkClicked(object sender, EventArgs e)
         {
-            SystemFunctions.OpenWebsite(Configuration.Faq + "" + 479);
+            SystemFunctions.OpenWebsite(Configuration.Faq + 479);
         }
         private void OnDocumentationLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            SystemFunctions.OpenWebsite(Configuration.Faq + "" + 478);
+            SystemFunctions.OpenWebsite(Configuration.Faq + 478);
         }
         private void OnCacheTtlSettingChanged(object sender, EventArgs e)
         {
@@ -397,7 +397,7 @@ namespace RennoVo
         }
         private void OnGuideLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            SystemFunctions.OpenWebsite(Configuration.Faq + "" + 476);
+            SystemFunctions.OpenWebsite(Configuration.Faq + 476);
         }
         private void OnVerboseSettingChanged(object sender, EventArgs e)
         {
