@@ -47,7 +47,7 @@ namespace RennoVo
                 string fileName = allFiles[i];
                 if (fileName.IndexOf("_wap") != -1)
                 {
-                    using (Stream memoryStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(fileName))
+                    using (Stream resourceStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(fileName))
                     {
                         string newPath = fileName.Replace("RennoVo.WebApp._wap.", string.Empty);
                         string[] dirs = newPath.Split(new char[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
@@ -84,7 +84,7 @@ namespace RennoVo
                     string fileName = allFiles[i];
                     if (fileName.IndexOf("_wap") != -1)
                     { 
-                        using (Stream memoryStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(fileName))
+                        using (Stream resourceStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(fileName))
                         {
                             string currDir = _startDir.FullName;
                             string newPath = fileName.Replace("RennoVo.WebApp._wap.", string.Empty);
@@ -101,7 +101,7 @@ namespace RennoVo
                             // dirs.
                             encodedDirs[encodedDirs.Count - 1] = startDirsName;
 
-                            bool foundFile = false;
+                            bool foundFolder = false;
                             int pos = 0;
 
                             // Each "__DIR__"-prefixed segment becomes a subfolder; the first plain
@@ -115,7 +115,7 @@ namespace RennoVo
                                     // segments plus their dots, so the Substring below keeps the
                                     // rest of the resource name as the file name.
                                     pos += dir.Length + 1;
-                                    foundFile = true;
+                                    foundFolder = true;
                                     currDir = Path.Combine(currDir, dir.Replace("__DIR__", string.Empty));
                                     if (!Directory.Exists(currDir))
                                     {
@@ -126,7 +126,7 @@ namespace RennoVo
                                 }
                                 else
                                 {
-                                    if (foundFile)
+                                    if (foundFolder)
                                     {
                                         // The file name is taken from newPath rather than from
                                         // dir, so names that contain extra dots stay intact.
@@ -139,14 +139,14 @@ namespace RennoVo
                                         // An empty string means the user cancelled at the
                                         // overwrite prompt; files written before the cancel stay
                                         // on disk.
-                                        if (ExtractFile(currDir + "\\" + remaining, memoryStream) == FileExistAction.Cancel)
+                                        if (ExtractFile(currDir + "\\" + remaining, resourceStream) == FileExistAction.Cancel)
                                             return string.Empty;
                                     }
                                     else
                                     {
                                         // A file with no folder segment lands directly in the
                                         // start folder under its whole name.
-                                        if (ExtractFile(currDir + "\\" + newPath, memoryStream) == FileExistAction.Cancel)
+                                        if (ExtractFile(currDir + "\\" + newPath, resourceStream) == FileExistAction.Cancel)
                                             return string.Empty;
                                         pos += dir.Length+1;
                                     }
