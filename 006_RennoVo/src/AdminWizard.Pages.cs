@@ -400,7 +400,7 @@ namespace RennoVo
                 SelectedServer.RegisteredGroups.Clear();
                 navigationLinkLabel.Visible = wizardNavigation.CanGoBack;
                 actionButton.Visible = false;
-                // after the connection page (the update route), which disabled it
+                // Enabled again after the connection page (the update route), which disabled it.
                 StartUploadButton.Enabled = true;
                 StartUploadButton.Text = GlobalResources.Language.GetString(NativeLoader.ReadEncryptedString(106342));
                 ShowOnlyPanel(GroupPanel);
