@@ -117,7 +117,7 @@ namespace RennoVo {
 						UserNameBox.Tag = GlobalClass.CurrentUser.SystemId;
 
 						if(wizardNavigation.Route == WizardRoute.UpdateExistingServer) {
-							cookieLifetimeBox.Value = (Decimal) SelectedServer.PHPSiteConfiguration.CookieLifetime;
+							cookieLifetimeBox.Value = SelectedServer.PHPSiteConfiguration.CookieLifetime;
 							cookieEnabledCheckBox.Checked = cookieLifetimeBox.Value > 0;
 							respectDntCheckBox.Checked = SelectedServer.PHPSiteConfiguration.RespectDNT;
 							maskIpCheckBox.Checked = SelectedServer.PHPSiteConfiguration.MaskIP;

@@ -72,7 +72,7 @@ namespace RennoVo
                 ExtendedTimeoutRadioButton.Checked = (CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].TimeoutClients == (CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CalculateTimeout(CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].PollFrequencyClients, false) * PhpConfig.TimeoutMultiplier));
                 DataClearanceComboBox.SelectedIndex = (int)CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].AutoDataClearanceType;
                 ShowVatCheckBox.Checked =  CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ComChatsShowVAT;
-                VatUpDown.Value = (decimal)CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ComChatsVAT;
+                VatUpDown.Value = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ComChatsVAT;
 
                 foreach (CommercialChatTicketType type in CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].ComChatTypes)
                 {
@@ -98,13 +98,13 @@ namespace RennoVo
                 DeleteChatsCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteChats;
                 // Stored cleanup periods are in seconds; dividing by 86400 shows whole days.
                 // Integer division drops the remainder, so 129600 seconds (1.5 days) shows as 1.
-                DeleteBotChatsDaysUpDown.Value = (decimal)(CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteBotChatsTime / 86400);
-                DeleteChatsDaysUpDown.Value = (decimal)(CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteChatsTime / 86400);
+                DeleteBotChatsDaysUpDown.Value = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteBotChatsTime / 86400;
+                DeleteChatsDaysUpDown.Value = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteChatsTime / 86400;
                 DeleteRatingsCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteRatings;
-                DeleteRatingsDaysUpDown.Value = (decimal)(CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteRatingsTime / 86400);
+                DeleteRatingsDaysUpDown.Value = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteRatingsTime / 86400;
                 DeleteTicketsCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteTickets;
-                DeleteTicketsDaysUpDown.Value = (decimal)(CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteTicketMessagesTime / 86400);
-                InactivityTimeUpDown.Value = (decimal)CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].InactivityTime;
+                DeleteTicketsDaysUpDown.Value = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].DeleteTicketMessagesTime / 86400;
+                InactivityTimeUpDown.Value = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].InactivityTime;
                 statisticMode.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].StatisticMode;
                 VisitorMonitoringCheckBox.Checked = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].VisitorMonitoringActive;
                 OfflineMessageTargetTextBox.Text = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].OfflineMessageTarget;
@@ -247,7 +247,7 @@ namespace RennoVo
 
                 // Header and background paths are assigned crosswise: the logo goes to
                 // HeaderImagePath and the header goes to BackgroundImagePath.
-                RatingDropDownTimeUpDown.Value = (decimal)CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].RatingDropDownTime;
+                RatingDropDownTimeUpDown.Value = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].RatingDropDownTime;
                 HeaderImagePath = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CarrierLogo;
                 BackgroundImagePath = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].CarrierHeader;
 
@@ -263,7 +263,7 @@ namespace RennoVo
                 InvitationSettings.Position = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].Invitation.DisplayPosition;
                 InvitationSettings.Background = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].Invitation.Background;
                 InvitationSettings.BackgroundColor = CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].Invitation.BackgroundColor;
-                InvitationSettings.BackgroundOpacity.Value = (decimal)(double)CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].Invitation.BackgroundOpacity;
+                InvitationSettings.BackgroundOpacity.Value = (decimal)CurrentServer.PHPServerConfiguration[CurrentServer.LastSiteSelected].Invitation.BackgroundOpacity;
             }
             catch
             {
