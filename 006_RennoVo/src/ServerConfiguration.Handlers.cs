@@ -196,14 +196,14 @@ namespace RennoVo
         private void _nudPW_ValueChanged(object sender, EventArgs e)
         {
             ApplyButton.Enabled = true;
-            ImCH8ASHPL.ForeColor = ImCH8ASHPL.Value <= 2 ? Color.Red : Color.Black;
+            LowValueWarningUpDown.ForeColor = LowValueWarningUpDown.Value <= 2 ? Color.Red : Color.Black;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OnSecondThresholdChanged(object sender, EventArgs e)
+        private void OnTrackingPollFrequencyChanged(object sender, EventArgs e)
         {
             ApplyButton.Enabled = true;
-            SecondThresholdUpDown.ForeColor = SecondThresholdUpDown.Value <= 19 ? Color.Red : Color.Black;
+            TrackingPollFrequencyUpDown.ForeColor = TrackingPollFrequencyUpDown.Value <= 19 ? Color.Red : Color.Black;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -284,9 +284,9 @@ namespace RennoVo
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OnLimitChecked(object sender, EventArgs e)
+        private void OnHideInactiveChecked(object sender, EventArgs e)
         {
-            MaxCountUpDown.Enabled = EnableLimitCheckBox.Checked;
+            InactivityTimeUpDown.Enabled = HideInactiveCheckBox.Checked;
             ApplyButton.Enabled = true;
         }
 
@@ -312,9 +312,9 @@ namespace RennoVo
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnSubOptionChecked(object sender, EventArgs e)
 		{
-			Dot8lPBrxV.Enabled = EnableOptionCheckBox.Checked;
-			if (Dot8lPBrxV.Checked && !EnableOptionCheckBox.Checked)
-				Dot8lPBrxV.Checked = false;
+			TranscriptSubOptionCheckBox.Enabled = SendChatTranscriptCheckBox.Checked;
+			if (TranscriptSubOptionCheckBox.Checked && !SendChatTranscriptCheckBox.Checked)
+				TranscriptSubOptionCheckBox.Checked = false;
 			ApplyButton.Enabled = true;
 		}
 
@@ -396,7 +396,7 @@ namespace RennoVo
         {
             try
             {
-                Uri u = new Uri(ImageUrlTextBox.Text);
+                new Uri(ImageUrlTextBox.Text);
                 PreviewPictureBox.Load(ImageUrlTextBox.Text);
             }
             catch (Exception exc)
@@ -420,9 +420,9 @@ namespace RennoVo
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OnLimitCheckChanged(object sender, EventArgs v)
+        private void OnDeleteChatsCheckChanged(object sender, EventArgs v)
         {
-            LimitUpDown.Enabled = LimitCheckBox.Checked;
+            DeleteChatsDaysUpDown.Enabled = DeleteChatsCheckBox.Checked;
             ApplyButton.Enabled = true;
         }
 
@@ -445,18 +445,18 @@ namespace RennoVo
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OnCustomRadioChanged(object sender, EventArgs e)
+        private void OnHttpOfflineHandlerChanged(object sender, EventArgs e)
         {
-			CustomValueTextBox.Enabled = EnableCustomRadioButton.Checked;
-			CustomOptionCheckBox.Enabled = EnableCustomRadioButton.Checked;
+			OfflineMessageTargetTextBox.Enabled = HttpOfflineHandlerRadioButton.Checked;
+			OfflineMessagePopupCheckBox.Enabled = HttpOfflineHandlerRadioButton.Checked;
             ApplyButton.Enabled = true;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnCustomRadioAltChanged(object sender, EventArgs e)
         {
-			CustomValueTextBox.Enabled = EnableCustomRadioButton.Checked;
-			CustomOptionCheckBox.Enabled = EnableCustomRadioButton.Checked;
+			OfflineMessageTargetTextBox.Enabled = HttpOfflineHandlerRadioButton.Checked;
+			OfflineMessagePopupCheckBox.Enabled = HttpOfflineHandlerRadioButton.Checked;
             ApplyButton.Enabled = true;
         }
 
@@ -473,7 +473,7 @@ namespace RennoVo
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OnTokenChanged(object sender, EventArgs e)
+        private void OnTranslationApiKeyChanged(object sender, EventArgs e)
         {
             ApplyButton.Enabled = true;
         }

@@ -172,17 +172,17 @@ namespace RennoVo
             EditPaymentProvider(null, null);
         }
 
-        private void OnFirstOptionChanged(object o, EventArgs v)
+        private void OnSellThroughRennoVoChanged(object o, EventArgs v)
         {
-            // wUd6OlshZY is usable only while FirstOptionRadio is checked.
-            wUd6OlshZY.Enabled = FirstOptionRadio.Checked;
+            // SellThroughRennoVoPanel is usable only while SellThroughRennoVoRadio is checked.
+            SellThroughRennoVoPanel.Enabled = SellThroughRennoVoRadio.Checked;
             ApplyButton.Enabled = true;
         }
 
-        private void FMasterInit(object o, EventArgs v)
+        private void OnOwnPaymentPageChanged(object o, EventArgs v)
         {
-            // SecondOptionGroup follows SecondOptionRadio. ApplyButton is enabled on every toggle.
-            SecondOptionGroup.Enabled = SecondOptionRadio.Checked;
+            // OwnPaymentPageGroup follows OwnPaymentPageRadio. ApplyButton is enabled on every toggle.
+            OwnPaymentPageGroup.Enabled = OwnPaymentPageRadio.Checked;
             ApplyButton.Enabled = true;
         }
 
@@ -191,10 +191,10 @@ namespace RennoVo
             ApplyButton.Enabled = true;
         }
 
-        private void OnLimitCheckChanged3(object o, EventArgs v)
+        private void OnShowVatCheckChanged(object o, EventArgs v)
         {
-            // The limit value can be entered only while LimitCheckBox2 is checked.
-            LimitNumericUpDown.Enabled = LimitCheckBox2.Checked;
+            // The VAT rate can be entered only while ShowVatCheckBox is checked.
+            VatUpDown.Enabled = ShowVatCheckBox.Checked;
             ApplyButton.Enabled = true;
         }
 
@@ -268,9 +268,9 @@ namespace RennoVo
         {
             if(OutgoingServerListBox.SelectedItem != null)
             {
-                // The Id of the removed server is added to debmIefPDB before the item leaves the
-                // list, because it cannot be read afterwards.
-                debmIefPDB.Add(((EmailOutgoingServer) OutgoingServerListBox.SelectedItem).Id);
+                // The Id of the removed server is added to RemovedEmailServerIds before the item
+                // leaves the list, because it cannot be read afterwards.
+                RemovedEmailServerIds.Add(((EmailOutgoingServer) OutgoingServerListBox.SelectedItem).Id);
                 OutgoingServerListBox.Items.Remove(OutgoingServerListBox.SelectedItem);
                 OutgoingServerListBox.DisplayMember = null;
                 OutgoingServerListBox.DisplayMember = "Description";
@@ -403,9 +403,9 @@ namespace RennoVo
         {
             if(IncomingServerListBox.SelectedItem != null)
             {
-                // Incoming servers record their removed Ids in the same debmIefPDB as outgoing
-                // servers.
-                debmIefPDB.Add(((EmailIncomingServer) IncomingServerListBox.SelectedItem).Id);
+                // Incoming servers record their removed Ids in the same RemovedEmailServerIds as
+                // outgoing servers.
+                RemovedEmailServerIds.Add(((EmailIncomingServer) IncomingServerListBox.SelectedItem).Id);
                 IncomingServerListBox.Items.Remove(IncomingServerListBox.SelectedItem);
                 ApplyButton.Enabled = true;
             }
