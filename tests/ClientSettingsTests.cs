@@ -11,7 +11,7 @@ using Xunit;
 namespace RennoVo.Tests
 {
     /// <summary>
-    /// Jobs 12 to 16 of the operator client, from its start against the stand-in: preferences
+    /// The operator client, from its start against the stand-in: preferences
     /// saved and read back by the next start, the password changed, the knowledge base's items
     /// and their settings, a bot's answers applied; and the rules they rest on.
     /// </summary>

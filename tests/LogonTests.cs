@@ -251,7 +251,7 @@ namespace RennoVo.Tests
     }
 
     /// <summary>
-    /// Jobs 3, 4 and 5 of the operator client against the server stand-in: log on (the logon
+    /// The operator client against the server stand-in: log on (the logon
     /// dialog, the server's logon codes), the poll loop and its failure path, the status from
     /// menu, toolbar and tray, idle away, log off, relogin and exit. What the client did is
     /// checked at the stand-in (its answers to posts of the test); the operators are in

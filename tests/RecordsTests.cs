@@ -13,7 +13,7 @@ using ZALVATRA.Database.OleDb;
 namespace RennoVo.Tests
 {
     /// <summary>
-    /// Jobs 8 to 11 of the operator client against the server stand-in: offline messages, the
+    /// The operator client against the server stand-in: offline messages, the
     /// chat archive, tickets and blocking a sender, ratings. A website's tracking calls (as curl
     /// makes them) feed the stand-in; the client, logged on through its logon dialog, gets them
     /// with its polls.

@@ -57,7 +57,7 @@ namespace RennoVo.Tests
     }
 
     /// <summary>
-    /// Job 2: server profiles added, edited and deleted where the client chooses its server
+    /// Server profiles added, edited and deleted where the client chooses its server
     /// (ServerInformations, ServerSelect, EditProxy on ApplicationBaseClass.Servers), saved in the
     /// personal folder and read back by a fresh start; and the rules the profiles dialog keeps.
     /// The stand-in (stubs/server) answers the connection test at RENNOVO_SERVER_URL.

@@ -12,7 +12,7 @@ using Xunit;
 namespace RennoVo.Tests
 {
     /// <summary>
-    /// Jobs 6 and 7 of the operator client against the server stand-in, from the client's start:
+    /// The operator client against the server stand-in, from the client's start:
     /// visitors fed by the tracking calls appear in the Visitors list and leave, the operator
     /// shows in the operator tree, invitations and chats go out with the poll and come back, the
     /// system log dates its entries today; and a profile made on a fresh home survives a restart.
