@@ -14,7 +14,7 @@ require __DIR__ . '/admin.php';
 require __DIR__ . '/management.php';
 require __DIR__ . '/mail.php';
 
-// ServerAction (003 Enum.cs), by number
+// ServerAction (RennoVo/src/Enum.cs), by number
 define('RV_ACTION_LISTEN', 0);
 define('RV_ACTION_LOGON', 1);
 define('RV_ACTION_SET_AVAILABILITY', 5);

@@ -1,7 +1,7 @@
 <?php
 /*
- * Stand-in for the product's own server, a PHP web application that the operator client (part
- * 005) and the server administration (part 006) post to, and that a website's pages report their
+ * Stand-in for the product's own server, a PHP web application that the operator client
+ * (RennoVo.Client) and the server administration (RennoVo.Admin) post to, and that a website's pages report their
  * visitors to. The product's server can't be had; this small application answers only what the
  * programs post, computing every answer from what it holds in MariaDB and from the request.
  *
@@ -33,7 +33,7 @@ define('RV_CHMOD', 12);
 define('RV_DB', 13);
 define('RV_HTTPS', 14);
 
-// UserStatus (003 Enum.cs)
+// UserStatus (RennoVo/src/Enum.cs)
 define('RV_STATUS_ONLINE', 0);
 define('RV_STATUS_BUSY', 1);
 define('RV_STATUS_OFFLINE', 2);
