@@ -80,12 +80,11 @@ namespace RennoVo.ProductManager
         }
 
         /// <summary>
-        /// Once the file is in, the download no longer holds the window open and the install
-        /// panel offers it; a failed download shows UpdateFailure.
+        /// Once the file is in, the install panel offers it; a failed download shows UpdateFailure.
+        /// The check's end (FinishUpdateCheck, after this handler) lets the window close again.
         /// </summary>
         private void ShowDownloadResult(object sender, UpdateDownloaderEventArgs e)
         {
-            this.isDownloading = false;
             this.progressBar.Visible = false;
             if (e.Error != null)
             {
