@@ -118,6 +118,21 @@ namespace RennoVo.Tests
             }
         }
 
+        /// <summary>
+        /// The server's version read from its client_version block; a block that doesn't parse, a
+        /// reply without a version and a response that stands for an exception give no version.
+        /// </summary>
+        [Fact]
+        public void ServerVersionIsReadAndUnreadableRepliesFail()
+        {
+            ServerResponse response = new ServerResponse("<!--1--><client_version>5.2.1</client_version>", null);
+            Assert.Equal(ExtractionResult.Successful, response.GetServerVersion());
+            Assert.Equal(new Version(5, 2, 1), response.ServerVersion);
+            Assert.Equal(ExtractionResult.Defective, new ServerResponse("<client_version><a></client_version>", null).ExtractXml(string.Empty, "client_version", true));
+            Assert.Equal(ExtractionResult.Defective, new ServerResponse("<!--1-->", null).GetServerVersion());
+            Assert.Equal(ExtractionResult.Defective, new ServerResponse(new System.Net.WebException("refused"), null).GetServerVersion());
+        }
+
         [Fact]
         public void WrongPasswordIsAnInvalidAccount()
         {

@@ -131,7 +131,8 @@ namespace RennoVo
         }
         public string Response
         {
-            get { return (string)m_Response; }
+            // A response built from an exception holds no reply text.
+            get { return m_Response as string ?? string.Empty; }
             set { m_Response = value; }
         }
         public object UserObject
@@ -162,20 +163,22 @@ namespace RennoVo
             Match elementMatch = Regex.Match(this.Response, "<" + _rootName + "[^>]*>((.|\n)*)</" + _rootName + ">");
             if (elementMatch.Success)
             {
-                if (_ignoreEmpty)
-                {
-                    XmlTextReader r = new XmlTextReader(elementMatch.Value, XmlNodeType.Document, null);
-                    // No resolver, so DTDs and external entities named in the reply are not
-                    // fetched.
-                    r.XmlResolver = null;
-                    r.WhitespaceHandling = WhitespaceHandling.None;
-                    while (r.Read()) { }
-                    if (r.Depth < 1)
-                        return ExtractionResult.EmptyXml;
-                    r.Close();
-                }
                 try
                 {
+                    if (_ignoreEmpty)
+                    {
+                        XmlTextReader r = new XmlTextReader(elementMatch.Value, XmlNodeType.Document, null);
+                        // No resolver, so DTDs and external entities named in the reply are not
+                        // fetched.
+                        r.XmlResolver = null;
+                        r.WhitespaceHandling = WhitespaceHandling.None;
+                        // The deepest node read tells whether the root holds anything.
+                        int depth = 0;
+                        while (r.Read()) { depth = Math.Max(depth, r.Depth); }
+                        if (depth < 1)
+                            return ExtractionResult.EmptyXml;
+                        r.Close();
+                    }
                     this.Xml = new XmlDocument();
                     // Same as above: the document load must not fetch anything outside the reply
                     // text.
@@ -245,9 +248,15 @@ namespace RennoVo
             else if (result != ExtractionResult.EmptyXml)
             {
                 this.ServerVersion = new Version();
-                this.ExtractXml("<version>", "api", false);
-                this.ServerVersion = new Version(this.Xml.SelectSingleNode("//api/version").InnerText);
-                result = ExtractionResult.Successful;
+                result = this.ExtractXml("<version>", "api", false);
+                if (result == ExtractionResult.Successful)
+                {
+                    try
+                    {
+                        this.ServerVersion = new Version(this.Xml.SelectSingleNode("//api/version").InnerText);
+                    }
+                    catch { result = ExtractionResult.Defective; }
+                }
             }
             return result;
         }
