@@ -316,6 +316,7 @@ namespace RennoVo.Tests
                 AdminProgram.WaitFor(() => program.Page == WizardPage.WebSiteSelection ? "" : null, "site selection not reached");
                 Assert.True(program.Ui(() => program.Field<CheckBox>("saveLogonCheckBox").Checked));
             }
+            Assert.DoesNotContain(AdminServerFixture.Password, File.ReadAllText(Path.Combine(ApplicationBaseClass.PersonalFolder, admin::RennoVo.PropertyCore.FILENAME_SERVER_CREDENTIALS_FILE)));
             admin::RennoVo.GlobalClass.Config.ServerLogons.Clear();
             using (AdminProgram program = new AdminProgram(admin::RennoVo.WizardRoute.EditServerConfiguration, profile))
             {
@@ -512,6 +513,9 @@ namespace RennoVo.Tests
             Assert.True(site.AutoFilter);
             Assert.Equal(CallDistribution.All, site.CallDistribution);
             Assert.Equal(OfflineMessageHandler.GroupEmail, site.OfflineMessageHandler);
+            PhpConfig created = PhpConfig.CreateObjectFromXml(document.DocumentElement.Attributes);
+            Assert.Equal("Shop", created.SiteName);
+            Assert.Equal(7, created.PollFrequencyClients);
         }
         /// <summary>
         /// A premium option's activation from the server configuration asks the licence server

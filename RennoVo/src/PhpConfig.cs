@@ -109,13 +109,13 @@ namespace RennoVo
             Database db = new Database(ApplicationBaseClass.CurrentServer.PHPConfig.DatabaseHost, ApplicationBaseClass.CurrentServer.PHPConfig.DatabaseUser, ApplicationBaseClass.CurrentServer.PHPConfig.DatabasePassword, ApplicationBaseClass.CurrentServer.PHPConfig.DatabaseName, ApplicationBaseClass.CurrentServer.PHPConfig.DatabasePrefix);
             DataTable result = db.Select(DBDataDefaults.TableConfiguration);
             // Each row in the configuration table is a key and value pair. A key is matched
-            // against the public instance fields declared on this class by comparing,
+            // against the instance fields declared on this class by comparing,
             // case-insensitively, "m_" plus the key with the field name. Rows that match no field
             // are ignored. A later row with the same key overwrites an earlier one.
             foreach (DataRow row in result.Rows)
-                foreach (FieldInfo field in this.GetType().GetFields(BindingFlags.Public | BindingFlags.DeclaredOnly | BindingFlags.Instance))
+                foreach (FieldInfo field in this.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.DeclaredOnly | BindingFlags.Instance))
                     if (field.Name.ToLower() == ("m_" + row[DBDataDefaults.KeyName].ToString().ToLower()))
-                        field.SetValue(this, row[DBDataDefaults.KeyValue]);
+                        field.SetValue(this, field.FieldType == typeof(object) ? row[DBDataDefaults.KeyValue].ToString() : field.FieldType.IsEnum ? Enum.Parse(field.FieldType, row[DBDataDefaults.KeyValue].ToString()) : field.FieldType == typeof(bool) ? (object)(row[DBDataDefaults.KeyValue].ToString() == "1" || row[DBDataDefaults.KeyValue].ToString().ToLower() == "true") : Convert.ChangeType(row[DBDataDefaults.KeyValue].ToString(), field.FieldType));
         }
 
         [LocalStorage]
@@ -691,9 +691,9 @@ namespace RennoVo
         {
             PhpConfig config = new PhpConfig();
             foreach (XmlAttribute attribute in _attributes)
-                foreach (FieldInfo field in config.GetType().GetFields(BindingFlags.Public | BindingFlags.DeclaredOnly | BindingFlags.Instance))
+                foreach (FieldInfo field in config.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.DeclaredOnly | BindingFlags.Instance))
                     if (field.Name.ToLower() == ("m_" + attribute.Name.ToLower()))
-                        field.SetValue(config, attribute.Value);
+                        field.SetValue(config, field.FieldType == typeof(object) ? attribute.Value : field.FieldType.IsEnum ? Enum.Parse(field.FieldType, attribute.Value) : field.FieldType == typeof(bool) ? (object)(attribute.Value == "1" || attribute.Value.ToLower() == "true") : Convert.ChangeType(attribute.Value, field.FieldType));
             return config;
         }
 

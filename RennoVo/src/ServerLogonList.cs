@@ -1,5 +1,7 @@
+using System;
 using System.IO;
 using System.Collections.Generic;
+using System.Security.Cryptography;
 using System.Text;
 using RennoVo.GUI;
 
@@ -52,7 +54,15 @@ namespace RennoVo
                                 serverLogon.Username = row[1];
                                 if (!string.IsNullOrEmpty(serverLogon.Username))
                                 {
-                                    serverLogon.Password = row[2];
+                                    try
+                                    {
+                                        serverLogon.Password = Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(row[2]), null, DataProtectionScope.CurrentUser));
+                                    }
+                                    catch
+                                    {
+                                        // A file written before the passwords were encrypted holds them as they are.
+                                        serverLogon.Password = row[2];
+                                    }
                                     serverLogon.SaveLogin = row[3] == "1";
                                     serverLogon.LastAccess = UITools.GetDateTime(row[4]);
                                     if (!this.ContainsKey(serverLogon.ServerName))
@@ -68,7 +78,8 @@ namespace RennoVo
         }
 
         /// <summary>
-        /// Exports the saved user logon rows to a CSV file.
+        /// Exports the saved user logon rows to a CSV file, each password encrypted for the
+        /// current user (Windows data protection) and Base64 encoded.
         /// </summary>
         /// <param name="_xmlFile">target file path</param>
         public void Export(string _xmlFile)
@@ -79,7 +90,7 @@ namespace RennoVo
             {
                 if (value.SaveLogin)
                 {
-                    stringBuilder.AppendLine(value.ServerName + ";" + value.Username + ";" + value.Password + ";" + (!value.SaveLogin ? "0" : "1") + ";" + UITools.GetString(value.LastAccess));
+                    stringBuilder.AppendLine(value.ServerName + ";" + value.Username + ";" + Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(value.Password), null, DataProtectionScope.CurrentUser)) + ";" + (!value.SaveLogin ? "0" : "1") + ";" + UITools.GetString(value.LastAccess));
                 }
             }
             FileStream stream = File.Open(_xmlFile, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
