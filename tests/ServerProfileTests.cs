@@ -190,6 +190,11 @@ class ProfilesProbe { [STAThread] static void Main() {
                 CheckBox bypass = Field<CheckBox>(proxy, "cbBypassLocal");
                 Assert.Same(bypass, Field<GroupBox>(proxy, "gbProxy").GetChildAtPoint(new System.Drawing.Point(bypass.Left + bypass.Width / 2, bypass.Top + bypass.Height / 2)));
                 bypass.Checked = true;
+                // OK shows whole, inside its panel and the group
+                Button ok = Field<Button>(proxy, "btOk");
+                Assert.True(ok.Parent.ClientRectangle.Contains(ok.Bounds));
+                GroupBox group = Field<GroupBox>(proxy, "gbProxy");
+                Assert.True(group.DisplayRectangle.Contains(group.RectangleToClient(ok.RectangleToScreen(ok.ClientRectangle))));
                 Handler(proxy, "btOk_Click");
                 proxy.Dispose();
                 Assert.True(edited.HTTPProxyBypassLocal);
