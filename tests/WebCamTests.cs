@@ -21,6 +21,9 @@ namespace RennoVo.Tests
                 Assert.NotNull(received);
                 Assert.Equal(320, received.Frame.Width);
                 Assert.Equal(320 * 240 * 3, received.FrameData.Length);
+                string file = System.IO.Path.GetTempFileName();
+                cam.GrabFrameToFile(file);
+                Assert.True(new System.IO.FileInfo(file).Length > 0);
                 cam.Stop();
             }
         }

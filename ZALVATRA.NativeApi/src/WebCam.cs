@@ -176,7 +176,7 @@ namespace ZALVATRA.NativeApi
             IntPtr FileName = Marshal.StringToHGlobalAnsi(_FileName);
             try
             {
-                NativeWebcam.SendMessage(this.m_Capture, 1049, 0, FileName.ToInt32());
+                NativeWebcam.SendMessage(this.m_Capture, 1049, 0, FileName);
             }
             finally
             {

@@ -139,11 +139,6 @@ namespace ZALVATRA.NativeApi
                 case 1034: device.Connected = true; return true;            // driver connect
                 case 1035: device.Connected = false; return true;           // driver disconnect
                 case 1029: device.Callback = null; return true;             // frame callback off
-                case 1049:                                                  // save frame to file
-                    if (!device.Connected) return false;
-                    using (Bitmap bitmap = BlankBitmap())
-                        bitmap.Save(Marshal.PtrToStringAnsi(new IntPtr(lParam)), ImageFormat.Bmp);
-                    return true;
                 case 1054:                                                  // frame to clipboard
                     if (!device.Connected) return false;
                     Clipboard.SetImage(BlankBitmap());
@@ -173,6 +168,16 @@ namespace ZALVATRA.NativeApi
                     return true;
                 default: return device.Connected;
             }
+        }
+
+        public static bool SendMessage(IntPtr hWnd, int wMsg, int wParam, IntPtr lParam)
+        {
+            Device device = Get(hWnd);
+            if (device == null || wMsg != 1049 || !device.Connected)      // save frame to file
+                return false;
+            using (Bitmap bitmap = BlankBitmap())
+                bitmap.Save(Marshal.PtrToStringAnsi(lParam), ImageFormat.Bmp);
+            return true;
         }
 
         public static bool SendMessage(IntPtr hWnd, int wMsg, int wParam, FrameEventHandler lParam)
