@@ -47,7 +47,7 @@ namespace RennoVo.Tests
             Assert.True(IpAddress.TryParse("10.1.*.3", out ip));
             Assert.True(ip.IsJoker);
             Assert.Equal(new IpAddress("10.1.3.*"), ip);
-            Assert.True(new IpAddress("10.1.2").IsJoker);
+            Assert.False(IpAddress.TryParse("10.1.2"));
             Assert.False(IpAddress.TryParse("10.a.2.3"));
         }
 

@@ -94,8 +94,7 @@ namespace RennoVo
             // Empty entries are removed, so "1..2.3.4" splits into four parts and is accepted.
             string[] _octets = _ip.Split(".".ToCharArray(), System.StringSplitOptions.RemoveEmptyEntries);
 
-            // Any count other than four is flagged as a wildcard and no octets are stored, not
-            // rejected.
+            // Any count other than four is no address and is rejected.
             if (_octets.Length == 4)
             {
                 for (int i = 0; i < _octets.Length; i++)
@@ -114,7 +113,7 @@ namespace RennoVo
             }
             else
             {
-                this.IsJoker = true;
+                throw new FormatException(_ip);
             }
 		}
 
