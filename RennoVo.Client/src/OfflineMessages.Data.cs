@@ -219,8 +219,7 @@ namespace RennoVo
                         }
                         catch (Exception exc)
                         {
-                            if (GlobalClass.Debug)
-                                ErrorHandles.HandleSystemError(exc, true, true, "4GHZ:D");
+                            ErrorHandles.HandleSystemError(exc, true, GlobalClass.Debug, "4GHZ:D");
                         }
                     }
                     // The queue is cleared even when some inserts failed, so failed tickets are

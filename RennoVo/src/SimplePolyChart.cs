@@ -115,15 +115,15 @@ namespace RennoVo
                         if (Lanes[l].Points[i] != new Point(-1, -1))
                         {
                             // Scaled height = panel height / HighPoint * Y; with height 198,
-                            // HighPoint 10 and Y 5 that gives 99. The result is written back into
-                            // the lane's point.
-                            Lanes[l].Points[i] = new Point(Lanes[l].Points[i].X, (int)((double)pDraw.ClientSize.Height / (m_CurrentScale.Max * 100) * (Lanes[l].Points[i].Y * 100)));
+                            // HighPoint 10 and Y 5 that gives 99. The lane's point keeps its
+                            // value; only the drawn point is scaled.
+                            Point point = new Point(Lanes[l].Points[i].X, (int)((double)pDraw.ClientSize.Height / (m_CurrentScale.Max * 100) * (Lanes[l].Points[i].Y * 100)));
                             // Values above the high point are pinned to the top edge.
-                            if (Lanes[l].Points[i].Y > pDraw.ClientSize.Height)
-                                Lanes[l].Points[i] = new Point(Lanes[l].Points[i].X, pDraw.ClientSize.Height);
+                            if (point.Y > pDraw.ClientSize.Height)
+                                point = new Point(point.X, pDraw.ClientSize.Height);
                             // 6x6 dot drawn with its bottom 2 px below the point's scaled height,
                             // measured up from the panel bottom.
-                            graphics.FillEllipse(new SolidBrush(Lanes[l].TopColor), new RectangleF(Lanes[l].Points[i].X, pDraw.ClientSize.Height - Lanes[l].Points[i].Y - 4, 6, 6));
+                            graphics.FillEllipse(new SolidBrush(Lanes[l].TopColor), new RectangleF(point.X, pDraw.ClientSize.Height - point.Y - 4, 6, 6));
                         }
                     }
                     int x = 0;

@@ -46,9 +46,10 @@ namespace RennoVo
         {
             get
             {
-                // N is split on ';'. A missing N gives "" here, because splitting "" yields one
-                // empty part.
-                return GetProperty("N").Split(';')[0];
+                // N holds the family name, then the given name, split on ';'.
+                string[] _parts = GetProperty("N").Split(';');
+                // Guards against an N value with no ';', which would have only one part.
+                return _parts.Length > 1 ? _parts[1] : "";
             }
         }
 
@@ -56,9 +57,8 @@ namespace RennoVo
         {
             get
             {
-                string[] _parts = GetProperty("N").Split(';');
-                // Guards against an N value with no ';', which would have only one part.
-                return _parts.Length > 1 ? _parts[1] : "";
+                // A missing N gives "" here, because splitting "" yields one empty part.
+                return GetProperty("N").Split(';')[0];
             }
         }
 
