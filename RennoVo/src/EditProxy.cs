@@ -156,7 +156,7 @@ namespace RennoVo
             this.pProxy.Controls.Add(this.cbProxyUsage);
             this.pProxy.Controls.Add(this.gbFTPProxyTypes);
             this.pProxy.Controls.Add(this.cbProxyAuth);
-            this.pProxy.Location = new System.Drawing.Point(8, 16);
+            this.pProxy.Location = new System.Drawing.Point(32, 16);
             this.pProxy.Name = "pProxy";
             this.pProxy.Size = new System.Drawing.Size(824, 312);
             this.pProxy.TabIndex = 18;
@@ -173,7 +173,7 @@ namespace RennoVo
             // btOk
             // 
             this.btOk.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.btOk.Location = new System.Drawing.Point(688, 288);
+            this.btOk.Location = new System.Drawing.Point(664, 288);
             this.btOk.Name = "btOk";
             this.btOk.Size = new System.Drawing.Size(128, 24);
             this.btOk.TabIndex = 25;
@@ -183,7 +183,7 @@ namespace RennoVo
             // btCancel
             // 
             this.btCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.btCancel.Location = new System.Drawing.Point(544, 288);
+            this.btCancel.Location = new System.Drawing.Point(520, 288);
             this.btCancel.Name = "btCancel";
             this.btCancel.Size = new System.Drawing.Size(128, 24);
             this.btCancel.TabIndex = 26;
