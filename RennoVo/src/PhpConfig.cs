@@ -115,7 +115,7 @@ namespace RennoVo
             foreach (DataRow row in result.Rows)
                 foreach (FieldInfo field in this.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.DeclaredOnly | BindingFlags.Instance))
                     if (field.Name.ToLower() == ("m_" + row[DBDataDefaults.KeyName].ToString().ToLower()))
-                        field.SetValue(this, field.FieldType == typeof(object) ? row[DBDataDefaults.KeyValue].ToString() : field.FieldType.IsEnum ? Enum.Parse(field.FieldType, row[DBDataDefaults.KeyValue].ToString()) : field.FieldType == typeof(bool) ? (object)(row[DBDataDefaults.KeyValue].ToString() == "1" || row[DBDataDefaults.KeyValue].ToString().ToLower() == "true") : Convert.ChangeType(row[DBDataDefaults.KeyValue].ToString(), field.FieldType));
+                        field.SetValue(this, ConvertSetting(field, row[DBDataDefaults.KeyValue].ToString()));
         }
 
         [LocalStorage]
@@ -570,7 +570,16 @@ namespace RennoVo
             foreach (XmlAttribute attribute in _config.Attributes)
                 foreach(FieldInfo field in this.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.DeclaredOnly | BindingFlags.Instance))
                     if (field.Name.ToLower() == ("m_" + attribute.Name.ToLower()))
-                        field.SetValue(this, field.FieldType == typeof(object) ? attribute.Value : field.FieldType.IsEnum ? Enum.Parse(field.FieldType, attribute.Value) : field.FieldType == typeof(bool) ? (object)(attribute.Value == "1" || attribute.Value.ToLower() == "true") : Convert.ChangeType(attribute.Value, field.FieldType));
+                        field.SetValue(this, ConvertSetting(field, attribute.Value));
+        }
+
+        /// <summary>
+        /// A setting's text in its field's type: object fields keep the text, enums by name, bool
+        /// from "1" or "true".
+        /// </summary>
+        private static object ConvertSetting(FieldInfo field, string value)
+        {
+            return field.FieldType == typeof(object) ? value : field.FieldType.IsEnum ? Enum.Parse(field.FieldType, value) : field.FieldType == typeof(bool) ? (object)(value == "1" || value.ToLower() == "true") : Convert.ChangeType(value, field.FieldType);
         }
 
         public string GetBackLink()
@@ -693,7 +702,7 @@ namespace RennoVo
             foreach (XmlAttribute attribute in _attributes)
                 foreach (FieldInfo field in config.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.DeclaredOnly | BindingFlags.Instance))
                     if (field.Name.ToLower() == ("m_" + attribute.Name.ToLower()))
-                        field.SetValue(config, field.FieldType == typeof(object) ? attribute.Value : field.FieldType.IsEnum ? Enum.Parse(field.FieldType, attribute.Value) : field.FieldType == typeof(bool) ? (object)(attribute.Value == "1" || attribute.Value.ToLower() == "true") : Convert.ChangeType(attribute.Value, field.FieldType));
+                        field.SetValue(config, ConvertSetting(field, attribute.Value));
             return config;
         }
 
